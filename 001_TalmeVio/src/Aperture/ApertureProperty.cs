@@ -1,6 +1,7 @@
 using System;
 using CameraControl2;
 using CameraSdk2;
+using CameraController = CameraSdk2.CameraController;
 using SOLDAFEN;
 
 namespace Aperture

@@ -428,8 +428,8 @@ namespace AutoFocusEvents
 		/// </summary>
 		public EdsdkApi()
 		{
-			SdkName = "EDSDK 2.15";
-			SdkVersion = 3;
+			SdkVersion = "EDSDK 2.15";
+			CameraGroup = 3;
 		}
 
 		/// <summary>

@@ -800,7 +800,7 @@ namespace CameraControl
 					{
 						try
 						{
-							op.camera.cameraStateHolder.a(op.UseAutofocus);
+							op.camera.cameraStateHolder.Rescan(op.UseAutofocus);
 						}
 						catch (Exceptions msg)
 						{
@@ -881,7 +881,7 @@ namespace CameraControl
 								{
 									// A zero pointer means the item is looked up from the camera
 									// state holder.
-									op.pointer = op.camera.cameraStateHolder.gv(op.camera.cameraStateHolder.gs);
+									op.pointer = op.camera.cameraStateHolder.FindByName(op.camera.cameraStateHolder.NewestName);
 								}
 								if (op.pointer != IntPtr.Zero)
 								{
@@ -938,7 +938,7 @@ namespace CameraControl
 								count++;
 								if (op.pointer == IntPtr.Zero)
 								{
-									op.pointer = op.camera.cameraStateHolder.gv(op.camera.cameraStateHolder.gs);
+									op.pointer = op.camera.cameraStateHolder.FindByName(op.camera.cameraStateHolder.NewestName);
 								}
 								if (op.pointer != IntPtr.Zero)
 								{

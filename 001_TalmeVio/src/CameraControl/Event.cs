@@ -1,5 +1,6 @@
 using System;
 using SOLDAFEN;
+using DeviceSdk = SOLDAFEN.EDSDK;
 
 namespace CameraControl
 {

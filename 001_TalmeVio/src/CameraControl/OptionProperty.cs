@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using CameraControl2;
 using SOLDAFEN;
+using DeviceSdk = SOLDAFEN.EDSDK;
 
 using SdkController = CameraSdk2.CameraController;
 

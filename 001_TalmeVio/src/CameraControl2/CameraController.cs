@@ -428,17 +428,17 @@ namespace CameraControl2
             propertyDelegate = new EDSDK.EdsPropertyEventHandler(OnSdkPropertyEvent);
             uint err = manager.SetPropertyEventHandler(cameraDevice, 256, propertyDelegate, cameraDevice);
             if (err != 0)
-                throw new global::Events.CameraException(TalmeVio.Properties.Resources.EDSDK_CantRegisterPropEvents, err);
+                throw new global::CameraSdk2.SdkException(TalmeVio.Properties.Resources.EDSDK_CantRegisterPropEvents, err);
 
             stateDelegate = new EDSDK.EdsStateEventHandler(OnSdkStateEvent);
             err = manager.SetCameraStateEventHandler(cameraDevice, 768, stateDelegate, cameraDevice);
             if (err != 0)
-                throw new global::Events.CameraException(TalmeVio.Properties.Resources.EDSDK_CantRegisterStateEvents, err);
+                throw new global::CameraSdk2.SdkException(TalmeVio.Properties.Resources.EDSDK_CantRegisterStateEvents, err);
 
             objectDelegate = new EDSDK.EdsObjectEventHandler(HandleObjectEvent);
             err = manager.SetObjectEventHandler(cameraDevice, 512, objectDelegate, IntPtr.Zero);
             if (err != 0)
-                throw new global::Events.CameraException(TalmeVio.Properties.Resources.EDSDK_CantRegisterObjEvent, err);
+                throw new global::CameraSdk2.SdkException(TalmeVio.Properties.Resources.EDSDK_CantRegisterObjEvent, err);
         }
 
         /// <summary>
@@ -500,7 +500,8 @@ namespace CameraControl2
             cameraModel.modelProfile.stats.vs();
             if (saveProfileOnDisconnect)
             {
-                cameraModel.modelProfile.ul();
+                cameraModel.modelProfile.lastCameraSettings.Clear();
+                cameraModel.modelProfile.BuildCommands(cameraModel.modelProfile.lastCameraSettings);
                 cameraModel.SaveCameraProfile();
             }
             OnPropertyChanged -= new global::CameraProperties.NotifyHandler(HandlePropertyChanged);

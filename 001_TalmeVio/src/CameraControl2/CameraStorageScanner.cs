@@ -154,7 +154,7 @@ namespace CameraControl2
             // The path stack is recreated on every scan so leftover pushes from an aborted earlier
             // scan do not prefix new paths.
             m_PathStack = new System.Collections.Stack(10);
-            uint currentError = m_detect.manager.m_GetChildCount(p_parentRef, out numChildren);
+            uint currentError = m_detect.manager.GetChildCount(p_parentRef, out numChildren);
 
             if (currentError == EDS_ERR_OK)
             {
@@ -168,11 +168,11 @@ namespace CameraControl2
                 for (int i = 0; i < numChildren && currentError == EDS_ERR_OK; i++)
                 {
                     IntPtr childRef = IntPtr.Zero;
-                    currentError = m_detect.manager.m_GetChild(p_parentRef, i, out childRef);
+                    currentError = m_detect.manager.GetChildAtIndex(p_parentRef, i, out childRef);
                     if (currentError == EDS_ERR_OK)
                     {
                         currentError = m_Log_Storage(childRef, p_DoList, p_LastImageName);
-                        m_detect.manager.m_Release(childRef);
+                        m_detect.manager.Release(childRef);
                     }
                 }
             }
@@ -184,11 +184,11 @@ namespace CameraControl2
             int numChildren = 0;
             EDSDK.EdsVolumeInfo vi;
             string m_name;
-            uint err = m_detect.manager.m_GetChildCount(p_parentRef, out numChildren);
+            uint err = m_detect.manager.GetChildCount(p_parentRef, out numChildren);
 
             if (err == EDS_ERR_OK)
             {
-                err = m_detect.manager.m_GetVolumeInfo(p_parentRef, out vi);
+                err = m_detect.manager.GetVolumeInfo(p_parentRef, out vi);
                 m_name = vi.szVolumeLabel;
                 // The volume label is the root of every path recorded below it; it is popped after
                 // this volume's children are done.
@@ -202,12 +202,12 @@ namespace CameraControl2
                 for (int i = 0; i < numChildren && err == EDS_ERR_OK; i++)
                 {
                     IntPtr childRef = IntPtr.Zero;
-                    err = m_detect.manager.m_GetChild(p_parentRef, i, out childRef);
+                    err = m_detect.manager.GetChildAtIndex(p_parentRef, i, out childRef);
                     if (err == EDS_ERR_OK)
                     {
                         EDSDK.EdsDirectoryItemInfo newdirinfo;
 
-                        err = m_detect.manager.m_GetDirectoryItemInfo(childRef, out newdirinfo);
+                        err = m_detect.manager.GetDirectoryItemInfo(childRef, out newdirinfo);
                         // Only a top-level folder named exactly "DCIM" (case sensitive) is
                         // scanned; other folders on the volume are skipped.
                         if (newdirinfo.isFolder != 0 && (string.Compare(newdirinfo.szFileName, "DCIM") == 0))
@@ -217,7 +217,7 @@ namespace CameraControl2
                             // volume (1); nested folders add one each.
                             err = m_Traverse_Contents(childRef, 2, p_DoList, p_LastImageName);
                         }
-                        m_detect.manager.m_Release(childRef);
+                        m_detect.manager.Release(childRef);
                     }
                 }
                 m_PathStack.Pop();
@@ -233,12 +233,12 @@ namespace CameraControl2
             uint err = 0;
             uint releaseResult = 0;
             bool found = false;
-            err = m_detect.manager.m_GetChildCount(p_parentRef, out numChildren);
+            err = m_detect.manager.GetChildCount(p_parentRef, out numChildren);
             if (err == EDS_ERR_OK)
             {
                 EDSDK.EdsDirectoryItemInfo diritem;
                 string m_name;
-                err = m_detect.manager.m_GetDirectoryItemInfo(p_parentRef, out diritem);
+                err = m_detect.manager.GetDirectoryItemInfo(p_parentRef, out diritem);
                 m_name = diritem.szFileName;
                 m_PathStack.Push(m_name);
                 // The folder Item is created even when not listing, because its folderPtr and
@@ -252,10 +252,10 @@ namespace CameraControl2
                 for (i = 0; i < numChildren && err == EDS_ERR_OK; i++)
                 {
                     IntPtr childRef = IntPtr.Zero;
-                    err = m_detect.manager.m_GetChild(p_parentRef, i, out childRef);
+                    err = m_detect.manager.GetChildAtIndex(p_parentRef, i, out childRef);
                     if (err == EDS_ERR_OK)
                     {
-                        err = m_detect.manager.m_GetDirectoryItemInfo(childRef, out diritem);
+                        err = m_detect.manager.GetDirectoryItemInfo(childRef, out diritem);
                         if (diritem.isFolder != 0)
                         {
                             m_name = diritem.szFileName;
@@ -295,7 +295,7 @@ namespace CameraControl2
                         }
                         // Once a match is found, no later child in this folder is released, not
                         // only the matching one.
-                        if (!found) releaseResult = m_detect.manager.m_Release(childRef);
+                        if (!found) releaseResult = m_detect.manager.Release(childRef);
                     }
                 }
                 // Pop balances the push at 200, so sibling folders don't inherit this folder's

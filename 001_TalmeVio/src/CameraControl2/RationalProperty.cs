@@ -1,6 +1,7 @@
 using System;
 
 using SOLDAFEN;
+using DeviceSdk = SOLDAFEN.EDSDK;
 using CameraSdk2;
 
 namespace CameraControl2
@@ -13,7 +14,7 @@ namespace CameraControl2
 		/// Starting at 1/1 means GetDoubleValue returns 1 before any read, rather than dividing by
 		/// zero.
 		/// </summary>
-		public RationalProperty(CameraController cam, uint id) : base (cam, id, true, false)
+		public RationalProperty(global::CameraSdk2.CameraController cam, uint id) : base (cam, id, true, false)
 		{
 			Rational.Denominator = (uint)1;
 			Rational.Numerator = (int)1;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SOLDAFEN;
 using CameraControl;
 using CameraSdk2;
+using CameraController = CameraSdk2.CameraController;
 
 namespace CameraControls
 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using SOLDAFEN;
+using DeviceSdk = SOLDAFEN.EDSDK;
 using TalmeVio;
 
 using Aperture;
@@ -12,6 +13,7 @@ using CameraControl;
 using CameraControl2;
 using CameraProperties;
 using CameraSdk2;
+using CameraController = CameraSdk2.CameraController;
 using Events;
 
 namespace CameraControls

@@ -1,5 +1,6 @@
 using CameraControl2;
 using CameraSdk2;
+using CameraController = CameraSdk2.CameraController;
 
 namespace CameraProperties
 {

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using CameraControl2;
 using CameraSdk2;
+using CameraController = CameraSdk2.CameraController;
 
 namespace CameraProperties
 {

@@ -566,8 +566,8 @@ namespace CameraSdk
         /// </summary>
         public CanonSdkCamera()
         {
-            SdkName = "EDSDK 2.13";
-            SdkVersion = 3;
+            SdkVersion = "EDSDK 2.13";
+            CameraGroup = 3;
         }
 
         /// <summary>

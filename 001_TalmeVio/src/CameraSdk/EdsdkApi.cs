@@ -517,8 +517,8 @@ namespace CameraSdk
         /// </summary>
         public EdsdkApi()
         {
-            eds_ver = "EDSDK 3.8.0";
-            lvi_min = 3;
+            SdkVersion = "EDSDK 3.8.0";
+            CameraGroup = 3;
         }
 
         public override Dictionary<string, Int32> GetEnumNames(Type t)

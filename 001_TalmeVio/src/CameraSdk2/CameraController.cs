@@ -483,7 +483,7 @@ namespace CameraSdk2 {
 				cameraAddedHandler = new SOLDAFEN.EDSDK.EdsCameraAddedHandler(CameraController.HandleCameraAdded);
 				err = SetCameraAddedHandler(cameraAddedHandler, IntPtr.Zero);
 				if (err != SOLDAFEN.EDSDK.EDS_ERR_OK)
-					throw new global::Events.CameraException(TalmeVio.Properties.Resources.EDSDK_CameraAddedHandler, err);
+					throw new global::CameraSdk2.SdkException(TalmeVio.Properties.Resources.EDSDK_CameraAddedHandler, err);
 			}
 		}
 
@@ -574,12 +574,12 @@ namespace CameraSdk2 {
 			IntPtr cameraListRef;
 			uint err = GetCameraList(out cameraListRef);
 			if (err != SOLDAFEN.EDSDK.EDS_ERR_OK)
-				throw new global::Events.CameraException(TalmeVio.Properties.Resources.EDSDK_NoCameraList, err);
+				throw new global::CameraSdk2.SdkException(TalmeVio.Properties.Resources.EDSDK_NoCameraList, err);
 
 			var cCameras = 0;
 			err = GetChildCount(cameraListRef, out cCameras);
 			if (err != SOLDAFEN.EDSDK.EDS_ERR_OK)
-				throw new global::Events.CameraException(TalmeVio.Properties.Resources.EDSDK_CantGetCameraCount, err);
+				throw new global::CameraSdk2.SdkException(TalmeVio.Properties.Resources.EDSDK_CantGetCameraCount, err);
 
 			if (cCameras <= 0) {
 			} else {
@@ -587,12 +587,12 @@ namespace CameraSdk2 {
 					var camera_ref = new IntPtr(i);
 					err = GetChildAtIndex(cameraListRef, i, out camera_ref);
 					if (err != SOLDAFEN.EDSDK.EDS_ERR_OK)
-						throw new global::Events.CameraException(string.Format(TalmeVio.Properties.Resources.EDSDK_CantGetCameraAtIndex, i), err);
+						throw new global::CameraSdk2.SdkException(string.Format(TalmeVio.Properties.Resources.EDSDK_CantGetCameraAtIndex, i), err);
 
 					SOLDAFEN.EDSDK.EdsDeviceInfo device_info;
 					err = GetDeviceInfo(camera_ref, out device_info);
 					if (err != SOLDAFEN.EDSDK.EDS_ERR_OK)
-						throw new global::Events.CameraException(string.Format(TalmeVio.Properties.Resources.EDSDK_CantGetDeviceAtIndex, i), err);
+						throw new global::CameraSdk2.SdkException(string.Format(TalmeVio.Properties.Resources.EDSDK_CantGetDeviceAtIndex, i), err);
 
 					var obj = new CameraController.CameraInfo();
 					obj.Name = device_info.szDeviceDescription;
@@ -606,7 +606,7 @@ namespace CameraSdk2 {
 					if (CameraModel.isGroupCompatible(obj.Name, this.CameraGroup)) {
 						err = OpenSession(camera_ref);
 						if (err == SOLDAFEN.EDSDK.EDS_ERR_OK) {
-							if (GetType() == typeof(global::CameraControl.ThrottledCameraModel) || GetType() == typeof(global::AutoFocusEvents.LegacyCameraModel)) {
+							if (GetType() == typeof(global::AutoFocusEvents.LegacyCameraModel)) {
 								string outPropertyData;
 								// These controller types read the serial from string property 21.
 								// The last branch reads uint property 3 and formats it as decimal
@@ -619,7 +619,7 @@ namespace CameraSdk2 {
 									obj.serialNumber = CameraController.UnknownSerial;
 									obj.unknownSerialFlag = true;
 								}
-							} else if (GetType() == typeof(EdsdkWrapper) || GetType() == typeof(global::CameraSdk.CanonSdkCamera) || GetType() == typeof(global::CameraProperties.ExtendedCameraModel) || GetType() == typeof(global::AutoFocusEvents.EdsdkApi) || GetType() == typeof(global::CameraProperties.BulbCameraModel) || GetType() == typeof(global::Events.RetryingCameraModel) || GetType() == typeof(global::CameraControl.DelayedShutterCameraModel) || GetType() == typeof(global::AutoFocusEvents.SerialCameraModel) || GetType() == typeof(global::CameraSdk.EdsdkApi)) {
+							} else if (GetType() == typeof(EdsdkWrapper) || GetType() == typeof(global::CameraSdk.CanonSdkCamera) || GetType() == typeof(global::AutoFocusEvents.EdsdkApi) || GetType() == typeof(global::CameraSdk.EdsdkApi)) {
 								// These types wait one second after opening the session before
 								// reading the serial.
 								System.Threading.Thread.Sleep(1000);
@@ -654,7 +654,7 @@ namespace CameraSdk2 {
 							} else if (err == SOLDAFEN.EDSDK.EDS_ERR_NOT_SUPPORTED) {
 								obj.serialNumber = " [Not supported]";
 							} else
-								throw new global::Events.CameraException(string.Format(TalmeVio.Properties.Resources.EDSDK_CantConnect, device_info.szDeviceDescription, i), err);
+								throw new global::CameraSdk2.SdkException(string.Format(TalmeVio.Properties.Resources.EDSDK_CantConnect, device_info.szDeviceDescription, i), err);
 
 						}
 					} else {
@@ -684,14 +684,14 @@ namespace CameraSdk2 {
 			IntPtr cameraListRef;
 			uint err = GetCameraList(out cameraListRef);
 			if (err != SOLDAFEN.EDSDK.EDS_ERR_OK)
-				throw new global::Events.CameraException(TalmeVio.Properties.Resources.EDSDK_NoCameraList, err);
+				throw new global::CameraSdk2.SdkException(TalmeVio.Properties.Resources.EDSDK_NoCameraList, err);
 
 			var cCameras = 0;
 			err = GetChildCount(cameraListRef, out cCameras);
 			if (err != SOLDAFEN.EDSDK.EDS_ERR_OK)
-				throw new global::Events.CameraException(TalmeVio.Properties.Resources.EDSDK_CantGetCameraCount, err);
+				throw new global::CameraSdk2.SdkException(TalmeVio.Properties.Resources.EDSDK_CantGetCameraCount, err);
 			else if (cCameras <= 0)
-				throw new global::Events.CameraException(TalmeVio.Properties.Resources.EDSDK_NoCamerasDetected);
+				throw new global::CameraSdk2.SdkException(TalmeVio.Properties.Resources.EDSDK_NoCamerasDetected);
 
 			// The counter advances only when the camera does not match. A matching camera
 			// therefore leaves the loop with its camera_ref unreleased and its session open, and
@@ -700,12 +700,12 @@ namespace CameraSdk2 {
 				var camera_ref = new IntPtr(i);
 				err = GetChildAtIndex(cameraListRef, i, out camera_ref);
 				if (err != SOLDAFEN.EDSDK.EDS_ERR_OK)
-					throw new global::Events.CameraException(string.Format(TalmeVio.Properties.Resources.EDSDK_CantGetCameraAtIndex, i), err);
+					throw new global::CameraSdk2.SdkException(string.Format(TalmeVio.Properties.Resources.EDSDK_CantGetCameraAtIndex, i), err);
 
 				SOLDAFEN.EDSDK.EdsDeviceInfo device_info;
 				err = GetDeviceInfo(camera_ref, out device_info);
 				if (err != SOLDAFEN.EDSDK.EDS_ERR_OK)
-					throw new global::Events.CameraException(string.Format(TalmeVio.Properties.Resources.EDSDK_CantGetDeviceAtIndex, i), err);
+					throw new global::CameraSdk2.SdkException(string.Format(TalmeVio.Properties.Resources.EDSDK_CantGetDeviceAtIndex, i), err);
 
 				if (string.Compare(cam.Name, device_info.szDeviceDescription) == 0) {
 					err = OpenSession(camera_ref);
@@ -715,7 +715,7 @@ namespace CameraSdk2 {
 						// the device.
 						if (cam.HasUnknownSN) {
 							cameraFound = true;
-							if (GetType() == typeof(global::CameraControl.ThrottledCameraModel) || GetType() == typeof(global::AutoFocusEvents.LegacyCameraModel)) {
+							if (GetType() == typeof(global::AutoFocusEvents.LegacyCameraModel)) {
 								string outPropertyData;
 								err = GetStringProperty(camera_ref, 21, 0, out outPropertyData);
 								if (err == SOLDAFEN.EDSDK.EDS_ERR_OK) {
@@ -723,7 +723,7 @@ namespace CameraSdk2 {
 								} else {
 									cam.serialNumber = CameraController.UnknownSerial;
 								}
-							} else if (GetType() == typeof(EdsdkWrapper) || GetType() == typeof(global::CameraSdk.CanonSdkCamera) || GetType() == typeof(global::CameraProperties.ExtendedCameraModel) || GetType() == typeof(global::AutoFocusEvents.EdsdkApi) || GetType() == typeof(global::CameraProperties.BulbCameraModel) || GetType() == typeof(global::Events.RetryingCameraModel) || GetType() == typeof(global::CameraControl.DelayedShutterCameraModel) || GetType() == typeof(global::AutoFocusEvents.SerialCameraModel) || GetType() == typeof(global::CameraSdk.EdsdkApi)) {
+							} else if (GetType() == typeof(EdsdkWrapper) || GetType() == typeof(global::CameraSdk.CanonSdkCamera) || GetType() == typeof(global::AutoFocusEvents.EdsdkApi) || GetType() == typeof(global::CameraSdk.EdsdkApi)) {
 								System.Threading.Thread.Sleep(1000);
 								string outPropertyData;
 								err = GetStringPropertyBySize(camera_ref, 21, 0, out outPropertyData);
@@ -743,7 +743,7 @@ namespace CameraSdk2 {
 							}
 							cam.DisplayName = string.Format(CameraController.DisplayNameFormat, cam.Name, cam.serialNumber);
 						} else {
-							if (GetType() == typeof(global::CameraControl.ThrottledCameraModel) || GetType() == typeof(global::AutoFocusEvents.LegacyCameraModel)) {
+							if (GetType() == typeof(global::AutoFocusEvents.LegacyCameraModel)) {
 								string outPropertyData;
 								err = GetStringProperty(camera_ref, 21, 0, out outPropertyData);
 								if (err == SOLDAFEN.EDSDK.EDS_ERR_OK) {
@@ -752,7 +752,7 @@ namespace CameraSdk2 {
 									}
 								} else
 									err = CloseSession(camera_ref);
-							} else if (GetType() == typeof(EdsdkWrapper) || GetType() == typeof(global::CameraSdk.CanonSdkCamera) || GetType() == typeof(global::CameraProperties.ExtendedCameraModel) || GetType() == typeof(global::AutoFocusEvents.EdsdkApi) || GetType() == typeof(global::CameraProperties.BulbCameraModel) || GetType() == typeof(global::Events.RetryingCameraModel) || GetType() == typeof(global::CameraControl.DelayedShutterCameraModel) || GetType() == typeof(global::AutoFocusEvents.SerialCameraModel) || GetType() == typeof(global::CameraSdk.EdsdkApi)) {
+							} else if (GetType() == typeof(EdsdkWrapper) || GetType() == typeof(global::CameraSdk.CanonSdkCamera) || GetType() == typeof(global::AutoFocusEvents.EdsdkApi) || GetType() == typeof(global::CameraSdk.EdsdkApi)) {
 								System.Threading.Thread.Sleep(1000);
 								string outPropertyData;
 								err = GetStringProperty(camera_ref, 21, 0, out outPropertyData);
@@ -1209,7 +1209,7 @@ namespace CameraSdk2 {
 				} finally {
 					// The histogram runs in finally so statistics are filled in even when the
 					// placeholder image replaced the real one.
-					captureInfo.ExposureHistogram.Calculate(captureInfo.Overlay);
+					captureInfo.ExposureHistogram.Compute(captureInfo.Overlay);
 					parameters.afX = captureInfo.ExposureHistogram.MeanLuminance;
 					parameters.afY = captureInfo.ExposureHistogram.Median;
 					parameters.afWidth = captureInfo.ExposureHistogram.Minimum;
@@ -1359,7 +1359,7 @@ namespace CameraSdk2 {
 				}
 				captureInfo.Interleave = parameters.imageIndex;
 				captureInfo.Name = dirItemInfo.szFileName;
-				captureInfo.FullPathName = parameters.cameraStateHolder.DownloadFolder + dirItemInfo.szFileName;
+				captureInfo.FullPathName = parameters.cameraStateHolder.NewestFolder + dirItemInfo.szFileName;
 				parameters.lastStatus = string.Copy(captureInfo.FullPathName);
 				captureInfo.GroupID = dirItemInfo.GroupID;
 				captureInfo.Size = dirItemInfo.Size;
@@ -1481,7 +1481,7 @@ namespace CameraSdk2 {
 						parameters.evfBitmap = TalmeVio.Properties.Resources.ImageNotAvailable;
 						parameters.evfEnabled = true;
 					} finally {
-						captureInfo.ExposureHistogram.Calculate(captureInfo.Overlay);
+						captureInfo.ExposureHistogram.Compute(captureInfo.Overlay);
 						parameters.afX = captureInfo.ExposureHistogram.MeanLuminance;
 						parameters.afY = captureInfo.ExposureHistogram.Median;
 						parameters.afWidth = captureInfo.ExposureHistogram.Minimum;
@@ -1579,7 +1579,7 @@ namespace CameraSdk2 {
 						pm.ReadValue(evfImageRef);
 					}
 
-					captureInfo.ExposureHistogram.Calculate(captureInfo.PhotoMode.Image);
+					captureInfo.ExposureHistogram.LoadSdkHistogram(captureInfo.PhotoMode.Histogram);
 					inParams.bulbDefaultSeconds = inParams.cameraModel.propertyAv.GetDoubleValue();
 					// Aperture is stored in tenths, so f/5.6 becomes 56/10. Digits beyond one
 					// decimal place are truncated.

@@ -50,7 +50,7 @@ namespace Events
 		/// Overwritten on every read, including failed ones, because it is passed as an out
 		/// argument.
 		/// </summary>
-		public GBEDSDK.DeviceSdk.EdsPoint AfPoint;
+		public SOLDAFEN.EDSDK.EdsPoint AfPoint;
 		///<summary>Creates a new instance of the AfPointProperty class</summary>
 		public AfPointProperty(CameraSdk2.CameraController dev, uint evfDevice)
 			:
@@ -58,7 +58,7 @@ namespace Events
 		{
 		}
 		
-		private string BuildPointString(GBEDSDK.DeviceSdk.EdsPoint edspointInput)
+		private string BuildPointString(SOLDAFEN.EDSDK.EdsPoint edspointInput)
 		{
 			return string.Format("x={0},y={1}", edspointInput.x, edspointInput.y);
 		}

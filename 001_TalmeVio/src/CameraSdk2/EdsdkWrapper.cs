@@ -496,8 +496,8 @@ namespace CameraSdk2
         /// </summary>
         public EdsdkWrapper()
         {
-            sdkName = "EDSDK 2.12";
-            sdkVersion = 3;
+            SdkVersion = "EDSDK 2.12";
+            CameraGroup = 3;
         }
 
         /// <summary>

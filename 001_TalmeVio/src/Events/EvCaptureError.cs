@@ -25,17 +25,17 @@ namespace CameraControl2 {
 
 		public override string ToString() {
 			string eventName =
-				Enum.GetName(typeof(SOLDAFEN.DeviceSdk.EdsCaptureError), ErrorCode);
+				Enum.GetName(typeof(SOLDAFEN.EDSDK.EdsCaptureError), ErrorCode);
 			// GetName returns null for a code with no enum member name. Such codes are shown as
 			// hex, after a label when one of the listed codes matches and after an empty label
 			// otherwise.
 			if (eventName == null) {
 				string errorName = "";
-				if (ErrorCode == (uint)SOLDAFEN.DeviceSdk.EdsCaptureError.EDS_ERR_AF_FAILED)
+				if (ErrorCode == (uint)SOLDAFEN.EDSDK.EdsCaptureError.EDS_ERR_AF_FAILED)
 					errorName = "Auto focus failure";
-				if (ErrorCode == (uint)SOLDAFEN.DeviceSdk.EdsCaptureError.EDS_ERR_CAPTURE_FAILED)
+				if (ErrorCode == (uint)SOLDAFEN.EDSDK.EdsCaptureError.EDS_ERR_CAPTURE_FAILED)
 					errorName = "Capture failure";
-				if (ErrorCode == (uint)SOLDAFEN.DeviceSdk.EdsCaptureError.EDS_ERR_BULB_START_FAILED)
+				if (ErrorCode == (uint)SOLDAFEN.EDSDK.EdsCaptureError.EDS_ERR_BULB_START_FAILED)
 					errorName = "Bulb start error";
 				eventName = string.Format("{1} {0:x}", ErrorCode, errorName);
 			}

@@ -66,7 +66,7 @@ namespace CameraSdk2
     #region EventDelegate
     public delegate void ResultHandler(global::CameraControl2.CameraController sender, global::CameraControl2.TextEventArgs e);
 
-    public delegate void CompletionHandler(global::CameraControl2.CameraController sender, global::AutoFocusEvents.AutoFocusEventArgs e);
+    public delegate void CompletionHandler(global::CameraControl2.CameraController sender, global::AutoFocusEvents.ShutdownTimerEventArgs e);
     #endregion
 }
 
@@ -75,7 +75,7 @@ namespace Aperture
     #region EventDelegate
     public delegate void FailureHandler(global::CameraControl2.CameraController sender, global::CameraControl2.BulbEventArgs e);
 
-    public delegate void WarningHandler(global::CameraControl2.CameraController sender, global::CameraControls.WarningEventArgs e);
+    public delegate void WarningHandler(global::CameraControl2.CameraController sender, global::CameraControls.LiveViewEventArgs e);
 
     public delegate void TimeoutHandler(global::CameraControl2.CameraController sender, global::AutoFocusEvents.AutoFocusResultEventArgs e);
 

@@ -12,6 +12,8 @@ namespace TalmeVio
   using CameraControls;
   using CameraSdk2;
   using Props;
+  using CameraController = CameraControl2.CameraController;
+  using CameraProperty = CameraControl2.CameraProperty;
   using System.Collections.Generic;
 
   public class CameraModel
@@ -901,7 +903,7 @@ namespace TalmeVio
       if ( property != null )
       {
         property.NewStrValue = val;
-        h.shutterController.SetValue( h, property );
+        h.shutterController.WriteProperty( h, property );
       }        
     }
 
@@ -916,14 +918,14 @@ namespace TalmeVio
         DialogResult  result = DialogResult.OK;
         string warnString = string.Format( "Please set the camera {0} to {1}", propName, val);
       
-        h.shutterController.GetValue( h, property );                     // refresh value
+        h.shutterController.ReadProperty( h, property );                     // refresh value
         // Keeps prompting until the camera reports exactly val, compared by case-sensitive string
         // equality, or the user presses Cancel. The value is re-read from the camera after every
         // prompt.
         while ( result == DialogResult.OK && property.StrValue != val )
         {
           result = MessageBox.Show( warnString, propertyName, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1 );
-          h.shutterController.GetValue( h, property );                   // refresh value
+          h.shutterController.ReadProperty( h, property );                   // refresh value
         }
       }        
     }
@@ -955,7 +957,7 @@ namespace TalmeVio
         // the camera.
         int     relativeValue = int.Parse( val );
         property.GetOptionText( relativeValue );
-        h.shutterController.SetValue( h, property );
+        h.shutterController.WriteProperty( h, property );
       }        
     }
 

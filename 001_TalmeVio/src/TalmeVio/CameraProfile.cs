@@ -3,7 +3,7 @@ using System.Collections;
 using System.Xml.Serialization;
 using System.Drawing;
 using System.Text;
-using SOLDAFEN.EDSDK;
+using static SOLDAFEN.EDSDK;
 using TalmeVio;
 using TalmeVio.Props;
 using CameraControls;

@@ -281,7 +281,7 @@ namespace TalmeVio
                         Result = true;
                     }
                 }
-                catch (CameraException)
+                catch (CameraSdk2.SdkException)
                 {
                     // Camera errors are passed on unchanged to the caller of ReleasePress.
                     throw;
@@ -305,7 +305,7 @@ namespace TalmeVio
                     // Some camera profiles need a bulb bracket begun before the exposure starts.
                     // Any message returned from that step is ignored.
                     if (ACamera.cameraModel.modelProfile.UseFastBulbBracketing)
-                        ACamera.cameraModel.modelProfile.BeginBulbBracket(out EOSErrorMessage);
+                        ACamera.cameraModel.modelProfile.BuildBracketingReport(out EOSErrorMessage);
                     // The duration comes from the camera's own shutter settings, while the MX2
                     // flag comes from this instance.
                     ACamera.StartBulbExposure(ACamera.shutter.BulbDurationMilliseconds, useMX2BulbControl);
@@ -371,7 +371,7 @@ namespace TalmeVio
                     ACamera.continuousRunning = true;
                     ACamera.continuousCount = 0;
                     ACamera.imageIndex = 1;
-                    ACamera.shutterController.BeginContinuous(ACamera);
+                    ACamera.shutterController.FullPressShutter(ACamera);
                     // continuousDuration is in seconds while the timer works in milliseconds. For
                     // example, 5 s gives an interval of 5000 ms.
                     timer.Interval = continuousDuration * 1000;
@@ -591,7 +591,7 @@ namespace TalmeVio
                         // During a timelapse the release goes through the shutter controller.
                         // Otherwise it first has to pass the bulb-settings check in
                         // customReleaseReady.
-                        if (ACamera.timelapse.Running) Result = ACamera.shutterController.ReleaseDuringTimelapse(ACamera);
+                        if (ACamera.timelapse.Running) Result = ACamera.shutterController.ReleaseShutterTimelapse(ACamera);
                         else Result = customReleaseReady(ACamera, out ErrorMessage);
                         if (Result)
                         {

@@ -250,6 +250,70 @@ namespace TalmeVio
 		}
 
         /// <summary>
+        /// The luminance level below which half of the counted pixels lie
+        /// </summary>
+        public double Median
+        {
+            get
+            {
+                ulong total = 0, below = 0;
+                foreach (ulong count in this.histogram) total += count;
+                for (int i = 0; i < 256; i++)
+                {
+                    below += this.histogram[i];
+                    if (total > 0 && 2 * below >= total) return i;
+                }
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// The lowest luminance level with a nonzero count
+        /// </summary>
+        public double Minimum
+        {
+            get
+            {
+                for (int i = 0; i < 256; i++)
+                    if (this.histogram[i] > 0) return i;
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// The highest luminance level with a nonzero count
+        /// </summary>
+        public double Maximum
+        {
+            get
+            {
+                for (int i = 255; i >= 0; i--)
+                    if (this.histogram[i] > 0) return i;
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// The standard deviation of the luminance levels
+        /// </summary>
+        public double Deviation
+        {
+            get
+            {
+                double n = 0, sum = 0, sumSquares = 0;
+                for (int i = 0; i < 256; i++)
+                {
+                    n += this.histogram[i];
+                    sum += (double)this.histogram[i] * i;
+                    sumSquares += (double)this.histogram[i] * i * i;
+                }
+                if (n == 0) return 0;
+                double mean = sum / n;
+                return Math.Sqrt(Math.Max(0, sumSquares / n - mean * mean));
+            }
+        }
+
+        /// <summary>
         /// Initializes global variables to safe values, empty histogram and zero mean.
         /// Should be called as first task in every constructor
         /// </summary>
