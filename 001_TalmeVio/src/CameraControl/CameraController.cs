@@ -686,10 +686,11 @@ namespace CameraControl
 
 		public CameraController(Camera camera, Form parent, SdkController controller)
 		{
-			// Does not set mainForm or bulbCheckpoint, so bulb timer callbacks on this instance
-			// would fail.
 			this.Initialize(parent, 1, camera.DisplayName + camera.SerialNumber);
 			this.sdk = controller;
+			this.camera = camera;
+			bulbCheckpoint = new Stopwatch();
+			mainForm = parent;
 		}
 
 		public CameraController(Form parent, int sdkKind)
@@ -702,6 +703,7 @@ namespace CameraControl
 		public CameraController(Camera camera, Form parent, int sdkKind)
 		{
 			Initialize(parent, sdkKind, camera.DisplayName + camera.SerialNumber);
+			this.camera = camera;
 			// Queued rather than run here, so SDK initialization happens on the worker thread
 			// ahead of every later command.
 			InitializeSdk();

@@ -186,7 +186,9 @@ namespace CameraControl2
             cameraModel = null;
             shutterButtonState = EDSDK.EdsShutterButton.CameraCommand_ShutterButton_OFF;
             uiLockCount = 0;
-            timelapse = null;
+            timelapse = new global::Events.TimelapseScheduler();
+            timelapse.TickElapsed = OnTimelapseTick;
+            timelapse.SliceElapsed = OnBulbTimerElapsed;
             // The live view timer is bound to this camera, so it is rebuilt on every reset.
             liveView = new global::AutoFocusEvents.LiveViewTimer(this);
             bulbRunning = false;
@@ -457,7 +459,7 @@ namespace CameraControl2
             owner = form;
             if (global::CameraSdk2.CameraController.UseBlockDownload)
             {
-                shutterController = new global::CameraControl.CameraController(this, form, (global::CameraSdk2.CameraController)null);
+                shutterController = new global::CameraControl.CameraController(this, form, manager);
             }
             else
             {

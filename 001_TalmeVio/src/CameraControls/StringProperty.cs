@@ -6,7 +6,7 @@ namespace CameraControls
 {
 	using App=CameraSdk2.CameraController;
 
-	public class StringProperty : CameraProperty
+	public class StringProperty : global::CameraControl2.CameraProperty
 	{
 		//--------------------------------------------------------------------------
 		public StringProperty(App g,uint id, bool ro,bool stat) : base(g,id,ro,stat)

@@ -1172,7 +1172,7 @@ namespace CameraSdk2 {
 							}
 						}
 						if (!loadedFromFile)
-							captureInfo.Thumbnail = new System.Drawing.Bitmap(outputSize.width, outputSize.height, rowSize, System.Drawing.Imaging.PixelFormat.Format24bppRgb, outPointer);
+							captureInfo.Thumbnail = new System.Drawing.Bitmap(outputSize.width, outputSize.height, rowSize, System.Drawing.Imaging.PixelFormat.Format24bppRgb, outPointer).Clone(new System.Drawing.Rectangle(0, 0, outputSize.width, outputSize.height), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 						if (CameraController.ShowWatermark) {
 							this.DrawWatermark(captureInfo.Thumbnail, isJPG, false);
 						}
@@ -1455,7 +1455,7 @@ namespace CameraSdk2 {
 					var rowSize = outputSize.width * 3 + 3 & ~3;
 
 					try {
-						captureInfo.Thumbnail = new System.Drawing.Bitmap(outputSize.width, outputSize.height, rowSize, System.Drawing.Imaging.PixelFormat.Format24bppRgb, outPointer);
+						captureInfo.Thumbnail = new System.Drawing.Bitmap(outputSize.width, outputSize.height, rowSize, System.Drawing.Imaging.PixelFormat.Format24bppRgb, outPointer).Clone(new System.Drawing.Rectangle(0, 0, outputSize.width, outputSize.height), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 						if (CameraController.ShowWatermark) {
 							this.DrawWatermark(captureInfo.Thumbnail, isJPG, true);
 						}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections;
+using System.Threading;
+using System.Windows.Forms;
+using CameraControls;
+using Xunit;
+using Sdk = CameraSdk2.CameraController;
+using Camera = CameraControl2.CameraController;
+using CommandQueue = CameraControl.CameraController;
+
+namespace Timelapse.Tests
+{
+    // The camera layer against the simulated camera of stubs/edsdk, joined as the program joins it.
+    public class CameraLayerTests
+    {
+        internal static bool Pump(Func<bool> done, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        /// <summary>Scans with the app-level command queue, connects the first free camera.</summary>
+        internal static Camera Connect(Form form, Sdk sdk)
+        {
+            var manager = new CommandQueue(form, sdk);
+            ArrayList list = null;
+            Sdk.CameraInfo connected = null;
+            manager.cameraListHandler = l => list = l;
+            manager.connectHandler = (s, info) => connected = info;
+            manager.ScanForCameras(sdk);
+            Assert.True(Pump(() => list != null));
+            Sdk.CameraInfo first = null;
+            foreach (Sdk.CameraInfo info in list)
+                if (first == null && !info.serialNumber.StartsWith(" [")) first = info;
+            Assert.NotNull(first);
+            manager.ConnectCamera(sdk, first);
+            Assert.True(Pump(() => connected != null));
+            var camera = new Camera(sdk, connected);
+            Assert.True(camera.Connect(connected.cameraHandle, form, 1));
+            return camera;
+        }
+
+        static ImageFile Shoot(Camera camera)
+        {
+            ImageFile image = null;
+            AutoFocusEvents.ErrorHandler handler = (sender, e) => image = e.Item;
+            camera.OnNewItemCreated += handler;
+            camera.ReleaseShutterChecked();
+            Pump(() => image != null);
+            camera.OnNewItemCreated -= handler;
+            return image;
+        }
+
+        [Fact]
+        public void ShotIsDownloadedAndBrightensWithALongerExposure()
+        {
+            Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE_EV", "12");
+            using (var form = new Form())
+            {
+                IntPtr handle = form.Handle;
+                var camera = Connect(form, new Sdk());
+                Assert.Contains("5D", camera.cameraModel.ModelName);
+
+                camera.cameraModel.propertyTv.NewStrValue = "1/250";
+                camera.shutterController.WriteProperty(camera, camera.cameraModel.propertyTv);
+                Assert.True(Pump(() => camera.cameraModel.propertyTv.StrValue == "1/250"));
+                ImageFile first = Shoot(camera);
+                Assert.NotNull(first);
+
+                camera.cameraModel.propertyTv.NewStrValue = "1/125";
+                camera.shutterController.WriteProperty(camera, camera.cameraModel.propertyTv);
+                Assert.True(Pump(() => camera.cameraModel.propertyTv.StrValue == "1/125"));
+                ImageFile second = Shoot(camera);
+                Assert.NotNull(second);
+
+                Assert.True(second.ExposureHistogram.MeanLuminance > first.ExposureHistogram.MeanLuminance + 10,
+                    string.Format("{0} then {1}", first.ExposureHistogram.MeanLuminance, second.ExposureHistogram.MeanLuminance));
+            }
+        }
+    }
+}
