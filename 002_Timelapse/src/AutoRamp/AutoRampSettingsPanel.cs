@@ -21,7 +21,7 @@ namespace AutoRamp
 
         private TalmeVio.CameraShutter shutter;
         /// <summary> Camera </summary>
-        public FileNaming.CameraControl camera;
+        public CameraControl2.CameraController camera;
 
         /// <summary> Ramping mode </summary>
         public CameraShutter.AutoRamp autoRamp;
@@ -203,7 +203,7 @@ namespace AutoRamp
             // prompt.
             try
             {
-                if (this.project.timelapseTimer.a())
+                if (this.project.timelapseTimer.Running)
                 {
                     if (this.shutter.AutoRamper.Active)
                     {
@@ -276,7 +276,7 @@ namespace AutoRamp
 
             try
             {
-                if (this.project.timelapseTimer.a())
+                if (this.project.timelapseTimer.Running)
                 {
                     if (this.shutter.AutoRamper.Active)
                     {
@@ -334,7 +334,7 @@ namespace AutoRamp
 
             try
             {
-                if (this.project.timelapseTimer.a())
+                if (this.project.timelapseTimer.Running)
                 {
                     if (this.shutter.AutoRamper.Active)
                     {

@@ -736,9 +736,9 @@ namespace AutoRamp
     /// <summary>
     /// Camera getter-setter
     /// </summary>
-    public FileNaming.CameraControl Camera { get { return mCamera; } set { mCamera = value; } }
+    public CameraControl2.CameraController Camera { get { return mCamera; } set { mCamera = value; } }
     private TalmeVio.CameraShutter mShutter = null;
-    private FileNaming.CameraControl mCamera = null;
+    private CameraControl2.CameraController mCamera = null;
     private PellaTo.Options mOpts = null;
     public TordeVex.Project project;
     private bool mSunset = false;

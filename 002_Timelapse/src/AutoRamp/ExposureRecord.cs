@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using GBUtility;
 using TordeVex;
 using TalmeVio;
-using ValsaRo.SessionHistory;
+using static ValsaRo.SessionHistory;
 
 namespace AutoRamp
 {

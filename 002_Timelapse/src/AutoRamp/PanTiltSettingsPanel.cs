@@ -179,16 +179,16 @@ namespace AutoRamp
 			this.buttonOpen.Enabled = !opts.panTiltOpts.IsConnected();
 			// Calibration and manual moves are blocked while a time lapse, a preview or the active
 			// plan may be driving the head, so that two sources never command it at once.
-			this.buttonCalibrate.Enabled = opts.panTiltOpts.IsConnected() && opts.panTiltOpts.IsSupported && !prj.timelapseTimer.IsActive 
+			this.buttonCalibrate.Enabled = opts.panTiltOpts.IsConnected() && opts.panTiltOpts.IsSupported && !prj.timelapseTimer.Running 
 				&& !prj.PanTiltSettings.Previewing && !prj.PanTiltSettings.Active;
 			this.groupBoxAdjust.Enabled = opts.panTiltOpts.IsSupported && opts.panTiltOpts.HasValidLimits() 
-				&& !prj.timelapseTimer.IsActive && !prj.PanTiltSettings.Previewing && !prj.PanTiltSettings.Active;
+				&& !prj.timelapseTimer.Running && !prj.PanTiltSettings.Previewing && !prj.PanTiltSettings.Active;
 			// The plan group only needs calibrated limits, so start and end can be edited during a
 			// run while the go-to and preview buttons are disabled on their own.
 			this.groupBoxRamp.Enabled = opts.panTiltOpts.IsSupported && opts.panTiltOpts.HasValidLimits();
-			this.buttonGoToStart.Enabled = opts.panTiltOpts.IsSupported && !prj.timelapseTimer.IsActive 
+			this.buttonGoToStart.Enabled = opts.panTiltOpts.IsSupported && !prj.timelapseTimer.Running 
 				&& !prj.PanTiltSettings.Previewing && !prj.PanTiltSettings.Active;
-			this.buttonGoToEnd.Enabled = opts.panTiltOpts.IsSupported && !prj.timelapseTimer.IsActive 
+			this.buttonGoToEnd.Enabled = opts.panTiltOpts.IsSupported && !prj.timelapseTimer.Running 
 				&& !prj.PanTiltSettings.Previewing && !prj.PanTiltSettings.Active;
 
 				// Starting positions
@@ -224,7 +224,7 @@ namespace AutoRamp
 			// Preview stays available while previewing, so pressing it again reaches
 			// buttonPreview_Click, which does nothing while a preview is already running.
 			this.buttonPreview.Enabled = opts.panTiltOpts.IsSupported && opts.panTiltOpts.HasValidLimits() 
-				&& !prj.timelapseTimer.IsActive && !prj.PanTiltSettings.Active;
+				&& !prj.timelapseTimer.Running && !prj.PanTiltSettings.Active;
 			this.buttonStop.Enabled = opts.panTiltOpts.IsSupported && prj.PanTiltSettings.Previewing;
 			this.labelPreviewDuration.Enabled = this.buttonPreview.Enabled;
 			this.numericUpDownPreviewFPS.Enabled = this.buttonPreview.Enabled;

@@ -76,10 +76,8 @@ namespace PellaTo {
             else
                 updateString = String.Format("Options update not needed");
 
-            // Every upgrade, needed or not, stamps the current version and turns off
-            // CopyImagesFromCamera.
+            // Every upgrade, needed or not, stamps the current version.
             dataVersion = currentDataVersion;
-            mainOpts.CopyImagesFromCamera = false;
 
             return updateString;
         }

@@ -472,7 +472,7 @@ namespace TordeVex
             return name;         
         }
 
-        public string BuildFileName(FileNaming.CameraControl imageCounter) {
+        public string BuildFileName(CameraControl2.CameraController imageCounter) {
 
             int imageCount;
             // A null counter falls back to number 1.
@@ -481,7 +481,7 @@ namespace TordeVex
             return this.BuildFileName(imageCount);
         }
 
-        public string GetNextImagePathName(FileNaming.CameraControl imageCounter)
+        public string GetNextImagePathName(CameraControl2.CameraController imageCounter)
         {
             string folderName = this.BuildFolderName(this.BeginNewSession, false);
             if (!Directory.Exists(folderName))
@@ -523,7 +523,7 @@ namespace TordeVex
             return (folderName + this.BuildFileName(imageCounter));
         }
 
-        public string IssueNextImagePathName(string nameWithExtension, uint panasonicTicksFromFolderBrowser, FileNaming.CameraControl imageCounter)
+        public string IssueNextImagePathName(string nameWithExtension, uint panasonicTicksFromFolderBrowser, CameraControl2.CameraController imageCounter)
         {
             string sessionFolder;
             sessionFolder = imageCounter.GetSubfolderName();

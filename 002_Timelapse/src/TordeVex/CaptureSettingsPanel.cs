@@ -66,7 +66,7 @@ namespace TordeVex
             if (this.settings.ContinuousNumbering) {
                 example.AppendLine (this.settings.BuildFileName (this.settings.StartingNumber));
             } else {
-                example.AppendLine (this.settings.BuildFileName ((FileNaming.CameraControl)null));
+                example.AppendLine (this.settings.BuildFileName ((CameraControl2.CameraController)null));
             }
             try {
                 // This label goes in before anything that can throw, so a failure gives the line

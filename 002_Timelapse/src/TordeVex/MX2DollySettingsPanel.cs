@@ -155,10 +155,10 @@ namespace TordeVex
 
         public void Recalculate(Project proj, Options opts, TalmeVio.CameraShutter.AutoRamp ramper)
         {
-            DateTime startDateTime = Project.Program.NextStartTime(opts.camLocationOpts.CurrentLocation, proj.timelapseTimer.TLTime);
+            DateTime startDateTime = Project.Program.NextStartTime(opts.camLocationOpts.CurrentLocation, proj.timelapseTimer.IntervalTimeSpan);
             labelStart.Text = string.Format("Start: {0}", startDateTime.ToString("T"));
 
-            DateTime endDateTime = Project.Program.NextEndTime(startDateTime, opts.camLocationOpts.CurrentLocation, proj.timelapseTimer.TLTime);
+            DateTime endDateTime = Project.Program.NextEndTime(startDateTime, opts.camLocationOpts.CurrentLocation, proj.timelapseTimer.IntervalTimeSpan);
             labelEnd.Text = string.Format(" End: {0}", endDateTime.ToString("T"));
 
             long totalRegularSteps, totalPadFrameSteps;

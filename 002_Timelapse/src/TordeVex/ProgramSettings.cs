@@ -229,9 +229,9 @@ namespace TordeVex
         }
 
 
-        private GBSpecialInterval.IntervalSettings.Interval interval;
+        private IntervalSettings.Interval interval;
 
-        public GBSpecialInterval.IntervalSettings.Interval Interval
+        public IntervalSettings.Interval Interval
         {
             get { return interval; }
             set { interval = value; }

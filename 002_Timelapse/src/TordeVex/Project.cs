@@ -48,7 +48,7 @@ namespace TordeVex
         [XmlIgnore]
         public DateTime timeStarted;
         [XmlIgnore]
-        public B.TimelapseTimer timelapseTimer;
+        public Events.TimelapseScheduler timelapseTimer;
         /// <summary>
         /// Flag to determine if this has been changed since last save. 
         /// </summary>
@@ -219,7 +219,7 @@ namespace TordeVex
 
             // The timer, script, mode and start time are marked XmlIgnore, so a loaded project
             // always gets these fresh runtime values from this constructor.
-            timelapseTimer = new B.TimelapseTimer();
+            timelapseTimer = new Events.TimelapseScheduler();
             mode = ProjectMode.Edit;
             script = new Script();
 
@@ -406,8 +406,8 @@ namespace TordeVex
                 {
                 // The end time is derived from this start time, so the start must be computed
                 // first.
-                DateTime dtStart = currentProgram.NextStartTime(options.camLocationOpts.CurrentLocation, timelapseTimer.A());
-                DateTime dtEnd = currentProgram.NextEndTime(dtStart, options.camLocationOpts.CurrentLocation, timelapseTimer.A());
+                DateTime dtStart = currentProgram.NextStartTime(options.camLocationOpts.CurrentLocation, timelapseTimer.IntervalTimeSpan);
+                DateTime dtEnd = currentProgram.NextEndTime(dtStart, options.camLocationOpts.CurrentLocation, timelapseTimer.IntervalTimeSpan);
                 // When the program ends after a set number of steps, both counts equal that step
                 // count, because the interval does not change how many pictures are taken.
                 if(currentProgram.EndCondition   == ProgramSettings.EndWhen.AtStep)
@@ -444,7 +444,7 @@ namespace TordeVex
                     
                     TimeSpan offsetToEnd = dtEnd.Subtract(dtStart);
                     double offsetms = offsetToEnd.TotalMilliseconds;
-                    double intervalms = timelapseTimer.A().TotalMilliseconds;
+                    double intervalms = timelapseTimer.IntervalTimeSpan.TotalMilliseconds;
                     // Intervals of one second or less leave the fixed-interval count at zero and
                     // report "undefined" instead of dividing by a tiny or zero timer interval.
                     if(intervalms > 1000)
@@ -452,7 +452,7 @@ namespace TordeVex
                         // Truncating division: a 3,600,000 ms session at a 7,000 ms interval gives
                         // 514 pictures, not 515.
                         numberOfPicturesAtFixedInterval = (long)(offsetms / intervalms);
-                        numberOfPicturesTxt = string.Format("{0} at {1} interval", numberOfPicturesAtFixedInterval, timelapseTimer.A());
+                        numberOfPicturesTxt = string.Format("{0} at {1} interval", numberOfPicturesAtFixedInterval, timelapseTimer.IntervalTimeSpan);
                     }
                     else
                          {

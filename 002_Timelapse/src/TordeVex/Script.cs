@@ -364,7 +364,7 @@ namespace TordeVex {
 		}
 
 		//---------------------------------------------------------------------------------------------
-		public double LookupValue(FileNaming.CameraControl camera, Series series, int currentStep, DateTime startTime, DateTime currentTime, FileNaming.B propertyControl, bool apply) {
+		public double LookupValue(CameraControl2.CameraController camera, Series series, int currentStep, DateTime startTime, DateTime currentTime, CameraControl2.CameraProperty propertyControl, bool apply) {
 			// Returns the series value at the current step or time, interpolated if enabled, and
 			// optionally pushes it to the camera; returns 0 for a null or empty series.
 			double Z = 0;

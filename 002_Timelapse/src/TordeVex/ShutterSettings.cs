@@ -3,7 +3,7 @@ using System.Collections;
 using System.Xml.Serialization;
 
 using TalmeVio;
-using GBEDSDK;
+using SOLDAFEN;
 
 namespace TordeVex
 {

@@ -64,10 +64,10 @@ namespace TordeVex
                 // The items added in the designer are cleared and replaced with display names
                 // built from the SDK enum, so saved strings must match those names.
                 checkedListBoxExposures.Items.Clear();
-                System.Type enumType = typeof(GBEDSDK.EDSDK.EdsExposureCompensation);
+                System.Type enumType = typeof(SOLDAFEN.EDSDK.EdsExposureCompensation);
                 foreach (uint z in System.Enum.GetValues(enumType))
                 {
-                    checkedListBoxExposures.Items.Add(global::MX3Controls.CameraList.y(enumType, System.Enum.GetName(enumType, z)));
+                    checkedListBoxExposures.Items.Add(global::CameraSdk2.CameraController.FormatDisplayValue(enumType, System.Enum.GetName(enumType, z)));
                 }
 
                 // Every saved exposure string must match a listed item exactly. IndexOf returns -1
@@ -79,12 +79,12 @@ namespace TordeVex
                 }
 
                 checkedListBoxWhiteBalance.Items.Clear();
-                enumType = typeof(GBEDSDK.EDSDK.EdsWhiteBalance);
+                enumType = typeof(SOLDAFEN.EDSDK.EdsWhiteBalance);
                 foreach (uint z in System.Enum.GetValues(enumType))
                 {
                     // Only enum values 0 through 9 are offered for white-balance bracketing.
                     if (z <= 9)
-                        checkedListBoxWhiteBalance.Items.Add(global::MX3Controls.CameraList.y(enumType, System.Enum.GetName(enumType, z)));
+                        checkedListBoxWhiteBalance.Items.Add(global::CameraSdk2.CameraController.FormatDisplayValue(enumType, System.Enum.GetName(enumType, z)));
                 }
 
                 foreach (string x in settings.whitebalances)

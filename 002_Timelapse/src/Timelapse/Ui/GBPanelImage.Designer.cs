@@ -2,11 +2,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using FileNaming;
 
 
 namespace Timelapse.Ui
 {
+    using CameraControl = CameraControl2.CameraController;
     public class PanelGrid : FlowLayoutPanel
     {
         private int maxPanels;

@@ -8,9 +8,11 @@ namespace Timelapse.Ui
 	using System.Media;
 	using System.Text;
 	using System.Windows.Forms;
-	using B;
-	using D;
-	using FileNaming;
+	using CameraList = CameraSdk2.CameraController;
+	using ShutdownEventArgs = CameraSdk.ShutdownEventArgs;
+	using CaptureErrorEventArgs = CameraControl2.CaptureErrorEventArgs;
+	using ControllerEventArgs = CameraControl2.TextEventArgs;
+	using CameraControl = CameraControl2.CameraController;
 	using TalmeVio;
 	using PellaTo;
 	using TordeVex;
@@ -139,12 +141,12 @@ namespace Timelapse.Ui
 			// camera can be reselected in the rebuilt list. An unavailable entry is not restored.
 			if (cameraComboBox.Items.Count > 0)
 			{
-				CameraList.CameraEntry selected = (CameraList.CameraEntry)cameraComboBox.SelectedItem;
+				CameraList.CameraInfo selected = (CameraList.CameraInfo)cameraComboBox.SelectedItem;
 				if (selected.IsAvailable)
 					selectedName = string.Copy(selected.GetName());
 			}
 			cameraNames = new ArrayList();
-			foreach (CameraList.CameraEntry entry in cameras)
+			foreach (CameraList.CameraInfo entry in cameras)
 			{
 				cameraNames.Add(entry);
 			}
@@ -167,7 +169,7 @@ namespace Timelapse.Ui
 			}
 			// A null entry asks ConnectCamera to choose a camera on its own, which it does only
 			// when automatic connection is on.
-			this.ConnectCamera((CameraList.CameraEntry)null);
+			this.ConnectCamera((CameraList.CameraInfo)null);
 			this.UpdateCameraStatus();
 		}
 		private void ScanForCameras(bool force)
@@ -187,7 +189,7 @@ namespace Timelapse.Ui
 				this.SetDebugStatusSafely("Too busy to scan for cameras now");
 			}
 		}
-		private void ConnectCamera(CameraList.CameraEntry entry)
+		private void ConnectCamera(CameraList.CameraInfo entry)
 		{
 			bool connect = true;
 			// A camera picked explicitly, when automatic connection is off, may connect as long as
@@ -214,7 +216,7 @@ namespace Timelapse.Ui
 						{
 							try
 							{
-								entry = (CameraList.CameraEntry)cameraComboBox.SelectedItem;
+								entry = (CameraList.CameraInfo)cameraComboBox.SelectedItem;
 								// Prefers the camera selected in the combo box. If that camera is
 								// unavailable, the first available camera in the list is taken
 								// instead.
@@ -222,7 +224,7 @@ namespace Timelapse.Ui
 									entry = null;
 								if (entry == null)
 								{
-									foreach (CameraList.CameraEntry candidate in cameraNames)
+									foreach (CameraList.CameraInfo candidate in cameraNames)
 									{
 										if (candidate.IsAvailable)
 										{
@@ -241,7 +243,7 @@ namespace Timelapse.Ui
 					{
 						try
 						{
-							foreach (CameraList.CameraEntry candidate in cameraNames)
+							foreach (CameraList.CameraInfo candidate in cameraNames)
 							{
 								if (candidate.IsAvailable)
 								{
@@ -265,7 +267,7 @@ namespace Timelapse.Ui
 					{
 						try
 						{
-							foreach (CameraList.CameraEntry candidate in cameraNames)
+							foreach (CameraList.CameraInfo candidate in cameraNames)
 							{
 								if (candidate.IsAvailable)
 								{
@@ -811,7 +813,7 @@ namespace Timelapse.Ui
 				}
 			}
 
-			string status = string.Format("{0} Busy, {1}/{2} Downloading", project.timelapseTimer.GetBusyCount(), camera.GetPendingDownloads(), pending);
+			string status = string.Format("{0} Busy, {1}/{2} Downloading", project.timelapseTimer.BusyCount, camera.GetPendingDownloads(), pending);
 
 			try
 			{
@@ -993,7 +995,7 @@ namespace Timelapse.Ui
 		{
 			if (AppOptions.debugOpts.IsTraceEnabled("traceControllerEvents"))
 				this.AppendLogSafely(cEvent.ToString() + "->" + camera.GetName());
-			this.ReportException(cEvent.Message, null);
+			this.ReportException(cEvent.Text, null);
 		}
 	}
 }

@@ -13,13 +13,16 @@ using ValsaRo.Properties;
 
 using AutoRamp;
 using MX3Controls;
-using FileNaming;
 using StatusMonitor;
-using ImageEvents;
-using BulbEvents;
+using NewItemEventArgs = Events.ItemCreatedEvent;
+using StatusEventArgs = CameraSdk.SettingBase;
+using BulbExposureEventArgs = CameraControl2.BulbEventArgs;
+using BulbExposureInfoEventArgs = CameraProperties.BulbExposureTimeEventArgs;
 
 namespace Timelapse.Ui
 {
+    using CameraControl = CameraControl2.CameraController;
+    using CameraList = CameraSdk2.CameraController;
   public partial class MainForm: Form
   {
 		private void HandleBulbEvent(CameraControl camera, BulbExposureEventArgs e)
@@ -27,7 +30,7 @@ namespace Timelapse.Ui
 				if (AppOptions.debugOpts.IsTraceEnabled("traceBulbEvents") == true)
 						AppendLogSafely(String.Concat(e.ToString(), "->", camera.GetName()));
 
-				if (e.Completed == true)
+				if (e.Started == false)
 						OnCameraIdle(camera);
 				else
 						OnCameraActive(camera);
@@ -38,7 +41,7 @@ namespace Timelapse.Ui
 				if (AppOptions.debugOpts.IsTraceEnabled("traceBulbExposureTimeEvents") == true)
 						AppendLogSafely(String.Concat(e.ToString(), "->", camera.GetName()));
 
-				HandleBulbEvent(camera, e.BulbEvent);
+				HandleBulbEvent(camera, new BulbExposureEventArgs(e.Context, true));
 		}
 
 		private void HandleExposureEvent(CameraControl camera, StatusEventArgs e)
@@ -67,7 +70,7 @@ namespace Timelapse.Ui
 				if(AppOptions.debugOpts.IsTraceEnabled("traceNewItemCreatedEvents") == true)
 						AppendLogSafely(String.Concat(e.ToString(), "->", camera.GetName()));
 
-				if(e.GetItem() != null)
+				if(e.Item != null)
 				{
 						ProgressCallback handler = new ProgressCallback(HandleExposureEvent);
 						object[] argsToHandler = new object[2];
@@ -331,7 +334,7 @@ namespace Timelapse.Ui
 
 		private void OnCameraSelected(object sender, EventArgs e)
 		{
-				CameraList.CameraEntry entry = (CameraList.CameraEntry)cameraComboBox.SelectedItem;
+				CameraList.CameraInfo entry = (CameraList.CameraInfo)cameraComboBox.SelectedItem;
 
 				if(entry != null)
 				{
@@ -476,9 +479,9 @@ namespace Timelapse.Ui
 				// swallowed here.
 				try
 				{	
-						dhours = Convert.ToDouble(project.timelapseTimer.GetDelayInterval().Hours);
-						dminutes = Convert.ToDouble(project.timelapseTimer.GetDelayInterval().Minutes);
-						dseconds = Convert.ToDouble(project.timelapseTimer.GetDelayInterval().Seconds) + Convert.ToDouble(project.timelapseTimer.GetDelayInterval().Milliseconds) / 1000.0;
+						dhours = Convert.ToDouble(project.timelapseTimer.IntervalTimeSpan.Hours);
+						dminutes = Convert.ToDouble(project.timelapseTimer.IntervalTimeSpan.Minutes);
+						dseconds = Convert.ToDouble(project.timelapseTimer.IntervalTimeSpan.Seconds) + Convert.ToDouble(project.timelapseTimer.IntervalTimeSpan.Milliseconds) / 1000.0;
 						
 						isTrialMode = true;
 
@@ -532,7 +535,7 @@ namespace Timelapse.Ui
 						if(dhours > 24)
 								dhours = 24;
 
-						project.timelapseTimer.SetDelayInterval(new TimeSpan((int)0, (int)dhours, (int)dminutes, (int)dseconds, (int)remainder));
+						project.timelapseTimer.IntervalTimeSpan = new TimeSpan((int)0, (int)dhours, (int)dminutes, (int)dseconds, (int)remainder);
 						
 						UpdateTimerDisplay();
 
@@ -768,7 +771,7 @@ namespace Timelapse.Ui
 			{
 					latitudeLabel.Text = s;
 					StatusWindowHost.ShowNote(s);
-					StatusWindowHost.SetDuration(project.timelapseTimer.GetTimeRemaining());
+					StatusWindowHost.SetDuration(project.timelapseTimer.TimeUntilNextTick);
 			}
 			else
 			{
@@ -785,11 +788,11 @@ namespace Timelapse.Ui
 		{
 				String nextStep = "";
 
-				if(project.timelapseTimer.IsRunning() == true)
+				if(project.timelapseTimer.Running == true)
 				{
 						try
 						{
-								nextStep = String.Format("Next step at {0}", project.timelapseTimer.GetNextStepTime().ToString("HH:mm:ss"));
+								nextStep = String.Format("Next step at {0}", project.timelapseTimer.TimeOfNextTick.ToString("HH:mm:ss"));
 						}
 						catch
 						{
@@ -838,7 +841,7 @@ namespace Timelapse.Ui
 				// Session and image logs are saved only when the time left before the next step
 				// exceeds SaveLogsWhenIdleSeconds, so saving fits in the idle gap.
 				if(idleSavePending == true
-						&& project.timelapseTimer.GetTimeRemaining().TotalSeconds > project.Notify.SaveLogsWhenIdleSeconds)
+						&& project.timelapseTimer.TimeUntilNextTick.TotalSeconds > project.Notify.SaveLogsWhenIdleSeconds)
 				{
 						CaptureFolderHandler saveHandler = new CaptureFolderHandler(SaveSessionLog);
 						object[] argsToHandler = new object[1];
@@ -873,7 +876,7 @@ namespace Timelapse.Ui
 
 				SetTimelapseControls(false);
 
-				project.timelapseTimer.stop();
+				project.timelapseTimer.Stop();
 				
 				project.Mode = TordeVex.Project.ProjectMode.Edit;
 
@@ -951,7 +954,7 @@ namespace Timelapse.Ui
 				}
 				else
 				{
-						project.timelapseTimer.start();
+						project.timelapseTimer.Start();
 				}
 		}
 
@@ -976,7 +979,7 @@ namespace Timelapse.Ui
 				}
 				else
 				{
-						project.timelapseTimer.stop();
+						project.timelapseTimer.Stop();
 				}
 		}
 		

@@ -5,11 +5,11 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using AutoRampUi;
-using FileNaming;
 using StatusMonitor;
 
 namespace Timelapse.Ui
 {
+    using CameraControl = CameraControl2.CameraController;
     public partial class MainForm : Form
     {
         private void BeginProgram()

@@ -13,10 +13,9 @@ using ValsaRo;
 using PellaTo;
 using TordeVex;
 using AutoRamp;
-using FileNaming;
-using B;
 
 namespace Timelapse.Ui {
+    using CameraControl = CameraControl2.CameraController;
 
   public partial class MainForm : System.Windows.Forms.Form {
 

@@ -63,7 +63,7 @@ namespace Timelapse.Ui
 						idleSaveWorker.CancelAsync();
 						// stop watching the message interface (COM1)
 						if (project != null)
-							project.timelapseTimer.MessageTimerEnabled = false;
+							project.timelapseTimer.SlaveTimelapse = false;
 						// idle the GBTimelapse program
 						project.Program.CurrentState = ProgramSettings.State.Idle;
 						AppendLogSafely("Slave Program idle");
@@ -76,7 +76,7 @@ namespace Timelapse.Ui
 						AppOptions.dollyOpts.MX3_IsMaster = false;
 						// stop watching the message interface (COM1)
 						if (project != null)
-							project.timelapseTimer.MessageTimerEnabled = false;
+							project.timelapseTimer.SlaveTimelapse = false;
 						// idle the GBTimelapse program
 						project.Program.CurrentState = ProgramSettings.State.Idle;
 						AppendLogSafely("MX3 Slave Program idle");
@@ -89,7 +89,7 @@ namespace Timelapse.Ui
 						AppOptions.panTiltOpts.OpenTB3AsMaster = false;
 						// stop watching the message interface (COM1)
 						if (project != null)
-							project.timelapseTimer.MessageTimerEnabled = false;
+							project.timelapseTimer.SlaveTimelapse = false;
 						// idle the GBTimelapse program
 						project.Program.CurrentState = ProgramSettings.State.Idle;
 						AppendLogSafely("TB3 Slave Program idle");
@@ -100,7 +100,7 @@ namespace Timelapse.Ui
 
 						// stop watching the message interface (COM1)
 						if (project != null)
-							project.timelapseTimer.MessageTimerEnabled = false;
+							project.timelapseTimer.SlaveTimelapse = false;
 						// idle the GBTimelapse program
 						project.Program.CurrentState = ProgramSettings.State.Idle;
 						AppendLogSafely("Phidget Slave Program idle");
@@ -142,7 +142,7 @@ namespace Timelapse.Ui
 						idleSaveWorker.RunWorkerAsync();
 						// watch for acquire image command(s) on message interface (COM1)
 						if (project != null)
-							project.timelapseTimer.MessageTimerEnabled = true;
+							project.timelapseTimer.SlaveTimelapse = true;
 						// run the GBTimelapse program
 						project.Program.CurrentState = ProgramSettings.State.Running;
 						project.Program.TimeStarted = DateTime.Now;
@@ -163,7 +163,7 @@ namespace Timelapse.Ui
 						AppOptions.dollyOpts.MX3_IsMaster = true;
 						// watch for initiate or cease command(s) on message interface (COM1)
 						if (project != null)
-							project.timelapseTimer.MessageTimerEnabled = true;
+							project.timelapseTimer.SlaveTimelapse = true;
 						// run the GBTimelapse program
 						project.Program.TimeStarted = DateTime.Now;
 						project.Program.CompletedStepCount = 0;
@@ -179,7 +179,7 @@ namespace Timelapse.Ui
 						AppOptions.panTiltOpts.OpenTB3AsMaster = true;
 						// watch for acquire image command(s) on message interface (COM1)
 						if (project != null)
-							project.timelapseTimer.MessageTimerEnabled = true;
+							project.timelapseTimer.SlaveTimelapse = true;
 						// run the GBTimelapse program
 						project.Program.TimeStarted = DateTime.Now;
 						project.Program.CompletedStepCount = 0;
@@ -188,7 +188,7 @@ namespace Timelapse.Ui
 					case MasterOptions.MasterSlaveModes.Slave_Phidget:
 						// watch for acquire image command(s) on message interface (COM1)
 						if (project != null)
-							project.timelapseTimer.MessageTimerEnabled = true;
+							project.timelapseTimer.SlaveTimelapse = true;
 
 						// run the GBTimelapse program
 						project.Program.TimeStarted = DateTime.Now;
@@ -201,7 +201,7 @@ namespace Timelapse.Ui
 					default:
 						// ignore the message interface (COM1)
 						if (project != null)
-							project.timelapseTimer.MessageTimerEnabled = false;
+							project.timelapseTimer.SlaveTimelapse = false;
 						// turn off listener for timing data from TB3 on master for sync
 						AppOptions.panTiltOpts.OpenTB3AsMaster = false;
 						// turn off listener for timing data from MX3 on master for sync

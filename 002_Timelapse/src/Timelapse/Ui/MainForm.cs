@@ -24,7 +24,7 @@ namespace Timelapse.Ui
 
         public static PellaTo.Options AppOptions;
 
-        public global::MX3Controls.CameraList CameraSet2;
+        public global::CameraSdk2.CameraController CameraSet2;
 
         TabPage shutterTab;
 
@@ -121,7 +121,7 @@ namespace Timelapse.Ui
         /// </summary>
         private bool ApplyLicenseRestrictions()
         {
-            global::MX3Controls.CameraList.Restricted = !productLicense.WasActivated();
+            global::CameraSdk2.CameraController.Restricted = !productLicense.WasActivated();
             return true;
         }
 
@@ -129,7 +129,6 @@ namespace Timelapse.Ui
 
         global::MX3Controls.TB3MasterPanel scriptSettings = null;
 
-        global::FileNaming.FtpClient deviceList;
 
         private bool isDirty;
         private EventWaitHandle ShutterEvent;
@@ -389,7 +388,6 @@ namespace Timelapse.Ui
         private System.ComponentModel.BackgroundWorker backgroundWorker;
         private ToolStripMenuItem cameraMenuItem;
         private ToolStripSeparator cameraSeparator;
-        private CameraMonitor cameraMonitor;
         private Button connectAllButton;
         private ToolStripMenuItem disconnectAllMenuItem;
         private ToolStripMenuItem connectAllMenuItem;
@@ -940,7 +938,7 @@ namespace Timelapse.Ui
         /// Scans the whole list and returns the last item whose Device is this camera, or null when
         /// there is none.
         /// </summary>
-        private DisplayItem FindDisplayItem(global::FileNaming.CameraControl camera)
+        private DisplayItem FindDisplayItem(global::CameraControl2.CameraController camera)
         {
             DisplayItem found = null;
             foreach (DisplayItem item in ImageList)
@@ -954,7 +952,7 @@ namespace Timelapse.Ui
         /// The list shows the name with state suffixes. Removal and selection must rebuild the same
         /// text to find the entry.
         /// </summary>
-        private void AddCameraToList(global::FileNaming.CameraControl camera)
+        private void AddCameraToList(global::CameraControl2.CameraController camera)
         {
             string name = camera.GetName(); 
             if (!camera.IsEngaged()) name += " [Disengaged]";
@@ -966,14 +964,14 @@ namespace Timelapse.Ui
         /// Removes both the plain name and the name with the disengaged tag. An entry that also
         /// carries the not-initialized tag won't match either of them.
         /// </summary>
-        private void RemoveCameraFromList(global::FileNaming.CameraControl camera) 
+        private void RemoveCameraFromList(global::CameraControl2.CameraController camera) 
         {
             cameraListBox.Items.Remove(camera.GetName());
             string name = camera.GetName();
             if (!camera.IsEngaged()) name += " [Disengaged]";
             cameraListBox.Items.Remove(name);
         }
-        private void SelectCameraInList(global::FileNaming.CameraControl camera) 
+        private void SelectCameraInList(global::CameraControl2.CameraController camera) 
         {
             if (camera != null)
             {

@@ -2,10 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using FileNaming;
 
 namespace Timelapse.Ui
 {
+    using CameraControl = CameraControl2.CameraController;
+    using B = CameraControl2.CameraProperty;
 	public partial class PropertyStringEditor : UserControl
 	{
 		public uint ValueId;

@@ -25,7 +25,7 @@ namespace Timelapse.Ui
         public Type ValueType;
         public bool IsDirty;
 
-        public FileNaming.CameraControl Source;
+        public CameraControl2.CameraController Source;
 
         /// <summary>
         /// Release the window resources aquired
@@ -46,7 +46,7 @@ namespace Timelapse.Ui
         /// Stores the caller's id, descriptor, value type and tag without checking them; the row
         /// starts not dirty.
         /// </summary>
-        public SettingEditor(uint id, FileNaming.CameraControl desc, System.Type st, FileNaming.SettingTag tag)
+        public SettingEditor(uint id, CameraControl2.CameraController desc, System.Type st, CameraControl2.CameraProperty tag)
         {
             InitializeComponent();
 

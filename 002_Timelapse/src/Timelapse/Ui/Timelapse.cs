@@ -15,7 +15,6 @@ using System.Text;
 using System.Windows.Forms;
 using TalmeVio;
 using GBUtility;
-using GBAboutBox;
 namespace Timelapse.Ui {
     public partial class MainForm : Form {
         // Static fields
@@ -46,7 +45,7 @@ namespace Timelapse.Ui {
         private static bool ayj = false;
         private static System.DateTime ayk = System.DateTime.Now;
         private static bool ayl = true;
-        private static global::B.ProgressDialog aym = null;
+        private static ProgressDialog aym = null;
         // Nested Types
         public class TimedMessageBox {
             // Native methods
@@ -94,9 +93,9 @@ namespace Timelapse.Ui {
                 this.timer.Dispose();
             }
         }
-        public class DeviceWrapper : G {
+        public class DeviceWrapper : PropertyDisplay {
             // Methods
-            public DeviceWrapper(uint propertyId, global::FileNaming.CameraControl camera, Type valueType, global::FileNaming.B setting)
+            public DeviceWrapper(uint propertyId, global::CameraControl2.CameraController camera, Type valueType, global::CameraControl2.CameraProperty setting)
                 : base(propertyId, camera, valueType, setting) {
             }
         }
@@ -159,7 +158,7 @@ namespace Timelapse.Ui {
             }
         }
         public delegate void StatusCallback(string message);
-        public delegate void ProgressCallback(global::FileNaming.CameraControl camera, global::B.b progress);
+        public delegate void ProgressCallback(global::CameraControl2.CameraController camera, global::CameraSdk.SettingBase progress);
         private delegate void CaptureFolderHandler(string folder);
         /// <summary>
         /// Explicit values let a stored or passed uint map back to the same action.

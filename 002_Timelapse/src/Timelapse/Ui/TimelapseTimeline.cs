@@ -54,7 +54,7 @@ namespace Timelapse.Ui
 		private bool useSunAngle		= false;
 		private bool fillScriptOnStart		= false;
 		private bool sunAngleFilter   		= false;
-		private global::FileNaming.CameraControl cameraControl		= null;
+		private global::CameraControl2.CameraController cameraControl		= null;
 		private bool usePositiveCrossing = false;
 		private DateTime positiveCrossingTime       = DateTime.Now;
 
@@ -444,7 +444,7 @@ namespace Timelapse.Ui
         /// <summary>
         /// Loads the program frames.
         /// </summary>
-        public void LoadSession(PellaTo.Options options, Project project, ProgramSettings programSettings, RamperSettings ramperSettings, global::FileNaming.CameraControl camera)
+        public void LoadSession(PellaTo.Options options, Project project, ProgramSettings programSettings, RamperSettings ramperSettings, global::CameraControl2.CameraController camera)
         {
             this.BuildFrames(options, project, programSettings, ramperSettings, camera, false, out this.AllFrames);
         }
@@ -452,7 +452,7 @@ namespace Timelapse.Ui
         /// <summary>
         /// Loads the program frames and starts them at the current time.
         /// </summary>
-        public void StartSession(PellaTo.Options options, Project project, ProgramSettings programSettings, RamperSettings ramperSettings, global::FileNaming.CameraControl camera)
+        public void StartSession(PellaTo.Options options, Project project, ProgramSettings programSettings, RamperSettings ramperSettings, global::CameraControl2.CameraController camera)
         {
             StartTime = DateTime.Now;
             // Set before BuildFrames, which receives programSettings.

@@ -1,0 +1,4 @@
+namespace TordeVex
+{
+    public delegate void DebugWriteCallback(string text);
+}
