@@ -23,6 +23,8 @@ namespace CameraControl2
         private string serialNumber;
         private Form owner;
         public string fullName;
+        /// <summary>Ticks of the folder the last image was named in; a new value starts a new session.</summary>
+        public uint folderTicks;
         private bool connected;
         private bool initialized;
         private bool engaged;

@@ -183,5 +183,28 @@ namespace TalmeVio
                 return string.Format("Pan = {0}°, Tilt = {1}°, Aux = {2}", this.pan, this.tilt, this.slide);
             }
         }
+
+        // The callers name the three axes in other forms as well: a/B/A and Z, Aux, FieldRotation
+        // and the *Direction names read and write the same pan, tilt and slide (aux) values.
+        [System.Xml.Serialization.XmlIgnore]
+        public double panDirection { get { return this.pan; } set { this.pan = value; } }
+        [System.Xml.Serialization.XmlIgnore]
+        public double tiltDirection { get { return this.tilt; } set { this.tilt = value; } }
+        [System.Xml.Serialization.XmlIgnore]
+        public double zDirection { get { return this.slide; } set { this.slide = value; } }
+        [System.Xml.Serialization.XmlIgnore]
+        public double FieldRotation { get { return this.slide; } set { this.slide = value; } }
+        public double a() { return this.pan; }
+        public void a(double value) { this.pan = value; }
+        public double B() { return this.tilt; }
+        public void B(double value) { this.tilt = value; }
+        public double A() { return this.slide; }
+        public void A(double value) { this.slide = value; }
+        public double Z() { return this.slide; }
+        public void Z(double value) { this.slide = value; }
+        public double Aux() { return this.slide; }
+        public string PanTiltString(string p_Format) { return FormatPanTilt(p_Format); }
+        public string PanTiltString(string p_Format, string p_AuxFormat) { return FormatPanTiltAux(p_Format, p_AuxFormat); }
+        public string ToString(string p_Format) { return FormatPanTiltZ(p_Format); }
     }
 }

@@ -1287,6 +1287,7 @@ namespace AutoRamp
         #endregion
 
         private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.CheckBox checkBoxRampInterval;
         private System.Windows.Forms.Label labelStart;
         private System.Windows.Forms.NumericUpDown numericUpDownMinimumIdleTime;
         private System.Windows.Forms.CheckBox checkBoxEnsureMinimumIdleTime;

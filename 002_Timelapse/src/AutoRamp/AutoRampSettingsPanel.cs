@@ -213,11 +213,11 @@ namespace AutoRamp
                         // does not repeat.
                         if (!(check == this.shutter.AutoRamper.UseNDFilterA))
                         {
-                            // The timelapse is paused with a(true) before the modal prompt and
-                            // resumed with a(false) afterwards, so no frame is taken while the
+                            // The timelapse is paused before the modal prompt and
+                            // resumed afterwards, so no frame is taken while the
                             // filter is being changed. If the prompt throws, the catch block skips
                             // the resume call.
-                            this.project.timelapseTimer.a(true);
+                            this.project.timelapseTimer.Pause();
 
                             string s = "When the shutter is closed," + System.Environment.NewLine;
                             if (check)
@@ -238,7 +238,7 @@ namespace AutoRamp
                                 check = !check;
                                 this.checkBoxUseNDFilterA.Checked = check;
                             }
-                            this.project.timelapseTimer.a(false);
+                            this.project.timelapseTimer.Resume();
                         }
                     }
                 }
@@ -282,7 +282,7 @@ namespace AutoRamp
                     {
                         if (!(check == this.shutter.AutoRamper.UseNDFilterB))
                         {
-                            this.project.timelapseTimer.a(true);
+                            this.project.timelapseTimer.Pause();
 
                             string s = "When the shutter is closed," + System.Environment.NewLine;
                             if (check)
@@ -300,7 +300,7 @@ namespace AutoRamp
                                 check = !check;
                                 this.checkBoxUseNDFilterB.Checked = check;
                             }
-                            this.project.timelapseTimer.a(false);
+                            this.project.timelapseTimer.Resume();
                         }
                     }
                 }
@@ -340,7 +340,7 @@ namespace AutoRamp
                     {
                         if (!(check == this.shutter.AutoRamper.UseNDFilterC))
                         {
-                            this.project.timelapseTimer.a(true);
+                            this.project.timelapseTimer.Pause();
 
                             string s = "When the shutter is closed," + System.Environment.NewLine;
                             if (check)
@@ -358,7 +358,7 @@ namespace AutoRamp
                                 check = !check;
                                 this.checkBoxUseNDFilterC.Checked = check;
                             }
-                            this.project.timelapseTimer.a(false);
+                            this.project.timelapseTimer.Resume();
                         }
                     }
                 }

@@ -572,5 +572,86 @@ namespace AutoRamp
 		}
 		#endregion
 		#endregion
+	
+		#region Settings from the project
+		/// <summary>
+		/// Copies the project's ramp plan and the AutoRamp options into the curve settings above,
+		/// so that the ramped interval, luminance, Av and colour temperature follow them.
+		/// </summary>
+		public static void SetIntervalFromSlider(TordeVex.Project project, PellaTo.Options options)
+		{
+			TordeVex.RamperSettings r = project.Ramper;
+			LowLevel = r.DayTimelapseInterval;
+			HighLevel = r.NightTimelapseInterval;
+			UpperThreshold = r.RamperIntervalMaxSunAngle;
+			LowerThreshold = r.RamperIntervalMinSunAngle;
+			IsPrimed = r.RampInterval;
+			ScalePercent = r.NightLuminancePercent;
+			ScaleOrigin = r.RamperLuminanceMaxSunAngle;
+			ScaleLowerBound = r.RamperLuminanceMinSunAngle;
+			IsOverride = r.ReduceNightLuminance;
+			SmallApertureF = r.DayAv;
+			WideApertureF = r.NightAv;
+			ApertureUpperBound = r.RamperAvMaxSunAngle;
+			ApertureLowerBound = r.RamperAvMinSunAngle;
+			LongShutterMs = r.DayColorTemp;
+			ShortShutterMs = r.NightColorTemp;
+			UpperBoundEv = r.RamperColorTempMaxSunAngle;
+			LowerBoundEv = r.RamperColorTempMinSunAngle;
+			MinGainStep = r.RamperSensitivity;
+			MaxGainStep = r.RamperSunFactor;
+			BaseGain = r.RamperMaxDeltaStop;
+			MajorStep = r.FEVReferenceDuration;
+			if (r.Lens != null) Lens = r.Lens;
+			if (options != null)
+			{
+				UseLogExposureCurve = options.autorampOpts.UseLogAvRamp;
+				UseCosineExposureCurve = options.autorampOpts.UseCosineAvRamp;
+			}
+		}
+
+		/// <summary>
+		/// Checks the camera's AutoRamp settings against each other and the project's plan. Returns
+		/// the conflicts, one a line, each naming the fields it concerns; empty when there is none.
+		/// </summary>
+		public static string Rampable(CameraControl2.CameraController camera, TordeVex.Project project, PellaTo.Options options)
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			TalmeVio.CameraShutter.AutoRamp r = camera.shutter.AutoRamper;
+			if (r.MinAv > r.MaxAv)
+				sb.AppendLine(string.Format("'Adjust Av between' Min f/{0} is above 'Adjust Av between' Max f/{1}", r.MinAv, r.MaxAv));
+			if (r.UseAvReciprocity && r.MinAvReciprocity > r.MaxAvReciprocity)
+				sb.AppendLine(string.Format("'Shift Av at Tv' Min {0} s is above 'Shift Av at Tv' Max {1} s", r.MinAvReciprocity, r.MaxAvReciprocity));
+			if (r.MinISO > r.MaxISO)
+				sb.AppendLine(string.Format("'Adjust ISO between' Min {0} is above 'Adjust ISO between' Max {1}", r.MinISO, r.MaxISO));
+			if (r.UseISOReciprocity && r.MinISOReciprocity > r.MaxISOReciprocity)
+				sb.AppendLine(string.Format("'Shift ISO at Tv' Min {0} s is above 'Shift ISO at Tv' Max {1} s", r.MinISOReciprocity, r.MaxISOReciprocity));
+			if (r.MinTv > r.MaxTv)
+				sb.AppendLine(string.Format("'Tv range' Min {0} s is above 'Tv range' Max {1} s", r.MinTv, r.MaxTv));
+			if (r.MinimumBulbTime < r.MinTv || r.MinimumBulbTime > r.MaxTv)
+				sb.AppendLine(string.Format("'Switch to bulb @' {0} s is outside the Tv range {1} s to {2} s", r.MinimumBulbTime, r.MinTv, r.MaxTv));
+			if (r.UseHDR)
+			{
+				// The bracket's longest frame is four times the middle one.
+				if (r.MinTv * 4 > r.MaxTv)
+					sb.AppendLine(string.Format("For HDR 'Tv range' Min {0} s must be at most a quarter of the Max {1} s", r.MinTv, r.MaxTv));
+				if (r.UseISOReciprocity && r.MaxISOReciprocity * 4 > r.MaxTv)
+					sb.AppendLine(string.Format("For HDR 'Shift ISO at Tv' Max {0} s must be at most a quarter of the Tv range Max {1} s", r.MaxISOReciprocity, r.MaxTv));
+			}
+			if (r.UseAvReciprocity && project.Ramper.RampAv)
+				sb.AppendLine("Can't check both 'AutoRamp Shift Av at Tv' and the plan's 'Ramp Av'");
+			if (r.UseNDFilterA && r.NDFilterStopsA <= 0)
+				sb.AppendLine("NDFilter 1 is used but has no stops");
+			if (r.UseNDFilterB && r.NDFilterStopsB <= 0)
+				sb.AppendLine("NDFilter 2 is used but has no stops");
+			if (r.UseNDFilterC && r.NDFilterStopsC <= 0)
+				sb.AppendLine("NDFilter 3 is used but has no stops");
+			if (project.Ramper.FEVReferenceDuration <= 0)
+				sb.AppendLine("NDEV reference duration must be above 0 s");
+			if (r.UseSunAngle && (options == null || options.camLocationOpts.CurrentLocation == null))
+				sb.AppendLine("Time Zone: sun angles need the camera's location");
+			return sb.ToString();
+		}
+		#endregion
 	}
 }

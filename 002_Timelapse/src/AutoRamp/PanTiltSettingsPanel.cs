@@ -850,7 +850,7 @@ namespace AutoRamp
 					Position velocity = new Position(panRate,tiltRate);
 
 					// Start move and save velocity for steps
-					opts.panTiltOpts.SetPanTiltVelocity(endPosition,velocity);
+					opts.panTiltOpts.MoveToAtSpeed(endPosition,velocity);
 				}
 				else
 				{

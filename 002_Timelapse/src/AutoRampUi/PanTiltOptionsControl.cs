@@ -627,6 +627,14 @@ namespace AutoRampUi
             }
         }
 
+        private void buttonTestBulb_Click(object sender, EventArgs e)
+        {
+            uint requestedDuration, shutterTimeout;
+            string error = pfOptions.SendBulbExposure((uint)numericUpDownTestBulbDuration.Value, false, out requestedDuration, out shutterTimeout);
+            if (error != null)
+                MessageBox.Show(error, "Pan-Tilt Error");
+        }
+
         private void buttonClear_Click(object sender, EventArgs e)
         {
             textBoxSerialRead.Text = "";

@@ -221,7 +221,7 @@ namespace MX3Controls
             this.buttonHome.Enabled = this._ptopts.IsConnected() && !_ptopts.TB3_Running;
 
             // Pan and tilt are shown in degrees with two decimals; aux has no unit.
-            labelPosition.Text = string.Format("{0:0.00}°,{1:0.00}°,{2:0.00}", _ptopts.PositionCurrentActual.Pan(), _ptopts.PositionCurrentActual.Tilt(), _ptopts.PositionCurrentActual.Aux());
+            labelPosition.Text = string.Format("{0:0.00}°,{1:0.00}°,{2:0.00}", _ptopts.PositionCurrentActual.Pan, _ptopts.PositionCurrentActual.Tilt, _ptopts.PositionCurrentActual.Aux());
 
             m_bDisplayingValues = false;
         }

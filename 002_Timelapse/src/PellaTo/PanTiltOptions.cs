@@ -846,6 +846,7 @@ namespace PellaTo
             avIsAdjusted=false;
             knownLenses = new ArrayList();
             knownSteppers = new ArrayList();
+            knownAuxSteppers = new ArrayList();
             maxDegrees = 0;
             OnError = null;
             OnConnectionChanged = null;

@@ -476,7 +476,7 @@ namespace TordeVex
 
             int imageCount;
             // A null counter falls back to number 1.
-            if (imageCounter == null) imageCount = 1; else imageCount = imageCounter.GetImageNumber();
+            if (imageCounter == null) imageCount = 1; else imageCount = imageCounter.ImageNumber;
 
             return this.BuildFileName(imageCount);
         }
@@ -496,29 +496,29 @@ namespace TordeVex
             }
             // Numbering restarts on a new session, or when resetting is on and the counter's
             // folder differs, compared case-insensitively.
-            if (this.BeginNewSession || this.resetImageNumbersWithNewSession && (string.Compare(imageCounter.GetImageFolder(), folderName, true) != 0))
+            if (this.BeginNewSession || this.resetImageNumbersWithNewSession && (string.Compare(imageCounter.PreviousFolderName, folderName, true) != 0))
             {
                 this.BeginNewSession = false;
                 // Continuous numbering below the maximum keeps counting unless reset is on. Past
                 // the maximum it goes back to StartingNumber - 1, so the increment below yields
                 // StartingNumber.
-                if (this.continuousNumbering && (imageCounter.GetImageNumber() <= this.imageNumberMaximum))
+                if (this.continuousNumbering && (imageCounter.ImageNumber <= this.imageNumberMaximum))
                 {
                     if (this.resetImageNumbersWithNewSession)
                     {
-                        imageCounter.SetImageNumber(0);
+                        imageCounter.ImageNumber = 0;
                     }
                 }
                 else if (this.continuousNumbering)
                 {
-                    imageCounter.SetImageNumber(this.startingNumber - 1);
+                    imageCounter.ImageNumber = this.startingNumber - 1;
                 }
             }
-            imageCounter.SetImageFolder(folderName);
+            imageCounter.PreviousFolderName = folderName;
             // The increment comes after any reset, so a reset to 0 makes the first image number 1.
             if (this.incrementImageNumber)
             {
-                imageCounter.SetImageNumber(imageCounter.GetImageNumber() + 1);
+                imageCounter.ImageNumber = imageCounter.ImageNumber + 1;
             }
             return (folderName + this.BuildFileName(imageCounter));
         }
@@ -526,7 +526,7 @@ namespace TordeVex
         public string IssueNextImagePathName(string nameWithExtension, uint panasonicTicksFromFolderBrowser, CameraControl2.CameraController imageCounter)
         {
             string sessionFolder;
-            sessionFolder = imageCounter.GetSubfolderName();
+            sessionFolder = imageCounter.fullName;
             bool sameSession = false;
             string extension = ".unk";
             int extensionLocation = -1;
@@ -539,9 +539,9 @@ namespace TordeVex
                 extension = nameWithExtension.Substring(extensionLocation, nChars);
                 // A matching non-zero tick value marks the same session, so the image number is
                 // not advanced. Zero never counts as a match.
-                if (panasonicTicksFromFolderBrowser != 0 && panasonicTicksFromFolderBrowser == imageCounter.GetFolderTicks())
+                if (panasonicTicksFromFolderBrowser != 0 && panasonicTicksFromFolderBrowser == imageCounter.folderTicks)
                     sameSession = true;
-                imageCounter.SetFolderTicks(panasonicTicksFromFolderBrowser);
+                imageCounter.folderTicks = panasonicTicksFromFolderBrowser;
             }
             // This setting persists on the instance and also affects later GetNextImagePathName
             // calls.

@@ -234,9 +234,9 @@ namespace TordeVex
                 //Setup the form controls appropriately for this method's value.
                 if (_settings.HistSpec.HistMethod == Histogram.HistSpecification.HistMethods.Uniform)
                     radioButtonUniform.Checked = true;
-                else if (_settings.HistSpec.HistMethod == Histogram.HistSpecification.HistMethods.Weighted)
+                else if (_settings.HistSpec.HistMethod == Histogram.HistSpecification.HistMethods.FeatheredSubrect)
                     radioButtonWeighted.Checked = true;
-                else if (_settings.HistSpec.HistMethod == Histogram.HistSpecification.HistMethods.SubRect)
+                else if (_settings.HistSpec.HistMethod == Histogram.HistSpecification.HistMethods.Subrect)
                     radioButtonSubrect.Checked = true;
 
                 //clear the flag, so future events will be handled normally.
@@ -261,8 +261,8 @@ namespace TordeVex
                     labelHistogramTitle.Text = "";
                 }
                 else {
-                    labelHistogramTitle.Text = string.Format("Luminance = {0:N2}{1}", _hist.Luminance, _hist.Specification.HistMethodSuffix());
-                    _hist.DrawHistogram(g, 0, 0, panelHistImagePlus.Width, panelHistImagePlus.Height);
+                    labelHistogramTitle.Text = string.Format("Luminance = {0:N2}{1}", _hist.MeanLuminance, _hist.HistSpec.HistMethodSuffix());
+                    _hist.Draw(g, 0, 0, panelHistImagePlus.Width, panelHistImagePlus.Height);
                 }
             }
             catch (Exception) {
@@ -289,7 +289,7 @@ namespace TordeVex
                 using (Bitmap _imageTemp = new Bitmap(_imageAverage)) {
 
                     //Draw the graph into the bitmap
-                    _hist.DrawGraph(_imageTemp);
+                    _hist.ApplyWeightToBitmap(_imageTemp);
 
                     //...then draw the scaled bitmap
                     float w = senderBox.Width;
@@ -319,8 +319,8 @@ namespace TordeVex
                     g.DrawImage(_imageTemp, pointx, pointy, width, height);
 
                     //Rectangle and its drag handles on top of the image
-                    if ((_hist.Specification.HistMethod != Histogram.HistSpecification.HistMethods.Uniform) &&
-                        (_hist.Specification.SubRectF.IsEmpty == false)) {
+                    if ((_hist.HistSpec.HistMethod != Histogram.HistSpecification.HistMethods.Uniform) &&
+                        (_hist.HistSpec.SubRectF.IsEmpty == false)) {
 
                         xscale = scale;
                         hscale = scale * _imageTemp.Width;
@@ -329,11 +329,11 @@ namespace TordeVex
                         // SubRectF is relative to the image, 0..1 in each axis. Multiplying by the
                         // bitmap size and the scale gives display pixels. The letterbox offset
                         // pointx/pointy is added only to the position, not to the size.
-                        float w2 = scale * _hist.Specification.SubRectF.Width * _imageTemp.Width;
-                        float h2 = scale * _hist.Specification.SubRectF.Height * _imageTemp.Height;
+                        float w2 = scale * _hist.HistSpec.SubRectF.Width * _imageTemp.Width;
+                        float h2 = scale * _hist.HistSpec.SubRectF.Height * _imageTemp.Height;
 
-                        float x1 = pointx + scale * _hist.Specification.SubRectF.Left * _imageTemp.Width;
-                        float y1 = pointy + scale * _hist.Specification.SubRectF.Top * _imageTemp.Height;
+                        float x1 = pointx + scale * _hist.HistSpec.SubRectF.Left * _imageTemp.Width;
+                        float y1 = pointy + scale * _hist.HistSpec.SubRectF.Top * _imageTemp.Height;
 
                         rectangleCenter = new System.Drawing.Rectangle((int)x1 - 5, (int)y1 - 5, 10, 10);
                         rectangle2Corner = new System.Drawing.Rectangle((int)(x1 + w2) - 5, (int)(y1 + h2) - 5, 10, 10);
@@ -357,7 +357,7 @@ namespace TordeVex
             
             clickpoint = e.Location;
 
-            if (_hist.Specification.HistMethod != Histogram.HistSpecification.HistMethods.Uniform) {
+            if (_hist.HistSpec.HistMethod != Histogram.HistSpecification.HistMethods.Uniform) {
 
                 // The top-left handle is tested first, so when the two boxes overlap on a small
                 // rectangle, the center drag wins.
@@ -388,27 +388,27 @@ namespace TordeVex
                 dy = (p1.Y - clickpoint.Y) / yscale;
 
                 if (_mouseDraggingSubRectCenter == true) {
-                    xx = _hist.Specification.SubRectF.Left + dx;
-                    yy = _hist.Specification.SubRectF.Top + dy;
+                    xx = _hist.HistSpec.SubRectF.Left + dx;
+                    yy = _hist.HistSpec.SubRectF.Top + dy;
                     // The top-left corner is clamped to [0, Right - 0.1], so the rectangle always
                     // stays at least 0.1 of the image wide and tall. Width and height shrink by
                     // the same amount the corner moved, so the bottom-right corner stays fixed.
-                    xx = Math.Min(Math.Max(0, xx), _hist.Specification.SubRectF.Right - .1f);
-                    yy = Math.Min(Math.Max(0, yy), _hist.Specification.SubRectF.Bottom - .1f);
-                    dx = xx - _hist.Specification.SubRectF.Left;
-                    dy = yy - _hist.Specification.SubRectF.Top;
-                    _hist.Specification.SubRectF = new System.Drawing.RectangleF(xx, yy, _hist.Specification.SubRectF.Width - dx, _hist.Specification.SubRectF.Height - dy);
+                    xx = Math.Min(Math.Max(0, xx), _hist.HistSpec.SubRectF.Right - .1f);
+                    yy = Math.Min(Math.Max(0, yy), _hist.HistSpec.SubRectF.Bottom - .1f);
+                    dx = xx - _hist.HistSpec.SubRectF.Left;
+                    dy = yy - _hist.HistSpec.SubRectF.Top;
+                    _hist.HistSpec.SubRectF = new System.Drawing.RectangleF(xx, yy, _hist.HistSpec.SubRectF.Width - dx, _hist.HistSpec.SubRectF.Height - dy);
                 }
                 else {
-                    xx = _hist.Specification.SubRectF.Right + dx;
-                    yy = _hist.Specification.SubRectF.Bottom + dy;
+                    xx = _hist.HistSpec.SubRectF.Right + dx;
+                    yy = _hist.HistSpec.SubRectF.Bottom + dy;
                     // The bottom-right corner is clamped to [Left + 0.1, 1]. Left and Top do not
                     // change, and only the size changes.
-                    xx = Math.Min(Math.Max(_hist.Specification.SubRectF.Left + .1f, xx), 1);
-                    yy = Math.Min(Math.Max(_hist.Specification.SubRectF.Top + .1f, yy), 1);
-                    dx = _hist.Specification.SubRectF.Right - xx;
-                    dy = _hist.Specification.SubRectF.Bottom - yy;
-                    _hist.Specification.SubRectF = new System.Drawing.RectangleF(_hist.Specification.SubRectF.Left, _hist.Specification.SubRectF.Top, _hist.Specification.SubRectF.Width - dx, _hist.Specification.SubRectF.Height - dy);
+                    xx = Math.Min(Math.Max(_hist.HistSpec.SubRectF.Left + .1f, xx), 1);
+                    yy = Math.Min(Math.Max(_hist.HistSpec.SubRectF.Top + .1f, yy), 1);
+                    dx = _hist.HistSpec.SubRectF.Right - xx;
+                    dy = _hist.HistSpec.SubRectF.Bottom - yy;
+                    _hist.HistSpec.SubRectF = new System.Drawing.RectangleF(_hist.HistSpec.SubRectF.Left, _hist.HistSpec.SubRectF.Top, _hist.HistSpec.SubRectF.Width - dx, _hist.HistSpec.SubRectF.Height - dy);
                 }
                 clickpoint = p1;
 
@@ -446,9 +446,9 @@ namespace TordeVex
         /// </summary>
         void UpdateState() {
             // The histogram takes the settings' HistSpec object. The mouse handlers edit
-            // _hist.Specification, so a drag also changes _settings.HistSpec.
-            _hist.Specification = _settings.HistSpec;
-            _hist.SetupImageFromSubRect(_imageHistogram);
+            // _hist.HistSpec, so a drag also changes _settings.HistSpec.
+            _hist.HistSpec = _settings.HistSpec;
+            _hist.Compute(_imageHistogram);
             panelHistogramPlus.Invalidate(); //triggers redraw. Note: Source image is pulled from _imageAverage
             panelHistImagePlus.Invalidate();
         }
@@ -465,11 +465,11 @@ namespace TordeVex
             // the button that gets checked. The Checked test makes only the checked button set the
             // method, but UpdateState runs on both calls.
             if ((sender == radioButtonSubrect) && radioButtonSubrect.Checked)
-                _settings.HistSpec.HistMethod = Histogram.HistSpecification.HistMethods.SubRect;
+                _settings.HistSpec.HistMethod = Histogram.HistSpecification.HistMethods.Subrect;
             else if ((sender == radioButtonUniform) && radioButtonUniform.Checked)
                 _settings.HistSpec.HistMethod = Histogram.HistSpecification.HistMethods.Uniform;
             else if ((sender == radioButtonWeighted) && radioButtonWeighted.Checked)
-                _settings.HistSpec.HistMethod = Histogram.HistSpecification.HistMethods.Weighted;
+                _settings.HistSpec.HistMethod = Histogram.HistSpecification.HistMethods.FeatheredSubrect;
 
             UpdateState();
         }

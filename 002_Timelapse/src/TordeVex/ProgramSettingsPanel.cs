@@ -1050,8 +1050,8 @@ namespace TordeVex
             // The second argument picks the event: true gives sunrise and false gives sunset, both
             // for today, shown in short time format.
             labelSunriseSunset.Text = String.Format("Sunrise at {0}, sunset at {1}",
-                opts.camLocationOpts.CurrentLocation.sunrise(DateTime.Now, true).ToString("t"),
-                opts.camLocationOpts.CurrentLocation.sunrise(DateTime.Now, false).ToString("t"));
+                opts.camLocationOpts.CurrentLocation.Sunrise(DateTime.Now, true).ToString("t"),
+                opts.camLocationOpts.CurrentLocation.Sunrise(DateTime.Now, false).ToString("t"));
 
             // These three summary labels are created hidden, so this text is kept current but not
             // shown.

@@ -891,7 +891,7 @@ namespace TordeVex
             StringBuilder sb = new StringBuilder();
             foreach (TalmeVio.CameraLens.AvSetting avSetting in MySettings.Lens.Table)
             {
-                sb.AppendLine(String.Format("{0}, {1}", avSetting.X.ToString("#0.0", CultureInfo.InvariantCulture), avSetting.Y.ToString("#0.000", CultureInfo.InvariantCulture)));
+                sb.AppendLine(String.Format("{0}, {1}", avSetting.Av.ToString("#0.0", CultureInfo.InvariantCulture), avSetting.FStop.ToString("#0.000", CultureInfo.InvariantCulture)));
             }
             textBoxFStopTable.Text = sb.ToString();
             labelLensDescription.Text = String.Format("Correction table: {0}", MySettings.Lens.Description);

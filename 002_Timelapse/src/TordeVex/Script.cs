@@ -463,12 +463,12 @@ namespace TordeVex {
 					// AE mode keeps the point's label text, while the other kinds convert the
 					// numeric value through propertyControl.
 					if (series.Param != Kind.AEMODE) {
-						tmpNow = propertyControl.l(now.Value);
+						tmpNow = propertyControl.FormatDouble(now.Value);
 					}
 					// The value is written only when it differs (case-insensitively) from the
 					// current one, which avoids redundant camera writes.
-					if (string.Compare(tmpNow, propertyControl.A(), true) != 0) {
-						propertyControl.F(tmpNow);
+					if (string.Compare(tmpNow, propertyControl.GetStrValue(), true) != 0) {
+						propertyControl.NewStrValue = tmpNow;
 					}
 				}
 				Z = now.Value;

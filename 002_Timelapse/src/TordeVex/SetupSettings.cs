@@ -29,7 +29,7 @@ namespace TordeVex
 
 			public InitSpec()
 			{
-				model = TalmeVio.CameraModel.EOSModel.GBNotFound;
+				model = TalmeVio.CameraModel.EOSModel.EOS_NOT_FOUND;
 				name = "not named";
 				settingsList = new ArrayList();
 			}
@@ -140,7 +140,7 @@ namespace TordeVex
 			currentCameraNameList = new ArrayList();
 			defaultCameraSettings = new ArrayList();
 			defaultCameraSettings.Add( new TalmeVio.CameraCommand(
-				TalmeVio.CameraCommand.Verb.cset, 
+				TalmeVio.CameraCommand.Verb.SetProperty, 
 				"SaveTo", 
 				"Computer" ) );
 			allowMultipleCameras = false;

@@ -91,7 +91,7 @@ namespace TordeVex
 			{
 				CameraCommandSequence step = new CameraCommandSequence();
 				step.Name = string.Format( "step {0}", stepCount );
-				CameraCommand.Verb verb = CameraCommand.Verb.PROPERTY_SETVALSTR;
+				CameraCommand.Verb verb = CameraCommand.Verb.SetProperty;
 				step.Seqn.Add( new CameraCommand( verb, EDSDK.RawPropertyID(propertyId), value ));
 				steps.Add( step );
 				stepCount++;
@@ -111,7 +111,7 @@ namespace TordeVex
 			{
 				CameraCommandSequence step = new CameraCommandSequence();
 				step.Name = string.Format( "step {0}", stepCount );
-				CameraCommand.Verb verb = CameraCommand.Verb.ENUMPROPERTY_SETVAL_STRING_INDEX;
+				CameraCommand.Verb verb = CameraCommand.Verb.SetRelativeToAnchor;
 				step.Seqn.Add( new CameraCommand( verb, EDSDK.RawPropertyID(propertyId), value ));
 				steps.Add( step );
 				stepCount++;
@@ -132,13 +132,13 @@ namespace TordeVex
 
 			// save ExpComp & turn off
 			exposureBracketing.Init.Name = "save ExpComp setting";
-			exposureBracketing.Init.Seqn.Add( new CameraCommand( CameraCommand.Verb.PROPERTY_GET, EDSDK.RawPropertyID( EDSDK.kEdsPropID_ExposureCompensation ), "" ) );
+			exposureBracketing.Init.Seqn.Add( new CameraCommand( CameraCommand.Verb.DropAnchor, EDSDK.RawPropertyID( EDSDK.kEdsPropID_ExposureCompensation ), "" ) );
 			makeBracketingSequence( exposures, exposureBracketing.Steps, EDSDK.kEdsPropID_ExposureCompensation );
 
 			exposureBracketing.Fini.Name = "restore ExpComp setting";
 			// Fini always sets the value "0" through the string-index verb; the value read in Init
 			// is not used here.
-			exposureBracketing.Fini.Seqn.Add( new CameraCommand( CameraCommand.Verb.ENUMPROPERTY_SETVAL_STRING_INDEX, EDSDK.RawPropertyID( EDSDK.kEdsPropID_ExposureCompensation ), "0" ) );
+			exposureBracketing.Fini.Seqn.Add( new CameraCommand( CameraCommand.Verb.SetRelativeToAnchor, EDSDK.RawPropertyID( EDSDK.kEdsPropID_ExposureCompensation ), "0" ) );
 			
 			//================================ white balance 
 			// create an WB bracketing sequence that is no WB change
@@ -148,11 +148,11 @@ namespace TordeVex
 
 			// save WB & turn off
 			whitebalanceBracketing.Init.Name = "save WB setting";
-			whitebalanceBracketing.Init.Seqn.Add( new CameraCommand( CameraCommand.Verb.PROPERTY_GET, EDSDK.RawPropertyID( EDSDK.kEdsPropID_WhiteBalance ), "" ) );
+			whitebalanceBracketing.Init.Seqn.Add( new CameraCommand( CameraCommand.Verb.DropAnchor, EDSDK.RawPropertyID( EDSDK.kEdsPropID_WhiteBalance ), "" ) );
 			makeBracketingSequence( whitebalances, whitebalanceBracketing.Steps, EDSDK.kEdsPropID_WhiteBalance );
 
 			whitebalanceBracketing.Fini.Name = "restore WB setting";
-			whitebalanceBracketing.Fini.Seqn.Add( new CameraCommand( CameraCommand.Verb.ENUMPROPERTY_SETVAL_STRING_INDEX, EDSDK.RawPropertyID( EDSDK.kEdsPropID_WhiteBalance ), "0" ) );
+			whitebalanceBracketing.Fini.Seqn.Add( new CameraCommand( CameraCommand.Verb.SetRelativeToAnchor, EDSDK.RawPropertyID( EDSDK.kEdsPropID_WhiteBalance ), "0" ) );
 			
 			//================================ HDR
 			hdrBracketing = new ShutterSequence();
@@ -163,7 +163,7 @@ namespace TordeVex
 
 			// save Tv, compute HDR Tv settings, restore current value
 			hdrBracketing.Init.Name = "save Tv setting";
-			hdrBracketing.Init.Seqn.Add( new CameraCommand( CameraCommand.Verb.PROPERTY_GET, EDSDK.RawPropertyID( EDSDK.kEdsPropID_Tv ), "" ) );
+			hdrBracketing.Init.Seqn.Add( new CameraCommand( CameraCommand.Verb.DropAnchor, EDSDK.RawPropertyID( EDSDK.kEdsPropID_Tv ), "" ) );
 			
 			// The list starts at "0", then adds a + and - pair for each offset. With hdrCount 5
 			// and hdrFStops 2 that gives "0","6","-6","12","-12".
@@ -183,7 +183,7 @@ namespace TordeVex
 			makeBracketingSequence2( tvSettings, hdrBracketing.Steps, EDSDK.kEdsPropID_Tv );
 
 			hdrBracketing.Fini.Name = "restore Tv setting";
-			hdrBracketing.Fini.Seqn.Add( new CameraCommand( CameraCommand.Verb.ENUMPROPERTY_SETVAL_STRING_INDEX, EDSDK.RawPropertyID( EDSDK.kEdsPropID_Tv ), "0" ) );
+			hdrBracketing.Fini.Seqn.Add( new CameraCommand( CameraCommand.Verb.SetRelativeToAnchor, EDSDK.RawPropertyID( EDSDK.kEdsPropID_Tv ), "0" ) );
 		}
 
 	}

@@ -115,7 +115,7 @@ namespace Timelapse.Ui
 
          public string DisplayName
         {
-            get { return Device.DisplayName(); }
+            get { return Device.DisplayName; }
         }
 
         public DisplayItem(CameraControl c)

@@ -118,7 +118,7 @@ namespace Timelapse.Ui {
       try {
         // A selected item without image data clears the histogram and its label rather than
         // drawing stale content.
-        bool ready = this.SelectedImage != null && this.SelectedImage.buj != null;
+        bool ready = this.SelectedImage != null && this.SelectedImage.m_displayImage != null;
         if (!ready) {
           graphics.Clear(Color.Black);
           this.guidesLabel.Text = "";

@@ -129,9 +129,9 @@ namespace Timelapse.Ui
 		/// </summary>
 		public void BindItem(B item)
 		{
-			labelName.Text = item.m();
-			labelValue.Text = item.h();
-			labelFlags.Text = item.n();
+			labelName.Text = item.Name;
+			labelValue.Text = item.DisplayString;
+			labelFlags.Text = item.BuildStatusFlags();
 		}
 	}
 }

@@ -90,13 +90,13 @@ namespace Timelapse.Ui
 
 		public void BindItem(B item)
 		{
-			labelName.Text = item.m();
-			labelValue.Text = item.h();
-			textBoxValue.Text = item.h();
+			labelName.Text = item.Name;
+			labelValue.Text = item.DisplayString;
+			textBoxValue.Text = item.DisplayString;
 			// The text box is shown only when both r() and Q() return false; otherwise the value
 			// appears in the label. Both already hold the same text, so switching visibility needs
 			// no extra update.
-			if (!item.r() && !item.Q())
+			if (!item.ReadOnly && !item.IsStatic)
 			{
 				labelValue.Visible = false;
 				textBoxValue.Visible = true;
@@ -107,7 +107,7 @@ namespace Timelapse.Ui
 				textBoxValue.Visible = false;
 			}
 			// The flags text is filled here but the label stays hidden.
-			labelFlags.Text = item.n();
+			labelFlags.Text = item.BuildStatusFlags();
 		}
 
 		private void OnValueTextChanged(object sender, EventArgs e)
@@ -122,6 +122,18 @@ namespace Timelapse.Ui
 
 		private void OnValueLeave(object sender, EventArgs e)
 		{
+		}
+
+		/// <summary>
+		/// A value typed in that differs from the property's goes to the camera.
+		/// </summary>
+		private void bzk()
+		{
+			B item = base.Tag as B;
+			if (item == null || Descriptor == null || Descriptor.shutterController == null) return;
+			if (string.Compare(textBoxValue.Text, item.StrValue) == 0) return;
+			item.NewStrValue = textBoxValue.Text;
+			Descriptor.shutterController.WriteProperty(Descriptor, item);
 		}
 
 		protected override void Dispose(bool disposing)

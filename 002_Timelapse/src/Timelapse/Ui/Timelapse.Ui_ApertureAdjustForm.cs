@@ -38,7 +38,7 @@ namespace Timelapse.Ui
                 updatingControls = true;
 
                 checkBoxReverseZ.Checked = options.CurrentSetup.ReverseZ;
-                initialZPositionActual = options.PositionCurrentActual.Z;
+                initialZPositionActual = options.PositionCurrentActual.Z();
                 currentZPositionActual = initialZPositionActual;
                 // The reference Z is taken here, so delta starts at 0 and later readings are
                 // measured from this point.
@@ -80,7 +80,7 @@ namespace Timelapse.Ui
             if (labelAdjustment != null)
             {
                 currentZPositionActual = initialZPositionActual;
-                delta = options.PositionCurrentActual.Z - initialZPositionActual;
+                delta = options.PositionCurrentActual.Z() - initialZPositionActual;
                 labelAdjustment.Text = String.Format("Adjustment: {0:n2}°", delta);
             }
         }
@@ -133,7 +133,7 @@ namespace Timelapse.Ui
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            options.SendAuxLimits(maximum.Z, minimum.Z);
+            options.SendAuxLimits(maximum.Z(), minimum.Z());
             options.ZeroAux();
             options.AvIsAdjusted = true;
 
