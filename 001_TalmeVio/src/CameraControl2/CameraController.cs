@@ -25,6 +25,14 @@ namespace CameraControl2
         public string fullName;
         /// <summary>Ticks of the folder the last image was named in; a new value starts a new session.</summary>
         public uint folderTicks;
+        /// <summary>The status, remaining and pending texts the window shows for this camera.</summary>
+        public string StatusText = "", RemainingText = "", PendingText = "";
+        public string GetName() { return Name; }
+        /// <summary>The camera's key in the session history: model and serial number.</summary>
+        public string A() { return fullName; }
+        public int GetPendingDownloads() { return DownloadsPendingCounter; }
+        public bool IsConnected() { return Connected; }
+        public bool IsEngaged() { return Engaged; }
         private bool connected;
         private bool initialized;
         private bool engaged;

@@ -75,6 +75,14 @@ namespace CameraSdk2 {
 			/// failed.
 			/// </summary>
 			public bool HasUnknownSN { get { return string.Compare(this.serialNumber, CameraController.UnknownSerial) == 0; } }
+			/// <summary>
+			/// False when the camera could not be opened or belongs to another group: its serial
+			/// then holds a " [...]" label instead of a number.
+			/// </summary>
+			public bool IsAvailable { get { return !this.serialNumber.StartsWith(" ["); } }
+			public string GetName() { return DisplayName; }
+			public bool IsModelKnown() { return CameraModel.FindModelName(Name) != "EOS_Unknown"; }
+			public string GetModelName() { return CameraModel.FindModelName(Name); }
 			#endregion  Properties
 		}
 		public static ArrayList cameraList;

@@ -12,6 +12,7 @@ namespace Timelapse.Ui
 	using ShutdownEventArgs = CameraSdk.ShutdownEventArgs;
 	using CaptureErrorEventArgs = CameraControl2.CaptureErrorEventArgs;
 	using ControllerEventArgs = CameraControl2.TextEventArgs;
+	using CameraException = CameraSdk2.SdkException;
 	using CameraControl = CameraControl2.CameraController;
 	using TalmeVio;
 	using PellaTo;
@@ -612,7 +613,7 @@ namespace Timelapse.Ui
 			if (camera != null)
 			{
 				this.AppendLog(string.Format("{0} disengaged", camera.GetName()));
-				camera.SetEngaged(false);
+				camera.Engaged = false;
 				this.RebuildCameraMenu();
 				this.UpdateCameraStatus();
 			}
@@ -623,7 +624,7 @@ namespace Timelapse.Ui
 			{
 				// Zero available shots is read as a full or missing memory card, so no download is
 				// tried.
-				if (camera.GetAvailableShots() == 0)
+				if (camera.AvailableShots == 0)
 				{
 					MessageBox.Show(string.Format("{0} memory card is full or missing\r\nWse Setup:SaveTo Computer instead", camera.GetName()));
 				}
@@ -631,7 +632,7 @@ namespace Timelapse.Ui
 				{
 					try
 					{
-						camera.DownloadCard(false);
+						camera.shutterController.FullPressShutter(camera);
 					}
 					catch (CameraException ex)
 					{
@@ -647,7 +648,7 @@ namespace Timelapse.Ui
 				try
 				{
 					// Failures during release are ignored.
-					camera.Release(false);
+					camera.shutterController.HalfPressShutter(camera);
 				}
 				catch (CameraException)
 				{
@@ -660,7 +661,7 @@ namespace Timelapse.Ui
 			{
 				try
 				{
-					camera.Shutdown(false);
+					camera.shutterController.ShutterButtonOff(camera);
 				}
 				catch (CameraException ex)
 				{
@@ -827,7 +828,7 @@ namespace Timelapse.Ui
 		private void UpdateDownloadStatus(CameraControl camera)
 		{
 			string text;
-			if (camera.IsDownloading())
+			if (camera.DownloadsPending)
 				text = string.Format("Downloading {0}", camera.GetPendingDownloads());
 			else if (camera.GetPendingDownloads() != 0)
 				text = string.Format("Remaining {0}", camera.GetPendingDownloads());
@@ -847,7 +848,7 @@ namespace Timelapse.Ui
 		}
 		private void UpdateElapsedStatus(CameraControl camera)
 		{
-			string text = string.Format("{0} sec", (camera.ElapsedMs / 1000d).ToString());
+			string text = string.Format("{0} sec", (camera.timelapse.ElapsedMs / 1000d).ToString());
 			try
 			{
 				BeginInvoke(new StatusCallback(SetElapsedStatus), new object[] { text });
@@ -957,7 +958,7 @@ namespace Timelapse.Ui
 		}
 		private void OnCameraShutdown(CameraControl camera, ShutdownEventArgs cEvent)
 		{
-			if (AppOptions.debugOpts.IsTraceEnabled("traceCameraShutdownEvents"))
+			if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceCameraShutdownEvents"))
 				this.AppendLogSafely(cEvent.ToString() + "->" + camera.GetName());
 			// The camera is disconnected before the notification is built, whatever the project
 			// mode.
@@ -993,7 +994,7 @@ namespace Timelapse.Ui
 		/// </summary>
 		private void OnCameraShutdown(CameraControl camera, ControllerEventArgs cEvent)
 		{
-			if (AppOptions.debugOpts.IsTraceEnabled("traceControllerEvents"))
+			if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceControllerEvents"))
 				this.AppendLogSafely(cEvent.ToString() + "->" + camera.GetName());
 			this.ReportException(cEvent.Text, null);
 		}

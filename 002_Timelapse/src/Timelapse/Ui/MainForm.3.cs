@@ -27,7 +27,7 @@ namespace Timelapse.Ui
   {
 		private void HandleBulbEvent(CameraControl camera, BulbExposureEventArgs e)
 		{
-				if (AppOptions.debugOpts.IsTraceEnabled("traceBulbEvents") == true)
+				if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceBulbEvents") == true)
 						AppendLogSafely(String.Concat(e.ToString(), "->", camera.GetName()));
 
 				if (e.Started == false)
@@ -38,7 +38,7 @@ namespace Timelapse.Ui
 
 		private void HandleExposureEvent(CameraControl camera, BulbExposureInfoEventArgs e)
 		{
-				if (AppOptions.debugOpts.IsTraceEnabled("traceBulbExposureTimeEvents") == true)
+				if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceBulbExposureTimeEvents") == true)
 						AppendLogSafely(String.Concat(e.ToString(), "->", camera.GetName()));
 
 				HandleBulbEvent(camera, new BulbExposureEventArgs(e.Context, true));
@@ -67,7 +67,7 @@ namespace Timelapse.Ui
 		/// </summary>
 		private void HandleItemCreated(CameraControl camera, NewItemEventArgs e)
 		{
-				if(AppOptions.debugOpts.IsTraceEnabled("traceNewItemCreatedEvents") == true)
+				if(AppOptions.debugOpts.GetDebugFlagOrAdd("traceNewItemCreatedEvents") == true)
 						AppendLogSafely(String.Concat(e.ToString(), "->", camera.GetName()));
 
 				if(e.Item != null)
@@ -286,7 +286,7 @@ namespace Timelapse.Ui
 						}
 						else if(project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_TB3)
 						{
-								if(AppOptions.panTiltOpts.IsOpen() == true)
+								if(AppOptions.panTiltOpts.IsPortOpen() == true)
 										RestartIdle();
 								else
 										MessageBox.Show("TB3 USB connection is not open", "Slave/TB3", 
@@ -586,7 +586,7 @@ namespace Timelapse.Ui
 				// Port close failures are swallowed so the rest of the shutdown still runs.
 				try
 				{
-						AppOptions.panTiltOpts.CloseSerialPort();
+						AppOptions.panTiltOpts.Disconnect();
 				}
 				catch
 				{
@@ -819,22 +819,22 @@ namespace Timelapse.Ui
 		public void EndSlaveProgram()
 		{
 				if(project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_Message)
-						endProgram();
+						EndProgram();
 				else if(project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_MX3)
-						endProgram();
+						EndProgram();
 				else if(project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_TB3)
-						endProgram();
+						EndProgram();
 				else if(project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_Phidget)
-						endProgram();
+						EndProgram();
 		}
 		
 		public void OnTimelapseIdle(Object sender, ElapsedEventArgs e)
 		{
-				if (AppOptions.debugOpts.IsTraceEnabled("traceTimelapseEvents") == true)
+				if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceTimelapseEvents") == true)
 						AppendLogSafely("OnTimeLapseTimeIdleEvent ");
 				
 				if(project.Mode == TordeVex.Project.ProjectMode.Program)
-						endProgram();
+						EndProgram();
 				
 				RefreshNextStepText();
 
@@ -867,7 +867,7 @@ namespace Timelapse.Ui
 
 		private void StopTimelapse()
 		{
-				if(AppOptions.debugOpts.IsTraceEnabled("traceTimelapseEvents") == true)
+				if(AppOptions.debugOpts.GetDebugFlagOrAdd("traceTimelapseEvents") == true)
 						AppendLogSafely("TimeLapseStop ");
 
 				AppendLogSafely("Stopping manual timelapse");
@@ -892,7 +892,7 @@ namespace Timelapse.Ui
 				int suggestedEndStepCount;
 				TimelapseTimeline.GraphMode gData;
 
-				if(AppOptions.debugOpts.IsTraceEnabled("traceTimelapseEvents") == true)
+				if(AppOptions.debugOpts.GetDebugFlagOrAdd("traceTimelapseEvents") == true)
 						AppendLogSafely("TimeLapseProgramStart ");
 
 				SetDebugStatusSafely("Starting program timelapse");
@@ -960,7 +960,7 @@ namespace Timelapse.Ui
 
 		private void StopProgramTimelapse()
 		{
-				if(AppOptions.debugOpts.IsTraceEnabled("traceTimelapseEvents") == true)
+				if(AppOptions.debugOpts.GetDebugFlagOrAdd("traceTimelapseEvents") == true)
 						AppendLogSafely("TimeLapseProgramStop ");
 
 				SetDebugStatusSafely("Stopping program timelapse");
@@ -1081,7 +1081,7 @@ namespace Timelapse.Ui
 				AppOptions.dollyOpts.MX3Resume();
 			
 			if(AppOptions.panTiltOpts.TB3_IsWaiting == true)
-				AppOptions.panTiltOpts.TB3_Resume();
+				AppOptions.panTiltOpts.SendWaitOff();
 		   
 			if(project.MasterSettings.Master_PhidgetMoco == true && AppOptions.phidgetOpts.Enabled == true)
 						AppOptions.phidgetOpts.Pulse(AppOptions.phidgetOpts.MocoOutputs);
@@ -1127,7 +1127,7 @@ namespace Timelapse.Ui
 				{
 						if(desiredMode != null)
 						{
-								if(AppOptions.debugOpts.IsTraceEnabled("traceSetAEMode") == true)
+								if(AppOptions.debugOpts.GetDebugFlagOrAdd("traceSetAEMode") == true)
 										AppendLogSafely(String.Format("ExternallySwitchAEMode SetAEModeRegistry refreshing DesiredMode {0}", desiredMode));
 
 								WriteAEModeRegistry("DesiredMode",  desiredMode);

@@ -243,7 +243,7 @@ namespace Timelapse.Ui
                 if (BeginSessionEvent == null)
                     BeginSessionEvent = new EventWaitHandle(false, EventResetMode.AutoReset, "GBTBeginNewSession");
                 BeginSessionEvent.Set();
-                if (AppOptions.debugOpts.IsEnabled("traceShutterSync"))
+                if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceShutterSync"))
                     AppendLogSafely(string.Format("Master beginNewSession sent @ {0} (ms)", DateTime.Now.ToString("HH-mm-ss-FFF (FFFFFF)")));
             }
             if (ProgramTracker != null && SelectedImage != null && AppOptions.autorampOpts.RecalcProgramPlanOnBegin)
@@ -441,7 +441,7 @@ namespace Timelapse.Ui
 
         private void ToggleHistogramColors(object sender, EventArgs e)
         {
-            TalmeVio.Histogram.A = HistogramToggle.Checked;
+            TalmeVio.Histogram.logScale = HistogramToggle.Checked;
             HistogramPreview.Invalidate();
             OverlayPreview.Invalidate();
         }
@@ -631,7 +631,7 @@ namespace Timelapse.Ui
             if (CanDragPreview())
             {
                 if (isDragging)
-                    SelectedImage.Device.SetZoomPosition(new Point(ImageBounds.X, ImageBounds.Y));
+                    SelectedImage.Device.SetEvfPoint(new Point(ImageBounds.X, ImageBounds.Y));
                 Cursor = Cursors.Arrow;
                 isDragging = false;
             }
@@ -841,7 +841,7 @@ namespace Timelapse.Ui
             // disconnect idle cameras.
             if (result != DialogResult.Cancel)
             {
-                CloseProject(false, false);
+                CloseProject(false);
                 DisconnectIdleCameras();
                 SaveWindowSettings();
                 Close();
@@ -932,9 +932,7 @@ namespace Timelapse.Ui
         {
             if (SelectedImage != null)
             {
-                CameraControl camera = SelectedImage.Device;
-                AppOptions.mainOpts.SaveImageSettings(camera, project);
-                RefreshImageSettings();
+                CopyImagesFromCard();
             }
         }
 
@@ -947,7 +945,7 @@ namespace Timelapse.Ui
                 if (ShutterEvent == null)
                     ShutterEvent = new EventWaitHandle(false, EventResetMode.AutoReset, "GBTCaptureImage1");
                 ShutterEvent.Set();
-                if (AppOptions.debugOpts.IsEnabled("traceShutterSync"))
+                if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceShutterSync"))
                     AppendLogSafely(string.Format("Master release sent @ {0} (ms)", DateTime.Now.ToString("HH-mm-ss-FFF (FFFFFF)")));
             }
             if (SelectedImage != null)

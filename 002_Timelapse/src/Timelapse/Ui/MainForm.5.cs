@@ -35,28 +35,28 @@ namespace Timelapse.Ui {
         // still refreshes the display.
         skip = sender != this.rampLinearRadio;
         if (!skip)
-          this.cameraShutter.Action = CameraShutter.ShutterAction.ShutOnlyFirstInSequenceUsingBulb; else {
+          this.cameraShutter.Action = CameraShutter.ShutterAction.SingleRelease; else {
           skip = sender != this.luminanceManualRadio;
           if (!skip)
-            this.cameraShutter.Action = CameraShutter.ShutterAction.ShutEveryImageUsingBulb; else {
+            this.cameraShutter.Action = CameraShutter.ShutterAction.ExposureBracketRelease; else {
             skip = sender != this.rampOffRadio;
             if (!skip)
-              this.cameraShutter.Action = CameraShutter.ShutterAction.ShutOnlyFirstInSequenceUsingCable; else {
+              this.cameraShutter.Action = CameraShutter.ShutterAction.BulbRelease; else {
               skip = sender != this.rampAutoRadio;
               if (!skip)
-                this.cameraShutter.Action = CameraShutter.ShutterAction.ShutEveryImageUsingCable; else {
+                this.cameraShutter.Action = CameraShutter.ShutterAction.ContinuousRelease; else {
                 skip = sender != this.luminanceOffRadio;
                 if (!skip)
-                  this.cameraShutter.Action = CameraShutter.ShutterAction.ShutStartContinuousUsingBulb; else {
+                  this.cameraShutter.Action = CameraShutter.ShutterAction.LiveCaptureRelease; else {
                   skip = sender != this.rampCurveRadio;
                   if (!skip)
-                    this.cameraShutter.Action = CameraShutter.ShutterAction.ShutStartContinousUsingCable; else {
+                    this.cameraShutter.Action = CameraShutter.ShutterAction.WhiteBalanceRelease; else {
                     skip = sender != this.luminanceAutoRadio;
                     if (!skip)
-                      this.cameraShutter.Action = CameraShutter.ShutterAction.ShutStartLiveViewAvoided; else {
+                      this.cameraShutter.Action = CameraShutter.ShutterAction.HighDynamicRangeRelease; else {
                       skip = sender != this.rampManualRadio;
                       if (!skip)
-                        this.cameraShutter.Action = CameraShutter.ShutterAction.ShutStartLiveViewForEffect;
+                        this.cameraShutter.Action = CameraShutter.ShutterAction.AutoBracketRelease;
                     }
                   }
                 }
@@ -136,10 +136,10 @@ namespace Timelapse.Ui {
           bool noHistogram = image == null || image.histogram == null;
           if (!noHistogram) {
             this.guidesLabel.Text = String.Format("Luminance = {0:N2} {1}",
-            image.histogram.A(), image.histogram.A().HistMethodSuffix());
+            image.histogram.MeanLuminance, image.histogram.HistSpec.HistMethodSuffix());
             // The histogram is drawn to fill the whole logTimer panel, so resizing that panel
             // rescales the graph.
-            image.histogram.A(graphics, 0, 0, this.logTimer.Width, this.logTimer.Height);
+            image.histogram.Draw(graphics, 0, 0, this.logTimer.Width, this.logTimer.Height);
           }
         }
       }
@@ -685,7 +685,7 @@ namespace Timelapse.Ui {
             try {
               // Each file overwrites titleText, so only the last file's result decides success or
               // error.
-              this.titleText = this.AppOptions.communicationOpts.A(target.FtpFolder,
+              this.titleText = AppOptions.communicationOpts.A(target.FtpFolder,
               target.Server, fileName);
             }
             
@@ -696,12 +696,12 @@ namespace Timelapse.Ui {
         }
         else {
           this.isBulbExposing = false;
-          this.titleText = this.AppOptions.communicationOpts.A(target.Title, target.Description,
+          this.titleText = AppOptions.communicationOpts.A(target.Title, target.Description,
           target.Images);
         }
       }
       else {
-        this.titleText = this.AppOptions.communicationOpts.A(target.Title, target.Description,
+        this.titleText = AppOptions.communicationOpts.A(target.Title, target.Description,
         (ArrayList)null);
       }
       // An empty or null result text counts as success.
@@ -913,10 +913,10 @@ namespace Timelapse.Ui {
       message.AppendLine("");
       message.AppendLine(SetupSettings.SpecToString(this.project.Setup.currentSpec));
       confirmation.WarningMessage = message.ToString();
-      confirmation.DontShowAgain = this.AppOptions.mainOpts.DontShowSaveSettingsWarning;
+      confirmation.DontShowAgain = AppOptions.mainOpts.DontShowSaveSettingsWarning;
       confirmation.Prompt = "Set the initial camera settings and save the project?";
       confirmation.ShowDialog();
-      this.AppOptions.mainOpts.DontShowSaveSettingsWarning = confirmation.DontShowAgain;
+      AppOptions.mainOpts.DontShowSaveSettingsWarning = confirmation.DontShowAgain;
       return confirmation.Confirmed;
     }
 
@@ -935,7 +935,7 @@ namespace Timelapse.Ui {
         }
         // The prompt is skipped entirely when the user chose not to be asked again, which counts
         // as consent.
-        bool declined = !this.AppOptions.mainOpts.DontShowSaveSettingsWarning &&
+        bool declined = !AppOptions.mainOpts.DontShowSaveSettingsWarning &&
         !this.PromptSaveSettings();
         if (!declined) {
           if (this.project.Setup.ConnectOnlyName) {
@@ -964,7 +964,7 @@ namespace Timelapse.Ui {
         camera = this.SelectedImage.Device;
         skip = camera == null;
         if (!skip) {
-          skip = !this.AppOptions.mainOpts.DontShowLoadSettingsWarning &&
+          skip = !AppOptions.mainOpts.DontShowLoadSettingsWarning &&
         !this.PromptLoadSettings(camera);
           if (!skip) this.LoadCameraSettings(camera, false);
           // The project is marked changed and the display refreshed even if the user declined the
@@ -1035,11 +1035,11 @@ namespace Timelapse.Ui {
       TabPage page = tabs.SelectedTab;
       bool skip = !(page == this.dollyTab);
       if (!skip)
-        this.dollyPanel.Recalculate(this.project, this.AppOptions,
+        this.dollyPanel.Recalculate(this.project, AppOptions,
         this.cameraShutter.AutoRamper); else {
         skip = !(page == this.imageTab);
         if (!skip)
-          this.rampSettings.d();
+          this.rampSettings.RefreshAll();
       }
     }
 
@@ -1047,7 +1047,7 @@ namespace Timelapse.Ui {
     /// Handle the 'workComplete' event for the shutter sync thread event
     /// </summary>
     private void OnShutterSyncCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
-      if (this.AppOptions.debugOpts.cdd("traceShutterSync"))
+      if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceShutterSync"))
         this.AppendLogSafely("backgroundWorkerShutterSync_DoWork completed");
     }
 
@@ -1058,21 +1058,21 @@ namespace Timelapse.Ui {
       System.ComponentModel.BackgroundWorker worker = sender as System.ComponentModel.BackgroundWorker;
       if (worker != null) {
         while (!worker.CancellationPending) {
-          if (this.AppOptions.debugOpts.cdd("traceShutterSync"))
+          if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceShutterSync"))
             this.AppendLogSafely("backgroundWorkerBeginNewSessionSync_DoWork waiting ");
           // Blocks until the session event is signalled, so a cancel request takes effect only
           // after the next signal.
           this.BeginSessionEvent.WaitOne();
           if (this.project.MasterSettings.MasterSlaveMode ==
           MasterOptions.MasterSlaveModes.Slave_Message) {
-            if (this.AppOptions.debugOpts.cdd("traceShutterSync"))
+            if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceShutterSync"))
               this.AppendLogSafely("backgroundWorkerBeginNewSessionSync_DoWork set request to begin new session ");
             // In slave mode each signal asks for a new session by setting isQuitting.
-            this.isQuitting = true;
+            isQuitting = true;
           }
         }
         e.Cancel = true;
-        if (this.AppOptions.debugOpts.cdd("traceShutterSync"))
+        if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceShutterSync"))
           this.AppendLogSafely("backgroundWorkerBeginNewSessionSync_DoWork cancelling");
       }
     }
@@ -1081,7 +1081,7 @@ namespace Timelapse.Ui {
     /// Handle the 'workComplete' event for the begin new session event
     /// </summary>
     private void OnBeginSessionSyncCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) {
-      if (this.AppOptions.debugOpts.cdd("traceShutterSync"))
+      if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceShutterSync"))
         this.AppendLogSafely("backgroundWorkerBeginNewSessionSync_DoWork completed");
     }
   }

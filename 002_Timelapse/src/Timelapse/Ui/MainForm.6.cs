@@ -43,7 +43,7 @@ namespace Timelapse.Ui
 			// remember previous mode
 			MasterOptions.MasterSlaveModes originalMode = masterSettings.MasterSlaveMode;
 
-			bool tracing = AppOptions.debugOpts.isDebug("traceShutterSync");
+			bool tracing = AppOptions.debugOpts.GetDebugFlagOrAdd("traceShutterSync");
 			if (tracing)
 				AppendLogSafely(String.Format("SetMasterSlaveMode from {0} to {1}", MasterOptions.MasterSlaveModeName(masterSettings.MasterSlaveMode), MasterOptions.MasterSlaveModeName(newSettings.MasterSlaveMode)));
 

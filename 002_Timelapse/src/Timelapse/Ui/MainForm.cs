@@ -121,7 +121,7 @@ namespace Timelapse.Ui
         /// </summary>
         private bool ApplyLicenseRestrictions()
         {
-            global::CameraSdk2.CameraController.Restricted = !productLicense.WasActivated();
+            global::CameraSdk2.CameraController.ShowWatermark = !productLicense.WasActivated();
             return true;
         }
 
@@ -742,7 +742,7 @@ namespace Timelapse.Ui
         {
             if (!suppressWarnings)
             {
-                WarningForm form = new WarningForm();
+                ConfirmationForm form = new ConfirmationForm();
 
                 StringBuilder message = new StringBuilder();
                 message.AppendLine("Unverified Camera:");
@@ -765,7 +765,7 @@ namespace Timelapse.Ui
         {
             if (!suppressWarnings)
             {
-                WarningForm form = new WarningForm();
+                ConfirmationForm form = new ConfirmationForm();
 
                 StringBuilder message = new StringBuilder();
                 message.AppendLine("Live View Warning:");
@@ -786,7 +786,7 @@ namespace Timelapse.Ui
             // suppressWarnings.
             if (!AppOptions.mainOpts.DontShowAutoRampWarning)
             {
-                WarningForm form = new WarningForm();
+                ConfirmationForm form = new ConfirmationForm();
 
                 StringBuilder message = new StringBuilder();
                 message.AppendLine("AutoRamp Operation:");
@@ -956,7 +956,7 @@ namespace Timelapse.Ui
         {
             string name = camera.GetName(); 
             if (!camera.IsEngaged()) name += " [Disengaged]";
-            if (!camera.IsInitialized()) name += " [Not initialized]";
+            if (!camera.Initialized) name += " [Not initialized]";
             cameraListBox.Items.Add(name);
         }
 

@@ -17,35 +17,35 @@ using TalmeVio;
 using GBUtility;
 namespace Timelapse.Ui {
     public partial class MainForm : Form {
-        // Static fields
-        private static int auf = 0;
-        private static bool avf = false;
-        private static bool avg = false;
-        private static bool avh = false;
+        // State of the main window
+        private int saveCounter = 0;
+        private bool isClosing = false;
+        private bool isClosing2 = false;
+        private bool exitRequested = false;
         private static int avi = -1 ;
-        private static MasterSettings awe = new MasterSettings();
-        private static string awn = "";
-        private static bool awo = false;
+        private MasterSettings masterSettings = new MasterSettings();
+        private string logFilePath = "";
+        private bool isPaused = false;
         private static int awr = 5;
-        private static int aws = 0;
-        private static bool awt = false;
-        private static bool awu = false;
-        private static int awv = 1;
-        private static int aww = 1;
-        private static int awx = 0;
-        private static int axd = 0;
+        private int ftpCounter = 0;
+        private bool isDirty2 = false;
+        private bool hasChanges = false;
+        private int slaveOneValue = 1;
+        private int slaveTwoValue = 1;
+        private int newProjectCount = 0;
+        private int errorCount = 0;
         private static int axe = 0;
-        private static string axf = "";
-        private static string ayb = null;
-        private static ArrayList ayc = new ArrayList();
-        private static bool ayd = false;
-        private static bool aye = false;
-        private static ValsaRo.SessionHistory.ImageLog ayh = null;
+        private string lastMessage2 = "";
+        private string lastFilePath = null;
+        private ArrayList PendingLogs = new ArrayList();
+        private bool isBulbExposing = false;
+        private bool isEnabled = false;
+        private ValsaRo.SessionHistory.ImageLog imageLog = null;
         private static string ayi = "";
         private static bool ayj = false;
-        private static System.DateTime ayk = System.DateTime.Now;
+        private System.DateTime startTime = System.DateTime.Now;
         private static bool ayl = true;
-        private static ProgressDialog aym = null;
+        private ProgressDialog cameraController = null;
         // Nested Types
         public class TimedMessageBox {
             // Native methods
