@@ -212,6 +212,19 @@ namespace TordeVex
 			currentSpec = new ArrayList();
 		}
 
+		/// <summary>
+		/// Adds the camera's current settings, as the commands that restore them, for its model.
+		/// </summary>
+		public void CurrentSpecAdd( CameraControl2.CameraController camera )
+		{
+			InitSpec spec = new InitSpec();
+			spec.model = camera.cameraModel.eosModel;
+			spec.name = camera.GetName();
+			camera.cameraModel.modelProfile.BuildCommands( spec.settingsList );
+			currentSpec.Add( spec );
+			currentModelName = camera.cameraModel.ModelName;
+		}
+
 
 		// properties are public access to private class data
 		public bool AutoBeginProgram

@@ -308,7 +308,7 @@ namespace Timelapse.Ui
 			if (connect && (entry != null))
 			{
 				this.SetDebugStatusSafely(string.Format("Connecting {0}", entry.GetName()));
-				cameraManager.Connect(CameraSet2, entry);
+				cameraManager.ConnectCamera(CameraSet2, entry);
 			}
 		}
 		public void ClearLog(string unused)

@@ -866,7 +866,7 @@ namespace Timelapse.Ui
                 // longer holds it after that.
                 string projectPath = project.PathName;
                 SaveBeforeAction(true, true);
-                cameraApi.Shutdown();
+                cameraManager.TerminateSdk();
                 // Gives the camera API a second to finish shutting down before it is initialized
                 // again.
                 Thread.Sleep(1000);

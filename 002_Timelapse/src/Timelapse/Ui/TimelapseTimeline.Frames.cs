@@ -17,6 +17,13 @@ namespace Timelapse.Ui
 		/// sun between the day and night intervals when the plan ramps the interval. With
 		/// padFrames one frame is added before the start and one after the end.
 		/// </summary>
+		/// <summary>The camera's AutoRamp follows the plan's TEV script, or stops following it.</summary>
+		public void SetFollowPlan(global::CameraControl2.CameraController camera, bool follow)
+		{
+			this.cameraControl = camera;
+			camera.shutter.AutoRamper.FollowPlan = follow;
+		}
+
 		private void BuildFrames(PellaTo.Options options, Project project, ProgramSettings programSettings, RamperSettings ramperSettings, global::CameraControl2.CameraController camera, bool padFrames, out ArrayList frames)
 		{
 			frames = new ArrayList();

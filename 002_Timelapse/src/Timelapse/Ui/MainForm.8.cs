@@ -1,0 +1,419 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using PellaTo;
+using TalmeVio;
+using TordeVex;
+using ValsaRo;
+using StatusMonitor;
+using AutoRamp;
+
+namespace Timelapse.Ui
+{
+    using CameraControl = CameraControl2.CameraController;
+    using CameraList = CameraSdk2.CameraController;
+
+    public partial class MainForm
+    {
+        /// <summary>The version of the camera SDK in use, for the about box.</summary>
+        public static string CameraSdkVersion = "";
+
+        private TabPage tabPageStorageDebug;
+        private CheckBox checkBoxUseExtBulbControl;
+        private global::CameraControl.CameraController cameraManager;
+        private Licensing.License trialLicense = new Licensing.License("trial");
+        private Licensing.License productLicense = new Licensing.License("product");
+        /// <summary>Applies the interval schedule of a running program every minute.</summary>
+        private System.Windows.Forms.Timer helperService;
+        private CameraList.CameraInfo pendingConnection;
+
+        public MainForm(string[] args)
+        {
+            InitializeComponent();
+            commandLineArgs = new System.Collections.Specialized.NameValueCollection();
+            foreach (string arg in args)
+                commandLineArgs.Add(arg, arg);
+            executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+            operatingSystem = Environment.OSVersion;
+            lastMessage = "HH:mm:ss ";
+            lastError = "HH:mm:ss.fff ";
+
+            InitializeOptions();
+            if (AppOptions.mainOpts.DontAllowMultipleInstances && FindRunningInstance() != null)
+            {
+                MessageBox.Show("The program is already running", executingAssembly.GetName().Name);
+                Environment.Exit(0);
+            }
+            InitializeStartupLog(string.Format("{0} started {1}", executingAssembly.GetName().FullName, DateTime.Now));
+            CheckActivation(true);
+            ApplyLicenseRestrictions();
+            if (AppOptions.mainOpts.ApiGroup == 0)
+                SelectApiGroup(true);
+
+            shortcutStartKey = Keys.F5;
+            shortcutStopKey = Keys.F6;
+            shortcutShootKey = Keys.Space;
+            shortcutPauseKey = Keys.Pause;
+            shortcutPreviewKey = Keys.F7;
+            shortcutSettingsKey = Keys.F8;
+            shortcutLiveViewKey = Keys.F9;
+            shortcutFocusKey = Keys.F10;
+            shortcutMenuKey = Keys.F11;
+            shortcutExitKey = Keys.F12;
+            shortcutHelpKey = Keys.F1;
+
+            ImageList = new ArrayList();
+            cameraNames = new ArrayList();
+            sessionHistory = new SessionHistory();
+            sessionHistory.NewestPreviewFolder = Path.GetTempPath();
+            int maximumCameras = Math.Max(1, AppOptions.mainOpts.MaximumNumberOfCameras);
+            ExpandedPanel = new PanelGrid(maximumCameras);
+            ExpandedPanelB = new PanelGrid(maximumCameras);
+
+            MainPreview = NewPreview(LogPanel, new PaintEventHandler(PaintPreviewImages), 0);
+            SecondaryPreview = NewPreview(LogPanelB, new PaintEventHandler(PaintLiveView), 0);
+            previewTimer = NewPreview(colorPanel, new PaintEventHandler(PaintHistoryImage), 0);
+            logTimer = NewPreview(sharpnessPanel, new PaintEventHandler(PaintHistogram), 0);
+            LivePreview = NewPreview(settingsTopPanel, new PaintEventHandler(PaintProgramGraph), 0);
+            histogramPanel = NewPreview(settingsContentPanel, new PaintEventHandler(PaintImageCanvas), 0);
+            HistogramPreview = NewPreview(bottomPanel, new PaintEventHandler(PaintHistogram), 0);
+            OverlayPreview = NewPreview(focusPanel, new PaintEventHandler(PaintLiveHistogram), 0);
+            foreach (PreviewPanel panel in new PreviewPanel[] { MainPreview, SecondaryPreview })
+            {
+                panel.MouseDown += new MouseEventHandler(OnPreviewMouseEnter);
+                panel.MouseMove += new MouseEventHandler(OnPreviewDrag);
+                panel.MouseUp += new MouseEventHandler(OnPreviewMouseDown);
+            }
+            ProgramTracker = new TimelapseTimeline(LivePreview);
+
+            rampPlan = new global::AutoRamp.AutoRampSettingsPanel();
+            rampSettings = new global::AutoRamp.AutoRampIntervalPanel();
+            dollyPanel = new TordeVex.MX2DollySettingsPanel();
+            apiSettings = new global::MX3Controls.Mx3MasterPanel();
+            luminanceSettings = new global::AutoRamp.PanTiltSettingsPanel();
+            scriptSettings = new global::MX3Controls.TB3MasterPanel();
+            cameraList = new global::AutoRampUi.DebugPanel();
+            AddPanel(rampPlan, autoRampTab);
+            AddPanel(rampSettings, imageTab);
+            AddPanel(dollyPanel, dollyTab);
+            AddPanel(luminanceSettings, jpegTab);
+
+            InitializeCameraApi();
+
+            AppOptions.dollyOpts.OnMX3MasterStart = new DollyOptions.StringDelegate(StartMx3Master);
+            AppOptions.dollyOpts.OnMX3MasterStop = new DollyOptions.StringDelegate(StopMx3Master);
+            AppOptions.dollyOpts.OnMX3StatusChanged = new DollyOptions.StringDelegate(UpdateDollyTabsAsync);
+            AppOptions.panTiltOpts.OnTB3MasterStart = new PanTiltOptions.MessageHandler(StartTb3Master);
+            AppOptions.panTiltOpts.OnTB3MasterStop = new PanTiltOptions.MessageHandler(StopTb3Master);
+            AppOptions.panTiltOpts.OnTB3StatusChanged = new PanTiltOptions.MessageHandler(UpdateDollyTabsAsync);
+
+            helperService = new System.Windows.Forms.Timer();
+            helperService.Interval = 60000;
+            helperService.Tick += new EventHandler(OnScheduleTimerElapsed);
+            helperService.Start();
+
+            if (AppOptions.mainOpts.RecentFileCount() > 0 && File.Exists(AppOptions.mainOpts.GetRecentFile(0)))
+                OpenProject(AppOptions.mainOpts.GetRecentFile(0));
+            if (project == null)
+                CreateNewProject();
+
+            try
+            {
+                ValsaRo.Properties.Settings settings = ValsaRo.Properties.Settings.Default;
+                if (settings.MySize.Width >= MinimumSize.Width && settings.MySize.Height >= MinimumSize.Height)
+                {
+                    Size = settings.MySize;
+                    Location = settings.MyLoc;
+                }
+                if (settings.MyState != FormWindowState.Minimized)
+                    WindowState = settings.MyState;
+                StatusWindowHost.WindowLocation = settings.SplashLoc;
+                StatusWindowHost.WindowSize = settings.SplashSize;
+            }
+            catch (Exception)
+            {
+            }
+            Text = executingAssembly.GetName().Name;
+            SplashForm.Dismiss();
+        }
+
+        /// <summary>
+        /// A preview panel in the place of a designer placeholder, numbered by its Tag.
+        /// </summary>
+        private PreviewPanel NewPreview(Panel placeholder, PaintEventHandler paint, int index)
+        {
+            PreviewPanel panel = new PreviewPanel(placeholder, placeholder.Parent as Panel);
+            panel.Tag = index;
+            panel.Paint += paint;
+            return panel;
+        }
+
+        private static void AddPanel(UserControl panel, TabPage tab)
+        {
+            panel.Dock = DockStyle.Fill;
+            tab.Controls.Add(panel);
+        }
+
+        #region Camera API
+
+        /// <summary>
+        /// Creates the SDK of the chosen group and the command queue that scans and connects
+        /// cameras, and joins their results to the window.
+        /// </summary>
+        private void InitializeCameraApi()
+        {
+            if (AppOptions.mainOpts.ApiGroup == 3)
+                CameraSet2 = new global::CameraSdk.EdsdkApi();
+            else
+                CameraSet2 = new global::CameraSdk2.CameraController();
+            CameraSdkVersion = CameraSet2.SdkVersion;
+            CameraList.ShowWatermark = !productLicense.WasActivated();
+            CameraList.OnCameraAdded += new global::Aperture.ShutdownHandler(OnCameraAdded);
+            cameraManager = new global::CameraControl.CameraController(this, CameraSet2);
+            cameraManager.cameraListHandler = new global::CameraControl.CameraController.CameraListHandler(PopulateCameraList);
+            cameraManager.connectHandler = new global::CameraControl.CameraController.ConnectHandler(OnCameraConnected);
+            cameraManager.disconnectHandler = new global::CameraControl.CameraController.DisconnectHandler(OnCameraDisconnected);
+            cameraManager.connectionErrorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraError);
+            cameraManager.errorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraError);
+            cameraManager.messageErrorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraState);
+            CameraList.SetProgressHandler(new global::CameraSdk.OpenHandler(OnDownloadProgress));
+            CameraSet2.SetFileNameResolver(new CameraList.FileNameResolver(ResolveImagePathName));
+            ScanForCameras(true);
+        }
+
+        private void OnCameraAdded(global::Events.ShutterSetting setting)
+        {
+            try
+            {
+                BeginInvoke(new ThreadStart(delegate { ScanForCameras(true); }));
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void OnDownloadProgress(CameraControl camera, global::CameraControls.ProgressEventArgs e)
+        {
+            try
+            {
+                BeginInvoke(new ThreadStart(delegate { progressBar.Value = Math.Max(0, Math.Min(100, e.PercentComplete)); }));
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Names each downloaded image after the project's capture settings.
+        /// </summary>
+        private string ResolveImagePathName(string fileName, uint groupId, CameraControl camera)
+        {
+            if (project == null)
+                return fileName;
+            return project.Capture.IssueNextImagePathName(fileName, groupId, camera);
+        }
+
+        private bool CanScanForCameras()
+        {
+            return cameraManager != null && project != null && pendingConnection == null;
+        }
+
+        private CameraList.CameraInfo GetPendingConnection()
+        {
+            return pendingConnection;
+        }
+
+        /// <summary>
+        /// A matched camera is opened and joined: its events reach the window, its downloads are
+        /// named by the project, and it is shown.
+        /// </summary>
+        private void OnCameraConnected(CameraList sdk, CameraList.CameraInfo info)
+        {
+            pendingConnection = null;
+            CameraControl camera = new CameraControl(sdk, info);
+            try
+            {
+                camera.Connect(info.cameraHandle, this, AppOptions.mainOpts.ApiGroup);
+            }
+            catch (Exception ex)
+            {
+                ReportException(string.Format("Can't connect {0}", info.DisplayName), ex);
+                return;
+            }
+            camera.shutterController.errorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraError);
+            camera.shutterController.messageErrorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraState);
+            camera.shutterController.disconnectHandler = new global::CameraControl.CameraController.DisconnectHandler(OnCameraDisconnected);
+            camera.OnShutdown += delegate(CameraControl c, global::CameraSdk.SettingBase e) { BeginInvoke(new ThreadStart(delegate { OnCameraShutdown(c, (global::CameraSdk.ShutdownEventArgs)e); })); };
+            camera.OnCaptureError += delegate(CameraControl c, global::CameraControl2.CaptureErrorEventArgs e) { BeginInvoke(new ThreadStart(delegate { OnCaptureError(c, e); })); };
+            camera.OnControllerEvent += delegate(CameraControl c, global::CameraControl2.TextEventArgs e) { BeginInvoke(new ThreadStart(delegate { OnCameraShutdown(c, e); })); };
+            camera.OnBulbEvent += new global::Aperture.FailureHandler(HandleBulbEvent);
+            camera.OnBulbExposureTime += new global::CameraControl.RequestHandler(HandleExposureEvent);
+            camera.OnNewItemCreated += new global::AutoFocusEvents.ErrorHandler(HandleItemCreated);
+            camera.OnNewEvfImage += delegate(CameraControl c, global::Events.ItemCreatedEvent e) { BeginInvoke(new ThreadStart(delegate { OnEvfImage(c, e); })); };
+            camera.OnLiveViewEvent += delegate(CameraControl c, global::CameraControls.LiveViewEventArgs e) { BeginInvoke(new ThreadStart(delegate { if (e.Started) OnLiveViewStarted(); else OnLiveViewStopped(); })); };
+            camera.shutter = cameraShutter != null ? cameraShutter : camera.shutter;
+            camera.timelapse = project.timelapseTimer;
+            project.timelapseTimer.TickElapsed += new global::Events.TimelapseScheduler.TimelapseTickHandler(camera.OnTimelapseTick);
+            camera.Engaged = true;
+            sessionHistory.AddCamera(camera.A());
+            DisplayItem item = new DisplayItem(camera);
+            BuildPropertyEditors(item);
+            ImageList.Add(item);
+            AppendLog(string.Format("{0} connected", camera.GetName()));
+            if (SelectedImage == null)
+                SelectDisplayItem(item);
+            RebuildCameraMenu();
+            UpdateCameraStatus();
+            if (!camera.cameraModel.IsEOS1Series1 && camera.cameraModel.eosModel == CameraModel.EOSModel.EOS_Unknown)
+                ShowUnknownCameraWarning();
+        }
+
+        /// <summary>
+        /// Makes an editor for each of the camera's control and setup properties: a choice for the
+        /// option properties, text for the other writable ones, a display for the rest.
+        /// </summary>
+        private void BuildPropertyEditors(DisplayItem item)
+        {
+            CameraModel model = item.Device.cameraModel;
+            AddPropertyEditors(item.Device, model.controlProperties, item.PanList);
+            AddPropertyEditors(item.Device, model.setupProperties, item.FrameList);
+        }
+
+        private void AddPropertyEditors(CameraControl camera, ArrayList properties, ArrayList editors)
+        {
+            if (properties == null) return;
+            foreach (CameraControl2.CameraProperty property in properties)
+            {
+                UserControl editor;
+                global::CameraControl.OptionProperty option = property as global::CameraControl.OptionProperty;
+                if (!property.ReadOnly && option != null)
+                    editor = new SettingEditor(property.ID, camera, option.Type, property);
+                else if (!property.ReadOnly)
+                    editor = new PropertyStringEditor(property.ID, camera, null, property);
+                else
+                    editor = new PropertyDisplay(property.ID, camera, null, property);
+                editors.Add(editor);
+            }
+        }
+
+        private void DisconnectCamera(CameraControl camera)
+        {
+            if (camera == null) return;
+            if (project != null)
+                project.timelapseTimer.TickElapsed -= new global::Events.TimelapseScheduler.TimelapseTickHandler(camera.OnTimelapseTick);
+            try
+            {
+                camera.Disconnect();
+            }
+            catch (Exception ex)
+            {
+                ReportException(string.Format("Disconnecting {0}", camera.GetName()), ex);
+            }
+            cameraManager.DisconnectCamera(camera);
+            DisplayItem item = FindDisplayItem(camera);
+            if (item != null)
+            {
+                RefreshStatusPanels();
+                ImageList.Remove(item);
+                if (SelectedImage == item)
+                    SelectedImage = ImageList.Count > 0 ? (DisplayItem)ImageList[0] : null;
+            }
+            RebuildCameraMenu();
+            UpdateCameraStatus();
+        }
+
+        /// <summary>Disconnects a camera so that a scan can connect it or another one again.</summary>
+        private void CloseCamera(CameraControl camera)
+        {
+            DisconnectCamera(camera);
+            ScanForCameras(true);
+        }
+
+        /// <summary>Reads every property of the camera again.</summary>
+        private void ReconnectCamera(CameraControl camera)
+        {
+            if (camera != null && camera.IsConnected())
+            {
+                camera.MarkAllForReading();
+                camera.ReadPendingProperties();
+                AppendLog(string.Format("{0} settings refreshed", camera.GetName()));
+            }
+        }
+
+        private void SelectDisplayItem(DisplayItem item)
+        {
+            if (item == null) return;
+            RefreshStatusPanels();
+            SelectedImage = item;
+            ShowCameraDevice(item.Device);
+            SelectCameraInList(item.Device);
+            RefreshCameraPanels();
+            InvalidatePreviews();
+        }
+
+        /// <summary>Shows the camera's shutter settings and statuses.</summary>
+        private void ShowCameraDevice(CameraControl camera)
+        {
+            if (camera == null) return;
+            cameraShutter = camera.shutter;
+            rampPlan.camera = camera;
+            rampPlan.project = project;
+            rampPlan.options = AppOptions;
+            rampPlan.Shutter = camera.shutter;
+            SetDownloadStatus(camera.StatusText);
+            SetRemainingStatus(camera.RemainingText);
+            SetPendingStatus(camera.PendingText);
+            SetConnectStatus(camera.IsConnected() ? string.Format("{0} connected", camera.GetName()) : "Not connected");
+        }
+
+        private void UpdateCameraStatus()
+        {
+            int connected = 0;
+            foreach (DisplayItem item in ImageList)
+                if (item.Device.IsConnected()) connected++;
+            SetCameraTotal(string.Format("{0} Camera{1}", connected, connected == 1 ? "" : "s"));
+            if (SelectedImage != null)
+            {
+                CameraControl camera = SelectedImage.Device;
+                CameraModel model = camera.cameraModel;
+                if (model != null)
+                {
+                    string battery = "";
+                    foreach (CameraControl2.CameraProperty property in model.allProperties)
+                        if (property.ID == 8) battery = property.DisplayString;
+                    SetInfoStatusSafely(string.Format("Battery {0}, {1} shots", battery, camera.AvailableShots));
+                }
+                UpdateBusyStatus(camera);
+            }
+            else
+                SetInfoStatusSafely("");
+        }
+
+        private void OnUiPing(string text)
+        {
+            UpdateCameraStatus();
+        }
+
+        private void OnCameraActive(CameraControl camera)
+        {
+            SetCameraStatus(camera, "Exposing");
+        }
+
+        private void OnEvfImage(CameraControl camera, global::Events.ItemCreatedEvent e)
+        {
+            DisplayItem item = FindDisplayItem(camera);
+            if (item != null && e.Item != null)
+            {
+                item.m_displayBitmap = e.Item.Thumbnail;
+                SecondaryPreview.Invalidate();
+                OverlayPreview.Invalidate();
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,876 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using PellaTo;
+using TalmeVio;
+using TordeVex;
+using ValsaRo;
+using StatusMonitor;
+using AutoRamp;
+
+namespace Timelapse.Ui
+{
+    using CameraControl = CameraControl2.CameraController;
+
+    public partial class MainForm
+    {
+        #region Project
+
+        /// <summary>Saves the project where it was opened from, or asks where when it is new.</summary>
+        private bool confirmSaveProject()
+        {
+            return SaveBeforeAction(project != null && project.changed, false) != DialogResult.Cancel;
+        }
+
+        private DialogResult confirmSaveProject(bool promptToSave, bool formClosing)
+        {
+            if (project == null || !project.changed)
+                return DialogResult.No;
+            DialogResult result = formClosing ? DialogResult.Yes : (promptToSave ? PromptSaveChanges() : DialogResult.Yes);
+            if (result == DialogResult.Yes)
+                saveProject(project.PathName);
+            return result;
+        }
+
+        private DialogResult ConfirmSaveChanges(bool promptToSave)
+        {
+            if (project == null || !project.changed)
+                return DialogResult.No;
+            DialogResult result = promptToSave ? PromptSaveChanges() : DialogResult.Yes;
+            if (result == DialogResult.Yes)
+                SaveProjectFile(project.PathName);
+            return result;
+        }
+
+        private void saveProject(string pathName)
+        {
+            SaveProjectFile(pathName);
+        }
+
+        /// <summary>
+        /// Writes the project; without a path the user chooses one. Returns false when nothing was
+        /// written.
+        /// </summary>
+        private bool SaveProjectFile(string pathName)
+        {
+            if (String.IsNullOrEmpty(pathName))
+            {
+                SaveFileDialog dialog = new SaveFileDialog();
+                dialog.Filter = TordeVex.Project.projectFileNameFilter;
+                dialog.DefaultExt = TordeVex.Project.defaultProjectFileNameExtension;
+                if (dialog.ShowDialog() != DialogResult.OK)
+                    return false;
+                pathName = dialog.FileName;
+            }
+            try
+            {
+                TordeVex.Project.Save(project, pathName, false);
+                project.changed = false;
+                AppOptions.mainOpts.AddToMemoryList(pathName);
+                AppendLogSafely(string.Format("Saved project {0}", pathName));
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, ValsaRo.Properties.Resources.ProjectFileIOError);
+                return false;
+            }
+        }
+
+        /// <summary>Asks before quitting while cameras are connected; Cancel keeps the program open.</summary>
+        private DialogResult promptSettingsChangedBeforeExit(bool prompt)
+        {
+            isClosing = true;
+            if (prompt && project != null && project.Mode != TordeVex.Project.ProjectMode.Edit && AppOptions.mainOpts.PromptToEndTimelapse)
+            {
+                MessageBox.Show("Please end timelapse before quitting", executingAssembly.GetName().Name);
+                isClosing = false;
+                return DialogResult.Cancel;
+            }
+            SaveOptionsFile();
+            ShutdownHelpers();
+            DisconnectIdleCameras();
+            return DialogResult.OK;
+        }
+
+        private bool promptFollowPlanSlaveModeWarning()
+        {
+            return ConfirmFollowPlan();
+        }
+
+        /// <summary>Shows the open project's settings in the window.</summary>
+        private void updateProjectControls()
+        {
+            if (project == null) return;
+            UpdateTimerDisplay();
+            StatusWindowHost.Project = project;
+            StatusWindowHost.CameraLocation = AppOptions.camLocationOpts.CurrentLocation;
+            rampPlan.project = project;
+            rampPlan.options = AppOptions;
+            rampSettings.Project = project;
+            rampSettings.AppOptions = AppOptions;
+            dollyPanel.Opts = AppOptions;
+            dollyPanel.Project = project;
+            luminanceSettings.Project = project;
+            luminanceSettings.Opts = AppOptions;
+            apiSettings.Opts = AppOptions.dollyOpts;
+            apiSettings.Project = project;
+            scriptSettings.Opts = AppOptions.panTiltOpts;
+            scriptSettings.Project = project;
+            foreach (DisplayItem item in ImageList)
+            {
+                item.Device.timelapse = project.timelapseTimer;
+                project.timelapseTimer.TickElapsed += new global::Events.TimelapseScheduler.TimelapseTickHandler(item.Device.OnTimelapseTick);
+            }
+            project.timelapseTimer.SliceElapsed += new global::Events.TimelapseScheduler.TimelapseTickHandler(OnTimelapseIdle);
+            project.Capture.OnBeginNewSession = new CaptureSettings.SimpleDelegate(OnBeginNewSessionFromCapture);
+            Text = string.Format("{0} - {1}", executingAssembly.GetName().Name, project.FileName);
+            updateControl();
+        }
+
+        private void UpdateDialogSettings()
+        {
+            updateProjectControls();
+        }
+
+        private void OnBeginNewSessionFromCapture(string folder, string name)
+        {
+            AppendLogSafely(string.Format("New session {0}", folder));
+        }
+
+        private void projectSettingsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            AutoRampUi.OptionsDialog dialog = new AutoRampUi.OptionsDialog();
+            dialog.Text = "Project Settings";
+            CaptureSettingsPanel capture = new CaptureSettingsPanel();
+            capture.Settings = (CaptureSettings)project.Capture.Clone();
+            IntervalSettingsPanel interval = new IntervalSettingsPanel();
+            interval.Settings = (IntervalSettings)project.IntervalSettings.Clone();
+            PreviewSettingsPanel preview = new PreviewSettingsPanel();
+            preview.Settings = (PreviewSettings)project.Preview.Clone();
+            SetupSettingsPanel setup = new SetupSettingsPanel();
+            setup.Settings = (SetupSettings)project.Setup.Clone();
+            ShutterSettingsPanel shutter = new ShutterSettingsPanel();
+            shutter.Settings = (ShutterSettings)project.Shutter.Clone();
+            dialog.AddTab("Capture", capture.Panel);
+            dialog.AddTab("Interval", interval.Panel);
+            dialog.AddTab("Preview", preview.Panel);
+            dialog.AddTab("Setup", setup.Panel);
+            dialog.AddTab("Shutter", shutter.Panel);
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                project.Capture = capture.Settings;
+                project.IntervalSettings = interval.Settings;
+                project.Preview = preview.Settings;
+                project.Setup = setup.Settings;
+                project.Shutter = shutter.Settings;
+                SessionHistory.MaximumImageCount = project.Preview.MaximumImageCount;
+                frameTimer.Interval = project.Preview.FrameInterval;
+                project.changed = true;
+                updateProjectControls();
+            }
+        }
+
+        #endregion
+
+        #region Options
+
+        /// <summary>Puts the loaded options into effect in the window and the camera layer.</summary>
+        private void ApplyOptions()
+        {
+            CameraProfile.AFModeIsWriteable = AppOptions.featureOpts.AFModeIsWriteable;
+            CameraProfile.InitializeSaveTo = AppOptions.featureOpts.InitializeSaveTo;
+            TordeVex.Project.MaxiumNumberOfConnections = AppOptions.mainOpts.MaximumNumberOfCameras;
+            StatusWindowHost.CameraLocation = AppOptions.camLocationOpts.CurrentLocation;
+            if (dollyTab != null)
+            {
+                ShowTab(controlTabs, dollyTab, AppOptions.featureOpts.ShowDollyControls);
+                ShowTab(controlTabs, jpegTab, AppOptions.featureOpts.ShowPanTiltControls);
+                ShowTab(detailsTabControl, tabPageStorageDebug, AppOptions.mainOpts.ShowDebuggingPanels);
+                ShowTab(detailsTabControl, detailsTab, AppOptions.mainOpts.ShowDebuggingPanels);
+            }
+        }
+
+        private static void ShowTab(TabControl tabs, TabPage tab, bool show)
+        {
+            if (show && !tabs.TabPages.Contains(tab))
+                tabs.TabPages.Add(tab);
+            else if (!show && tabs.TabPages.Contains(tab))
+                tabs.TabPages.Remove(tab);
+        }
+
+        /// <summary>The options dialog with its pages; OK keeps the changes.</summary>
+        private void ShowOptions(bool firstRun)
+        {
+            AutoRampUi.OptionsDialog dialog = new AutoRampUi.OptionsDialog();
+            PellaTo.Options options = AppOptions;
+            AutoRampUi.FeatureOptionsControl features = new AutoRampUi.FeatureOptionsControl();
+            features.Options = options.featureOpts;
+            AutoRampUi.AutoRampOptionsControl autoRamp = new AutoRampUi.AutoRampOptionsControl();
+            autoRamp.Options = options.autorampOpts;
+            AutoRampUi.PanTiltOptionsControl panTilt = new AutoRampUi.PanTiltOptionsControl();
+            panTilt.Options = options.panTiltOpts;
+            PhidgetOptionsControl phidget = new PhidgetOptionsControl();
+            phidget.Options = options.phidgetOpts;
+            dialog.AddTab("Features", features.Panel);
+            dialog.AddTab("AutoRamp", autoRamp.Panel);
+            dialog.AddTab("Pan-Tilt", panTilt.Panel);
+            dialog.AddTab("Phidget", phidget.Panel);
+            dialog.AddTab("Debug", cameraList.Panel);
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                options.featureOpts = features.Options;
+                options.autorampOpts = autoRamp.Options;
+                ApplyOptions();
+                updateControl();
+            }
+        }
+
+        private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowOptions(false);
+        }
+
+        #endregion
+
+        #region Timelapse
+
+        /// <summary>Checks that a timelapse can start; with prompt the reason is shown.</summary>
+        private bool verifyPreparedToStartTimelapse(bool prompt)
+        {
+            string reason = null;
+            if (project == null)
+                reason = "No project is open";
+            else if (activeCameraCount == 0 && project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Autonomous)
+                reason = "No camera is connected";
+            else if (project.Mode != TordeVex.Project.ProjectMode.Edit)
+                reason = "A timelapse is already running";
+            else
+            {
+                foreach (DisplayItem item in ImageList)
+                {
+                    string check = item.Device.CheckTimelapseSettings();
+                    if (check != null) reason = check;
+                }
+            }
+            if (reason != null && prompt)
+                MessageBox.Show(reason, "Timelapse");
+            return reason == null;
+        }
+
+        /// <summary>Starts the timelapse at the project's interval; returns why not, or null.</summary>
+        private string startTimelapse()
+        {
+            if (project.timelapseTimer.IntervalTimeSpan.TotalMilliseconds <= 0)
+                return "The interval must be above zero";
+            project.Mode = TordeVex.Project.ProjectMode.Manual;
+            project.Capture.BeginNewSession = true;
+            SetTimelapseControls(true);
+            StartLogThread();
+            AppendLogSafely(string.Format("Starting manual timelapse every {0}", project.timelapseTimer.IntervalTimeSpan));
+            project.timelapseTimer.Start();
+            updateControl();
+            return null;
+        }
+
+        private void SetTimelapseControls(bool running)
+        {
+            clearLogButton.Enabled = !running;
+            browseButton.Enabled = running;
+            intervalNumeric.Enabled = !running;
+            latitudeNumeric.Enabled = !running;
+            hoursUpDown.Enabled = !running;
+        }
+
+        /// <summary>Arms the program: it waits for its start time, checked by the 1 s timer.</summary>
+        private void WaitForProgramStart()
+        {
+            project.Mode = TordeVex.Project.ProjectMode.Program;
+            project.Program.CurrentState = TordeVex.ProgramSettings.State.Waiting;
+            StartLogThread();
+            UpdateWaitingStatus();
+            updateControl();
+        }
+
+        private void UpdateWaitingStatus()
+        {
+            DateTime start = project.Program.NextStartTime(AppOptions.camLocationOpts.CurrentLocation, project.Capture.timelapseInterval);
+            string text = string.Format("Program starts {0}", start.ToString("g"));
+            SetCountdownStatusSafely(text);
+            StatusWindowHost.SetDuration(start - DateTime.Now);
+        }
+
+        /// <summary>Stops every camera's shooting; with readSettings their settings are read again.</summary>
+        private void StopCameras(bool readSettings)
+        {
+            foreach (DisplayItem item in ImageList)
+            {
+                CameraControl camera = item.Device;
+                if (!camera.IsConnected()) continue;
+                camera.shutterController.ShutterButtonOff(camera);
+                if (readSettings)
+                    ReconnectCamera(camera);
+            }
+        }
+
+        private void TriggerShutter(CameraControl camera)
+        {
+            if (camera == null) return;
+            try
+            {
+                camera.shutter.ReleasePress(camera);
+            }
+            catch (Exception ex)
+            {
+                ReportException(ex.Message, ex);
+            }
+        }
+
+        /// <summary>Releases the shutter of every engaged camera.</summary>
+        private void ResetAll()
+        {
+            foreach (DisplayItem item in ImageList)
+                if (item.Device.IsConnected() && item.Device.IsEngaged())
+                    TriggerShutter(item.Device);
+        }
+
+        /// <summary>Applies the interval schedule to a running program: the interval now due.</summary>
+        private void OnScheduleTimerElapsed(object sender, EventArgs e)
+        {
+            if (project == null || !project.IntervalSettings.UseIntervalSchedule || !project.IntervalSettings.EnableIntervalSchedule)
+                return;
+            if (project.Program.CurrentState != TordeVex.ProgramSettings.State.Running)
+                return;
+            long ms = project.IntervalSettings.IntervalMillisecondsAtTime(DateTime.Now);
+            if (ms > 0 && (long)project.timelapseTimer.IntervalTimeSpan.TotalMilliseconds != ms)
+            {
+                project.timelapseTimer.NewIntervalMilliseconds = (int)ms;
+                AppendLogSafely(string.Format("Interval schedule: {0} ms", ms));
+            }
+        }
+
+        /// <summary>
+        /// Sets the cameras' AE mode to the one the schedule asks for, by the registry or program
+        /// the AutoRamp options name.
+        /// </summary>
+        private void checkSwitchAEModes(TordeVex.IntervalSettings.Interval.AEMode_Kind mode)
+        {
+            if (mode == TordeVex.IntervalSettings.Interval.AEMode_Kind.NO_CHANGE)
+                return;
+            string name = mode == TordeVex.IntervalSettings.Interval.AEMode_Kind.UNKNOWN ? desiredMode : TordeVex.IntervalSettings.Interval.AEModeName(mode);
+            if (String.IsNullOrEmpty(name))
+                return;
+            SetDesiredMode(name);
+        }
+
+        /// <summary>Refreshes the camera list after waiting a little, while a scan is allowed.</summary>
+        private void queryCameraCombo(bool force, int delayMs)
+        {
+            System.Threading.Thread.Sleep(Math.Max(0, delayMs));
+            ScanForCameras(force);
+        }
+
+        #endregion
+
+        #region Live view
+
+        private void startLiveView()
+        {
+            if (SelectedImage == null) return;
+            ShowLiveViewWarning();
+            CameraControl camera = SelectedImage.Device;
+            camera.shutter.LiveViewInterval = (uint)maxIsoNumeric.Value;
+            camera.StartLiveView();
+        }
+
+        private void stopLiveView()
+        {
+            foreach (DisplayItem item in ImageList)
+                if (item.Device.IsConnected() && item.Device.liveView.Running)
+                    item.Device.StopLiveView();
+        }
+
+        private void StopObserve()
+        {
+            stopLiveView();
+        }
+
+        /// <summary>
+        /// Drives the lens in live view: 1 to 3 near, 0x8001 to 0x8003 far, small to large steps,
+        /// repeated as many times as the step repeat count asks.
+        /// </summary>
+        private void takeControl(uint driveLens)
+        {
+            if (SelectedImage == null) return;
+            CameraControl camera = SelectedImage.Device;
+            uint repetitions = autoIsoCheckBox.Checked ? (uint)minIsoNumeric.Value : 1;
+            camera.shutterController.LiveViewDriveLens(camera, (int)driveLens, repetitions);
+        }
+
+        private void radioButtonZoomFit_CheckedChanged(object sender, EventArgs e)
+        {
+            if (SelectedImage != null && continuousRadio.Checked)
+                SelectedImage.Device.SetDriveMode(1);
+        }
+
+        private void radioButtonZoom5x_CheckedChanged(object sender, EventArgs e)
+        {
+            if (SelectedImage != null && singleShotRadio.Checked)
+                SelectedImage.Device.SetDriveMode(5);
+        }
+
+        private void checkBoxLiveViewAf_CheckedChanged(object sender, EventArgs e)
+        {
+            if (SelectedImage != null)
+                SelectedImage.Device.SetEvfMode(mirrorLockCheckBox.Checked);
+        }
+
+        private void checkBoxLiveViewRecord_CheckedChanged(object sender, EventArgs e)
+        {
+            if (SelectedImage != null)
+                SelectedImage.Device.liveView.Recording = beepCheckBox.Checked;
+        }
+
+        private void numericUpDownLiveViewInterval_ValueChanged(object sender, EventArgs e)
+        {
+            if (SelectedImage != null)
+                SelectedImage.Device.shutter.LiveViewInterval = (uint)maxIsoNumeric.Value;
+        }
+
+        #endregion
+
+        #region Shutter and AutoRamp controls
+
+        private void checkBoxAutoRampActive_CheckedChanged(object sender, EventArgs e)
+        {
+            if (SelectedImage == null || isTrialMode) return;
+            bool active = keepAliveCheckBox.Checked;
+            if (active && !AppOptions.mainOpts.DontShowAutoRampWarning)
+                ShowAutoRampWarning();
+            SelectedImage.Device.shutter.AutoRamper.Active = active;
+            if (project != null) project.changed = true;
+            updateControl();
+        }
+
+        /// <summary>The EXT check box: bulb exposures are timed by the external controller.</summary>
+        private void checkBoxUseExtBulbCamera_CheckedChanged(object sender, EventArgs e)
+        {
+            if (SelectedImage == null || isTrialMode) return;
+            CameraShutter shutter = SelectedImage.Device.shutter;
+            bool external = checkBoxUseExtBulbControl.Checked;
+            MasterOptions.BulbControllers controller = AppOptions.masterOpts.BulbController;
+            shutter.UseMX2BulbControl = external && controller == MasterOptions.BulbControllers.MX;
+            shutter.UseTB3BulbControl = external && controller == MasterOptions.BulbControllers.TB3;
+            if (project != null) project.changed = true;
+        }
+
+        #endregion
+
+        #region Storage and properties debug
+
+        private CameraControl StorageCamera()
+        {
+            return SelectedImage != null && SelectedImage.Device.IsConnected() ? SelectedImage.Device : null;
+        }
+
+        /// <summary>Saves the properties text (PropertiesDebug tab).</summary>
+        private void StopCapture()
+        {
+            SaveTextAs(detailsTextBox.Text, "Properties");
+        }
+
+        /// <summary>Saves the storage text (StorageDebug tab).</summary>
+        private void StartCapture()
+        {
+            SaveTextAs(notesTextBox.Text, "CameraStorage");
+        }
+
+        /// <summary>Scans the card again and lists what is on it (StorageDebug tab).</summary>
+        private void ApplySettings()
+        {
+            CameraControl camera = StorageCamera();
+            if (camera == null) return;
+            camera.cameraStateHolder.Rescan(true);
+            notesTextBox.Text = camera.cameraStateHolder.ToString();
+        }
+
+        private void buttonStorageFindNewestFile_Click(object sender, EventArgs e)
+        {
+            CameraControl camera = StorageCamera();
+            if (camera == null) return;
+            camera.shutterController.FindNewestFile(camera, true);
+            notesTextBox.Text = string.Format("Newest file {0} in {1}", camera.cameraStateHolder.NewestName, camera.cameraStateHolder.NewestFolder);
+        }
+
+        /// <summary>Downloads the newest image on the card.</summary>
+        private void buttonTestStorage_Click(object sender, EventArgs e)
+        {
+            CameraControl camera = StorageCamera();
+            if (camera == null) return;
+            camera.cameraStateHolder.Rescan(true);
+            camera.shutterController.DownloadCameraStorageItem(camera, camera.cameraStateHolder.FindByName(camera.cameraStateHolder.NewestName));
+        }
+
+        /// <summary>Downloads the last image the card listing ends with.</summary>
+        private void buttonTestLast_Click(object sender, EventArgs e)
+        {
+            CameraControl camera = StorageCamera();
+            if (camera == null) return;
+            camera.cameraStateHolder.Rescan(false);
+            camera.shutterController.DownloadCameraStorageItem(camera, camera.cameraStateHolder.FindByName(camera.cameraStateHolder.LastName));
+        }
+
+        private void SaveTextAs(string text, string name)
+        {
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.FileName = name + ".txt";
+            dialog.Filter = "Text files (*.txt)|*.txt|All files (*.*)|*.*";
+            if (dialog.ShowDialog() == DialogResult.OK)
+                File.WriteAllText(dialog.FileName, text);
+        }
+
+        /// <summary>Clears the session log (its Clear button).</summary>
+        private void StopShooting()
+        {
+            ClearLog("");
+        }
+
+        /// <summary>Saves the session log where the user chooses (its Save button).</summary>
+        private void StopAllMotors()
+        {
+            SaveLogAs();
+        }
+
+        private void RefreshAfterCopy()
+        {
+            ApplySettings();
+        }
+
+        #endregion
+
+        #region Camera settings
+
+        private bool PromptLoadSettings(CameraControl camera)
+        {
+            ConfirmationForm confirmation = new ConfirmationForm();
+            confirmation.WarningMessage = "Load the initial settings:" + Environment.NewLine + Environment.NewLine + SetupSettings.SpecToString(project.Setup.savedSpec);
+            confirmation.DontShowAgain = AppOptions.mainOpts.DontShowLoadSettingsWarning;
+            confirmation.Prompt = string.Format("Send the initial settings to {0}?", camera.GetName());
+            confirmation.ShowDialog();
+            AppOptions.mainOpts.DontShowLoadSettingsWarning = confirmation.DontShowAgain;
+            return confirmation.Confirmed;
+        }
+
+        /// <summary>Sends the project's saved settings for this camera's model to the camera.</summary>
+        private void LoadCameraSettings(CameraControl camera, bool quiet)
+        {
+            foreach (SetupSettings.InitSpec spec in project.Setup.savedSpec)
+            {
+                if (spec.model != camera.cameraModel.eosModel)
+                    continue;
+                string last = "";
+                foreach (CameraCommand command in spec.settingsList)
+                {
+                    command.ExecuteCommand(camera, last);
+                    last = command.Subject;
+                }
+                if (!quiet)
+                    AppendLog(string.Format("{0} initial settings loaded", camera.GetName()));
+            }
+        }
+
+        #endregion
+
+        #region Display
+
+        private void updateControl()
+        {
+            bool editing = project == null || project.Mode == TordeVex.Project.ProjectMode.Edit;
+            bool camera = SelectedImage != null && SelectedImage.Device.IsConnected();
+            clearLogButton.Enabled = editing && (camera || (project != null && project.MasterSettings.MasterSlaveMode != MasterOptions.MasterSlaveModes.Autonomous));
+            browseButton.Enabled = !editing;
+            startButton.Enabled = camera;
+            if (SelectedImage != null)
+            {
+                isTrialMode = true;
+                keepAliveCheckBox.Checked = SelectedImage.Device.shutter.AutoRamper.Active;
+                checkBoxUseExtBulbControl.Checked = SelectedImage.Device.shutter.UseMX2BulbControl || SelectedImage.Device.shutter.UseTB3BulbControl;
+                isTrialMode = false;
+            }
+            planGroupBox.Enabled = CanEditPlan();
+            InvalidatePreviews();
+        }
+
+        private void UpdateDisplay()
+        {
+            updateControl();
+        }
+
+        private void Program_Update()
+        {
+            updateControl();
+        }
+
+        private void UpdateStatusDisplay()
+        {
+            UpdateCameraStatus();
+            RefreshNextStepText();
+            if (SelectedImage != null)
+            {
+                UpdateDownloadStatus(SelectedImage.Device);
+                UpdateElapsedStatus(SelectedImage.Device);
+            }
+        }
+
+        private void updateStatusDisplay()
+        {
+            UpdateStatusDisplay();
+        }
+
+        /// <summary>The 1 s timer: the program schedule, pending notifications and the statuses.</summary>
+        private void myTimer_Tick(object sender, EventArgs e)
+        {
+            if (project == null) return;
+            if (project.Mode == TordeVex.Project.ProjectMode.Program)
+                CheckProgramSchedule();
+            if (PendingLogs.Count > 0 && !backgroundWorker.IsBusy && AppOptions.communicationOpts.NotificationEnabled)
+            {
+                FtpUploadTarget target = (FtpUploadTarget)PendingLogs[0];
+                PendingLogs.RemoveAt(0);
+                backgroundWorker.RunWorkerAsync(target);
+            }
+            else if (!AppOptions.communicationOpts.NotificationEnabled)
+                PendingLogs.Clear();
+            UpdateStatusDisplay();
+        }
+
+        private bool CanEditPlan()
+        {
+            return project != null && project.Mode == TordeVex.Project.ProjectMode.Edit;
+        }
+
+        private bool CanDragPreview()
+        {
+            return SelectedImage != null && SelectedImage.Device.IsConnected() && SelectedImage.Device.liveView.Running;
+        }
+
+        private void AddControl(UserControl control)
+        {
+            cameraFlowPanel.Controls.Add(control);
+        }
+
+        private void LoadCacheFiles(ArrayList controls, FlowLayoutPanel panel)
+        {
+            if (controls == null) return;
+            panel.SuspendLayout();
+            foreach (Control control in controls)
+                panel.Controls.Add(control);
+            panel.ResumeLayout();
+        }
+
+        private void UnloadCacheFiles(ArrayList controls, FlowLayoutPanel panel)
+        {
+            if (controls == null) return;
+            foreach (Control control in controls)
+                panel.Controls.Remove(control);
+        }
+
+        /// <summary>Draws a camera's newest image into a preview, framed when selected.</summary>
+        private void DrawItem(PaintEventArgs e, DisplayItem item, PreviewPanel panel, bool selected)
+        {
+            Graphics g = e.Graphics;
+            g.Clear(Color.Black);
+            SessionHistory.CameraImage image = sessionHistory.GetNewestImage(item.Device.A());
+            Image picture = image != null && image.bmPreview != null ? image.bmPreview : (Image)item.m_displayBitmap;
+            DrawPicture(g, picture, panel, item.Device.GetName(), selected);
+        }
+
+        /// <summary>Draws a camera's live view frame.</summary>
+        private void DrawItem(PaintEventArgs e, DisplayItem item, PreviewPanel panel, bool showHistogram, bool selected)
+        {
+            Graphics g = e.Graphics;
+            g.Clear(Color.Black);
+            DrawPicture(g, item.m_displayBitmap, panel, item.Device.GetName(), selected);
+        }
+
+        private void DrawPicture(Graphics g, Image picture, PreviewPanel panel, string caption, bool selected)
+        {
+            if (picture != null)
+            {
+                float scale = Math.Min((float)panel.Width / picture.Width, (float)panel.Height / picture.Height);
+                int width = (int)(picture.Width * scale), height = (int)(picture.Height * scale);
+                g.DrawImage(picture, (panel.Width - width) / 2, (panel.Height - height) / 2, width, height);
+            }
+            else
+                DrawLargeCenteredText(panel, "No image", g, Color.Gray);
+            g.DrawString(caption, Font, Brushes.White, 4, 4);
+            if (selected)
+                g.DrawRectangle(Pens.Yellow, 0, 0, panel.Width - 1, panel.Height - 1);
+        }
+
+        private void panelImage_Paint(object sender, PaintEventArgs e)
+        {
+        }
+
+        /// <summary>The History tab: the camera's image at the history position.</summary>
+        private void PaintHistoryImage(object sender, PaintEventArgs e)
+        {
+            e.Graphics.Clear(Color.Black);
+            if (SelectedImage == null) return;
+            string name = SelectedImage.Device.A();
+            sessionHistory.Draw(name, sessionHistory.GetCurrentIndex(name), e.Graphics, 0, 0, ((Control)sender).Width, ((Control)sender).Height);
+        }
+
+        /// <summary>The live view histogram of the selected camera.</summary>
+        private void PaintLiveHistogram(object sender, PaintEventArgs e)
+        {
+            e.Graphics.Clear(Color.Black);
+            if (SelectedImage == null || SelectedImage.m_displayBitmap == null) return;
+            Histogram histogram = new Histogram();
+            histogram.Compute(SelectedImage.m_displayBitmap);
+            histogram.Draw(e.Graphics, 0, 0, ((Control)sender).Width, ((Control)sender).Height);
+        }
+
+        /// <summary>The program plan graph of the AutoRamp Plan tab.</summary>
+        private void PaintProgramGraph(object sender, PaintEventArgs e)
+        {
+            Graphics g = e.Graphics;
+            g.Clear(Color.Black);
+            if (ProgramTracker == null) return;
+            ArrayList frames = ProgramTracker.HasScript ? ProgramTracker.ScriptFrames : ProgramTracker.AllFrames;
+            if (frames == null || frames.Count < 2) return;
+            Control panel = (Control)sender;
+            double min = double.MaxValue, max = double.MinValue;
+            foreach (TimelapseTimeline.TimelapseFrame frame in frames)
+            {
+                double v = GraphValue(frame);
+                min = Math.Min(min, v);
+                max = Math.Max(max, v);
+            }
+            if (max <= min) max = min + 1;
+            DateTime first = ((TimelapseTimeline.TimelapseFrame)frames[0]).Timestamp;
+            double span = Math.Max(1, (((TimelapseTimeline.TimelapseFrame)frames[frames.Count - 1]).Timestamp - first).TotalSeconds);
+            PointF[] points = new PointF[frames.Count];
+            for (int i = 0; i < frames.Count; i++)
+            {
+                TimelapseTimeline.TimelapseFrame frame = (TimelapseTimeline.TimelapseFrame)frames[i];
+                points[i] = new PointF((float)((frame.Timestamp - first).TotalSeconds / span * (panel.Width - 1)),
+                    (float)((1 - (GraphValue(frame) - min) / (max - min)) * (panel.Height - 1)));
+            }
+            g.DrawLines(Pens.Orange, points);
+            float marker = (float)(ProgramTracker.GetTimeFraction() * (panel.Width - 1));
+            g.DrawLine(Pens.White, marker, 0, marker, panel.Height);
+        }
+
+        private double GraphValue(TimelapseTimeline.TimelapseFrame frame)
+        {
+            switch (ProgramTracker.GraphData)
+            {
+                case TimelapseTimeline.GraphMode.INTERVAL: return frame.Info.IntervalSeconds;
+                case TimelapseTimeline.GraphMode.LUMINANCE: return frame.Info.Luminance;
+                case TimelapseTimeline.GraphMode.COLORTEMP: return frame.Info.ColorTemp;
+                case TimelapseTimeline.GraphMode.APERTURE: return frame.Info.Av;
+                case TimelapseTimeline.GraphMode.ISO: return frame.Info.ISO;
+            }
+            return frame.Info.TEV;
+        }
+
+        /// <summary>Keyboard shortcuts of the window.</summary>
+        private void HandleKeyDown(object sender, KeyEventArgs e)
+        {
+            Keys key = e.KeyCode;
+            if (key == shortcutStartKey) CameraSet(sender, e);
+            else if (key == shortcutStopKey) OnStopTimelapseClicked(sender, e);
+            else if (key == shortcutShootKey && ActiveControl is Button == false && SelectedImage != null) TriggerShutter(SelectedImage.Device);
+            else if (key == shortcutPauseKey) PauseProgram();
+            else if (key == shortcutLiveViewKey) startLiveView();
+            else if (key == shortcutFocusKey && SelectedImage != null) SelectedImage.Device.SetEvfMode(true);
+            else if (key == shortcutExitKey) Close();
+            else return;
+            e.Handled = true;
+        }
+
+        private void ShowLensCalibration(string text)
+        {
+            MessageBox.Show(text, "Lens calibration");
+        }
+
+        private void ShowIsoCalibration(string text)
+        {
+            MessageBox.Show(text, "ISO calibration");
+        }
+
+        #endregion
+
+        #region Menus
+
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OnAboutClick(sender, e);
+        }
+
+        private void userProfileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedImage != null && SelectedImage.Device.cameraModel != null)
+            {
+                if (SelectedImage.Device.cameraModel.SaveCameraProfile())
+                    AppendLog(string.Format("{0} profile saved to {1}", SelectedImage.Device.GetName(), SelectedImage.Device.cameraModel.cameraSpecificProfilePathName));
+            }
+        }
+
+        private void productLicenseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(productLicense.Activate(), "Product License");
+            CheckActivation(true);
+            ApplyLicenseRestrictions();
+        }
+
+        private void trialLicenseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(trialLicense.Activate(), "Trial License");
+            CheckActivation(true);
+            ApplyLicenseRestrictions();
+        }
+
+        /// <summary>Lists the f-stops of an image log file the user chooses.</summary>
+        private void imageLogFstopsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "Image logs (ImageLog.xml)|ImageLog.xml|All files (*.*)|*.*";
+            if (dialog.ShowDialog() != DialogResult.OK) return;
+            SessionHistory.ImageLog log = LoadImageLogFile(dialog.FileName);
+            if (log != null)
+                AppendLog(log.Analyze());
+        }
+
+        #endregion
+
+        #region Background workers
+
+        /// <summary>A slave waits for the master's capture signal and fires its cameras.</summary>
+        private void backgroundWorkerProperties_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)sender;
+            using (System.Threading.EventWaitHandle capture = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.AutoReset, "GBTCaptureImage1"))
+            {
+                while (!worker.CancellationPending)
+                {
+                    if (capture.WaitOne(500))
+                        BeginInvoke(new MethodInvoker(ResetAll));
+                }
+            }
+            e.Cancel = true;
+        }
+
+        /// <summary>Loads an image log chosen for the History tab.</summary>
+        private void backgroundWorkerTimelapse_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            e.Result = LoadImageLogFile((string)e.Argument);
+        }
+
+        #endregion
+    }
+}
