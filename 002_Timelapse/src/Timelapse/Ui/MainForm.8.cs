@@ -97,6 +97,9 @@ namespace Timelapse.Ui
             luminanceSettings = new global::AutoRamp.PanTiltSettingsPanel();
             scriptSettings = new global::MX3Controls.TB3MasterPanel();
             cameraList = new global::AutoRampUi.DebugPanel();
+            luminanceSettings.OwnerForm = this;
+            apiSettings.parentForm = this;
+            scriptSettings.ParentForm = this;
             AddPanel(rampPlan, autoRampTab);
             AddPanel(rampSettings, imageTab);
             AddPanel(dollyPanel, dollyTab);
@@ -138,6 +141,7 @@ namespace Timelapse.Ui
             {
             }
             Text = executingAssembly.GetName().Name;
+            ScanForCameras(true);
             SplashForm.Dismiss();
         }
 
@@ -182,7 +186,6 @@ namespace Timelapse.Ui
             cameraManager.messageErrorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraState);
             CameraList.SetProgressHandler(new global::CameraSdk.OpenHandler(OnDownloadProgress));
             CameraSet2.SetFileNameResolver(new CameraList.FileNameResolver(ResolveImagePathName));
-            ScanForCameras(true);
         }
 
         private void OnCameraAdded(global::Events.ShutterSetting setting)

@@ -110,12 +110,12 @@ namespace Timelapse.Ui
             StatusWindowHost.CameraLocation = AppOptions.camLocationOpts.CurrentLocation;
             rampPlan.project = project;
             rampPlan.options = AppOptions;
-            rampSettings.Project = project;
             rampSettings.AppOptions = AppOptions;
+            rampSettings.Project = project;
             dollyPanel.Opts = AppOptions;
             dollyPanel.Project = project;
-            luminanceSettings.Project = project;
             luminanceSettings.Opts = AppOptions;
+            luminanceSettings.Project = project;
             apiSettings.Opts = AppOptions.dollyOpts;
             apiSettings.Project = project;
             scriptSettings.Opts = AppOptions.panTiltOpts;
@@ -212,6 +212,7 @@ namespace Timelapse.Ui
             AutoRampUi.AutoRampOptionsControl autoRamp = new AutoRampUi.AutoRampOptionsControl();
             autoRamp.Options = options.autorampOpts;
             AutoRampUi.PanTiltOptionsControl panTilt = new AutoRampUi.PanTiltOptionsControl();
+            panTilt.HostForm = this;
             panTilt.Options = options.panTiltOpts;
             PhidgetOptionsControl phidget = new PhidgetOptionsControl();
             phidget.Options = options.phidgetOpts;
