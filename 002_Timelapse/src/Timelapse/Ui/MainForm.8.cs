@@ -141,7 +141,7 @@ namespace Timelapse.Ui
             {
             }
             Text = executingAssembly.GetName().Name;
-            ScanForCameras(true);
+            Shown += delegate { ScanForCameras(true); };
             SplashForm.Dismiss();
         }
 
@@ -186,6 +186,9 @@ namespace Timelapse.Ui
             cameraManager.messageErrorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraState);
             CameraList.SetProgressHandler(new global::CameraSdk.OpenHandler(OnDownloadProgress));
             CameraSet2.SetFileNameResolver(new CameraList.FileNameResolver(ResolveImagePathName));
+            // Results come back to the window, so a scan waits for its handle.
+            if (IsHandleCreated)
+                ScanForCameras(true);
         }
 
         private void OnCameraAdded(global::Events.ShutterSetting setting)
