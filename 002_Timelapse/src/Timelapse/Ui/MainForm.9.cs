@@ -220,7 +220,6 @@ namespace Timelapse.Ui
             dialog.AddTab("AutoRamp", autoRamp.Panel);
             dialog.AddTab("Pan-Tilt", panTilt.Panel);
             dialog.AddTab("Phidget", phidget.Panel);
-            dialog.AddTab("Debug", cameraList.Panel);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 options.featureOpts = features.Options;
