@@ -100,10 +100,12 @@ namespace Timelapse.Ui
             luminanceSettings.OwnerForm = this;
             apiSettings.parentForm = this;
             scriptSettings.ParentForm = this;
-            AddPanel(rampPlan, autoRampTab);
-            AddPanel(rampSettings, imageTab);
-            AddPanel(dollyPanel, dollyTab);
-            AddPanel(luminanceSettings, jpegTab);
+            AddPanel(rampPlan, connectionTab, 24);
+            AddPanel(rampSettings, imageTab, 0);
+            AddPanel(dollyPanel, dollyTab, 24);
+            AddPanel(luminanceSettings, jpegTab, 24);
+            apiSettings.Bounds = scriptSettings.Bounds = dollyPanel.Bounds;
+            apiSettings.Anchor = scriptSettings.Anchor = dollyPanel.Anchor;
 
             InitializeCameraApi();
 
@@ -156,9 +158,11 @@ namespace Timelapse.Ui
             return panel;
         }
 
-        private static void AddPanel(UserControl panel, TabPage tab)
+        /// <summary>A panel in a tab, below the tab's own check boxes at the top.</summary>
+        private static void AddPanel(UserControl panel, TabPage tab, int top)
         {
-            panel.Dock = DockStyle.Fill;
+            panel.Bounds = new Rectangle(0, top, tab.ClientSize.Width, tab.ClientSize.Height - top);
+            panel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             tab.Controls.Add(panel);
         }
 
