@@ -505,7 +505,8 @@ static void capture(Camera *c, double seconds, int bulb)
     v = getUInt(c, 0x400, 3); setImageProp(props, &n, 0x400, T_UINT32, &v, 4);
     v = getUInt(c, 0x403, 3); setImageProp(props, &n, 0x403, T_UINT32, &v, 4);
     setImageProp(props, &n, 0x100, T_UINT32, &quality, 4);
-    v = getUInt(c, 0x402, 0x48); if (v == 0) v = 0x48; setImageProp(props, &n, 0x402, T_UINT32, &v, 4);
+    /* an image reports its ISO speed as the number itself */
+    v = (uint32_t)(lookup(isoCodes, COUNT(isoCodes), getUInt(c, 0x402, 0x48), 100) + 0.5); setImageProp(props, &n, 0x402, T_UINT32, &v, 4);
     v = getUInt(c, 0x106, 0); setImageProp(props, &n, 0x106, T_UINT32, &v, 4);
     v = getUInt(c, 0x107, 5200); setImageProp(props, &n, 0x107, T_UINT32, &v, 4);
     v = getUInt(c, 0x114, 0x81); setImageProp(props, &n, 0x114, T_UINT32, &v, 4);
@@ -558,7 +559,7 @@ static void setupCamera(Camera *c, Object *camObject, const char *name, const ch
     setString(c, 0x007, "1.1.0");
     setUInt(c, 0x008, 100);
     setUInt(c, 0x010, 3);
-    setUInt(c, 0x00B, 1);
+    setUInt(c, 0x00B, 2);                       /* set to save to the computer */
     setString(c, 0x00C, "CF");
     setString(c, 0x00D, "100CANON");
     setString(c, 0x020, "DCIM");
@@ -713,6 +714,17 @@ uint32_t EdsSetPropertyEventHandler(void *ref, uint32_t event, PropertyEventHand
     if (c == NULL || !isCamera(ref)) return EDS_ERR_INVALID_HANDLE;
     pthread_mutex_lock(&lock);
     c->propertyHandler = handler; c->propertyContext = context;
+    /* Like a body whose session has just opened, it then reports each property and the
+       descriptors it has. */
+    if (handler != NULL) {
+        EdsPropertyDesc d;
+        int i;
+        for (i = 0; i < c->propCount; i++) {
+            if (c->props[i].param != 0) continue;
+            if (describe(c->props[i].id, &d)->count > 0) post(1, c, 0x102, c->props[i].id, 0, NULL, 200);
+            post(1, c, 0x101, c->props[i].id, 0, NULL, 200);
+        }
+    }
     pthread_mutex_unlock(&lock);
     return EDS_ERR_OK;
 }

@@ -777,6 +777,60 @@ namespace ValsaRo
 		}
 
 
+		/// <summary>
+		/// Adds a downloaded image to the camera's history, dropping the oldest past
+		/// MaximumImageCount, and its entry to the camera's image log, which goes to the image log
+		/// folder. With saveNewest a JPEG copy of the preview is written to the newest-preview
+		/// folder for the notifications.
+		/// </summary>
+		public CameraImage AddImage(string cameraName, Bitmap preview, TalmeVio.Histogram histogram, ImageInfo info, bool saveNewest)
+		{
+			CameraHistory camera = GetOrAddCamera(cameraName, true);
+			CameraImage ci = new CameraImage();
+			ci.name = cameraName;
+			ci.fullPathName = info.fileName;
+			ci.bmPreview = preview;
+			ci.histogram = histogram;
+			ci.interleaveIndex = info.InterleaveIndex;
+			ci.timeString = info.timeShutterReleaseSent.ToString("HH:mm:ss");
+			ci.info = string.Format("Tv {0} Av {1} ISO {2} luminance {3:n1}", info.Tv, info.Av, info.ISO, info.MeanLuminance);
+			lock (this.locker)
+			{
+				camera.camImageList.Add(ci);
+				while (camera.camImageList.Count > maximumImageCount)
+					camera.camImageList.RemoveAt(0);
+				camera.oldestImage = (CameraImage)camera.camImageList[0];
+				camera.newestImage = ci;
+				camera.currentImage = ci;
+				camera.currentImageIndex = camera.camImageList.Count - 1;
+				if (camera.imageLog.FolderName.Length == 0 && imageLogFolder != null)
+					camera.imageLog.FolderName = imageLogFolder;
+				info.ImageNumber = camera.imageLog.lineNumber++;
+				camera.imageLog.list.Add(info);
+			}
+			newestFullImagePath = info.fileName;
+			if (saveNewest && preview != null && newestPreviewFolder != null)
+			{
+				try
+				{
+					Bitmap bm = new Bitmap(preview);
+					if (newestOverlayDateTime)
+						using (Graphics g = Graphics.FromImage(bm))
+							g.DrawString(info.timeShutterReleaseSent.ToString(), new Font("Tahoma", 12), Brushes.Yellow, 4, 4);
+					string path = newestPreviewFolder + "\\" + (newestUseCameraName ? cameraName : "Newest") + ".jpg";
+					EncoderParameters parameters = new EncoderParameters(1);
+					parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, newestQuality);
+					bm.Save(path, GetEncoderInfo("image/jpeg"), parameters);
+					bm.Dispose();
+					newestPreviewImagePath = path;
+				}
+				catch (Exception)
+				{
+				}
+			}
+			return ci;
+		}
+
 		private static ImageCodecInfo GetEncoderInfo(String mimeType)
 		{
 			ImageCodecInfo[] encoders = ImageCodecInfo.GetImageEncoders();

@@ -608,6 +608,16 @@ namespace Timelapse.Ui
 			if (!isClosing)
 				this.ScanForCameras(true);
 		}
+		private void EngageCamera(CameraControl camera)
+		{
+			if (camera != null)
+			{
+				this.AppendLog(string.Format("{0} engaged", camera.GetName()));
+				camera.Engaged = true;
+				this.RebuildCameraMenu();
+				this.UpdateCameraStatus();
+			}
+		}
 		private void DisengageCamera(CameraControl camera)
 		{
 			if (camera != null)

@@ -44,8 +44,52 @@ namespace Timelapse.Ui
 				HandleBulbEvent(camera, new BulbExposureEventArgs(e.Context, true));
 		}
 
+		/// <summary>
+		/// A downloaded image: it becomes the camera's newest image, goes into the session history
+		/// and its image log, is logged, and the previews are redrawn.
+		/// </summary>
 		private void HandleExposureEvent(CameraControl camera, StatusEventArgs e)
 		{
+				global::CameraControls.ImageFile image = ((NewItemEventArgs)e).Item;
+				DisplayItem item = FindDisplayItem(camera);
+				if(item != null)
+						item.m_displayImage = image;
+				if(item != null && item == SelectedImage)
+						ShowImageInfo(item);
+
+				SessionHistory.ImageInfo info = new SessionHistory.ImageInfo();
+				info.fileName = image.FullPathName;
+				info.timeShutterReleaseSent = image.CaptureTime;
+				info.timeDownloadCompleted = image.ModifiedTime;
+				info.Tv = image.ShutterSpeed.DisplayString;
+				info.Av = image.Aperture.DisplayString;
+				info.ISO = image.Iso.DisplayString;
+				info.AEMode = image.ShootingMode.DisplayString;
+				info.WB = image.WhiteBalance.DisplayString;
+				info.TvValue = image.ShutterSpeed.GetDoubleValue();
+				info.AvValue = image.Aperture.GetDoubleValue();
+				info.ISOValue = image.Iso.GetDoubleValue();
+				info.ExpCompValue = image.ExposureComp.GetDoubleValue();
+				info.MeanLuminance = image.ExposureHistogram.MeanLuminance;
+				info.MaxRed = image.ExposureHistogram.Maximum;
+				info.NdFilter = image.NdFilter;
+				info.InterleaveIndex = image.Interleave;
+				info.SunAngle = image.MinLevel;
+				info.SunExposure = image.MaxLevel;
+				info.SceneLuminance = image.LowThreshold;
+				info.RampTv = image.ShutterSeconds;
+				info.Capture_time_ms = (image.ModifiedTime - image.CaptureTime).TotalMilliseconds;
+
+				sessionHistory.AddImage(camera.A(), image.PreviewBitmap, image.ExposureHistogram, info,
+						project != null && project.Preview.SaveCopyOfNewestImage);
+				AppendLog(String.Format("{0} {1} {2}", camera.GetName(), Path.GetFileName(info.fileName), image.GetExposureSummary()));
+				if(project != null && project.MasterSettings.Master_Message)
+						SignalCapture();
+				MainPreview.Invalidate();
+				HistogramPreview.Invalidate();
+				ExpandedPanel.RefreshPanels();
+				InvalidatePreviews();
+				UpdateCameraStatus();
 		}
 
 		/// <summary>
@@ -372,7 +416,7 @@ namespace Timelapse.Ui
 		private void OnCameraDisconnect(object sender, EventArgs e)
 		{
 				if(SelectedImage != null)
-						DisconnectCamera(SelectedImage.Device);
+						EngageCamera(SelectedImage.Device);
 		}
 
 		private void OnCameraReset(object sender, EventArgs e)

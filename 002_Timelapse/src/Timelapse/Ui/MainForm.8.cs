@@ -272,6 +272,8 @@ namespace Timelapse.Ui
             sessionHistory.AddCamera(camera.A());
             DisplayItem item = new DisplayItem(camera);
             BuildPropertyEditors(item);
+            BindPropertyEditors(item);
+            camera.ba = new global::CameraControl.CameraController.PropertyResultHandler(OnPropertyResult);
             ImageList.Add(item);
             AppendLog(string.Format("{0} connected", camera.GetName()));
             if (SelectedImage == null)
@@ -291,6 +293,53 @@ namespace Timelapse.Ui
             CameraModel model = item.Device.cameraModel;
             AddPropertyEditors(item.Device, model.controlProperties, item.PanList);
             AddPropertyEditors(item.Device, model.setupProperties, item.FrameList);
+        }
+
+        /// <summary>Shows each property's name and value in its editor.</summary>
+        private void BindPropertyEditors(DisplayItem item)
+        {
+            foreach (ArrayList editors in new ArrayList[] { item.PanList, item.FrameList })
+                foreach (UserControl editor in editors)
+                    BindPropertyEditor(editor);
+        }
+
+        private void BindPropertyEditor(UserControl editor)
+        {
+            CameraControl2.CameraProperty property = (CameraControl2.CameraProperty)editor.Tag;
+            if (editor is PropertyDisplay)
+                ((PropertyDisplay)editor).BindItem(property);
+            else if (editor is PropertyStringEditor)
+            {
+                PropertyStringEditor text = (PropertyStringEditor)editor;
+                if (text.ContainsFocus) return;
+                text.IsEditing = true;
+                text.BindItem(property);
+                text.IsEditing = false;
+            }
+            else
+            {
+                SettingEditor setting = (SettingEditor)editor;
+                global::CameraControl.OptionProperty option = (global::CameraControl.OptionProperty)property;
+                setting.LabelName.Text = property.Name;
+                setting.LabelValue.Text = property.DisplayString;
+                if (option.OptionNames != null && setting.ComboBoxValue.Items.Count != option.OptionNames.Count)
+                {
+                    setting.ComboBoxValue.Items.Clear();
+                    setting.ComboBoxValue.Items.AddRange(option.OptionNames.ToArray());
+                }
+                if (!setting.ComboBoxValue.DroppedDown)
+                    setting.ComboBoxValue.SelectedItem = property.StrValue;
+            }
+        }
+
+        /// <summary>A property read from or written to a camera: its editor shows the new value.</summary>
+        private void OnPropertyResult(CameraControl2.CameraProperty property)
+        {
+            foreach (DisplayItem item in ImageList)
+                foreach (ArrayList editors in new ArrayList[] { item.PanList, item.FrameList })
+                    foreach (UserControl editor in editors)
+                        if (editor.Tag == property)
+                            BindPropertyEditor(editor);
         }
 
         private void AddPropertyEditors(CameraControl camera, ArrayList properties, ArrayList editors)
@@ -362,6 +411,7 @@ namespace Timelapse.Ui
             ShowCameraDevice(item.Device);
             SelectCameraInList(item.Device);
             RefreshCameraPanels();
+            ShowImageInfo(item);
             InvalidatePreviews();
         }
 

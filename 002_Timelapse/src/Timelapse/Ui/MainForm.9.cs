@@ -604,6 +604,21 @@ namespace Timelapse.Ui
             InvalidatePreviews();
         }
 
+        /// <summary>The Images tab's title and info lines for the camera's newest image.</summary>
+        private void ShowImageInfo(DisplayItem item)
+        {
+            global::CameraControls.ImageFile image = item.m_displayImage;
+            if (image == null) return;
+            isoLabel.Text = string.Format("Tv {0} Av {1} ISO {2}", image.ShutterSpeed.GetStrValue(), image.Aperture.GetStrValue(), image.Iso.GetStrValue());
+            totalLabel.Text = string.Format("Luminance {0:n1}", image.ExposureHistogram.MeanLuminance);
+            apertureLabel.Text = image.Name;
+            whiteBalanceLabel.Text = image.CaptureTime.ToString("T");
+            shutterLabel.Text = string.Format("WB {0} {1}", image.WhiteBalance.GetStrValue(), image.ImageQuality.GetStrValue());
+            scriptStatusLabel.Text = image.GetEvSummary(false, image.NdFilter);
+            imageQualityLabel.Text = string.Format("NDEV {0:n2}", image.NdFilter);
+            pingLabel.Text = string.Format("{0:0.###}s", image.ShutterSpeed.GetDoubleValue());
+        }
+
         private void UpdateDisplay()
         {
             updateControl();
@@ -685,7 +700,7 @@ namespace Timelapse.Ui
             g.Clear(Color.Black);
             SessionHistory.CameraImage image = sessionHistory.GetNewestImage(item.Device.A());
             Image picture = image != null && image.bmPreview != null ? image.bmPreview : (Image)item.m_displayBitmap;
-            DrawPicture(g, picture, panel, item.Device.GetName(), selected);
+            DrawPicture(g, picture, panel, image != null ? item.Device.GetName() + "  " + image.info : item.Device.GetName(), selected);
         }
 
         /// <summary>Draws a camera's live view frame.</summary>

@@ -180,9 +180,17 @@ namespace Timelapse.Ui
             }
         }
 
+        /// <summary>
+        /// A chosen value that differs from the setting's goes to the camera.
+        /// </summary>
         private void comboBoxValue_SelectedIndexChanged(object sender, EventArgs e)
         {
-
+            CameraControl2.CameraProperty setting = this.Tag as CameraControl2.CameraProperty;
+            if (setting == null || Source == null || comboBoxValue.SelectedItem == null) return;
+            if (string.Compare(comboBoxValue.SelectedItem.ToString(), setting.StrValue) == 0) return;
+            IsDirty = true;
+            setting.NewStrValue = comboBoxValue.SelectedItem.ToString();
+            Source.shutterController.WriteProperty(Source, setting);
         }
     }
 }

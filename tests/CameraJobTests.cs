@@ -1,0 +1,92 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Timelapse.Ui;
+using Xunit;
+using static Timelapse.Tests.ProgramFixture;
+using Camera = CameraControl2.CameraController;
+
+namespace Timelapse.Tests
+{
+    // Camera jobs from the main window on the simulated camera of stubs/edsdk.
+    public class CameraJobTests
+    {
+        static DisplayItem Selected()
+        {
+            DisplayItem item = null;
+            Assert.True(Wait(() => (item = Get<DisplayItem>(ProgramFixture.Form, "SelectedImage")) != null && item.Device.IsConnected()), "no camera connected");
+            return item;
+        }
+
+        static UserControl Editor(DisplayItem item, uint id)
+        {
+            return item.PanList.Cast<UserControl>().Concat(item.FrameList.Cast<UserControl>())
+                .First(e => ((CameraControl2.CameraProperty)e.Tag).ID == id);
+        }
+
+        /// <summary>Picks a value in a property's editor and waits until the camera holds it.</summary>
+        internal static void SetInEditor(uint id, string value)
+        {
+            DisplayItem item = Selected();
+            Assert.True(Wait(() => ((SettingEditor)Editor(item, id)).ComboBoxValue.Items.Contains(value)), value);
+            Do(() => ((SettingEditor)Editor(item, id)).ComboBoxValue.SelectedItem = value);
+            Assert.True(Wait(() => ((CameraControl2.CameraProperty)Editor(item, id).Tag).StrValue == value), value);
+        }
+
+        static int ImageCount()
+        {
+            DisplayItem item = Selected();
+            return Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory").GetImageCount(item.Device.A()));
+        }
+
+        /// <summary>Chooses a shutter action, presses the shutter and waits for the images.</summary>
+        internal static void Shoot(string actionRadio, int images)
+        {
+            int before = ImageCount();
+            Do(() => Get<RadioButton>(ProgramFixture.Form, actionRadio).Checked = true);
+            Click("testShotButton");
+            Assert.True(Wait(() => ImageCount() >= before + images, 60), actionRadio);
+        }
+
+        [Fact]
+        public void CameraIsListedConnectedAndShownInTheStatus()
+        {
+            DisplayItem item = Selected();
+            Assert.Contains("5D", item.Device.GetName());
+            Assert.True(Wait(() => Get<ComboBox>(ProgramFixture.Form, "cameraComboBox").Items.Count == 2));
+            Assert.True(Wait(() => Get<ToolStripStatusLabel>(ProgramFixture.Form, "infoStatus").Text == "Battery 100, 999 shots"));
+        }
+
+        [Fact]
+        public void EngageAndDisengageKeepTheCameraConnected()
+        {
+            DisplayItem item = Selected();
+            Click("luminanceApplyButton");
+            Assert.False(Call(() => item.Device.IsEngaged()));
+            Click("luminanceResetButton");
+            Assert.True(Call(() => item.Device.IsEngaged() && item.Device.IsConnected()));
+        }
+
+        [Fact]
+        public void ValueChosenInAnEditorReachesTheCamera()
+        {
+            SetInEditor(0x406, "1/60");
+            SetInEditor(0x406, "1/125");
+        }
+
+        [Fact]
+        public void SingleShotIsDownloadedShownAndLogged()
+        {
+            Shoot("rampLinearRadio", 1);
+            DisplayItem item = Selected();
+            ValsaRo.SessionHistory.CameraImage image = Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory").GetNewestImage(item.Device.A()));
+            Assert.True(File.Exists(image.fullPathName), image.fullPathName);
+            Assert.StartsWith(CaptureFolder, image.fullPathName);
+            Assert.True(image.histogram.MeanLuminance > 40);
+            Assert.Contains(Path.GetFileName(image.fullPathName), Call(() => Get<TextBox>(ProgramFixture.Form, "SessionLogBox").Text));
+            Assert.StartsWith("Tv 1/125", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
+        }
+    }
+}
