@@ -30,9 +30,9 @@ namespace Timelapse.Tests
         internal static void SetInEditor(uint id, string value)
         {
             DisplayItem item = Selected();
-            Assert.True(Wait(() => ((SettingEditor)Editor(item, id)).ComboBoxValue.Items.Contains(value)), value);
+            Assert.True(Wait(() => ((SettingEditor)Editor(item, id)).ComboBoxValue.Items.Contains(value)), value + " not in " + string.Join(",", Call(() => ((SettingEditor)Editor(item, id)).ComboBoxValue.Items.Cast<object>().ToArray())));
             Do(() => ((SettingEditor)Editor(item, id)).ComboBoxValue.SelectedItem = value);
-            Assert.True(Wait(() => ((CameraControl2.CameraProperty)Editor(item, id).Tag).StrValue == value), value);
+            Assert.True(Wait(() => (int)((CameraControl2.CameraProperty)Editor(item, id).Tag).IntValue == ((CameraControl.OptionProperty)Editor(item, id).Tag).OptionValues[value]), value);
         }
 
         static int ImageCount()
@@ -44,7 +44,13 @@ namespace Timelapse.Tests
         /// <summary>Chooses a shutter action, presses the shutter and waits for the images.</summary>
         internal static void Shoot(string actionRadio, int images)
         {
-            int before = ImageCount();
+            int before;
+            // Images of an earlier release may still be arriving.
+            do
+            {
+                before = ImageCount();
+                System.Threading.Thread.Sleep(1500);
+            } while (ImageCount() != before);
             Do(() => Get<RadioButton>(ProgramFixture.Form, actionRadio).Checked = true);
             Click("testShotButton");
             Assert.True(Wait(() => ImageCount() >= before + images, 60), actionRadio);
@@ -87,6 +93,43 @@ namespace Timelapse.Tests
             Assert.True(image.histogram.MeanLuminance > 40);
             Assert.Contains(Path.GetFileName(image.fullPathName), Call(() => Get<TextBox>(ProgramFixture.Form, "SessionLogBox").Text));
             Assert.StartsWith("Tv 1/125", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
+        }
+    
+        [Fact]
+        public void BulbExposureLastsTheSetTime()
+        {
+            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "rampTargetNumeric").Value = 2);
+            DateTime start = DateTime.Now;
+            Shoot("rampOffRadio", 1);
+            Assert.True(DateTime.Now - start >= TimeSpan.FromSeconds(2));
+            Assert.Contains("Tv 2", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
+        }
+
+        [Fact]
+        public void BracketsTakeOneImagePerStep()
+        {
+            Shoot("rampManualRadio", 3);
+            Shoot("luminanceAutoRadio", 3);
+        }
+
+        [Fact]
+        public void ContinuousShootingStopsAfterItsTime()
+        {
+            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "rampStepNumeric").Value = 1);
+            SetInEditor(0x401, "Continuous");
+            Shoot("rampAutoRadio", 2);
+            SetInEditor(0x401, "Single Frame");
+        }
+
+        [Fact]
+        public void HalfAndFullPressTakeAShot()
+        {
+            int before = ImageCount();
+            Do(() => Invoke(ProgramFixture.Form, "OnSelectImageClick", null, EventArgs.Empty));
+            Do(() => Invoke(ProgramFixture.Form, "OnImageMouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Do(() => Invoke(ProgramFixture.Form, "OnImageMouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Assert.True(Wait(() => ImageCount() > before));
+            Assert.True(Call(() => Get<Button>(ProgramFixture.Form, "startButton").Enabled));
         }
     }
 }

@@ -636,7 +636,7 @@ namespace Timelapse.Ui
 				// tried.
 				if (camera.AvailableShots == 0)
 				{
-					MessageBox.Show(string.Format("{0} memory card is full or missing\r\nWse Setup:SaveTo Computer instead", camera.GetName()));
+					MessageBox.Show(string.Format("{0} memory card is full or missing\r\nUse Setup:SaveTo Computer instead", camera.GetName()));
 				}
 				else
 				{

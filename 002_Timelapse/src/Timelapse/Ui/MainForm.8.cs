@@ -280,6 +280,7 @@ namespace Timelapse.Ui
                 SelectDisplayItem(item);
             RebuildCameraMenu();
             UpdateCameraStatus();
+            updateControl();
             if (!camera.cameraModel.IsEOS1Series1 && camera.cameraModel.eosModel == CameraModel.EOSModel.EOS_Unknown)
                 ShowUnknownCameraWarning();
         }
@@ -321,14 +322,19 @@ namespace Timelapse.Ui
                 SettingEditor setting = (SettingEditor)editor;
                 global::CameraControl.OptionProperty option = (global::CameraControl.OptionProperty)property;
                 setting.LabelName.Text = property.Name;
-                setting.LabelValue.Text = property.DisplayString;
-                if (option.OptionNames != null && setting.ComboBoxValue.Items.Count != option.OptionNames.Count)
+                setting.LabelValue.Text = property.StrValue;
+                lock (option.OptionValues)
                 {
-                    setting.ComboBoxValue.Items.Clear();
-                    setting.ComboBoxValue.Items.AddRange(option.OptionNames.ToArray());
+                    if (setting.ComboBoxValue.Items.Count != option.OptionValues.Count)
+                    {
+                        setting.ComboBoxValue.Items.Clear();
+                        foreach (string name in option.OptionValues.Keys)
+                            setting.ComboBoxValue.Items.Add(name);
+                    }
+                    foreach (System.Collections.Generic.KeyValuePair<string, int> choice in option.OptionValues)
+                        if ((uint)choice.Value == option.IntValue && !setting.ComboBoxValue.DroppedDown)
+                            setting.ComboBoxValue.SelectedItem = choice.Key;
                 }
-                if (!setting.ComboBoxValue.DroppedDown)
-                    setting.ComboBoxValue.SelectedItem = property.StrValue;
             }
         }
 

@@ -108,6 +108,9 @@ namespace Timelapse.Ui
             UpdateTimerDisplay();
             StatusWindowHost.Project = project;
             StatusWindowHost.CameraLocation = AppOptions.camLocationOpts.CurrentLocation;
+            CameraShutter.exposureBracketSequence = project.Shutter.exposureBracketing;
+            CameraShutter.whiteBalanceSequence = project.Shutter.whitebalanceBracketing;
+            CameraShutter.hdrSequence = project.Shutter.hdrBracketing;
             rampPlan.project = project;
             rampPlan.options = AppOptions;
             rampSettings.AppOptions = AppOptions;

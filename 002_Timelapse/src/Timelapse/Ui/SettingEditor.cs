@@ -185,9 +185,10 @@ namespace Timelapse.Ui
         /// </summary>
         private void comboBoxValue_SelectedIndexChanged(object sender, EventArgs e)
         {
-            CameraControl2.CameraProperty setting = this.Tag as CameraControl2.CameraProperty;
+            CameraControl.OptionProperty setting = this.Tag as CameraControl.OptionProperty;
+            int value;
             if (setting == null || Source == null || comboBoxValue.SelectedItem == null) return;
-            if (string.Compare(comboBoxValue.SelectedItem.ToString(), setting.StrValue) == 0) return;
+            if (!setting.OptionValues.TryGetValue(comboBoxValue.SelectedItem.ToString(), out value) || (uint)value == setting.IntValue) return;
             IsDirty = true;
             setting.NewStrValue = comboBoxValue.SelectedItem.ToString();
             Source.shutterController.WriteProperty(Source, setting);
