@@ -128,8 +128,66 @@ namespace Timelapse.Tests
             Do(() => Invoke(ProgramFixture.Form, "OnSelectImageClick", null, EventArgs.Empty));
             Do(() => Invoke(ProgramFixture.Form, "OnImageMouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             Do(() => Invoke(ProgramFixture.Form, "OnImageMouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-            Assert.True(Wait(() => ImageCount() > before));
+            Assert.True(Wait(() => ImageCount() > before), Log());
             Assert.True(Call(() => Get<Button>(ProgramFixture.Form, "startButton").Enabled));
+        }
+    
+        [Fact]
+        public void InitialSettingsAreSavedWithTheProjectAndLoadedBack()
+        {
+            DisplayItem item = Selected();
+            string path = Path.Combine(CaptureFolder, "Initial.gbteos");
+            Directory.CreateDirectory(CaptureFolder);
+            Do(() =>
+            {
+                MainForm.AppOptions.mainOpts.DontShowSaveSettingsWarning = true;
+                MainForm.AppOptions.mainOpts.DontShowLoadSettingsWarning = true;
+                TordeVex.Project.Save(Get<TordeVex.Project>(ProgramFixture.Form, "project"), path, true);
+            });
+            SetInEditor(0x406, "1/125");
+            Click("imageApplyButton");
+            Assert.True(File.Exists(path));
+            Assert.Contains("1/125", File.ReadAllText(path));
+            SetInEditor(0x406, "1/30");
+            Click("imageResetButton");
+            Assert.True(Wait(() => item.Device.cameraModel.propertyTv.StrValue == "1/125"));
+        }
+
+        [Fact]
+        public void ProfileIsSavedAndGroupIsAsked()
+        {
+            DisplayItem item = Selected();
+            Click("trayExitMenuItem");
+            Assert.True(File.Exists(item.Device.cameraModel.cameraSpecificProfilePathName), item.Device.cameraModel.cameraSpecificProfilePathName);
+            int group = MainForm.AppOptions.mainOpts.ApiGroup;
+            Form groups = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "viewMenuItem").PerformClick(), f => f is GroupsForm);
+            Do(() => groups.Close());
+            Assert.True(Wait(() => !groups.Visible));
+            Assert.Equal(group, MainForm.AppOptions.mainOpts.ApiGroup);
+        }
+
+        [Fact]
+        public void CardFullAndShutdownReachTheLog()
+        {
+            DisplayItem item = Selected();
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "rampLinearRadio").Checked = true);
+            try
+            {
+                Environment.SetEnvironmentVariable("EDSDK_SIM_CARD_FULL", "1");
+                Click("testShotButton");
+                Assert.True(Wait(() => Log().Contains("->" + item.Device.GetName())), Log());
+                Environment.SetEnvironmentVariable("EDSDK_SIM_CARD_FULL", null);
+
+                Environment.SetEnvironmentVariable("EDSDK_SIM_SHUTDOWN", "1");
+                Click("testShotButton");
+                Assert.True(Wait(() => Log().Contains(item.Device.GetName() + " disconnected")), Log());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("EDSDK_SIM_CARD_FULL", null);
+                Environment.SetEnvironmentVariable("EDSDK_SIM_SHUTDOWN", null);
+            }
+            Assert.True(Wait(() => Get<DisplayItem>(ProgramFixture.Form, "SelectedImage") != null && Get<DisplayItem>(ProgramFixture.Form, "SelectedImage").Device.IsConnected()));
         }
     }
 }

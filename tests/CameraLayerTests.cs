@@ -24,7 +24,7 @@ namespace Timelapse.Tests
             return done();
         }
 
-        /// <summary>Scans with the app-level command queue, connects the first free camera.</summary>
+        /// <summary>Scans with the app-level command queue, connects the last free camera.</summary>
         internal static Camera Connect(Form form, Sdk sdk)
         {
             var manager = new CommandQueue(form, sdk);
@@ -34,11 +34,12 @@ namespace Timelapse.Tests
             manager.connectHandler = (s, info) => connected = info;
             manager.ScanForCameras(sdk);
             Assert.True(Pump(() => list != null));
-            Sdk.CameraInfo first = null;
+            // The last body, as the program's window takes the first one.
+            Sdk.CameraInfo last = null;
             foreach (Sdk.CameraInfo info in list)
-                if (first == null && !info.serialNumber.StartsWith(" [")) first = info;
-            Assert.NotNull(first);
-            manager.ConnectCamera(sdk, first);
+                if (!info.serialNumber.StartsWith(" [")) last = info;
+            Assert.NotNull(last);
+            manager.ConnectCamera(sdk, last);
             Assert.True(Pump(() => connected != null));
             var camera = new Camera(sdk, connected);
             Assert.True(camera.Connect(connected.cameraHandle, form, 1));
@@ -64,7 +65,7 @@ namespace Timelapse.Tests
             {
                 IntPtr handle = form.Handle;
                 var camera = Connect(form, new Sdk());
-                Assert.Contains("5D", camera.cameraModel.ModelName);
+                Assert.Contains("7D", camera.cameraModel.ModelName);
 
                 camera.cameraModel.propertyTv.NewStrValue = "1/250";
                 camera.shutterController.WriteProperty(camera, camera.cameraModel.propertyTv);

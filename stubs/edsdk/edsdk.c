@@ -6,7 +6,9 @@
  * on the card whose pixels are computed from the exposure (Tv, Av, ISO, exposure compensation)
  * against a scene brightness in EV at ISO 100: the number in the file that the environment
  * variable EDSDK_SIM_SCENE_FILE names, read at every shot, else EDSDK_SIM_SCENE_EV, else 12.
- * EDSDK_SIM_CAMERAS (1 or 2, default 2) sets how many bodies are attached.
+ * EDSDK_SIM_CAMERAS (1 or 2, default 2) sets how many bodies are attached. Read at every shot:
+ * with EDSDK_SIM_CARD_FULL set the card takes no more images (a capture error), and with
+ * EDSDK_SIM_SHUTDOWN set the body switches itself off after the shot.
  *
  * The image files are 24-bit BMP files (any name), followed by a block of the image's own
  * properties, so that image references read Tv, Av, ISO and the rest from the file. Events
@@ -516,6 +518,12 @@ static void capture(Camera *c, double seconds, int bulb)
     setImageProp(props, &n, 0x006, T_TIME, &now, sizeof now);
     setImageProp(props, &n, 0x40D, T_STRING, "", 1);
 
+    if (getenv("EDSDK_SIM_CARD_FULL")) {         /* nothing can be stored: a capture error */
+        setUInt(c, 0x40A, 0);
+        post(1, c, 0x101, 0x40A, 0, NULL, 20);
+        post(3, c, 0x305, EDS_ERR_DEVICE_MEMORY_FULL, 0, NULL, 50);
+        return;
+    }
     raw = (quality & 0x00F00000) == 0x00600000;   /* format 6 is RAW */
     c->imageNumber++;
     snprintf(name, sizeof name, "IMG_%04d.%s", c->imageNumber % 10000, raw ? "CR2" : "JPG");
@@ -530,6 +538,8 @@ static void capture(Camera *c, double seconds, int bulb)
     post(1, c, 0x101, 0x40A, 0, NULL, 20);
     /* Saved to the host, the file waits for its transfer; else it is a new item on the card. */
     post(2, c, saveTo == 1 ? 0x204 : 0x208, 0, 0, file, 100);
+    /* the body switches itself off after this shot; it stays attached and can be opened again */
+    if (getenv("EDSDK_SIM_SHUTDOWN")) post(3, c, 0x301, 0, 0, NULL, 1000);
 }
 
 /* ---------------------------------------------------------------- cameras */
@@ -680,7 +690,7 @@ uint32_t EdsInitializeSDK(void)
         addChild(cameraList, cameraObjects[0]);
         if (cameraCount > 1) {
             cameraObjects[1] = newObject(O_CAMERA, NULL);
-            setupCamera(&cameras[1], cameraObjects[1], "Canon EOS 6D", "3180207788", 1);
+            setupCamera(&cameras[1], cameraObjects[1], "Canon EOS 7D", "3180207788", 1);
             addChild(cameraList, cameraObjects[1]);
         }
         eventThreadRunning = 1;
@@ -795,7 +805,7 @@ uint32_t EdsOpenSession(void *ref)
     Camera *c = cameraOf(ref);
     if (c == NULL || !isCamera(ref)) return EDS_ERR_INVALID_HANDLE;
     pthread_mutex_lock(&lock);
-    c->sessionOpen = 1;
+    c->sessionOpen++;                           /* each opener closes its own session */
     pthread_mutex_unlock(&lock);
     return EDS_ERR_OK;
 }
@@ -805,7 +815,7 @@ uint32_t EdsCloseSession(void *ref)
     Camera *c = cameraOf(ref);
     if (c == NULL || !isCamera(ref)) return EDS_ERR_INVALID_HANDLE;
     pthread_mutex_lock(&lock);
-    c->sessionOpen = 0;
+    if (c->sessionOpen > 0) c->sessionOpen--;
     pthread_mutex_unlock(&lock);
     return EDS_ERR_OK;
 }

@@ -856,10 +856,10 @@ namespace Timelapse.Ui
 
         private void OnApiGroupChanged(object sender, EventArgs e)
         {
-            // The API group is read before the options dialog so that a change can be detected;
+            // The API group is read before the group dialog so that a change can be detected;
             // only a change restarts the camera API and reopens the project.
             int apiGroup = AppOptions.mainOpts.ApiGroup;
-            ShowOptions(false);
+            SelectApiGroup(false);
             if (AppOptions.mainOpts.ApiGroup != apiGroup)
             {
                 // The path is captured before saving and closing, because the project object no

@@ -379,6 +379,7 @@ namespace Timelapse.Ui
                 ReportException(string.Format("Disconnecting {0}", camera.GetName()), ex);
             }
             cameraManager.DisconnectCamera(camera);
+            AppendLog(string.Format("{0} disconnected", camera.GetName()));
             DisplayItem item = FindDisplayItem(camera);
             if (item != null)
             {

@@ -67,7 +67,8 @@ namespace Timelapse.Ui
             }
             try
             {
-                TordeVex.Project.Save(project, pathName, false);
+                // Saved under a new name, the project takes that name and folder.
+                TordeVex.Project.Save(project, pathName, pathName != project.PathName);
                 project.changed = false;
                 AppOptions.mainOpts.AddToMemoryList(pathName);
                 AppendLogSafely(string.Format("Saved project {0}", pathName));
