@@ -61,7 +61,11 @@ namespace Timelapse.Tests
         public void ShotIsDownloadedAndBrightensWithALongerExposure()
         {
             Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE_EV", "12");
+            // The SDK layer keeps the form of the last command queue in a static; the window's
+            // own queue gets it back afterwards.
+            Form owner = Sdk.MainForm;
             using (var form = new Form())
+            try
             {
                 IntPtr handle = form.Handle;
                 var camera = Connect(form, new Sdk());
@@ -81,6 +85,10 @@ namespace Timelapse.Tests
 
                 Assert.True(second.ExposureHistogram.MeanLuminance > first.ExposureHistogram.MeanLuminance + 10,
                     string.Format("{0} then {1}", first.ExposureHistogram.MeanLuminance, second.ExposureHistogram.MeanLuminance));
+            }
+            finally
+            {
+                Sdk.MainForm = owner;
             }
         }
     }

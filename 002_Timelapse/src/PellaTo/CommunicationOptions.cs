@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 namespace PellaTo {
     /// <summary>
     /// E-mail and FTP notifications: the servers, accounts and switches, saved in the options XML,
-    /// and the senders. Each sender returns a line for the log, an error text when it failed.
+    /// and the senders. Each sender returns null when it sent, else the error text.
     /// </summary>
     [Serializable]
     public class CommunicationOptions {
@@ -21,6 +21,7 @@ namespace PellaTo {
         public string SmtpPassword;
         public string EmailFrom;
         public string EmailTo;
+        public string FtpServer;
         public string FtpUser;
         public string FtpPassword;
 
@@ -38,6 +39,7 @@ namespace PellaTo {
             SmtpPassword = "";
             EmailFrom = "";
             EmailTo = "";
+            FtpServer = "";
             FtpUser = "";
             FtpPassword = "";
         }
@@ -68,7 +70,7 @@ namespace PellaTo {
                 using (Stream stream = request.GetRequestStream())
                     stream.Write(contents, 0, contents.Length);
                 using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
-                    return string.Format("FTP upload of {0} to {1}: {2}", Path.GetFileName(fileName), server, response.StatusDescription.Trim());
+                    return null;
             }
             catch (Exception ex) {
                 return string.Format("FTP upload error {0}: {1}", fileName, ex.Message);
@@ -90,7 +92,7 @@ namespace PellaTo {
                     if (SmtpUser.Length > 0) client.Credentials = new NetworkCredential(SmtpUser, SmtpPassword);
                     client.Send(message);
                 }
-                return string.Format("E-mail sent: {0}", title);
+                return null;
             }
             catch (Exception ex) {
                 return string.Format("E-mail error: {0}", ex.Message);

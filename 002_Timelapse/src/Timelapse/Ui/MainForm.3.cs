@@ -85,6 +85,12 @@ namespace Timelapse.Ui
 				AppendLog(String.Format("{0} {1} {2}", camera.GetName(), Path.GetFileName(info.fileName), image.GetExposureSummary()));
 				if(project != null && project.MasterSettings.Master_Message)
 						SignalCapture();
+				// The first image of each release is a program step.
+				if(project != null && project.Mode == TordeVex.Project.ProjectMode.Program && image.Interleave <= 1)
+				{
+						project.Program.CompletedStepCount++;
+						NotifyProgramImage(image);
+				}
 				MainPreview.Invalidate();
 				HistogramPreview.Invalidate();
 				ExpandedPanel.RefreshPanels();
@@ -877,8 +883,9 @@ namespace Timelapse.Ui
 				if (AppOptions.debugOpts.GetDebugFlagOrAdd("traceTimelapseEvents") == true)
 						AppendLogSafely("OnTimeLapseTimeIdleEvent ");
 				
+				// Between steps a program only ends when its schedule says so.
 				if(project.Mode == TordeVex.Project.ProjectMode.Program)
-						EndProgram();
+						BeginInvoke(new MethodInvoker(CheckProgramSchedule));
 				
 				RefreshNextStepText();
 

@@ -754,7 +754,7 @@ namespace Timelapse.Ui {
         stream = File.OpenRead(fileName);
         // The namespace given here must match the one the logs were written with, or Deserialize
         // rejects the root element.
-        serializer = new XmlSerializer(typeof(SessionHistory.ImageLog), "http://www.timelapse.example");
+        serializer = new XmlSerializer(typeof(SessionHistory.ImageLog), "http://www.photo-logs.example");
         XmlReaderSettings settings = new XmlReaderSettings();
         // DTD processing is prohibited and the resolver is nulled, so a log file cannot pull in
         // external entities or documents while it is parsed; a file containing a DTD fails with an
@@ -877,11 +877,11 @@ namespace Timelapse.Ui {
       this.ProgramTracker.ProgramRunning = true;
       StringBuilder message;
       bool succeeded = e.Error == null;
+      if (this.cameraController != null) this.cameraController.Close();
+      this.cameraController = null;
       if (!succeeded)
         MessageBox.Show(e.Error.Message); else {
         this.progressBar.Value = 0;
-        if (this.cameraController != null) this.cameraController.Close();
-        this.cameraController = null;
         message = new StringBuilder();
         message.AppendLine("The image log has been loaded.");
         message.AppendLine("You must create or load a project before capturing");

@@ -127,10 +127,13 @@ namespace Timelapse.Ui
             foreach (DisplayItem item in ImageList)
             {
                 item.Device.timelapse = project.timelapseTimer;
+                project.timelapseTimer.TickElapsed -= new global::Events.TimelapseScheduler.TimelapseTickHandler(item.Device.OnTimelapseTick);
                 project.timelapseTimer.TickElapsed += new global::Events.TimelapseScheduler.TimelapseTickHandler(item.Device.OnTimelapseTick);
             }
+            project.timelapseTimer.SliceElapsed -= new global::Events.TimelapseScheduler.TimelapseTickHandler(OnTimelapseIdle);
             project.timelapseTimer.SliceElapsed += new global::Events.TimelapseScheduler.TimelapseTickHandler(OnTimelapseIdle);
-            project.Capture.OnBeginNewSession = new CaptureSettings.SimpleDelegate(OnBeginNewSessionFromCapture);
+            project.Capture.OnBeginNewSession = new CaptureSettings.SimpleDelegate(BeginNewSession);
+            project.Capture.OnBeginNewSessionRequested = new CaptureSettings.SimpleDelegate(CreateSessionFolder);
             Text = string.Format("{0} - {1}", executingAssembly.GetName().Name, project.FileName);
             updateControl();
         }
@@ -138,11 +141,6 @@ namespace Timelapse.Ui
         private void UpdateDialogSettings()
         {
             updateProjectControls();
-        }
-
-        private void OnBeginNewSessionFromCapture(string folder, string name)
-        {
-            AppendLogSafely(string.Format("New session {0}", folder));
         }
 
         private void projectSettingsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -241,6 +239,25 @@ namespace Timelapse.Ui
         #endregion
 
         #region Timelapse
+
+        /// <summary>
+        /// A program's images go out by e-mail and by FTP, the first one and then one in so many,
+        /// as the project's notify settings ask; the 1 s timer sends the queue.
+        /// </summary>
+        private void NotifyProgramImage(global::CameraControls.ImageFile image)
+        {
+            NotifySettings notify = project.Notify;
+            if ((notify.SendFirstPreviewImage && saveCounter == 0) || (notify.SendPreviewImage && notify.SendPreviewImageInterval > 0 && saveCounter % notify.SendPreviewImageInterval == 0))
+                SavePreviewImage(new FtpUploadTarget(string.Format("{0} image {1}", project.FileName, project.Program.CompletedStepCount), image.GetExposureSummary(), image.Thumbnail));
+            saveCounter++;
+            if ((notify.FtpFirstImage && ftpCounter == 0) || (notify.FtpImages && notify.FtpImageInterval > 0 && ftpCounter % notify.FtpImageInterval == 0))
+            {
+                FtpUploadTarget target = new FtpUploadTarget(project.FileName, true, notify.FtpUploadProjectFolder, AppOptions.communicationOpts.FtpServer);
+                target.Images.Add(notify.FtpPreview && sessionHistory.newestPreviewImagePath != null ? sessionHistory.newestPreviewImagePath : image.FullPathName);
+                PendingLogs.Add(target);
+            }
+            ftpCounter++;
+        }
 
         /// <summary>Checks that a timelapse can start; with prompt the reason is shown.</summary>
         private bool verifyPreparedToStartTimelapse(bool prompt)
@@ -885,9 +902,27 @@ namespace Timelapse.Ui
         }
 
         /// <summary>Loads an image log chosen for the History tab.</summary>
+        /// <summary>
+        /// Rebuilds the selected camera's history from the loaded image log: each logged image is
+        /// opened, as a thumbnail or whole, beside the log or where it was written.
+        /// </summary>
         private void backgroundWorkerTimelapse_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            e.Result = LoadImageLogFile((string)e.Argument);
+            System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)sender;
+            if (imageLog == null) return;
+            string folder = Path.GetDirectoryName(logFilePath), name = SelectedImage.Device.A();
+            for (int i = 0; i < imageLog.list.Count && !worker.CancellationPending; i++)
+            {
+                SessionHistory.ImageInfo info = (SessionHistory.ImageInfo)imageLog.list[i];
+                string file = Path.Combine(folder, Path.GetFileName(info.fileName.Replace('\\', '/')));
+                if (!File.Exists(file)) file = info.fileName;
+                Bitmap bitmap = File.Exists(file) ? CameraSet2.LoadBitmapFromFile(file, isEnabled, project.Preview.WidthPreview) : null;
+                if (bitmap == null) continue;
+                Histogram histogram = new Histogram();
+                histogram.Compute(bitmap);
+                sessionHistory.AddImage(name, bitmap, histogram, info, false);
+                worker.ReportProgress(100 * (i + 1) / imageLog.list.Count);
+            }
         }
 
         #endregion

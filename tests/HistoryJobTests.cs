@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Timelapse.Ui;
+using Xunit;
+using static Timelapse.Tests.ProgramFixture;
+
+namespace Timelapse.Tests
+{
+    // Session logs, image logs and the History tab.
+    public class HistoryJobTests
+    {
+        static ValsaRo.SessionHistory History()
+        {
+            return Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory"));
+        }
+
+        static string Camera()
+        {
+            return Call(() => Get<DisplayItem>(ProgramFixture.Form, "SelectedImage").Device.A());
+        }
+
+        [Fact]
+        public void LogsAreSavedAndTheHistoryIsBrowsedPlayedAndCleared()
+        {
+            for (int i = 0; i < 3; i++) CameraJobTests.Shoot("rampLinearRadio", 1);
+            string camera = Camera();
+            int count = Call(() => History().GetImageCount(camera));
+            Assert.True(count >= 3);
+
+            Click("timerMenuItem");
+            string session = Call(() => Get<TordeVex.Project>(ProgramFixture.Form, "project").Capture.sessionFolderPathName).Replace('\\', '/');
+            Assert.NotEmpty(Directory.GetFiles(session, "SessionLog*.txt"));
+            string imageLog = Path.Combine(Call(() => History().ImageLogFolder).Replace('\\', '/'), "ImageLog.xml");
+            Assert.True(File.Exists(imageLog), imageLog);
+
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "colorRadio").Checked = true);
+            Do(() => Get<TrackBar>(ProgramFixture.Form, "brightnessTrackBar").Value = 0);
+            Assert.Equal(0, Call(() => History().GetCurrentIndex(camera)));
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "monoRadio").Checked = true);
+            Assert.True(Wait(() => History().GetCurrentIndex(camera) > 0, 10));
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "colorRadio").Checked = true);
+            Do(() => Get<TrackBar>(ProgramFixture.Form, "brightnessTrackBar").Value = 999 * (count - 1) / count);
+            Click("clippingButton");
+            Assert.Equal(1, Call(() => History().GetImageCount(camera)));
+            Click("connectAllButton");
+            Assert.Equal(0, Call(() => History().GetImageCount(camera)));
+
+            Click("moveDownButton");
+            Assert.StartsWith("open:", Log());
+        }
+
+        [Fact]
+        public void ImageLogOfAnEarlierSessionRebuildsTheHistory()
+        {
+            for (int i = 0; i < 2; i++) CameraJobTests.Shoot("rampLinearRadio", 1);
+            Click("timerMenuItem");
+            string imageLog = Path.Combine(Call(() => History().ImageLogFolder).Replace('\\', '/'), "ImageLog.xml");
+            ValsaRo.SessionHistory.ImageLog log = MainForm.LoadImageLogFile(imageLog);
+            Assert.NotNull(log);
+            Assert.True(log.list.Count >= 2);
+            string camera = Camera();
+            Do(() =>
+            {
+                MainForm form = ProgramFixture.Form;
+                History().ClearAll(camera);
+                typeof(MainForm).GetField("imageLog", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, log);
+                typeof(MainForm).GetField("logFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, imageLog);
+                Get<System.ComponentModel.BackgroundWorker>(form, "imageWorker").RunWorkerAsync();
+            });
+            Form done = OpenModal(() => { }, f => f.Text == "Load image log");
+            Do(() => done.Close());
+            Assert.Equal(log.list.Count, Call(() => History().GetImageCount(camera)));
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Timelapse.Ui;
+using Xunit;
+using static Timelapse.Tests.ProgramFixture;
+
+namespace Timelapse.Tests
+{
+    // Timelapse jobs from the main window on the simulated camera.
+    public class TimelapseJobTests
+    {
+        static TordeVex.Project Project()
+        {
+            return Call(() => Get<TordeVex.Project>(ProgramFixture.Form, "project"));
+        }
+
+        static string[] Images()
+        {
+            return Directory.Exists(CaptureFolder) ? Directory.GetFiles(CaptureFolder, "*", SearchOption.AllDirectories).Where(f => f.EndsWith(".JPG", StringComparison.Ordinal)).ToArray() : new string[0];
+        }
+
+        static string Newest()
+        {
+            return Images().OrderBy(File.GetLastWriteTime).Last();
+        }
+
+        static void SetInterval(int seconds)
+        {
+            Do(() =>
+            {
+                Get<NumericUpDown>(ProgramFixture.Form, "hoursUpDown").Value = 0;
+                Get<NumericUpDown>(ProgramFixture.Form, "latitudeNumeric").Value = 0;
+                Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value = seconds;
+            });
+        }
+
+        [Fact]
+        public void IntervalTimelapseShootsUntilStoppedAndNewSessionsGetTheirOwnFolder()
+        {
+            CameraJobTests.Shoot("rampLinearRadio", 1);
+            SetInterval(2);
+            Assert.Equal(TimeSpan.FromSeconds(2), Project().timelapseTimer.IntervalTimeSpan);
+            int before = Images().Length;
+            Click("clearLogButton");
+            Assert.True(Wait(() => Images().Length >= before + 2, 60), Log());
+            string firstSession = Path.GetDirectoryName(Newest());
+            Click("resetCameraButton");
+            Assert.True(Wait(() => Path.GetDirectoryName(Newest()) != firstSession, 30), Log());
+            Click("browseButton");
+            Assert.Equal(TordeVex.Project.ProjectMode.Edit, Project().Mode);
+            System.Threading.Thread.Sleep(1000);
+            int stopped = Images().Length;
+            System.Threading.Thread.Sleep(4000);
+            Assert.Equal(stopped, Images().Length);
+        }
+
+        [Fact]
+        public void ProgramBeginsRunsItsStepsAndEnds()
+        {
+            CameraJobTests.Shoot("rampLinearRadio", 1);
+            SetInterval(2);
+            Do(() =>
+            {
+                TordeVex.ProgramSettings program = Get<TordeVex.Project>(ProgramFixture.Form, "project").Program;
+                program.StartCondition = TordeVex.ProgramSettings.RunWhen.Immediately;
+                program.EndCondition = TordeVex.ProgramSettings.EndWhen.AtStep;
+                program.EndStepCount = 3;
+            });
+            Click("planEditButton");
+            Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Running, 30), Log());
+            Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Idle && Project().Mode == TordeVex.Project.ProjectMode.Edit, 60), Log() + " busy " + Project().timelapseTimer.BusyCount + " ticks " + Project().timelapseTimer.TickCallbackCount + " state " + Project().Program.CurrentState + " steps " + Project().Program.CompletedStepCount + " running " + Project().timelapseTimer.Running);
+            Assert.True(Project().Program.CompletedStepCount >= 3, Log());
+        }
+    }
+}
