@@ -45,6 +45,7 @@ namespace Timelapse.Tests
             int before = Images().Length;
             Click("clearLogButton");
             Assert.True(Wait(() => Images().Length >= before + 2, 60), Log());
+            Assert.True(Call(() => Application.OpenForms.Cast<Form>().Any(f => f is StatusMonitor.StatusSplashForm)), "no status window");
             string firstSession = Path.GetDirectoryName(Newest());
             Click("resetCameraButton");
             Assert.True(Wait(() => Path.GetDirectoryName(Newest()) != firstSession, 30), Log());
@@ -72,6 +73,13 @@ namespace Timelapse.Tests
             Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Running, 30), Log());
             Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Idle && Project().Mode == TordeVex.Project.ProjectMode.Edit, 60), Log() + " busy " + Project().timelapseTimer.BusyCount + " ticks " + Project().timelapseTimer.TickCallbackCount + " state " + Project().Program.CurrentState + " steps " + Project().Program.CompletedStepCount + " running " + Project().timelapseTimer.Running);
             Assert.True(Project().Program.CompletedStepCount >= 3, Log());
+        }
+    
+        [Fact]
+        public void ResizeGivesTheWindowItsStandardSize()
+        {
+            Click("verboseMenuItem");
+            Assert.Equal(new System.Drawing.Size(1280, 720), Call(() => ProgramFixture.Form.Size));
         }
     }
 }
