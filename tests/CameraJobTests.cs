@@ -103,6 +103,7 @@ namespace Timelapse.Tests
             Shoot("rampOffRadio", 1);
             Assert.True(DateTime.Now - start >= TimeSpan.FromSeconds(2));
             Assert.Contains("Tv 2", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
+            SetInEditor(0x406, "1/125");
         }
 
         [Fact]
@@ -124,6 +125,7 @@ namespace Timelapse.Tests
         [Fact]
         public void HalfAndFullPressTakeAShot()
         {
+            SetInEditor(0x406, "1/125");
             int before = ImageCount();
             Do(() => Invoke(ProgramFixture.Form, "OnSelectImageClick", null, EventArgs.Empty));
             Do(() => Invoke(ProgramFixture.Form, "OnImageMouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));

@@ -41,7 +41,7 @@ namespace Timelapse.Tests
             Do(() => Get<RadioButton>(ProgramFixture.Form, "monoRadio").Checked = true);
             Assert.True(Wait(() => History().GetCurrentIndex(camera) > 0, 10));
             Do(() => Get<RadioButton>(ProgramFixture.Form, "colorRadio").Checked = true);
-            Do(() => Get<TrackBar>(ProgramFixture.Form, "brightnessTrackBar").Value = 999 * (count - 1) / count);
+            Do(() => Get<TrackBar>(ProgramFixture.Form, "brightnessTrackBar").Value = 999);
             Click("clippingButton");
             Assert.Equal(1, Call(() => History().GetImageCount(camera)));
             Click("connectAllButton");
@@ -69,8 +69,10 @@ namespace Timelapse.Tests
                 typeof(MainForm).GetField("logFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, imageLog);
                 Get<System.ComponentModel.BackgroundWorker>(form, "imageWorker").RunWorkerAsync();
             });
-            Form done = OpenModal(() => { }, f => f.Text == "Load image log");
+            Form done = OpenModal(() => { }, f => !(f is MainForm) && !(f is StatusMonitor.StatusSplashForm));
+            string title = Call(() => done.Text);
             Do(() => done.Close());
+            Assert.Equal("Load image log", title);
             Assert.Equal(log.list.Count, Call(() => History().GetImageCount(camera)));
         }
     }

@@ -84,8 +84,8 @@ namespace Timelapse.Ui
 					}
 					else
 					{
-						this.SetDebugStatusSafely(string.Format("Disconnecting {0}", connected.Device.GetPendingDownloads()));
-						this.AppendLog(string.Format("Begin disconnecting {0}", connected.Device.GetPendingDownloads()));
+						this.SetDebugStatusSafely(string.Format("Disconnecting {0}", connected.Device.GetName()));
+						this.AppendLog(string.Format("Begin disconnecting {0}", connected.Device.GetName()));
 						this.DisconnectCamera(connected.Device);
 					}
 				}

@@ -727,7 +727,7 @@ namespace Timelapse.Ui
 
         private void OnSaveProjectClick(object sender, EventArgs e)
         {
-            CreateNewProject();
+            SaveBeforeAction(true, false);
         }
 
         private void OnOpenProjectClick(object sender, EventArgs e)

@@ -22,7 +22,7 @@ namespace Timelapse.Ui
         /// <summary>Saves the project where it was opened from, or asks where when it is new.</summary>
         private bool confirmSaveProject()
         {
-            return SaveBeforeAction(project != null && project.changed, false) != DialogResult.Cancel;
+            return ConfirmSaveChanges(true) != DialogResult.Cancel;
         }
 
         private DialogResult confirmSaveProject(bool promptToSave, bool formClosing)
@@ -157,11 +157,33 @@ namespace Timelapse.Ui
             setup.Settings = (SetupSettings)project.Setup.Clone();
             ShutterSettingsPanel shutter = new ShutterSettingsPanel();
             shutter.Settings = (ShutterSettings)project.Shutter.Clone();
+            ProgramSettings programSettings = (ProgramSettings)project.Program.Clone();
+            RamperSettings ramperSettings = (RamperSettings)project.Ramper.Clone();
+            ProgramSettingsPanel program = new ProgramSettingsPanel();
+            program.opts = AppOptions;
+            program.project = project;
+            program.ramperSettings = ramperSettings;
+            program.Settings = programSettings;
+            RamperSettingsPanel ramper = new RamperSettingsPanel();
+            ramper.opts = AppOptions;
+            ramper.project = project;
+            ramper.programSettings = programSettings;
+            ramper.Settings = ramperSettings;
+            LuminanceSettingsPanel luminance = new LuminanceSettingsPanel();
+            luminance.Settings = (LuminanceSettings)project.Luminance.Clone();
+            MX2DollySettingsPanel dolly = new MX2DollySettingsPanel();
+            dolly.Opts = AppOptions;
+            dolly.Project = project;
+            dolly.Settings = (MX2DollySettings)project.Mx2DollySettings.Clone();
             dialog.AddTab("Capture", capture.Panel);
             dialog.AddTab("Interval", interval.Panel);
             dialog.AddTab("Preview", preview.Panel);
             dialog.AddTab("Setup", setup.Panel);
             dialog.AddTab("Shutter", shutter.Panel);
+            dialog.AddTab("Program", program.Panel);
+            dialog.AddTab("Ramper", ramper.Panel);
+            dialog.AddTab("Luminance", luminance.Panel);
+            dialog.AddTab("Dolly", dolly.Controls[0] as Panel);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 project.Capture = capture.Settings;
@@ -169,6 +191,10 @@ namespace Timelapse.Ui
                 project.Preview = preview.Settings;
                 project.Setup = setup.Settings;
                 project.Shutter = shutter.Settings;
+                project.Program = program.Settings;
+                project.Ramper = ramper.Settings;
+                project.Luminance = luminance.Settings;
+                project.Mx2DollySettings = dolly.Settings;
                 SessionHistory.MaximumImageCount = project.Preview.MaximumImageCount;
                 frameTimer.Interval = project.Preview.FrameInterval;
                 project.changed = true;

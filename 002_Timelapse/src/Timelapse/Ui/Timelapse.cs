@@ -340,7 +340,7 @@ namespace TordeVex
 	public class LuminanceSettings 
 	{
 
-		private TalmeVio.Histogram.HistSpecification _histSpec;
+		private TalmeVio.Histogram.HistSpecification _histSpec = new TalmeVio.Histogram.HistSpecification();
 
 		public TalmeVio.Histogram.HistSpecification HistSpec {
 			get {return _histSpec;}

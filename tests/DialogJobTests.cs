@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Timelapse.Ui;
+using Xunit;
+using static Timelapse.Tests.ProgramFixture;
+
+namespace Timelapse.Tests
+{
+    // Tools > Options, Project > Project Settings and the Project menu.
+    public class DialogJobTests
+    {
+        static TordeVex.Project Project()
+        {
+            return Call(() => Get<TordeVex.Project>(ProgramFixture.Form, "project"));
+        }
+
+        static Control Find(Form dialog, string name)
+        {
+            return Call(() => dialog.Controls.Find(name, true).First());
+        }
+
+        static void Press(Form dialog, string name)
+        {
+            Do(() => ((Button)dialog.Controls.Find(name, true).First()).PerformClick());
+            Assert.True(Wait(() => !dialog.Visible));
+        }
+
+        static Form OpenMenu(string item, Func<Form, bool> match)
+        {
+            return OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, item).PerformClick(), match);
+        }
+
+        [Fact]
+        public void OptionsChangedInTheDialogTakeEffectAndAreSaved()
+        {
+            Do(() => MainForm.AppOptions.featureOpts.ShowDollyControls = false);
+            Form dialog = OpenMenu("saveMenuItem", f => f is AutoRampUi.OptionsDialog);
+            CheckBox dolly = (CheckBox)Find(dialog, "checkBoxShowMX2Controls");
+            Form note = OpenModal(() => dolly.Checked = true, f => f.Text == "GBT Dolly Options");
+            Do(() => note.Close());
+            Press(dialog, "buttonOK");
+            Assert.True(MainForm.AppOptions.featureOpts.ShowDollyControls);
+            Assert.True(Call(() => Get<TabControl>(ProgramFixture.Form, "controlTabs").TabPages.Contains(Get<TabPage>(ProgramFixture.Form, "dollyTab"))));
+
+            string file = Path.Combine(CaptureFolder, "Options.xml");
+            Directory.CreateDirectory(CaptureFolder);
+            Do(() =>
+            {
+                typeof(MainForm).GetField("optionsFile", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(ProgramFixture.Form, file);
+                typeof(MainForm).GetField("optionsNamespace", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(ProgramFixture.Form, "http://www.camera-options.example");
+                Invoke(ProgramFixture.Form, "SaveOptionsFile");
+            });
+            using (FileStream stream = File.OpenRead(file))
+            {
+                var saved = (PellaTo.Options)new XmlSerializer(typeof(PellaTo.Options), "http://www.camera-options.example").Deserialize(stream);
+                Assert.True(saved.featureOpts.ShowDollyControls);
+            }
+        }
+
+        [Fact]
+        public void ProjectSettingsAreEditedAndSavedWithTheProject()
+        {
+            string path = Path.Combine(CaptureFolder, "Settings.gbteos");
+            Directory.CreateDirectory(CaptureFolder);
+            Do(() => TordeVex.Project.Save(Get<TordeVex.Project>(ProgramFixture.Form, "project"), path, true));
+            Form dialog = OpenMenu("logMenuItem", f => f.Text == "Project Settings");
+            Do(() => ((NumericUpDown)Find(dialog, "numericUpDownEndStepCount")).Value = 77);
+            Press(dialog, "buttonOK");
+            Assert.Equal(77, Project().Program.EndStepCount);
+            Assert.True(Project().changed);
+            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "SaveProjectAsMenu").PerformClick());
+            Assert.False(Project().changed);
+            Assert.Equal(77, TordeVex.Project.Open(path).Program.EndStepCount);
+        }
+
+        [Fact]
+        public void NewProjectAsksToSaveChangesAndRecentProjectsReopen()
+        {
+            string path = Path.Combine(CaptureFolder, "Recent.gbteos");
+            Directory.CreateDirectory(CaptureFolder);
+            Do(() =>
+            {
+                TordeVex.Project project = Get<TordeVex.Project>(ProgramFixture.Form, "project");
+                TordeVex.Project.Save(project, path, true);
+                MainForm.AppOptions.mainOpts.AddToMemoryList(path);
+                project.changed = true;
+            });
+            Form prompt = OpenMenu("NewProjectMenu", f => f.GetType().Name.Contains("MessageBox"));
+            Do(() => prompt.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "No").PerformClick());
+            Assert.True(Wait(() => Project().PathName != path));
+
+            Do(() => Invoke(ProgramFixture.Form, "BuildRecentProjectsMenu", null, EventArgs.Empty));
+            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "RecentProjectsMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text.EndsWith("Recent.gbteos")).PerformClick());
+            Assert.True(Wait(() => Project().PathName == path));
+        }
+    }
+}
