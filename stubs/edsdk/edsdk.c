@@ -693,10 +693,12 @@ uint32_t EdsInitializeSDK(void)
             setupCamera(&cameras[1], cameraObjects[1], "Canon EOS 7D", "3180207788", 1);
             addChild(cameraList, cameraObjects[1]);
         }
+        initialized = 1;
+    }
+    if (!eventThreadRunning) {
         eventThreadRunning = 1;
         pthread_create(&eventThread, NULL, deliverEvents, NULL);
         pthread_detach(eventThread);
-        initialized = 1;
     }
     pthread_mutex_unlock(&lock);
     return EDS_ERR_OK;
@@ -704,10 +706,12 @@ uint32_t EdsInitializeSDK(void)
 
 uint32_t EdsTerminateSDK(void)
 {
-    /* The simulated bodies stay attached; their sessions are closed. */
+    /* The simulated bodies stay attached; their sessions are closed and events stop. */
     int i;
     pthread_mutex_lock(&lock);
     for (i = 0; i < cameraCount; i++) cameras[i].sessionOpen = 0;
+    eventThreadRunning = 0;
+    pthread_cond_broadcast(&wake);
     pthread_mutex_unlock(&lock);
     return EDS_ERR_OK;
 }

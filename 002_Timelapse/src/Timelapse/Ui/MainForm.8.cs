@@ -379,6 +379,9 @@ namespace Timelapse.Ui
                 ReportException(string.Format("Disconnecting {0}", camera.GetName()), ex);
             }
             cameraManager.DisconnectCamera(camera);
+            // The camera's command queue ends its worker once the commands before it are done.
+            if (camera.shutterController != null)
+                camera.shutterController.Dispose();
             AppendLog(string.Format("{0} disconnected", camera.GetName()));
             DisplayItem item = FindDisplayItem(camera);
             if (item != null)

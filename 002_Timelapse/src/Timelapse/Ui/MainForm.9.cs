@@ -94,6 +94,9 @@ namespace Timelapse.Ui
             SaveOptionsFile();
             ShutdownHelpers();
             DisconnectIdleCameras();
+            // The queue ends its worker first, then the SDK is released, which closes what is open.
+            cameraManager.Dispose();
+            CameraSet2.ReleaseSdk();
             return DialogResult.OK;
         }
 
