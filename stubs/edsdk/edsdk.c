@@ -907,6 +907,13 @@ uint32_t EdsSetPropertyData(void *ref, uint32_t id, int param, int size, const v
             setProperty(c, id, (uint32_t)param, p->type, data, p->type == T_STRING ? (uint32_t)strnlen((const char *)data, size) + 1 : (uint32_t)size);
             if (p->type == T_STRING) ((char *)findProperty(c->props, c->propCount, id, (uint32_t)param)->data)[strnlen((const char *)data, size)] = 0;
             post(1, c, 0x101, id, (uint32_t)param, NULL, 10);
+            if (id == 0x508) {                  /* the zoom rectangle follows its position */
+                EdsPoint *at = (EdsPoint *)findProperty(c->props, c->propCount, 0x508, 0)->data;
+                EdsRect *zoom = (EdsRect *)findProperty(c->props, c->propCount, 0x541, 0)->data;
+                zoom->x = at->x < 0 ? 0 : at->x > IMAGE_WIDTH - zoom->width ? IMAGE_WIDTH - zoom->width : at->x;
+                zoom->y = at->y < 0 ? 0 : at->y > IMAGE_HEIGHT - zoom->height ? IMAGE_HEIGHT - zoom->height : at->y;
+                post(1, c, 0x101, 0x541, 0, NULL, 10);
+            }
         }
     }
     pthread_mutex_unlock(&lock);

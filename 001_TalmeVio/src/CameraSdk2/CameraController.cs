@@ -1198,7 +1198,7 @@ namespace CameraSdk2 {
 
 						if (CameraController.SaveJpegCopies && isJPG) {
 							try {
-								captureInfo.PreviewBitmap.Save(captureInfo.FullPathName + ".jpg", jpegCodec, encoderParameters);
+								captureInfo.PreviewBitmap.Save((captureInfo.FullPathName + ".jpg").Replace('\\', Path.DirectorySeparatorChar), jpegCodec, encoderParameters);
 							} catch {
 							}
 						}
@@ -1263,7 +1263,7 @@ namespace CameraSdk2 {
 						if (isJPG) {
 							System.IO.File.Delete(captureInfo.FullPathName);
 						} else
-							captureInfo.Thumbnail.Save(captureInfo.FullPathName, jpegCodec, encoderParameters);
+							captureInfo.Thumbnail.Save(captureInfo.FullPathName.Replace('\\', Path.DirectorySeparatorChar), jpegCodec, encoderParameters);
 					} catch (System.Exception ex) {
 						var msg = ex.Message;
 					}
@@ -1478,7 +1478,7 @@ namespace CameraSdk2 {
 								// ".jpg" appended.
 								var baseName = CameraController.ResolveFileName(dirItemInfo.szFileName, dirItemInfo.GroupID, parameters);
 								captureInfo.PreviewPathName = baseName + ".jpg";
-								captureInfo.PreviewBitmap.Save(captureInfo.PreviewPathName, jpegCodec, encoderParameters);
+								captureInfo.PreviewBitmap.Save(captureInfo.PreviewPathName.Replace('\\', Path.DirectorySeparatorChar), jpegCodec, encoderParameters);
 							} catch {
 							}
 						}
@@ -1619,7 +1619,7 @@ namespace CameraSdk2 {
 						captureInfo.Name = Path.GetFileName(captureInfo.FullPathName);
 						// While recording, each live-view frame is also saved as a JPEG and
 						// counted as a shot.
-						img.Save(captureInfo.FullPathName, System.Drawing.Imaging.ImageFormat.Jpeg);
+						img.Save(captureInfo.FullPathName.Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Jpeg);
 						captureInfo.PreviewBitmap = captureInfo.ResizeForPreview(img);
 						captureInfo.Overlay = captureInfo.ResizeForThumbnail(captureInfo.PreviewBitmap);
 						inParams.shotCounter += 1;

@@ -817,7 +817,7 @@ namespace ValsaRo
 					if (newestOverlayDateTime)
 						using (Graphics g = Graphics.FromImage(bm))
 							g.DrawString(info.timeShutterReleaseSent.ToString(), new Font("Tahoma", 12), Brushes.Yellow, 4, 4);
-					string path = newestPreviewFolder + "\\" + (newestUseCameraName ? cameraName : "Newest") + ".jpg";
+					string path = Path.Combine(newestPreviewFolder.Replace('\\', Path.DirectorySeparatorChar), (newestUseCameraName ? cameraName : "Newest") + ".jpg");
 					EncoderParameters parameters = new EncoderParameters(1);
 					parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, newestQuality);
 					bm.Save(path, GetEncoderInfo("image/jpeg"), parameters);

@@ -646,7 +646,7 @@ namespace Timelapse.Ui {
                 return;
               parameters = new EncoderParameters(1);
               parameters.Param[0] = qualityParameter;
-              bitmap.Save(fileName, codec, parameters);
+              bitmap.Save(fileName.Replace('\\', Path.DirectorySeparatorChar), codec, parameters);
               target.Images.Add(fileName);
               this.PendingLogs.Add(target);
             }

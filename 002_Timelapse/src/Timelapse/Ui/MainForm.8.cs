@@ -479,6 +479,12 @@ namespace Timelapse.Ui
             if (item != null && e.Item != null)
             {
                 item.m_displayBitmap = e.Item.Thumbnail;
+                // The zoom rectangle within the frame's coordinates, unless it is being dragged.
+                if (item == SelectedImage && !isDragging && e.Item.Focus.size.width > 0)
+                {
+                    ClipBounds = new Rectangle(0, 0, e.Item.Focus.size.width, e.Item.Focus.size.height);
+                    ImageBounds = new Rectangle(e.Item.DriveMode.Bounds.x, e.Item.DriveMode.Bounds.y, e.Item.DriveMode.Bounds.width, e.Item.DriveMode.Bounds.height);
+                }
                 SecondaryPreview.Invalidate();
                 OverlayPreview.Invalidate();
             }

@@ -302,6 +302,9 @@ namespace Timelapse.Ui
             {
                 foreach (DisplayItem item in ImageList)
                 {
+                    // Live view that the start is to stop does not hold the timelapse back.
+                    if (item.Device.liveView.Running && AppOptions.featureOpts.StopLiveViewForTimelapse)
+                        continue;
                     string check = item.Device.CheckTimelapseSettings();
                     if (check != null) reason = check;
                 }
@@ -430,7 +433,8 @@ namespace Timelapse.Ui
         private void startLiveView()
         {
             if (SelectedImage == null) return;
-            ShowLiveViewWarning();
+            if (!AppOptions.mainOpts.DontShowLiveViewWarning)
+                ShowLiveViewWarning();
             CameraControl camera = SelectedImage.Device;
             camera.shutter.LiveViewInterval = (uint)maxIsoNumeric.Value;
             camera.StartLiveView();
@@ -758,7 +762,19 @@ namespace Timelapse.Ui
         {
             Graphics g = e.Graphics;
             g.Clear(Color.Black);
-            DrawPicture(g, item.m_displayBitmap, panel, item.Device.GetName(), selected);
+            Image picture = item.m_displayBitmap;
+            DrawPicture(g, picture, panel, item.Device.GetName(), selected);
+            if (selected && picture != null && ClipBounds.Width > 0)
+            {
+                // Panel pixels per frame coordinate, for drawing and dragging the zoom rectangle.
+                float scale = Math.Min((float)panel.Width / picture.Width, (float)panel.Height / picture.Height);
+                ZoomFactor = 1;
+                ScaleX = picture.Width * scale / ClipBounds.Width;
+                ScaleY = picture.Height * scale / ClipBounds.Height;
+                OffsetX = (panel.Width - picture.Width * scale) / 2;
+                OffsetY = (panel.Height - picture.Height * scale) / 2;
+                g.DrawRectangle(Pens.White, OffsetX + ImageBounds.X * ScaleX, OffsetY + ImageBounds.Y * ScaleY, ImageBounds.Width * ScaleX, ImageBounds.Height * ScaleY);
+            }
         }
 
         private void DrawPicture(Graphics g, Image picture, PreviewPanel panel, string caption, bool selected)
@@ -945,8 +961,12 @@ namespace Timelapse.Ui
                 SessionHistory.ImageInfo info = (SessionHistory.ImageInfo)imageLog.list[i];
                 string file = Path.Combine(folder, Path.GetFileName(info.fileName.Replace('\\', '/')));
                 if (!File.Exists(file)) file = info.fileName;
-                Bitmap bitmap = File.Exists(file) ? CameraSet2.LoadBitmapFromFile(file, isEnabled, project.Preview.WidthPreview) : null;
-                if (bitmap == null) continue;
+                if (!File.Exists(file)) continue;
+                // The SDK opens camera files; a JPEG it cannot read is opened directly.
+                Bitmap bitmap = CameraSet2.LoadBitmapFromFile(file, isEnabled, project.Preview.WidthPreview);
+                if (bitmap == null)
+                    using (Bitmap full = new Bitmap(file.Replace('\\', Path.DirectorySeparatorChar)))
+                        bitmap = new Bitmap(full, project.Preview.WidthPreview, full.Height * project.Preview.WidthPreview / full.Width);
                 Histogram histogram = new Histogram();
                 histogram.Compute(bitmap);
                 sessionHistory.AddImage(name, bitmap, histogram, info, false);
