@@ -13,7 +13,7 @@ namespace Timelapse.Tests
     // Camera jobs from the main window on the simulated camera of stubs/edsdk.
     public class CameraJobTests
     {
-        static DisplayItem Selected()
+        internal static DisplayItem Selected()
         {
             DisplayItem item = null;
             Assert.True(Wait(() => (item = Get<DisplayItem>(ProgramFixture.Form, "SelectedImage")) != null && item.Device.IsConnected()), "no camera connected");
@@ -53,7 +53,7 @@ namespace Timelapse.Tests
             } while (ImageCount() != before);
             Do(() => Get<RadioButton>(ProgramFixture.Form, actionRadio).Checked = true);
             Click("testShotButton");
-            Assert.True(Wait(() => ImageCount() >= before + images, 60), actionRadio);
+            Assert.True(Wait(() => ImageCount() >= before + images, 60), actionRadio + Log());
         }
 
         [Fact]
@@ -98,11 +98,21 @@ namespace Timelapse.Tests
         [Fact]
         public void BulbExposureLastsTheSetTime()
         {
+            Selected();
             Do(() => Get<NumericUpDown>(ProgramFixture.Form, "rampTargetNumeric").Value = 2);
             DateTime start = DateTime.Now;
             Shoot("rampOffRadio", 1);
             Assert.True(DateTime.Now - start >= TimeSpan.FromSeconds(2));
             Assert.Contains("Tv 2", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
+            // The bulb put the mode dial on Bulb; the other tests shoot in Manual.
+            Camera camera = Selected().Device;
+            Do(() =>
+            {
+                CameraControl2.CameraProperty mode = camera.cameraModel.FindProperty(1024);
+                mode.NewStrValue = "Manual";
+                camera.shutterController.WriteProperty(camera, mode);
+            });
+            Assert.True(Wait(() => camera.cameraModel.FindProperty(1024).IntValue == 3));
             SetInEditor(0x406, "1/125");
         }
 

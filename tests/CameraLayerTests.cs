@@ -61,6 +61,9 @@ namespace Timelapse.Tests
         public void ShotIsDownloadedAndBrightensWithALongerExposure()
         {
             Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE_EV", "12");
+            // Mono's WinForms synchronization context posts through one control, made on the
+            // thread of the first form; that must be the window's thread, which keeps pumping.
+            Assert.NotNull(ProgramFixture.Form);
             // The SDK layer keeps the form of the last command queue in a static; the window's
             // own queue gets it back afterwards.
             Form owner = Sdk.MainForm;

@@ -17,18 +17,18 @@ namespace Timelapse.Tests
             return Call(() => Get<TordeVex.Project>(ProgramFixture.Form, "project"));
         }
 
-        static Control Find(Form dialog, string name)
+        internal static Control Find(Form dialog, string name)
         {
             return Call(() => dialog.Controls.Find(name, true).First());
         }
 
-        static void Press(Form dialog, string name)
+        internal static void Press(Form dialog, string name)
         {
             Do(() => ((Button)dialog.Controls.Find(name, true).First()).PerformClick());
             Assert.True(Wait(() => !dialog.Visible));
         }
 
-        static Form OpenMenu(string item, Func<Form, bool> match)
+        internal static Form OpenMenu(string item, Func<Form, bool> match)
         {
             return OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, item).PerformClick(), match);
         }

@@ -21,6 +21,13 @@ namespace Timelapse.Tests
             return Call(() => Get<DisplayItem>(ProgramFixture.Form, "SelectedImage").Device.A());
         }
 
+        // The image log a camera's history writes; it keeps the folder of its first image.
+        static string LogFile(string camera)
+        {
+            return Call(() => History().CameraList.Cast<ValsaRo.SessionHistory.CameraHistory>()
+                .First(h => string.Compare(h.name, camera, true) == 0).imageLog.FolderName).Replace('\\', '/') + "/ImageLog.xml";
+        }
+
         [Fact]
         public void LogsAreSavedAndTheHistoryIsBrowsedPlayedAndCleared()
         {
@@ -29,10 +36,10 @@ namespace Timelapse.Tests
             int count = Call(() => History().GetImageCount(camera));
             Assert.True(count >= 3);
 
+            string imageLog = LogFile(camera);
             Click("timerMenuItem");
             string session = Call(() => Get<TordeVex.Project>(ProgramFixture.Form, "project").Capture.sessionFolderPathName).Replace('\\', '/');
             Assert.NotEmpty(Directory.GetFiles(session, "SessionLog*.txt"));
-            string imageLog = Path.Combine(Call(() => History().ImageLogFolder).Replace('\\', '/'), "ImageLog.xml");
             Assert.True(File.Exists(imageLog), imageLog);
 
             Do(() => Get<RadioButton>(ProgramFixture.Form, "colorRadio").Checked = true);
@@ -55,8 +62,8 @@ namespace Timelapse.Tests
         public void ImageLogOfAnEarlierSessionRebuildsTheHistory()
         {
             for (int i = 0; i < 2; i++) CameraJobTests.Shoot("rampLinearRadio", 1);
+            string imageLog = LogFile(Camera());
             Click("timerMenuItem");
-            string imageLog = Path.Combine(Call(() => History().ImageLogFolder).Replace('\\', '/'), "ImageLog.xml");
             ValsaRo.SessionHistory.ImageLog log = MainForm.LoadImageLogFile(imageLog);
             Assert.NotNull(log);
             Assert.True(log.list.Count >= 2);

@@ -26,7 +26,7 @@ namespace Timelapse.Tests
             return Images().OrderBy(File.GetLastWriteTime).Last();
         }
 
-        static void SetInterval(int seconds)
+        internal static void SetInterval(int seconds)
         {
             Do(() =>
             {

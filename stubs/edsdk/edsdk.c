@@ -168,7 +168,10 @@ typedef struct Camera {
     struct timespec pressStart;
 } Camera;
 
+#define OBJECT_MAGIC 0x4F424A53u          /* marks a live reference */
+
 typedef struct Object {
+    uint32_t magic;
     int type;
     Camera *camera;
     struct Object **children;
@@ -198,6 +201,7 @@ static CameraAddedHandler addedHandler;
 static Object *newObject(int type, Camera *camera)
 {
     Object *o = (Object *)calloc(1, sizeof(Object));
+    o->magic = OBJECT_MAGIC;
     o->type = type;
     o->camera = camera;
     return o;
@@ -827,9 +831,11 @@ uint32_t EdsCloseSession(void *ref)
 uint32_t EdsRelease(void *ref)
 {
     Object *o = (Object *)ref;
-    if (o == NULL) return EDS_ERR_INVALID_HANDLE;
+    /* Anything that is not a live reference, such as a data pointer, is refused. */
+    if (o == NULL || o->magic != OBJECT_MAGIC) return EDS_ERR_INVALID_HANDLE;
     /* Streams and image references are the caller's; cameras and card items stay. */
     if (o->type == O_STREAM || o->type == O_IMAGE || o->type == O_EVFIMAGE) {
+        o->magic = 0;
         if (o->file) fclose(o->file);
         if (o->ownsData) free(o->data);
         free(o->imageProps);

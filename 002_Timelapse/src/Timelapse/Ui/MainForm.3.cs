@@ -85,6 +85,8 @@ namespace Timelapse.Ui
 				AppendLog(String.Format("{0} {1} {2}", camera.GetName(), Path.GetFileName(info.fileName), image.GetExposureSummary()));
 				if(project != null && project.MasterSettings.Master_Message)
 						SignalCapture();
+				if(project != null && project.MasterSettings.Master_PhidgetCapture && AppOptions.phidgetOpts.Enabled)
+						AppOptions.phidgetOpts.Pulse(AppOptions.phidgetOpts.CaptureOutputs);
 				// The first image of each release is a program step.
 				if(project != null && project.Mode == TordeVex.Project.ProjectMode.Program && image.Interleave <= 1)
 				{
@@ -164,13 +166,14 @@ namespace Timelapse.Ui
 		/// </summary>
 		private void CreateNewProject()
 		{
-				masterSettings = new MasterSettings();
+				if(masterSettings == null)
+						masterSettings = new MasterSettings();
 				
 				DisconnectIdleCameras();
 
 				project = new TordeVex.Project();
 				
-				ApplyMasterSettings(masterSettings);
+				ApplyMasterSettings(new MasterSettings());
 				
 				project.Capture.FolderName = AppOptions.mainOpts.DefaultCaptureFolder;
 				project.Capture.DateTimeFileNameFormat = AppOptions.mainOpts.DefaultDateTimeFileNameFormat;
@@ -242,6 +245,7 @@ namespace Timelapse.Ui
 										SessionHistory.MaximumImageCount = project.Preview.MaximumImageCount ;
 										frameTimer.Interval = project.Preview.FrameInterval;
 										
+										ApplyMasterSettings((MasterSettings)project.MasterSettings.Clone());
 										updateProjectControls();
 								}
 								else
@@ -888,6 +892,7 @@ namespace Timelapse.Ui
 						BeginInvoke(new MethodInvoker(CheckProgramSchedule));
 				
 				RefreshNextStepText();
+				BeginInvoke(new MethodInvoker(ResumeWaitingDevices));
 
 				// Session and image logs are saved only when the time left before the next step
 				// exceeds SaveLogsWhenIdleSeconds, so saving fits in the idle gap.

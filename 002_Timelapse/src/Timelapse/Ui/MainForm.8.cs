@@ -41,6 +41,7 @@ namespace Timelapse.Ui
             operatingSystem = Environment.OSVersion;
             lastMessage = "HH:mm:ss ";
             lastError = "HH:mm:ss.fff ";
+            LastProjectFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
             InitializeOptions();
             if (AppOptions.mainOpts.DontAllowMultipleInstances && FindRunningInstance() != null)
@@ -115,6 +116,7 @@ namespace Timelapse.Ui
             AppOptions.panTiltOpts.OnTB3MasterStart = new PanTiltOptions.MessageHandler(StartTb3Master);
             AppOptions.panTiltOpts.OnTB3MasterStop = new PanTiltOptions.MessageHandler(StopTb3Master);
             AppOptions.panTiltOpts.OnTB3StatusChanged = new PanTiltOptions.MessageHandler(UpdateDollyTabsAsync);
+            AppOptions.phidgetOpts.OnInputChanged += new PhidgetOptions.StringDelegate(OnPhidgetInputChanged);
 
             helperService = new System.Windows.Forms.Timer();
             helperService.Interval = 60000;

@@ -247,6 +247,7 @@ namespace Timelapse.Ui
             panTilt.Options = options.panTiltOpts;
             PhidgetOptionsControl phidget = new PhidgetOptionsControl();
             phidget.Options = options.phidgetOpts;
+            phidget.ParentForm = dialog;
             dialog.AddTab("Features", features.Panel);
             dialog.AddTab("AutoRamp", autoRamp.Panel);
             dialog.AddTab("Pan-Tilt", panTilt.Panel);
@@ -388,6 +389,15 @@ namespace Timelapse.Ui
             foreach (DisplayItem item in ImageList)
                 if (item.Device.IsConnected() && item.Device.IsEngaged())
                     TriggerShutter(item.Device);
+        }
+
+        /// <summary>A slave by Phidget fires its cameras when the trigger input closes.</summary>
+        private void OnPhidgetInputChanged(string index)
+        {
+            PhidgetOptions phidget = AppOptions.phidgetOpts;
+            if (project != null && project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_Phidget
+                && int.Parse(index) == phidget.TriggerInputIndex && phidget.DigiInArray[phidget.TriggerInputIndex])
+                BeginInvoke(new MethodInvoker(ResetAll));
         }
 
         /// <summary>Applies the interval schedule to a running program: the interval now due.</summary>
@@ -935,18 +945,17 @@ namespace Timelapse.Ui
         private void backgroundWorkerProperties_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)sender;
-            using (System.Threading.EventWaitHandle capture = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.AutoReset, "GBTCaptureImage1"))
+            while (!worker.CancellationPending)
             {
-                while (!worker.CancellationPending)
-                {
-                    if (capture.WaitOne(500))
-                        BeginInvoke(new MethodInvoker(ResetAll));
-                }
+                // Blocks until the master's capture event is signalled, as the new-session worker
+                // waits for its event; a slave then fires its engaged cameras.
+                ShutterEvent.WaitOne();
+                if (!worker.CancellationPending && project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_Message)
+                    BeginInvoke(new MethodInvoker(ResetAll));
             }
             e.Cancel = true;
         }
 
-        /// <summary>Loads an image log chosen for the History tab.</summary>
         /// <summary>
         /// Rebuilds the selected camera's history from the loaded image log: each logged image is
         /// opened, as a thumbnail or whole, beside the log or where it was written.

@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Timelapse.Ui;
+using Xunit;
+using static Timelapse.Tests.ProgramFixture;
+
+namespace Timelapse.Tests
+{
+    // Master and slave shooting, the debug tabs and the Help menu.
+    public class MasterAndHelpJobTests
+    {
+        internal static int ImageCount()
+        {
+            return Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory").GetImageCount(Get<DisplayItem>(ProgramFixture.Form, "SelectedImage").Device.A()));
+        }
+
+        /// <summary>Chooses a mode in the M/S dialog and ticks the boxes whose text names one of the words.</summary>
+        internal static void ChooseMode(PellaTo.MasterOptions.MasterSlaveModes mode, params string[] ticked)
+        {
+            Do(() => MainForm.AppOptions.featureOpts.ShowMasterSlave = true);
+            Form dialog = OpenModal(() => Invoke(Get<Button>(ProgramFixture.Form, "jpegApplyButton"), "OnClick", EventArgs.Empty), f => f is MasterSettingsDialog);
+            Do(() =>
+            {
+                dialog.Controls.OfType<ComboBox>().First().SelectedIndex = (int)mode;
+                foreach (CheckBox box in dialog.Controls.OfType<CheckBox>())
+                    box.Checked = ticked.Any(word => box.Text.Contains(word));
+                dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            Assert.True(Wait(() => Get<TordeVex.Project>(ProgramFixture.Form, "project").MasterSettings.MasterSlaveMode == mode));
+        }
+
+        [Fact]
+        public void SlaveShootsOnTheMastersSignalAndTheMasterSignals()
+        {
+            CameraJobTests.Shoot("rampLinearRadio", 1);
+            using (var capture = new EventWaitHandle(false, EventResetMode.AutoReset, "GBTCaptureImage1"))
+            using (var captured = new EventWaitHandle(false, EventResetMode.AutoReset, "GBTImageCapture"))
+            {
+                ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Slave_Message);
+                int before = ImageCount();
+                capture.Set();
+                Assert.True(Wait(() => ImageCount() > before), Log());
+
+                ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Autonomous, "message");
+                Thread.Sleep(1000);
+                captured.Reset();
+                Click("testShotButton");
+                Assert.True(capture.WaitOne(10000), "no capture signal");
+                Assert.True(captured.WaitOne(20000), "no image signal");
+                ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Autonomous);
+            }
+        }
+
+        [Fact]
+        public void StorageDebugListsFindsAndDownloadsCardImages()
+        {
+            CameraJobTests.Shoot("rampLinearRadio", 1);
+            Click("scriptRunButton");
+            Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text.Contains("IMG_")), Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text));
+            Click("scriptLoadButton");
+            Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text.StartsWith("Newest file IMG_")));
+            int before = ImageCount();
+            Click("sunriseButton");
+            Assert.True(Wait(() => ImageCount() > before), Log());
+            Click("timerStartButton");
+            Assert.True(Wait(() => MainForm.AppOptions.mainOpts.NumberImagesCopiedFromCamera > 0), Log());
+        }
+
+        [Fact]
+        public void HelpShowsTheAboutBoxTheAddressesAndKeepsTheProgramUnlicensed()
+        {
+            Form about = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "toolsMenuItem").PerformClick(), f => f is CameraInfoDialog);
+            Do(() => about.Close());
+            Form browser = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "disconnectAllMenuItem").PerformClick(), f => f.Text == "Browser error");
+            string text = Call(() => Get<string>(browser, "msgbox_text"));
+            Do(() => browser.Close());
+            Assert.Contains("http://www.vendor.example", text);
+            foreach (string licence in new[] { "cameraMenuItem", "optionsMenuItem" })
+            {
+                Form answer = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, licence).PerformClick(), f => f.Text.EndsWith("License"));
+                Do(() => answer.Close());
+                Assert.True(Wait(() => !answer.Visible));
+            }
+            Assert.True(CameraSdk2.CameraController.ShowWatermark);
+            Assert.False(MainForm.AppOptions.communicationOpts.NotificationEnabled);
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Windows.Forms;
+using Timelapse.Ui;
+using Xunit;
+using static Timelapse.Tests.ProgramFixture;
+using Modes = PellaTo.MasterOptions.MasterSlaveModes;
+
+namespace Timelapse.Tests
+{
+    // The Phidget board of stubs/phidgets: its options page, pulses during a timelapse, the slave trigger.
+    public class PhidgetJobTests
+    {
+        static PellaTo.PhidgetOptions Phidget()
+        {
+            return MainForm.AppOptions.phidgetOpts;
+        }
+
+        static void OpenBoard()
+        {
+            Do(() => { Phidget().Enabled = true; Phidget().Open(); });
+        }
+
+        [Fact]
+        public void OptionsPageOpensTheBoardAndPulsesItsOutputs()
+        {
+            Form dialog = DialogJobTests.OpenMenu("saveMenuItem", f => f is AutoRampUi.OptionsDialog);
+            // The page's own panel; other pages use the same control names.
+            Control page = Call(() => dialog.Controls.Find("buttonTestMoco", true)[0].Parent);
+            while (page.Name != "panel1") page = page.Parent;
+            Do(() =>
+            {
+                ((CheckBox)page.Controls.Find("checkBoxEnabled", true)[0]).Checked = true;
+                ((NumericUpDown)page.Controls.Find("numericUpDownPulseOutputDuration", true)[0]).Value = 300;
+                Invoke(page.Controls.Find("buttonOpen", true)[0], "OnClick", EventArgs.Empty);
+            });
+            Assert.Contains("Serial: 100001", Call(() => page.Controls.Find("textBoxInfo", true)[0].Text));
+            Do(() => Invoke(page.Controls.Find("buttonTestMoco", true)[0], "OnClick", EventArgs.Empty));
+            Assert.True(Phidget().IfKit.outputs[0]);
+            Assert.Equal("Closed relay indices: 0", Call(() => page.Controls.Find("labelMocoOutputState", true)[0].Text));
+            Assert.True(Wait(() => !Phidget().IfKit.outputs[0], 5));
+            DialogJobTests.Press(dialog, "buttonOK");
+            Assert.Equal(300, Phidget().PulseOutputDuration);
+        }
+
+        [Fact]
+        public void TimelapsePulsesTheMocoOutputEachFrameAndTheCaptureOutput()
+        {
+            CameraJobTests.Shoot("rampLinearRadio", 1);
+            OpenBoard();
+            int moco = 0, capture = 0;
+            Phidgets.Events.OutputChangeEventHandler count = (s, e) =>
+            {
+                if (e.Value && e.Index == 0) moco++;
+                if (e.Value && e.Index == 1) capture++;
+            };
+            Do(() => { Phidget().CaptureOutputs[0] = false; Phidget().CaptureOutputs[1] = true; });
+            Phidget().IfKit.OutputChange += count;
+            try
+            {
+                MasterAndHelpJobTests.ChooseMode(Modes.Autonomous, "moco", "capture");
+                TimelapseJobTests.SetInterval(2);
+                Click("clearLogButton");
+                Assert.True(Wait(() => moco >= 2 && capture >= 1, 60), Log());
+                Click("browseButton");
+            }
+            finally
+            {
+                Phidget().IfKit.OutputChange -= count;
+                Do(() => { Phidget().CaptureOutputs[0] = true; Phidget().CaptureOutputs[1] = false; });
+                MasterAndHelpJobTests.ChooseMode(Modes.Autonomous);
+            }
+        }
+
+        [Fact]
+        public void SlaveShootsWhenItsTriggerInputCloses()
+        {
+            CameraJobTests.Shoot("rampLinearRadio", 1);
+            OpenBoard();
+            MasterAndHelpJobTests.ChooseMode(Modes.Slave_Phidget);
+            try
+            {
+                Do(() => Phidget().TriggerInputIndex = 2);
+                int before = MasterAndHelpJobTests.ImageCount();
+                Phidget().IfKit.inputs[3] = true;
+                System.Threading.Thread.Sleep(2000);
+                Assert.Equal(before, MasterAndHelpJobTests.ImageCount());
+                Phidget().IfKit.inputs[2] = true;
+                Assert.True(Wait(() => MasterAndHelpJobTests.ImageCount() > before), Log());
+            }
+            finally
+            {
+                Phidget().IfKit.inputs[2] = Phidget().IfKit.inputs[3] = false;
+                Do(() => Phidget().TriggerInputIndex = 0);
+                MasterAndHelpJobTests.ChooseMode(Modes.Autonomous);
+            }
+        }
+    }
+}
