@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CameraControls;
 using Xunit;
+using static Timelapse.Tests.ProgramFixture;
 using Sdk = CameraSdk2.CameraController;
 using Camera = CameraControl2.CameraController;
 using CommandQueue = CameraControl.CameraController;
@@ -64,14 +65,17 @@ namespace Timelapse.Tests
             // Mono's WinForms synchronization context posts through one control, made on the
             // thread of the first form; that must be the window's thread, which keeps pumping.
             Assert.NotNull(ProgramFixture.Form);
-            // The SDK layer keeps the form of the last command queue in a static; the window's
-            // own queue gets it back afterwards.
+            // The SDK layer keeps the form and the progress handler of the last command queue in
+            // statics; the window's own queue gets them back afterwards.
             Form owner = Sdk.MainForm;
+            var progress = typeof(Sdk).GetField("progressHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object handler = progress.GetValue(null);
             using (var form = new Form())
             try
             {
                 IntPtr handle = form.Handle;
-                var camera = Connect(form, new Sdk());
+                // The program's own SDK object; the SDK layer keeps its camera list in a static.
+                var camera = Connect(form, Call(() => Get<Sdk>(ProgramFixture.Form, "CameraSet2")));
                 Assert.Contains("7D", camera.cameraModel.ModelName);
 
                 camera.cameraModel.propertyTv.NewStrValue = "1/250";
@@ -92,6 +96,7 @@ namespace Timelapse.Tests
             finally
             {
                 Sdk.MainForm = owner;
+                progress.SetValue(null, handler);
             }
         }
     }

@@ -1598,6 +1598,8 @@ namespace CameraControl2
                         LogCallback(string.Format("CameraEOS DownloadImageResult {0}", image));
                 }
                 RaiseNewItemCreated(new global::Events.ItemCreatedEvent(image));
+                if (image != null && image.ExposureHistogram != null && shutter.AutoRamper.Active && !shutter.AutoRamper.UseHDR && timelapse != null && timelapse.Running)
+                    RampExposure(image);
             }
             catch
             {
@@ -1615,6 +1617,89 @@ namespace CameraControl2
                         DownloadsPendingCounter -= 1;
                     }
                 }
+            }
+        }
+
+        private DateTime lastRampTime = DateTime.MinValue;
+
+        /// <summary>
+        /// AutoRamp: the next frame's exposure moves from this image's luminance toward the target
+        /// luminance, by at most MaxStopsPerMinute. The exposure above the shortest Tv, the
+        /// smallest aperture and the lowest ISO is spent in this order: Tv up to the Av shift Tv,
+        /// Av, Tv up to the ISO shift Tv, ISO, then Tv; without a shift Av stays and ISO comes last.
+        /// From the switch-to-bulb time on, frames are bulb exposures.
+        /// </summary>
+        private void RampExposure(global::CameraControls.ImageFile image)
+        {
+            CameraShutter.AutoRamp ramp = shutter.AutoRamper;
+            bool bulb = shutter.Action == CameraShutter.ShutterAction.BulbRelease;
+            double tv = bulb ? shutter.BulbDurationMilliseconds / 1000.0 : cameraModel.propertyTv.GetDoubleValue();
+            double av = cameraModel.propertyAv.GetDoubleValue(), iso = cameraModel.propertyISO.GetDoubleValue();
+            if (tv <= 0 || av <= 0 || iso <= 0) return;
+            double luminance = Math.Max(1.0, image.ExposureHistogram.MeanLuminance);
+            double limit = ramp.MaxStopsPerMinute * (lastRampTime == DateTime.MinValue ? 1 : (DateTime.Now - lastRampTime).TotalMinutes);
+            lastRampTime = DateTime.Now;
+            double stops = Math.Max(-limit, Math.Min(limit, Math.Log(ramp.MaxLum / luminance, 2)));
+            ramp.PreviousLuminance = ramp.SceneLuminance;
+            ramp.SceneLuminance = luminance;
+            ramp.TEVChange = stops;
+
+            double smallAv = ramp.UseAvReciprocity ? ramp.MaxAv : av, wideAv = ramp.UseAvReciprocity ? ramp.MinAv : av;
+            double isoTv = ramp.UseISOReciprocity ? Math.Max(ramp.MinTv, Math.Min(ramp.MinISOReciprocity, ramp.MaxTv)) : ramp.MaxTv;
+            double avTv = ramp.UseAvReciprocity ? Math.Max(ramp.MinTv, Math.Min(ramp.MinAvReciprocity, isoTv)) : isoTv;
+            double left = Math.Max(0, Math.Log(tv / ramp.MinTv, 2) + 2 * Math.Log(smallAv / av, 2) + Math.Log(iso / ramp.MinISO, 2) + stops);
+            double[] lengths = { Math.Log(avTv / ramp.MinTv, 2), 2 * Math.Log(smallAv / wideAv, 2), Math.Log(isoTv / avTv, 2), Math.Log(ramp.MaxISO / ramp.MinISO, 2), Math.Log(ramp.MaxTv / isoTv, 2) };
+            double[] spent = new double[5];
+            for (int i = 0; i < 5; i++)
+            {
+                spent[i] = Math.Max(0, Math.Min(left, lengths[i]));
+                left -= spent[i];
+            }
+            double newTv = ramp.MinTv * Math.Pow(2, spent[0] + spent[2] + spent[4]);
+            ramp.Tv = newTv;
+            if (newTv >= ramp.MinimumBulbTime)
+            {
+                shutter.Action = CameraShutter.ShutterAction.BulbRelease;
+                shutter.BulbDurationMilliseconds = (uint)(newTv * 1000);
+            }
+            else
+            {
+                if (bulb)
+                {
+                    shutter.Action = CameraShutter.ShutterAction.SingleRelease;
+                    CameraProperty mode = cameraModel.FindProperty(1024);
+                    if (mode != null && mode.IntValue == 4)
+                    {
+                        mode.NewStrValue = "Manual";
+                        shutterController.WriteProperty(this, mode);
+                    }
+                }
+                WriteNearest(cameraModel.propertyTv, newTv);
+            }
+            WriteNearest(cameraModel.propertyAv, smallAv / Math.Pow(2, spent[1] / 2));
+            WriteNearest(cameraModel.propertyISO, ramp.MinISO * Math.Pow(2, spent[3]));
+        }
+
+        /// <summary>Writes the camera's option nearest, in stops, to the value.</summary>
+        private void WriteNearest(global::CameraControls.EnumProperty property, double value)
+        {
+            if (property.OptionNames == null || property.OptionNumbers == null || property.OptionNames.Count != property.OptionNumbers.Count)
+                return;
+            string nearest = null;
+            double distance = double.MaxValue;
+            for (int i = 0; i < property.OptionNumbers.Count; i++)
+            {
+                double number = (double)property.OptionNumbers[i];
+                if (number > 0 && Math.Abs(Math.Log(number / value)) < distance)
+                {
+                    distance = Math.Abs(Math.Log(number / value));
+                    nearest = (string)property.OptionNames[i];
+                }
+            }
+            if (nearest != null && nearest != property.StrValue)
+            {
+                property.NewStrValue = nearest;
+                shutterController.WriteProperty(this, property);
             }
         }
 

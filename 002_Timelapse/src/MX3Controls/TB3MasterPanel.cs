@@ -388,11 +388,11 @@ namespace MX3Controls
 
         private void buttonReadMX3_Click(object sender, EventArgs e)
         {
-            // Read connects first if the port is closed; otherwise it sends an empty command.
+            // Read connects first if the port is closed; otherwise it queries the device again.
             if (this._ptopts.IsPortOpen() == false)
                 _ptopts.TryConnect();
             else
-                _ptopts.SendEmptyCommand();
+                _ptopts.SendInitializationStrings();
         }
 
         private void buttonOpen_Click(object sender, EventArgs e)

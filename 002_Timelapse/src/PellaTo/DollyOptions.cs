@@ -436,6 +436,7 @@ namespace PellaTo
                     if ((c >= '0' && c <= '9') || (c >= 'A' && c <= 'Z'))
                         filteredPortName += c;
                 }
+                comPort = filteredPortName;
 
                 try
                 {
@@ -918,6 +919,7 @@ namespace PellaTo
                     SerialPort.RtsEnable = true;
                     if (SerialPort.IsOpen)
                     {
+                        SerialReceivePoll.Start(SerialPort, SerialPort_DataReceived);
                         MX3Initialize();
                         if (OnConnectionChanged != null)
                             OnConnectionChanged(string.Format("{0} Connected", ComPort));

@@ -1039,6 +1039,8 @@ namespace PellaTo
                 finally
                 {
                 }
+                if (Port.IsOpen)
+                    SerialReceivePoll.Start(Port, SerialReceived);
             }
 
             if (Port.IsOpen)
@@ -1635,9 +1637,9 @@ namespace PellaTo
                 //of the iris stepper, either in the positive or
                 //negative direction
                 if (setup.IsZReversed())
-                    m.Append(string.Format("zx0 zn-{0}", this.MaxSteps));
+                    m.Append(string.Format("zx0 zn-{0} ", this.MaxSteps));
                 else
-                    m.Append(string.Format("zx{0} zn0", this.MaxSteps));
+                    m.Append(string.Format("zx{0} zn0 ", this.MaxSteps));
             }
 
             m.Append("a ");
@@ -1795,10 +1797,11 @@ namespace PellaTo
 
         public void SendNoOpFlag(bool flag)
         {
+            // Starts or stops the TB3's time-lapse, the running flag "o".
             if (flag)
-                SendRawCommand("");
+                SendRawCommand("o1 o ");
             else
-                SendRawCommand("");
+                SendRawCommand("o0 o ");
         }
 
         public string BuildMovingShotsCommand(int shots)

@@ -93,6 +93,10 @@ namespace Timelapse.Ui
 						project.Program.CompletedStepCount++;
 						NotifyProgramImage(image);
 				}
+				// An MX3 or TB3 master waits for its slave's frame before it moves on.
+				if(project != null && image.Interleave <= 1 && (project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_MX3
+						|| project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_TB3))
+						ResumeWaitingDevices();
 				MainPreview.Invalidate();
 				HistogramPreview.Invalidate();
 				ExpandedPanel.RefreshPanels();
@@ -1138,6 +1142,23 @@ namespace Timelapse.Ui
 			
 			if(AppOptions.panTiltOpts.TB3_IsWaiting == true)
 				AppOptions.panTiltOpts.SendWaitOff();
+
+			// An MX2 dolly steps once a frame until its travel limit.
+			if(project.Mx2DollySettings.Active == true && AppOptions.dollyOpts.StepCount < project.Mx2DollySettings.StepCountLimit)
+				AppOptions.dollyOpts.Pulse();
+
+			// A pan/tilt head takes the next step of its move plan, as the plan's preview does.
+			PanTiltSettings plan = project.PanTiltSettings;
+			if(plan.Active == true && AppOptions.panTiltOpts.HasValidLimits() && plan.StepNext < plan.StepCount)
+			{
+				plan.StepNext++;
+				TalmeVio.Position next, velocity;
+				plan.CurrentPosition = (TalmeVio.Position)AppOptions.panTiltOpts.PositionCurrentCommanded.Clone();
+				plan.DynamicPanTilt(plan.EndPosition, plan.CurrentPosition, plan.CurrentVelocity, plan.StepNext, plan.StepCount, out next, out velocity);
+				AppOptions.panTiltOpts.MoveTo(next);
+				plan.CurrentPosition = (TalmeVio.Position)next.Clone();
+				plan.CurrentVelocity = (TalmeVio.Position)velocity.Clone();
+			}
 		   
 			if(project.MasterSettings.Master_PhidgetMoco == true && AppOptions.phidgetOpts.Enabled == true)
 						AppOptions.phidgetOpts.Pulse(AppOptions.phidgetOpts.MocoOutputs);

@@ -502,6 +502,7 @@ namespace Timelapse.Ui {
           graphData = this.ProgramTracker.GraphData;
           this.ProgramTracker = new TimelapseTimeline(this.LivePreview);
           this.ProgramTracker.GraphData = graphData;
+          this.ProgramTracker.LoadSession(AppOptions, this.project, this.project.Program, this.project.Ramper, this.SelectedImage == null ? null : this.SelectedImage.Device);
           this.LivePreview.Invalidate();
         }
       }

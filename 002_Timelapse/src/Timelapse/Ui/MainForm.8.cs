@@ -116,7 +116,12 @@ namespace Timelapse.Ui
             AppOptions.panTiltOpts.OnTB3MasterStart = new PanTiltOptions.MessageHandler(StartTb3Master);
             AppOptions.panTiltOpts.OnTB3MasterStop = new PanTiltOptions.MessageHandler(StopTb3Master);
             AppOptions.panTiltOpts.OnTB3StatusChanged = new PanTiltOptions.MessageHandler(UpdateDollyTabsAsync);
+            AppOptions.dollyOpts.OnMX3Capture = new DollyOptions.StringDelegate(OnMasterCapture);
+            AppOptions.panTiltOpts.OnTB3Capture = new PanTiltOptions.MessageHandler(OnMasterCapture);
             AppOptions.phidgetOpts.OnInputChanged += new PhidgetOptions.StringDelegate(OnPhidgetInputChanged);
+            // External bulb exposures are timed by the MX2/MX3 or, as the secondary controller, the TB3.
+            global::CameraControl.CameraController.PrimaryExternalBulb = new global::CameraControl.CameraController.ExternalBulbHandler(AppOptions.dollyOpts.BulbShutter);
+            global::CameraControl.CameraController.SecondaryExternalBulb = new global::CameraControl.CameraController.ExternalBulbHandler(AppOptions.panTiltOpts.SendBulbExposure);
 
             helperService = new System.Windows.Forms.Timer();
             helperService.Interval = 60000;

@@ -127,6 +127,8 @@ namespace Timelapse.Ui
             apiSettings.Project = project;
             scriptSettings.Opts = AppOptions.panTiltOpts;
             scriptSettings.Project = project;
+            // The AutoRamp Plan tab shows the project's program.
+            ProgramTracker.LoadSession(AppOptions, project, project.Program, project.Ramper, SelectedImage == null ? null : SelectedImage.Device);
             foreach (DisplayItem item in ImageList)
             {
                 item.Device.timelapse = project.timelapseTimer;
@@ -299,8 +301,9 @@ namespace Timelapse.Ui
                 reason = "No camera is connected";
             else if (project.Mode != TordeVex.Project.ProjectMode.Edit)
                 reason = "A timelapse is already running";
-            else
+            else if (!project.timelapseTimer.SlaveTimelapse)
             {
+                // A slave's timer already listens for its master, so it counts as running.
                 foreach (DisplayItem item in ImageList)
                 {
                     // Live view that the start is to stop does not hold the timelapse back.
@@ -391,6 +394,14 @@ namespace Timelapse.Ui
                     TriggerShutter(item.Device);
         }
 
+        /// <summary>An MX3 or TB3 master asks its slave for a frame.</summary>
+        private void OnMasterCapture(string reason)
+        {
+            MasterOptions.MasterSlaveModes mode = project.MasterSettings.MasterSlaveMode;
+            if (mode == MasterOptions.MasterSlaveModes.Slave_MX3 || mode == MasterOptions.MasterSlaveModes.Slave_TB3)
+                BeginInvoke(new MethodInvoker(ResetAll));
+        }
+
         /// <summary>A slave by Phidget fires its cameras when the trigger input closes.</summary>
         private void OnPhidgetInputChanged(string index)
         {
@@ -400,14 +411,27 @@ namespace Timelapse.Ui
                 BeginInvoke(new MethodInvoker(ResetAll));
         }
 
-        /// <summary>Applies the interval schedule to a running program: the interval now due.</summary>
+        /// <summary>
+        /// Applies to a running program the interval now due: ramped between the day and night
+        /// intervals by the sun's elevation at the camera's location, as the plan's frames are,
+        /// or else taken from the interval schedule.
+        /// </summary>
         private void OnScheduleTimerElapsed(object sender, EventArgs e)
         {
-            if (project == null || !project.IntervalSettings.UseIntervalSchedule || !project.IntervalSettings.EnableIntervalSchedule)
+            if (project == null || project.Program.CurrentState != TordeVex.ProgramSettings.State.Running)
                 return;
-            if (project.Program.CurrentState != TordeVex.ProgramSettings.State.Running)
+            long ms;
+            TordeVex.RamperSettings ramper = project.Ramper;
+            if (ramper.RampInterval)
+            {
+                double azimuth, elevation;
+                AppOptions.camLocationOpts.CurrentLocation.A(DateTime.Now, out azimuth, out elevation);
+                ms = (long)(1000 * ExposureCurves.InterpolateBand(elevation, ramper.DayTimelapseInterval, ramper.NightTimelapseInterval, ramper.RamperIntervalMinSunAngle, ramper.RamperIntervalMaxSunAngle));
+            }
+            else if (project.IntervalSettings.UseIntervalSchedule && project.IntervalSettings.EnableIntervalSchedule)
+                ms = project.IntervalSettings.IntervalMillisecondsAtTime(DateTime.Now);
+            else
                 return;
-            long ms = project.IntervalSettings.IntervalMillisecondsAtTime(DateTime.Now);
             if (ms > 0 && (long)project.timelapseTimer.IntervalTimeSpan.TotalMilliseconds != ms)
             {
                 project.timelapseTimer.NewIntervalMilliseconds = (int)ms;

@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Timelapse.Ui;
+using Xunit;
+using static Timelapse.Tests.ProgramFixture;
+using Camera = CameraControl2.CameraController;
+
+namespace Timelapse.Tests
+{
+    // AutoRamp jobs: luminance ramping on the simulated camera, the plan, the settings and the interval panel.
+    public class AutoRampJobTests
+    {
+        static TordeVex.Project Project()
+        {
+            return Call(() => Get<TordeVex.Project>(ProgramFixture.Form, "project"));
+        }
+
+        [Fact]
+        public void RampingLengthensTheExposureAsTheSceneDarkens()
+        {
+            string scene = Path.Combine(CaptureFolder, "Scene.txt");
+            Directory.CreateDirectory(CaptureFolder);
+            File.WriteAllText(scene, "12");
+            Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE_FILE", scene);
+            CameraJobTests.Shoot("rampLinearRadio", 1);
+            Camera camera = CameraJobTests.Selected().Device;
+            try
+            {
+                Do(() =>
+                {
+                    MainForm.AppOptions.mainOpts.DontShowAutoRampWarning = true;
+                    Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = true;
+                });
+                Assert.True(camera.shutter.AutoRamper.Active);
+                TimelapseJobTests.SetInterval(2);
+                Click("clearLogButton");
+                // The first frames bring the luminance to the target at this brightness.
+                Assert.True(Wait(() => camera.shutter.AutoRamper.SceneLuminance > 0 && Math.Abs(camera.shutter.AutoRamper.TEVChange) < 0.3, 90), Log());
+                double day = Call(() => camera.cameraModel.propertyTv.GetDoubleValue());
+                File.WriteAllText(scene, "9");
+                Assert.True(Wait(() => camera.cameraModel.propertyTv.GetDoubleValue() >= day * 4, 90), day + " " + Log());
+            }
+            finally
+            {
+                Click("browseButton");
+                Do(() => Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = false);
+                Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE_FILE", null);
+                CameraJobTests.SetInEditor(0x406, "1/125");
+            }
+        }
+
+        [Fact]
+        public void SettingsPanelAndWizardSetTheCamerasRamp()
+        {
+            Camera camera = CameraJobTests.Selected().Device;
+            TalmeVio.CameraShutter.AutoRamp saved = (TalmeVio.CameraShutter.AutoRamp)camera.shutter.AutoRamper.Clone();
+            try
+            {
+                UserControl panel = Call(() => Get<UserControl>(ProgramFixture.Form, "rampPlan"));
+                Do(() => ((NumericUpDown)panel.Controls.Find("numericUpDownMaximumLuminance", true)[0]).Value = 100);
+                Assert.Equal(100, camera.shutter.AutoRamper.MaxLum);
+                Form wizard = OpenModal(() => Invoke(panel.Controls.Find("buttonWizard", true)[0], "OnClick", EventArgs.Empty), f => f is AutoRamp.AutoRampWizard);
+                Do(() =>
+                {
+                    ((NumericUpDown)wizard.Controls.Find("numericUpDownMinimumBulbTime", true)[0]).Value = 2;
+                    ((Button)wizard.Controls.Find("buttonOk", true)[0]).PerformClick();
+                });
+                Assert.True(Wait(() => !wizard.Visible));
+                Assert.Equal(2, camera.shutter.AutoRamper.MinimumBulbTime);
+            }
+            finally
+            {
+                camera.shutter.AutoRamper = saved;
+            }
+        }
+
+        [Fact]
+        public void PlanTabSetsTheScriptCurveAndMakesTheScript()
+        {
+            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "timeoutNumeric").Value = 7.5m);
+            Assert.Equal(7.5, Project().Ramper.SceneEVDaylight);
+            Assert.Equal(7.5, AutoRamp.ExposureCurves.ShiftCurrent);
+            Click("languageApplyButton");
+            TimelapseTimeline tracker = Call(() => Get<TimelapseTimeline>(ProgramFixture.Form, "ProgramTracker"));
+            Assert.NotEmpty(tracker.ScriptFrames);
+            Assert.Equal(tracker.AllFrames.Count, tracker.ScriptFrames.Count);
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "germanRadio").Checked = true);
+            Assert.Equal(TimelapseTimeline.GraphMode.INTERVAL, tracker.GraphData);
+            Do(() => Get<CheckBox>(ProgramFixture.Form, "startMinimizedCheckBox").Checked = true);
+            Assert.True(Project().Ramper.AddRemoveNDFilters);
+            Click("hostSetButton");
+            Assert.Equal((decimal)AutoRamp.ExposureCurves.ShiftBase, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "timeoutNumeric").Value));
+            Do(() =>
+            {
+                MainForm.AppOptions.mainOpts.DontShowFollowPlanWarning = true;
+                Get<CheckBox>(ProgramFixture.Form, "followPlanCheckBox").Checked = true;
+            });
+            Assert.True(CameraJobTests.Selected().Device.shutter.AutoRamper.FollowPlan);
+            Do(() => Get<CheckBox>(ProgramFixture.Form, "followPlanCheckBox").Checked = false);
+        }
+
+        [Fact]
+        public void RampedIntervalFollowsTheSunBetweenDayAndNight()
+        {
+            UserControl panel = Call(() => Get<UserControl>(ProgramFixture.Form, "rampSettings"));
+            Do(() => ((CheckBox)panel.Controls.Find("checkBoxRampInterval", true)[0]).Checked = true);
+            TordeVex.RamperSettings ramper = Project().Ramper;
+            Assert.True(ramper.RampInterval);
+            try
+            {
+                foreach (var sun in new[] { new { Max = -90.0, Min = -91.0, Interval = 5000 }, new { Max = 91.0, Min = 90.0, Interval = 9000 } })
+                {
+                    Do(() =>
+                    {
+                        ramper.DayTimelapseInterval = 5;
+                        ramper.NightTimelapseInterval = 9;
+                        ramper.RamperIntervalMaxSunAngle = sun.Max;
+                        ramper.RamperIntervalMinSunAngle = sun.Min;
+                        Project().Program.CurrentState = TordeVex.ProgramSettings.State.Running;
+                        Invoke(ProgramFixture.Form, "OnScheduleTimerElapsed", null, EventArgs.Empty);
+                    });
+                    Assert.Equal(sun.Interval, Project().timelapseTimer.NewIntervalMilliseconds);
+                }
+            }
+            finally
+            {
+                Do(() =>
+                {
+                    Project().Program.CurrentState = TordeVex.ProgramSettings.State.Idle;
+                    ((CheckBox)panel.Controls.Find("checkBoxRampInterval", true)[0]).Checked = false;
+                });
+            }
+        }
+    }
+}

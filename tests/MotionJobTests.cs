@@ -1,0 +1,251 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Timelapse.Ui;
+using Xunit;
+using static Timelapse.Tests.ProgramFixture;
+using Modes = PellaTo.MasterOptions.MasterSlaveModes;
+
+namespace Timelapse.Tests
+{
+    // Motion control over serial ports, against stubs/serial/motion_sim.py joined to a pty by socat.
+    // The test run needs LD_PRELOAD=stubs/serial/bin/libptyshim.so (README).
+    public class MotionJobTests
+    {
+        /// <summary>Starts the simulator as a device on the port of this name; returns its log.</summary>
+        static string Simulate(string kind, string port, List<Process> started)
+        {
+            string root = Directory.GetCurrentDirectory();
+            while (!Directory.Exists(Path.Combine(root, "stubs", "serial"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            string link = Path.Combine(Directory.GetCurrentDirectory(), port), log = Path.Combine(CaptureFolder, port + ".log");
+            Directory.CreateDirectory(CaptureFolder);
+            File.Delete(log);
+            string command = string.Format("pty,raw,echo=0,link={0} \"EXEC:python3 {1} {2} {3}\"", link, Path.Combine(root, "stubs", "serial", "motion_sim.py"), kind, log);
+            started.Add(Process.Start(new ProcessStartInfo("socat", command) { UseShellExecute = false }));
+            Assert.True(Wait(() => File.Exists(link), 10), "no " + link);
+            // socat makes the link a moment before the pty can be opened
+            System.Threading.Thread.Sleep(1000);
+            return log;
+        }
+
+        static int Count(string log, string line)
+        {
+            return File.Exists(log) ? File.ReadAllLines(log).Count(l => l.StartsWith(line)) : 0;
+        }
+
+        static void Stop(List<Process> started)
+        {
+            foreach (Process process in started)
+                if (!process.HasExited) process.Kill();
+        }
+
+        static PellaTo.DollyOptions Dolly()
+        {
+            return MainForm.AppOptions.dollyOpts;
+        }
+
+        static void OpenDolly(string port, string log)
+        {
+            Do(() =>
+            {
+                if (Dolly().PortIsOpen()) Dolly().CloseSerialPort();
+                Dolly().ComPort = port;
+                Dolly().EnableDollyControl = true;
+                Dolly().ControlMethod = PellaTo.DollyOptions.Method.MX2Direct;
+                Dolly().EnableMX2BulbControl = true;
+                Assert.Null(Dolly().OpenSerialPort());
+            });
+            // The MX2 is sent its initialization a while after its version reply.
+            Assert.True(Wait(() => Dolly().IsMX2Compatible && Count(log, "cmd v") >= 2, 20), "no initialization");
+        }
+
+        [Fact]
+        public void Mx2DollyStepsEachFrameUntilItsTravelLimit()
+        {
+            var started = new List<Process>();
+            try
+            {
+                string log = Simulate("mx2", "COM3", started);
+                OpenDolly("COM3", log);
+                CameraJobTests.Shoot("rampLinearRadio", 1);
+                Do(() =>
+                {
+                    Get<CheckBox>(ProgramFixture.Form, "dollyCheckBox").Checked = true;
+                    Get<TordeVex.Project>(ProgramFixture.Form, "project").Mx2DollySettings.StepCountLimit = Dolly().StepCount + 2;
+                });
+                TimelapseJobTests.SetInterval(2);
+                int before = MasterAndHelpJobTests.ImageCount();
+                Click("clearLogButton");
+                Assert.True(Wait(() => MasterAndHelpJobTests.ImageCount() >= before + 4, 60), Log());
+                Click("browseButton");
+                Assert.Equal(2, Count(log, "step"));
+            }
+            finally
+            {
+                Do(() => Get<CheckBox>(ProgramFixture.Form, "dollyCheckBox").Checked = false);
+                Do(() => Dolly().CloseSerialPort());
+                Stop(started);
+            }
+        }
+
+        [Fact]
+        public void ExternalBulbIsTimedByTheMx2()
+        {
+            var started = new List<Process>();
+            try
+            {
+                string log = Simulate("mx2", "COM6", started);
+                OpenDolly("COM6", log);
+                CameraJobTests.Shoot("rampLinearRadio", 1);
+                Do(() =>
+                {
+                    MainForm.AppOptions.masterOpts.BulbController = PellaTo.MasterOptions.BulbControllers.MX;
+                    Get<CheckBox>(ProgramFixture.Form, "checkBoxUseExtBulbControl").Checked = true;
+                    Get<NumericUpDown>(ProgramFixture.Form, "rampTargetNumeric").Value = 1;
+                    Get<RadioButton>(ProgramFixture.Form, "rampOffRadio").Checked = true;
+                });
+                Click("testShotButton");
+                Assert.True(Wait(() => Count(log, "bulb") == 1, 20), Log());
+                Assert.True(File.ReadAllLines(log).Any(l => l == "bulb 967"), File.ReadAllText(log));
+            }
+            finally
+            {
+                Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxUseExtBulbControl").Checked = false);
+                Do(() => Dolly().CloseSerialPort());
+                Stop(started);
+            }
+        }
+
+        [Fact]
+        public void Mx3MasterPanelReadsTheDollyAndDrivesItsSlave()
+        {
+            var started = new List<Process>();
+            try
+            {
+                string log = Simulate("mx3", "COM4", started);
+                Do(() => { if (Dolly().PortIsOpen()) Dolly().CloseSerialPort(); Dolly().ComPort = "COM4"; Dolly().EnableDollyControl = true; });
+                var panel = Call(() => Get<MX3Controls.Mx3MasterPanel>(ProgramFixture.Form, "apiSettings"));
+                Do(() => Invoke(Get<Button>(panel, "buttonOpen"), "OnClick", EventArgs.Empty));
+                Assert.True(Wait(() => Dolly().IsMX3Compatible && Count(log, "cmd ed") == 1, 20), File.ReadAllText(log));
+                Do(() => Get<NumericUpDown>(panel, "numericUpDownAxisSpeed").Value = 3);
+                Assert.True(Wait(() => Count(log, "cmd a1s3") == 1, 10), File.ReadAllText(log));
+
+                CameraJobTests.Shoot("rampLinearRadio", 1);
+                MasterAndHelpJobTests.ChooseMode(Modes.Slave_MX3);
+                Do(() =>
+                {
+                    TordeVex.ProgramSettings program = Get<TordeVex.Project>(ProgramFixture.Form, "project").Program;
+                    program.StartCondition = TordeVex.ProgramSettings.RunWhen.Immediately;
+                });
+                int before = MasterAndHelpJobTests.ImageCount();
+                ProgramFixture.Form.BeginInvoke(new Action(() => Invoke(Get<Button>(ProgramFixture.Form, "planEditButton"), "OnClick", EventArgs.Empty)));
+                Assert.True(Wait(() => Count(log, "cmd r1") == 1, 30), Log() + File.ReadAllText(log));
+                Assert.True(Wait(() => MasterAndHelpJobTests.ImageCount() >= before + 2 && Count(log, "cmd w0") >= 2, 60), Log() + File.ReadAllText(log));
+                Click("planRemoveButton");
+                Assert.True(Wait(() => Count(log, "cmd r0") == 1, 30), Log() + File.ReadAllText(log));
+            }
+            finally
+            {
+                MasterAndHelpJobTests.ChooseMode(Modes.Autonomous);
+                Do(() => Dolly().CloseSerialPort());
+                Stop(started);
+            }
+        }
+
+        static PellaTo.PanTiltOptions Head()
+        {
+            return MainForm.AppOptions.panTiltOpts;
+        }
+
+        /// <summary>Connects the head through the Pan/Tilt tab's Open button.</summary>
+        static void OpenHead(string port)
+        {
+            Do(() =>
+            {
+                if (Head().IsPortOpen()) Head().Disconnect();
+                Head().ComPort = port;
+                Head().EnablePanTiltControl = true;
+                MainForm.AppOptions.featureOpts.ShowPanTiltControls = true;
+                Invoke(Get<UserControl>(ProgramFixture.Form, "luminanceSettings").Controls.Find("buttonOpen", true)[0], "OnClick", EventArgs.Empty);
+            });
+            Assert.True(Wait(() => Head().IsEmotimo && Head().QueryAllCompleted && Head().HasValidLimits(), 20), "head not read");
+        }
+
+        [Fact]
+        public void PanTiltHeadJogsFromItsOptionsPageAndFollowsItsPlanFrameByFrame()
+        {
+            var started = new List<Process>();
+            try
+            {
+                string log = Simulate("tb3", "COM5", started);
+                OpenHead("COM5");
+                Form dialog = DialogJobTests.OpenMenu("saveMenuItem", f => f is AutoRampUi.OptionsDialog);
+                Control page = Call(() => dialog.Controls.Find("buttonMoveLeft", true)[0].Parent);
+                Do(() => Invoke(page.Controls.Find("buttonMoveLeft", true)[0], "OnClick", EventArgs.Empty));
+                Assert.True(Wait(() => Count(log, "cmd po") == 1 && Count(log, "move") == 1, 10), File.ReadAllText(log));
+                Form lens = OpenModal(() => Invoke(dialog.Controls.Find("buttonChooseLens", true)[0], "OnClick", EventArgs.Empty), f => f is AutoRampUi.CineLensDialog);
+                Do(() => lens.Close());
+                DialogJobTests.Press(dialog, "buttonOK");
+
+                CameraJobTests.Shoot("rampLinearRadio", 1);
+                Do(() =>
+                {
+                    TordeVex.PanTiltSettings plan = Get<TordeVex.Project>(ProgramFixture.Form, "project").PanTiltSettings;
+                    plan.EndPosition = new TalmeVio.Position(20, 10);
+                    plan.StepCount = 10;
+                    plan.StepNext = 0;
+                    Get<CheckBox>(ProgramFixture.Form, "jpegSmallCheckBox").Checked = true;
+                });
+                TimelapseJobTests.SetInterval(2);
+                Click("clearLogButton");
+                Assert.True(Wait(() => Count(log, "move") >= 3, 60), Log() + File.ReadAllText(log));
+                Click("browseButton");
+                string[] moves = File.ReadAllLines(log).Where(l => l.StartsWith("move")).ToArray();
+                Assert.NotEqual(moves[1], moves[2]);
+            }
+            finally
+            {
+                Do(() => Get<CheckBox>(ProgramFixture.Form, "jpegSmallCheckBox").Checked = false);
+                Do(() => Head().Disconnect());
+                Stop(started);
+            }
+        }
+
+        [Fact]
+        public void Tb3MasterDrivesItsSlave()
+        {
+            var started = new List<Process>();
+            try
+            {
+                string log = Simulate("tb3", "COM7", started);
+                OpenHead("COM7");
+                UserControl panel = Call(() => Get<UserControl>(ProgramFixture.Form, "scriptSettings"));
+                int reads = Count(log, "cmd ft");
+                Do(() => Invoke(panel.Controls.Find("buttonReadMX3", true)[0], "OnClick", EventArgs.Empty));
+                Assert.True(Wait(() => Count(log, "cmd ft") == reads + 1, 10), File.ReadAllText(log));
+                Form ask = OpenModal(() => Invoke(panel.Controls.Find("buttonStartStop", true)[0], "OnClick", EventArgs.Empty), f => f.Text == "TB3 Master/GBT Slave");
+                Do(() => ask.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+                Assert.True(Wait(() => Head().TB3_Running, 10), File.ReadAllText(log));
+                Do(() => Invoke(panel.Controls.Find("buttonStartStop", true)[0], "OnClick", EventArgs.Empty));
+                Assert.True(Wait(() => !Head().TB3_Running && Count(log, "cmd o0") == 1, 10), File.ReadAllText(log));
+                CameraJobTests.Shoot("rampLinearRadio", 1);
+                MasterAndHelpJobTests.ChooseMode(Modes.Slave_TB3);
+                Do(() => Get<TordeVex.Project>(ProgramFixture.Form, "project").Program.StartCondition = TordeVex.ProgramSettings.RunWhen.Immediately);
+                int before = MasterAndHelpJobTests.ImageCount();
+                ProgramFixture.Form.BeginInvoke(new Action(() => Invoke(Get<Button>(ProgramFixture.Form, "planEditButton"), "OnClick", EventArgs.Empty)));
+                Assert.True(Wait(() => Count(log, "cmd o1") == 1, 30), Log() + File.ReadAllText(log));
+                Assert.True(Wait(() => MasterAndHelpJobTests.ImageCount() >= before + 2 && Count(log, "cmd w0") >= 2, 60), Log() + File.ReadAllText(log));
+                Click("planRemoveButton");
+            }
+            finally
+            {
+                MasterAndHelpJobTests.ChooseMode(Modes.Autonomous);
+                Do(() => Head().Disconnect());
+                Stop(started);
+            }
+        }
+    }
+}
