@@ -43,7 +43,7 @@ namespace Timelapse.Tests
             }
             finally
             {
-                Click("browseButton");
+                TimelapseJobTests.Stop();
                 Do(() => Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = false);
                 Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE_FILE", null);
                 CameraJobTests.SetInEditor(0x406, "1/125");

@@ -18,10 +18,7 @@ namespace Timelapse.Tests
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
                 Thread.Sleep(20);
-            }
             return done();
         }
 
@@ -62,20 +59,14 @@ namespace Timelapse.Tests
         public void ShotIsDownloadedAndBrightensWithALongerExposure()
         {
             Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE_EV", "12");
-            // Mono's WinForms synchronization context posts through one control, made on the
-            // thread of the first form; that must be the window's thread, which keeps pumping.
-            Assert.NotNull(ProgramFixture.Form);
-            // The SDK layer keeps the form and the progress handler of the last command queue in
-            // statics; the window's own queue gets them back afterwards.
-            Form owner = Sdk.MainForm;
+            // The camera layer posts its results to the program's window, whose thread runs the
+            // message loop; X11 takes forms on one thread only. The SDK layer keeps the progress
+            // handler of the last command queue in a static, which the window gets back.
             var progress = typeof(Sdk).GetField("progressHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             object handler = progress.GetValue(null);
-            using (var form = new Form())
             try
             {
-                IntPtr handle = form.Handle;
-                // The program's own SDK object; the SDK layer keeps its camera list in a static.
-                var camera = Connect(form, Call(() => Get<Sdk>(ProgramFixture.Form, "CameraSet2")));
+                var camera = Connect(ProgramFixture.Form, Call(() => Get<Sdk>(ProgramFixture.Form, "CameraSet2")));
                 Assert.Contains("7D", camera.cameraModel.ModelName);
 
                 camera.cameraModel.propertyTv.NewStrValue = "1/250";
@@ -95,7 +86,6 @@ namespace Timelapse.Tests
             }
             finally
             {
-                Sdk.MainForm = owner;
                 progress.SetValue(null, handler);
             }
         }

@@ -95,6 +95,9 @@ namespace Timelapse.Tests
             Do(() => Invoke(ProgramFixture.Form, "BuildRecentProjectsMenu", null, EventArgs.Empty));
             Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "RecentProjectsMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text.EndsWith("Recent.gbteos")).PerformClick());
             Assert.True(Wait(() => Project().PathName == path));
+            // The other tests go on in a new project, as the program starts.
+            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "NewProjectMenu").PerformClick());
+            Assert.True(Wait(() => Project().PathName != path));
         }
     }
 }

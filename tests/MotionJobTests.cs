@@ -80,7 +80,7 @@ namespace Timelapse.Tests
                 int before = MasterAndHelpJobTests.ImageCount();
                 Click("clearLogButton");
                 Assert.True(Wait(() => MasterAndHelpJobTests.ImageCount() >= before + 4, 60), Log());
-                Click("browseButton");
+                TimelapseJobTests.Stop();
                 Assert.Equal(2, Count(log, "step"));
             }
             finally
@@ -202,7 +202,7 @@ namespace Timelapse.Tests
                 TimelapseJobTests.SetInterval(2);
                 Click("clearLogButton");
                 Assert.True(Wait(() => Count(log, "move") >= 3, 60), Log() + File.ReadAllText(log));
-                Click("browseButton");
+                TimelapseJobTests.Stop();
                 string[] moves = File.ReadAllLines(log).Where(l => l.StartsWith("move")).ToArray();
                 Assert.NotEqual(moves[1], moves[2]);
             }

@@ -61,7 +61,7 @@ namespace Timelapse.Tests
                 TimelapseJobTests.SetInterval(2);
                 Click("clearLogButton");
                 Assert.True(Wait(() => moco >= 2 && capture >= 1, 60), Log());
-                Click("browseButton");
+                TimelapseJobTests.Stop();
             }
             finally
             {

@@ -26,6 +26,14 @@ namespace Timelapse.Tests
             return Images().OrderBy(File.GetLastWriteTime).Last();
         }
 
+        /// <summary>Stops the timelapse and lets its last frame come in.</summary>
+        internal static void Stop()
+        {
+            Click("browseButton");
+            Assert.True(Wait(() => !Project().timelapseTimer.Running && Project().Mode == TordeVex.Project.ProjectMode.Edit));
+            System.Threading.Thread.Sleep(2000);
+        }
+
         internal static void SetInterval(int seconds)
         {
             Do(() =>
