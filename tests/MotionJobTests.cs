@@ -132,6 +132,13 @@ namespace Timelapse.Tests
                 Assert.True(Wait(() => Dolly().IsMX3Compatible && Count(log, "cmd ed") == 1, 20), File.ReadAllText(log));
                 Do(() => Get<NumericUpDown>(panel, "numericUpDownAxisSpeed").Value = 3);
                 Assert.True(Wait(() => Count(log, "cmd a1s3") == 1, 10), File.ReadAllText(log));
+                Do(() =>
+                {
+                    Invoke(Get<Button>(panel, "buttonSaveSettings"), "OnClick", EventArgs.Empty);
+                    Invoke(Get<Button>(panel, "buttonLoadSettings"), "OnClick", EventArgs.Empty);
+                });
+                // The settings saved with the project go to the unit.
+                Assert.True(Wait(() => File.ReadAllLines(log).Any(l => l.StartsWith("cmd s1") || l.StartsWith("cmd s0")), 10), File.ReadAllText(log));
 
                 CameraJobTests.Shoot("rampLinearRadio", 1);
                 MasterAndHelpJobTests.ChooseMode(Modes.Slave_MX3);
@@ -186,8 +193,15 @@ namespace Timelapse.Tests
                 Control page = Call(() => dialog.Controls.Find("buttonMoveLeft", true)[0].Parent);
                 Do(() => Invoke(page.Controls.Find("buttonMoveLeft", true)[0], "OnClick", EventArgs.Empty));
                 Assert.True(Wait(() => Count(log, "cmd po") == 1 && Count(log, "move") == 1, 10), File.ReadAllText(log));
-                Form lens = OpenModal(() => Invoke(dialog.Controls.Find("buttonChooseLens", true)[0], "OnClick", EventArgs.Empty), f => f is AutoRampUi.CineLensDialog);
-                Do(() => lens.Close());
+                foreach (string chooser in new[] { "buttonChooseLens", "buttonChooseStepper", "buttonChooseAuxStepper" })
+                {
+                    Form chosen = OpenModal(() => Invoke(dialog.Controls.Find(chooser, true)[0], "OnClick", EventArgs.Empty), f => f is AutoRampUi.CineLensDialog || f is AutoRampUi.StepperDialog || f is AutoRampUi.AuxStepperDialog);
+                    Do(() => chosen.Close());
+                    Assert.True(Wait(() => !chosen.Visible));
+                }
+                Form calibrate = OpenModal(() => Invoke(dialog.Controls.Find("buttonCalibrate", true)[0], "OnClick", EventArgs.Empty), f => f.Text == "Pan/Tilt Control");
+                Do(() => calibrate.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+                Assert.True(Wait(() => Count(log, "re") == 1, 10), File.ReadAllText(log));
                 DialogJobTests.Press(dialog, "buttonOK");
 
                 CameraJobTests.Shoot("rampLinearRadio", 1);
