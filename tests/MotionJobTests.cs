@@ -82,6 +82,13 @@ namespace Timelapse.Tests
                 Assert.True(Wait(() => MasterAndHelpJobTests.ImageCount() >= before + 4, 60), Log());
                 TimelapseJobTests.Stop();
                 Assert.Equal(2, Count(log, "step"));
+                // A USB relay board gets its on bytes, then its off bytes when the pulse ends.
+                Do(() =>
+                {
+                    Dolly().ControlMethod = PellaTo.DollyOptions.Method.USBRelay;
+                    Invoke(Get<UserControl>(ProgramFixture.Form, "dollyPanel").Controls.Find("buttonStepDolly", true)[0], "OnClick", EventArgs.Empty);
+                });
+                Assert.True(Wait(() => Count(log, "relay 1") == 1 && Count(log, "relay 0") == 1, 10), File.ReadAllText(log));
             }
             finally
             {
