@@ -11,11 +11,6 @@ namespace Timelapse.Tests
     // AutoRamp jobs: luminance ramping on the simulated camera, the plan, the settings and the interval panel.
     public class AutoRampJobTests
     {
-        static TordeVex.Project Project()
-        {
-            return Call(() => Get<TordeVex.Project>(ProgramFixture.Form, "project"));
-        }
-
         [Fact]
         public void RampingLengthensTheExposureAsTheSceneDarkens()
         {
@@ -79,7 +74,7 @@ namespace Timelapse.Tests
         public void PlanTabSetsTheScriptCurveAndMakesTheScript()
         {
             Do(() => Get<NumericUpDown>(ProgramFixture.Form, "timeoutNumeric").Value = 7.5m);
-            Assert.Equal(7.5, Project().Ramper.SceneEVDaylight);
+            Assert.Equal(7.5, TimelapseJobTests.Project().Ramper.SceneEVDaylight);
             Assert.Equal(7.5, AutoRamp.ExposureCurves.ShiftCurrent);
             Click("languageApplyButton");
             TimelapseTimeline tracker = Call(() => Get<TimelapseTimeline>(ProgramFixture.Form, "ProgramTracker"));
@@ -88,7 +83,7 @@ namespace Timelapse.Tests
             Do(() => Get<RadioButton>(ProgramFixture.Form, "germanRadio").Checked = true);
             Assert.Equal(TimelapseTimeline.GraphMode.INTERVAL, tracker.GraphData);
             Do(() => Get<CheckBox>(ProgramFixture.Form, "startMinimizedCheckBox").Checked = true);
-            Assert.True(Project().Ramper.AddRemoveNDFilters);
+            Assert.True(TimelapseJobTests.Project().Ramper.AddRemoveNDFilters);
             Click("hostSetButton");
             Assert.Equal((decimal)AutoRamp.ExposureCurves.ShiftBase, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "timeoutNumeric").Value));
             Do(() =>
@@ -105,7 +100,7 @@ namespace Timelapse.Tests
         {
             UserControl panel = Call(() => Get<UserControl>(ProgramFixture.Form, "rampSettings"));
             Do(() => ((CheckBox)panel.Controls.Find("checkBoxRampInterval", true)[0]).Checked = true);
-            TordeVex.RamperSettings ramper = Project().Ramper;
+            TordeVex.RamperSettings ramper = TimelapseJobTests.Project().Ramper;
             Assert.True(ramper.RampInterval);
             try
             {
@@ -117,17 +112,17 @@ namespace Timelapse.Tests
                         ramper.NightTimelapseInterval = 9;
                         ramper.RamperIntervalMaxSunAngle = sun.Max;
                         ramper.RamperIntervalMinSunAngle = sun.Min;
-                        Project().Program.CurrentState = TordeVex.ProgramSettings.State.Running;
+                        TimelapseJobTests.Project().Program.CurrentState = TordeVex.ProgramSettings.State.Running;
                         Invoke(ProgramFixture.Form, "OnScheduleTimerElapsed", null, EventArgs.Empty);
                     });
-                    Assert.Equal(sun.Interval, Project().timelapseTimer.NewIntervalMilliseconds);
+                    Assert.Equal(sun.Interval, TimelapseJobTests.Project().timelapseTimer.NewIntervalMilliseconds);
                 }
             }
             finally
             {
                 Do(() =>
                 {
-                    Project().Program.CurrentState = TordeVex.ProgramSettings.State.Idle;
+                    TimelapseJobTests.Project().Program.CurrentState = TordeVex.ProgramSettings.State.Idle;
                     ((CheckBox)panel.Controls.Find("checkBoxRampInterval", true)[0]).Checked = false;
                 });
             }

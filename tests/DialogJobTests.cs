@@ -12,11 +12,6 @@ namespace Timelapse.Tests
     // Tools > Options, Project > Project Settings and the Project menu.
     public class DialogJobTests
     {
-        static TordeVex.Project Project()
-        {
-            return Call(() => Get<TordeVex.Project>(ProgramFixture.Form, "project"));
-        }
-
         internal static Control Find(Form dialog, string name)
         {
             return Call(() => dialog.Controls.Find(name, true).First());
@@ -69,10 +64,10 @@ namespace Timelapse.Tests
             Form dialog = OpenMenu("logMenuItem", f => f.Text == "Project Settings");
             Do(() => ((NumericUpDown)Find(dialog, "numericUpDownEndStepCount")).Value = 77);
             Press(dialog, "buttonOK");
-            Assert.Equal(77, Project().Program.EndStepCount);
-            Assert.True(Project().changed);
+            Assert.Equal(77, TimelapseJobTests.Project().Program.EndStepCount);
+            Assert.True(TimelapseJobTests.Project().changed);
             Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "SaveProjectAsMenu").PerformClick());
-            Assert.False(Project().changed);
+            Assert.False(TimelapseJobTests.Project().changed);
             Assert.Equal(77, TordeVex.Project.Open(path).Program.EndStepCount);
         }
 
@@ -90,14 +85,14 @@ namespace Timelapse.Tests
             });
             Form prompt = OpenMenu("NewProjectMenu", f => f.GetType().Name.Contains("MessageBox"));
             Do(() => prompt.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "No").PerformClick());
-            Assert.True(Wait(() => Project().PathName != path));
+            Assert.True(Wait(() => TimelapseJobTests.Project().PathName != path));
 
             Do(() => Invoke(ProgramFixture.Form, "BuildRecentProjectsMenu", null, EventArgs.Empty));
             Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "RecentProjectsMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text.EndsWith("Recent.gbteos")).PerformClick());
-            Assert.True(Wait(() => Project().PathName == path));
+            Assert.True(Wait(() => TimelapseJobTests.Project().PathName == path));
             // The other tests go on in a new project, as the program starts.
             Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "NewProjectMenu").PerformClick());
-            Assert.True(Wait(() => Project().PathName != path));
+            Assert.True(Wait(() => TimelapseJobTests.Project().PathName != path));
         }
     }
 }

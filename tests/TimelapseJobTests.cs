@@ -11,7 +11,7 @@ namespace Timelapse.Tests
     // Timelapse jobs from the main window on the simulated camera.
     public class TimelapseJobTests
     {
-        static TordeVex.Project Project()
+        internal static TordeVex.Project Project()
         {
             return Call(() => Get<TordeVex.Project>(ProgramFixture.Form, "project"));
         }

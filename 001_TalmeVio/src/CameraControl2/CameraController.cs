@@ -1690,9 +1690,12 @@ namespace CameraControl2
             for (int i = 0; i < property.OptionNumbers.Count; i++)
             {
                 double number = (double)property.OptionNumbers[i];
-                if (number > 0 && Math.Abs(Math.Log(number / value)) < distance)
+                if (number <= 0)
+                    continue;
+                double stops = Math.Abs(Math.Log(number / value));
+                if (stops < distance)
                 {
-                    distance = Math.Abs(Math.Log(number / value));
+                    distance = stops;
                     nearest = (string)property.OptionNames[i];
                 }
             }

@@ -871,30 +871,39 @@ namespace AutoRamp
 			UpdateSettings();
 		}
 
+		/// <summary>
+		/// Moves the head to the next step of the plan, for the preview and for each frame of a
+		/// timelapse.
+		/// </summary>
+		public void MoveToNextStep()
+		{
+			// Advance step counter
+			if(prj.PanTiltSettings.StepNext<prj.PanTiltSettings.StepCount)
+				prj.PanTiltSettings.StepNext++;
+
+			// Advance current position and velocity
+			Position newPosition, newVelocity;
+			// Each tick starts from the commanded position, not the actual one, so the steps
+			// build on the planned path even if the head lags behind.
+			prj.PanTiltSettings.CurrentPosition = (Position)opts.panTiltOpts.PositionCurrentCommanded.Clone();
+			prj.PanTiltSettings.DynamicPanTilt(prj.PanTiltSettings.EndPosition
+				,prj.PanTiltSettings.CurrentPosition,prj.PanTiltSettings.CurrentVelocity
+				,prj.PanTiltSettings.StepNext,prj.PanTiltSettings.StepCount
+				,out newPosition,out newVelocity);
+
+			// Draw to camera
+			opts.panTiltOpts.MoveTo(newPosition);
+		
+			// Save slope and state for next step
+			prj.PanTiltSettings.CurrentPosition = (Position)newPosition.Clone();
+			prj.PanTiltSettings.CurrentVelocity = (Position)newVelocity.Clone();
+		}
+
 		private void timerDraw_Tick(object sender, System.EventArgs e)
 		{
 			if(opts.panTiltOpts.HasValidLimits() && prj.PanTiltSettings.Previewing)
 			{
-				// Advance step counter
-				if(prj.PanTiltSettings.StepNext<prj.PanTiltSettings.StepCount)
-					prj.PanTiltSettings.StepNext++;
-
-				// Advance current position and velocity
-				Position newPosition, newVelocity;
-				// Each tick starts from the commanded position, not the actual one, so the steps
-				// build on the planned path even if the head lags behind.
-				prj.PanTiltSettings.CurrentPosition = (Position)opts.panTiltOpts.PositionCurrentCommanded.Clone();
-				prj.PanTiltSettings.DynamicPanTilt(prj.PanTiltSettings.EndPosition
-					,prj.PanTiltSettings.CurrentPosition,prj.PanTiltSettings.CurrentVelocity
-					,prj.PanTiltSettings.StepNext,prj.PanTiltSettings.StepCount
-					,out newPosition,out newVelocity);
-
-				// Draw to camera
-				opts.panTiltOpts.MoveTo(newPosition);
-		
-				// Save slope and state for next step
-				prj.PanTiltSettings.CurrentPosition = (Position)newPosition.Clone();
-				prj.PanTiltSettings.CurrentVelocity = (Position)newVelocity.Clone();
+				MoveToNextStep();
 
 				// See if last step
 				if(prj.PanTiltSettings.StepNext>=prj.PanTiltSettings.StepCount)

@@ -1148,17 +1148,8 @@ namespace Timelapse.Ui
 				AppOptions.dollyOpts.Pulse();
 
 			// A pan/tilt head takes the next step of its move plan, as the plan's preview does.
-			PanTiltSettings plan = project.PanTiltSettings;
-			if(plan.Active == true && AppOptions.panTiltOpts.HasValidLimits() && plan.StepNext < plan.StepCount)
-			{
-				plan.StepNext++;
-				TalmeVio.Position next, velocity;
-				plan.CurrentPosition = (TalmeVio.Position)AppOptions.panTiltOpts.PositionCurrentCommanded.Clone();
-				plan.DynamicPanTilt(plan.EndPosition, plan.CurrentPosition, plan.CurrentVelocity, plan.StepNext, plan.StepCount, out next, out velocity);
-				AppOptions.panTiltOpts.MoveTo(next);
-				plan.CurrentPosition = (TalmeVio.Position)next.Clone();
-				plan.CurrentVelocity = (TalmeVio.Position)velocity.Clone();
-			}
+			if(project.PanTiltSettings.Active == true && AppOptions.panTiltOpts.HasValidLimits() && project.PanTiltSettings.StepNext < project.PanTiltSettings.StepCount)
+				luminanceSettings.MoveToNextStep();
 		   
 			if(project.MasterSettings.Master_PhidgetMoco == true && AppOptions.phidgetOpts.Enabled == true)
 						AppOptions.phidgetOpts.Pulse(AppOptions.phidgetOpts.MocoOutputs);
