@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Timelapse.Ui;
 using Xunit;
@@ -46,6 +47,50 @@ namespace Timelapse.Tests
         }
 
         [Fact]
+        public void TimelapseFollowsTheTevScript()
+        {
+            CameraJobTests.Shoot("rampLinearRadio", 1);
+            Camera camera = CameraJobTests.Selected().Device;
+            TimelapseTimeline tracker = Call(() => Get<TimelapseTimeline>(ProgramFixture.Form, "ProgramTracker"));
+            // The camera's exposure in stops; the luminance alone would lengthen it in this scene.
+            Func<double> exposure = () => Math.Log(camera.cameraModel.propertyTv.GetDoubleValue(), 2) - 2 * Math.Log(camera.cameraModel.propertyAv.GetDoubleValue(), 2) + Math.Log(camera.cameraModel.propertyISO.GetDoubleValue(), 2);
+            try
+            {
+                Do(() =>
+                {
+                    // A script whose TEV falls by two stops (Tv 0.04 s to 0.01 s at f/16, ISO 100) two seconds from now.
+                    tracker.ScriptFrames = new System.Collections.ArrayList();
+                    foreach (var step in new[] { new { Tv = 0.04, At = 0.5 }, new { Tv = 0.01, At = 2.0 } })
+                    {
+                        var frame = new TimelapseTimeline.TimelapseFrame(DateTime.Now.AddSeconds(step.At));
+                        frame.Info.Tv = step.Tv;
+                        frame.Info.Av = 16;
+                        frame.Info.ISO = 100;
+                        tracker.ScriptFrames.Add(frame);
+                    }
+                    MainForm.AppOptions.mainOpts.DontShowAutoRampWarning = true;
+                    MainForm.AppOptions.mainOpts.DontShowFollowPlanWarning = true;
+                    Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = true;
+                    Get<CheckBox>(ProgramFixture.Form, "followPlanCheckBox").Checked = true;
+                });
+                double before = Call(exposure);
+                TimelapseJobTests.SetInterval(2);
+                Click("clearLogButton");
+                Assert.True(Wait(() => exposure() <= before - 1.5, 60), before + " " + Log());
+            }
+            finally
+            {
+                TimelapseJobTests.Stop();
+                Do(() =>
+                {
+                    Get<CheckBox>(ProgramFixture.Form, "followPlanCheckBox").Checked = false;
+                    Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = false;
+                });
+                CameraJobTests.SetInEditor(0x406, "1/125");
+            }
+        }
+
+        [Fact]
         public void SettingsPanelAndWizardSetTheCamerasRamp()
         {
             Camera camera = CameraJobTests.Selected().Device;
@@ -80,6 +125,9 @@ namespace Timelapse.Tests
             TimelapseTimeline tracker = Call(() => Get<TimelapseTimeline>(ProgramFixture.Form, "ProgramTracker"));
             Assert.NotEmpty(tracker.ScriptFrames);
             Assert.Equal(tracker.AllFrames.Count, tracker.ScriptFrames.Count);
+            // The frame under the lowest sun has a higher TEV than the one under the highest.
+            var bySun = tracker.ScriptFrames.Cast<TimelapseTimeline.TimelapseFrame>().OrderBy(f => f.Info.SunElevationAngle).ToList();
+            Assert.True(bySun[0].Info.TEV > bySun[bySun.Count - 1].Info.TEV + 1, bySun[0] + " " + bySun[bySun.Count - 1]);
             Do(() => Get<RadioButton>(ProgramFixture.Form, "germanRadio").Checked = true);
             Assert.Equal(TimelapseTimeline.GraphMode.INTERVAL, tracker.GraphData);
             Do(() => Get<CheckBox>(ProgramFixture.Form, "startMinimizedCheckBox").Checked = true);

@@ -11,7 +11,8 @@ namespace Timelapse.Tests
         [Fact]
         public void ShutterSpeedNamesFormatAndParseAsSeconds()
         {
-            var names = new CameraController().GetEnumNames(typeof(EDSDK.EdsTv));
+            // The program's own SDK object: a new one would clear the window its downloads report to.
+            var names = ProgramFixture.Form.CameraSet2.GetEnumNames(typeof(EDSDK.EdsTv));
             Assert.Equal((int)EDSDK.EdsTv.T1_250, names["1/250"]);
             Assert.Equal((int)EDSDK.EdsTv.T30s, names["30\""]);
             Assert.Equal((int)EDSDK.EdsTv.T20s_1_2, names["20\"*"]);

@@ -76,6 +76,7 @@ namespace Timelapse.Tests
                 typeof(MainForm).GetField("logFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, imageLog);
                 Get<System.ComponentModel.BackgroundWorker>(form, "imageWorker").RunWorkerAsync();
             });
+            Assert.True(Wait(() => !Get<System.ComponentModel.BackgroundWorker>(ProgramFixture.Form, "imageWorker").IsBusy, 90), "the image log is still loading");
             Form done = OpenModal(() => { }, f => !(f is MainForm) && !(f is StatusMonitor.StatusSplashForm));
             string title = Call(() => done.Text);
             Do(() => done.Close());

@@ -1624,7 +1624,8 @@ namespace CameraControl2
 
         /// <summary>
         /// AutoRamp: the next frame's exposure moves from this image's luminance toward the target
-        /// luminance, by at most MaxStopsPerMinute. The exposure above the shortest Tv, the
+        /// luminance, by at most MaxStopsPerMinute, or, when it follows the TEV script, by the TEV
+        /// change that the program set for it (TEVChange). The exposure above the shortest Tv, the
         /// smallest aperture and the lowest ISO is spent in this order: Tv up to the Av shift Tv,
         /// Av, Tv up to the ISO shift Tv, ISO, then Tv; without a shift Av stays and ISO comes last.
         /// From the switch-to-bulb time on, frames are bulb exposures.
@@ -1639,7 +1640,7 @@ namespace CameraControl2
             double luminance = Math.Max(1.0, image.ExposureHistogram.MeanLuminance);
             double limit = ramp.MaxStopsPerMinute * (lastRampTime == DateTime.MinValue ? 1 : (DateTime.Now - lastRampTime).TotalMinutes);
             lastRampTime = DateTime.Now;
-            double stops = Math.Max(-limit, Math.Min(limit, Math.Log(ramp.MaxLum / luminance, 2)));
+            double stops = ramp.FollowPlan ? ramp.TEVChange : Math.Max(-limit, Math.Min(limit, Math.Log(ramp.MaxLum / luminance, 2)));
             ramp.PreviousLuminance = ramp.SceneLuminance;
             ramp.SceneLuminance = luminance;
             ramp.TEVChange = stops;

@@ -128,6 +128,8 @@ namespace Timelapse.Ui
 
 				if(e.Item != null)
 				{
+						if(ProgramTracker != null)
+								ProgramTracker.StepScript(camera);
 						ProgressCallback handler = new ProgressCallback(HandleExposureEvent);
 						object[] argsToHandler = new object[2];
 						argsToHandler[0] = camera;

@@ -12,18 +12,38 @@ namespace Timelapse.Ui
 		private const int MaximumPlanFrames = 20000;
 
 		/// <summary>
-		/// Plans the program's frames from its next start to its end: each frame's time, the sun's
-		/// elevation at the camera's location and the interval to the next frame, ramped by the
-		/// sun between the day and night intervals when the plan ramps the interval. With
-		/// padFrames one frame is added before the start and one after the end.
+		/// The camera's AutoRamp follows the TEV script, or stops following it; the script's TEV
+		/// now is where following starts.
 		/// </summary>
-		/// <summary>The camera's AutoRamp follows the plan's TEV script, or stops following it.</summary>
 		public void SetFollowPlan(global::CameraControl2.CameraController camera, bool follow)
 		{
 			this.cameraControl = camera;
 			camera.shutter.AutoRamper.FollowPlan = follow;
+			camera.shutter.AutoRamper.TEV = GetTevAt(DateTime.Now);
 		}
 
+		/// <summary>
+		/// For a camera that follows the TEV script: the exposure change of its next frame is the
+		/// script's TEV change since its last frame.
+		/// </summary>
+		public void StepScript(global::CameraControl2.CameraController camera)
+		{
+			TalmeVio.CameraShutter.AutoRamp ramp = camera.shutter.AutoRamper;
+			if (!ramp.FollowPlan || !this.HasScript)
+				return;
+			double tev = GetTevAt(DateTime.Now);
+			ramp.TEVChange = tev - ramp.TEV;
+			ramp.TEV = tev;
+		}
+
+		/// <summary>
+		/// Plans the program's frames from its next start to its end: each frame's time, the sun's
+		/// elevation at the camera's location and the interval to the next frame, ramped by the
+		/// sun between the day and night intervals when the plan ramps the interval. Each frame's
+		/// exposure (at f/16 and ISO 100) has the TEV of the scene EV, which goes with the sun from
+		/// the daylight EV to the night EV along the script curve of ExposureCurves. With
+		/// padFrames one frame is added before the start and one after the end.
+		/// </summary>
 		private void BuildFrames(PellaTo.Options options, Project project, ProgramSettings programSettings, RamperSettings ramperSettings, global::CameraControl2.CameraController camera, bool padFrames, out ArrayList frames)
 		{
 			frames = new ArrayList();
@@ -48,6 +68,10 @@ namespace Timelapse.Ui
 				frame.Info.ShutterReleaseTime = t;
 				frame.Info.SunElevationAngle = elevation;
 				frame.Info.IntervalSeconds = seconds;
+				frame.Info.SceneEV = AutoRamp.ExposureCurves.ApplyShiftCurve(AutoRamp.ExposureCurves.InterpolateBand(elevation, ramperSettings.SceneEVDaylight, ramperSettings.SceneEVNight, ramperSettings.RamperLuminanceMinSunAngle, ramperSettings.RamperLuminanceMaxSunAngle));
+				frame.Info.Av = 16;
+				frame.Info.ISO = 100;
+				frame.Info.Tv = 0.01 * Math.Pow(2, frame.Info.SceneEV);
 				frames.Add(frame);
 				t = t.AddSeconds(seconds);
 			}
