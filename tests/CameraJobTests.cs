@@ -35,10 +35,20 @@ namespace Timelapse.Tests
             Assert.True(Wait(() => (int)((CameraControl2.CameraProperty)Editor(item, id).Tag).IntValue == ((CameraControl.OptionProperty)Editor(item, id).Tag).OptionValues[value]), value);
         }
 
-        static int ImageCount()
+        internal static int ImageCount()
         {
             DisplayItem item = Selected();
             return Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory").GetImageCount(item.Device.A()));
+        }
+
+        /// <summary>
+        /// The count to compare later ones with. The history keeps the project's most recent
+        /// images only (100 by default), so one that is half full is cleared first.
+        /// </summary>
+        internal static int ImagesBefore()
+        {
+            if (ImageCount() > 50) Click("connectAllButton");
+            return ImageCount();
         }
 
         /// <summary>Chooses a shutter action, presses the shutter and waits for the images.</summary>
@@ -48,7 +58,7 @@ namespace Timelapse.Tests
             // Images of an earlier release may still be arriving.
             do
             {
-                before = ImageCount();
+                before = ImagesBefore();
                 System.Threading.Thread.Sleep(1500);
             } while (ImageCount() != before);
             Do(() => Get<RadioButton>(ProgramFixture.Form, actionRadio).Checked = true);
@@ -136,7 +146,7 @@ namespace Timelapse.Tests
         public void HalfAndFullPressTakeAShot()
         {
             SetInEditor(0x406, "1/125");
-            int before = ImageCount();
+            int before = ImagesBefore();
             Do(() => Invoke(ProgramFixture.Form, "OnSelectImageClick", null, EventArgs.Empty));
             Do(() => Invoke(ProgramFixture.Form, "OnImageMouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             Do(() => Invoke(ProgramFixture.Form, "OnImageMouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));

@@ -61,6 +61,8 @@ namespace Timelapse.Tests
         [Fact]
         public void ImageLogOfAnEarlierSessionRebuildsTheHistory()
         {
+            // Save Log Files saves the image log and begins a new one.
+            Click("timerMenuItem");
             for (int i = 0; i < 2; i++) CameraJobTests.Shoot("rampLinearRadio", 1);
             string imageLog = LogFile(Camera());
             Click("timerMenuItem");

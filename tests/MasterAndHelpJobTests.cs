@@ -11,11 +11,6 @@ namespace Timelapse.Tests
     // Master and slave shooting, the debug tabs and the Help menu.
     public class MasterAndHelpJobTests
     {
-        internal static int ImageCount()
-        {
-            return Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory").GetImageCount(Get<DisplayItem>(ProgramFixture.Form, "SelectedImage").Device.A()));
-        }
-
         /// <summary>Chooses a mode in the M/S dialog and ticks the boxes whose text names one of the words.</summary>
         internal static void ChooseMode(PellaTo.MasterOptions.MasterSlaveModes mode, params string[] ticked)
         {
@@ -39,9 +34,9 @@ namespace Timelapse.Tests
             using (var captured = new EventWaitHandle(false, EventResetMode.AutoReset, "GBTImageCapture"))
             {
                 ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Slave_Message);
-                int before = ImageCount();
+                int before = CameraJobTests.ImagesBefore();
                 capture.Set();
-                Assert.True(Wait(() => ImageCount() > before), Log());
+                Assert.True(Wait(() => CameraJobTests.ImageCount() > before), Log());
 
                 ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Autonomous, "message");
                 Thread.Sleep(1000);
@@ -61,9 +56,9 @@ namespace Timelapse.Tests
             Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text.Contains("IMG_")), Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text));
             Click("scriptLoadButton");
             Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text.StartsWith("Newest file IMG_")));
-            int before = ImageCount();
+            int before = CameraJobTests.ImagesBefore();
             Click("sunriseButton");
-            Assert.True(Wait(() => ImageCount() > before), Log());
+            Assert.True(Wait(() => CameraJobTests.ImageCount() > before), Log());
             Click("timerStartButton");
             Assert.True(Wait(() => MainForm.AppOptions.mainOpts.NumberImagesCopiedFromCamera > 0), Log());
         }

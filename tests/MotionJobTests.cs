@@ -77,9 +77,9 @@ namespace Timelapse.Tests
                     Get<TordeVex.Project>(ProgramFixture.Form, "project").Mx2DollySettings.StepCountLimit = Dolly().StepCount + 2;
                 });
                 TimelapseJobTests.SetInterval(2);
-                int before = MasterAndHelpJobTests.ImageCount();
+                int before = CameraJobTests.ImagesBefore();
                 Click("clearLogButton");
-                Assert.True(Wait(() => MasterAndHelpJobTests.ImageCount() >= before + 4, 60), Log());
+                Assert.True(Wait(() => CameraJobTests.ImageCount() >= before + 4, 60), Log());
                 TimelapseJobTests.Stop();
                 Assert.Equal(2, Count(log, "step"));
                 // A USB relay board gets its on bytes, then its off bytes when the pulse ends.
@@ -154,10 +154,10 @@ namespace Timelapse.Tests
                     TordeVex.ProgramSettings program = Get<TordeVex.Project>(ProgramFixture.Form, "project").Program;
                     program.StartCondition = TordeVex.ProgramSettings.RunWhen.Immediately;
                 });
-                int before = MasterAndHelpJobTests.ImageCount();
+                int before = CameraJobTests.ImagesBefore();
                 ProgramFixture.Form.BeginInvoke(new Action(() => Invoke(Get<Button>(ProgramFixture.Form, "planEditButton"), "OnClick", EventArgs.Empty)));
                 Assert.True(Wait(() => Count(log, "cmd r1") == 1, 30), Log() + File.ReadAllText(log));
-                Assert.True(Wait(() => MasterAndHelpJobTests.ImageCount() >= before + 2 && Count(log, "cmd w0") >= 2, 60), Log() + File.ReadAllText(log));
+                Assert.True(Wait(() => CameraJobTests.ImageCount() >= before + 2 && Count(log, "cmd w0") >= 2, 60), Log() + File.ReadAllText(log));
                 Click("planRemoveButton");
                 Assert.True(Wait(() => Count(log, "cmd r0") == 1, 30), Log() + File.ReadAllText(log));
             }
@@ -255,10 +255,10 @@ namespace Timelapse.Tests
                 CameraJobTests.Shoot("rampLinearRadio", 1);
                 MasterAndHelpJobTests.ChooseMode(Modes.Slave_TB3);
                 Do(() => Get<TordeVex.Project>(ProgramFixture.Form, "project").Program.StartCondition = TordeVex.ProgramSettings.RunWhen.Immediately);
-                int before = MasterAndHelpJobTests.ImageCount();
+                int before = CameraJobTests.ImagesBefore();
                 ProgramFixture.Form.BeginInvoke(new Action(() => Invoke(Get<Button>(ProgramFixture.Form, "planEditButton"), "OnClick", EventArgs.Empty)));
                 Assert.True(Wait(() => Count(log, "cmd o1") == 1, 30), Log() + File.ReadAllText(log));
-                Assert.True(Wait(() => MasterAndHelpJobTests.ImageCount() >= before + 2 && Count(log, "cmd w0") >= 2, 60), Log() + File.ReadAllText(log));
+                Assert.True(Wait(() => CameraJobTests.ImageCount() >= before + 2 && Count(log, "cmd w0") >= 2, 60), Log() + File.ReadAllText(log));
                 Click("planRemoveButton");
             }
             finally

@@ -80,12 +80,12 @@ namespace Timelapse.Tests
             try
             {
                 Do(() => Phidget().TriggerInputIndex = 2);
-                int before = MasterAndHelpJobTests.ImageCount();
+                int before = CameraJobTests.ImagesBefore();
                 Phidget().IfKit.inputs[3] = true;
                 System.Threading.Thread.Sleep(2000);
-                Assert.Equal(before, MasterAndHelpJobTests.ImageCount());
+                Assert.Equal(before, CameraJobTests.ImageCount());
                 Phidget().IfKit.inputs[2] = true;
-                Assert.True(Wait(() => MasterAndHelpJobTests.ImageCount() > before), Log());
+                Assert.True(Wait(() => CameraJobTests.ImageCount() > before), Log());
             }
             finally
             {
