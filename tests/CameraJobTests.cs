@@ -193,23 +193,27 @@ namespace Timelapse.Tests
         {
             DisplayItem item = Selected();
             Do(() => Get<RadioButton>(ProgramFixture.Form, "rampLinearRadio").Checked = true);
+            // Only what is logged from now on counts.
+            int mark = Call(() => Get<TextBox>(ProgramFixture.Form, "SessionLogBox").Text.Length);
+            Func<string, bool> logged = text => Log().IndexOf(text, mark) >= 0;
             try
             {
                 Environment.SetEnvironmentVariable("EDSDK_SIM_CARD_FULL", "1");
                 Click("testShotButton");
-                Assert.True(Wait(() => Log().Contains("->" + item.Device.GetName())), Log());
+                Assert.True(Wait(() => logged("->" + item.Device.GetName())), Log());
                 Environment.SetEnvironmentVariable("EDSDK_SIM_CARD_FULL", null);
 
                 Environment.SetEnvironmentVariable("EDSDK_SIM_SHUTDOWN", "1");
                 Click("testShotButton");
-                Assert.True(Wait(() => Log().Contains(item.Device.GetName() + " disconnected")), Log());
+                Assert.True(Wait(() => logged(item.Device.GetName() + " disconnected")), Log());
             }
             finally
             {
                 Environment.SetEnvironmentVariable("EDSDK_SIM_CARD_FULL", null);
                 Environment.SetEnvironmentVariable("EDSDK_SIM_SHUTDOWN", null);
             }
-            Assert.True(Wait(() => Get<DisplayItem>(ProgramFixture.Form, "SelectedImage") != null && Get<DisplayItem>(ProgramFixture.Form, "SelectedImage").Device.IsConnected()));
+            mark = Log().IndexOf(item.Device.GetName() + " disconnected", mark);
+            Assert.True(Wait(() => logged(item.Device.GetName() + " connected")), Log());
         }
     }
 }
