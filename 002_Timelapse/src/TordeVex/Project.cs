@@ -436,7 +436,7 @@ namespace TordeVex
                         // The interval is blended between the day and night values according to
                         // the sun's altitude at that moment, then scaled from seconds to
                         // milliseconds for AddMilliseconds.
-                        double interval = AutoRamp.ExposureCurves.InterpolateBand(sunAltitude, currentRamper.DayTimelapseInterval, currentRamper.NightTimelapseInterval, currentRamper.RamperIntervalMinSunAngle, currentRamper.RamperIntervalMaxSunAngle) * 1000;
+                        double interval = currentRamper.IntervalSecondsAt(sunAltitude) * 1000;
                         tempDateTime = tempDateTime.AddMilliseconds(interval);
                         numberOfRampings++;
                     }

@@ -317,6 +317,15 @@ namespace TordeVex
         }
 
         /// <summary>
+        /// The ramped interval in seconds at a sun elevation: the day interval above the maximum
+        /// sun angle, the night interval below the minimum, blended between them.
+        /// </summary>
+        public double IntervalSecondsAt(double sunElevation)
+        {
+            return global::AutoRamp.ExposureCurves.InterpolateBand(sunElevation, DayTimelapseInterval, NightTimelapseInterval, RamperIntervalMinSunAngle, RamperIntervalMaxSunAngle);
+        }
+
+        /// <summary>
         /// Maps a scene EV to a label. Higher values are darker, and each bound is exclusive. For
         /// example, 0.5 gives "Thin clouds", 4.5 gives "Twilight", and 12 gives "Dark night".
         /// </summary>

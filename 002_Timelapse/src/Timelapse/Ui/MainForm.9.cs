@@ -426,7 +426,7 @@ namespace Timelapse.Ui
             {
                 double azimuth, elevation;
                 AppOptions.camLocationOpts.CurrentLocation.A(DateTime.Now, out azimuth, out elevation);
-                ms = (long)(1000 * ExposureCurves.InterpolateBand(elevation, ramper.DayTimelapseInterval, ramper.NightTimelapseInterval, ramper.RamperIntervalMinSunAngle, ramper.RamperIntervalMaxSunAngle));
+                ms = (long)(1000 * ramper.IntervalSecondsAt(elevation));
             }
             else if (project.IntervalSettings.UseIntervalSchedule && project.IntervalSettings.EnableIntervalSchedule)
                 ms = project.IntervalSettings.IntervalMillisecondsAtTime(DateTime.Now);

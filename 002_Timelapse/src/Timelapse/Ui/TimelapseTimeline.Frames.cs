@@ -61,7 +61,7 @@ namespace Timelapse.Ui
 				location.A(t, out azimuth, out elevation);
 				double seconds = fixedInterval.TotalSeconds;
 				if (ramperSettings.RampInterval)
-					seconds = AutoRamp.ExposureCurves.InterpolateBand(elevation, ramperSettings.DayTimelapseInterval, ramperSettings.NightTimelapseInterval, ramperSettings.RamperIntervalMinSunAngle, ramperSettings.RamperIntervalMaxSunAngle);
+					seconds = ramperSettings.IntervalSecondsAt(elevation);
 				seconds = Math.Max(seconds, 0.1);
 				TimelapseFrame frame = new TimelapseFrame(t);
 				frame.Sequence = ++sequence;
