@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Timelapse.Ui;
 using Xunit;
@@ -125,9 +124,28 @@ namespace Timelapse.Tests
             TimelapseTimeline tracker = Call(() => Get<TimelapseTimeline>(ProgramFixture.Form, "ProgramTracker"));
             Assert.NotEmpty(tracker.ScriptFrames);
             Assert.Equal(tracker.AllFrames.Count, tracker.ScriptFrames.Count);
-            // The frame under the lowest sun has a higher TEV than the one under the highest.
-            var bySun = tracker.ScriptFrames.Cast<TimelapseTimeline.TimelapseFrame>().OrderBy(f => f.Info.SunElevationAngle).ToList();
-            Assert.True(bySun[0].Info.TEV > bySun[bySun.Count - 1].Info.TEV + 1, bySun[0] + " " + bySun[bySun.Count - 1]);
+            // A frame's TEV is the daylight scene EV with the sun above the luminance sun angles
+            // and the night one below them.
+            TordeVex.RamperSettings ramper = TimelapseJobTests.Project().Ramper;
+            double min = ramper.RamperLuminanceMinSunAngle, max = ramper.RamperLuminanceMaxSunAngle;
+            var tev = new double[2];
+            try
+            {
+                foreach (var sun in new[] { new { Min = -91.0, Max = -90.0, Night = 0 }, new { Min = 90.0, Max = 91.0, Night = 1 } })
+                {
+                    ramper.RamperLuminanceMinSunAngle = sun.Min;
+                    ramper.RamperLuminanceMaxSunAngle = sun.Max;
+                    object[] args = { MainForm.AppOptions, TimelapseJobTests.Project(), TimelapseJobTests.Project().Program, ramper, CameraJobTests.Selected().Device, false, null };
+                    Call(() => Invoke(tracker, "BuildFrames", args));
+                    tev[sun.Night] = ((TimelapseTimeline.TimelapseFrame)((System.Collections.ArrayList)args[6])[0]).Info.TEV;
+                }
+            }
+            finally
+            {
+                ramper.RamperLuminanceMinSunAngle = min;
+                ramper.RamperLuminanceMaxSunAngle = max;
+            }
+            Assert.True(tev[1] > tev[0] + 1, tev[0] + " " + tev[1]);
             Do(() => Get<RadioButton>(ProgramFixture.Form, "germanRadio").Checked = true);
             Assert.Equal(TimelapseTimeline.GraphMode.INTERVAL, tracker.GraphData);
             Do(() => Get<CheckBox>(ProgramFixture.Form, "startMinimizedCheckBox").Checked = true);

@@ -214,6 +214,9 @@ namespace Timelapse.Tests
             }
             mark = Log().IndexOf(item.Device.GetName() + " disconnected", mark);
             Assert.True(Wait(() => logged(item.Device.GetName() + " connected")), Log());
+            // The camera reads its settings again before the next test uses them.
+            var commands = Selected().Device.shutterController.commandQueue;
+            Assert.True(Wait(() => commands.normalQueue.Count == 0 && commands.priorityQueue.Count == 0));
         }
     }
 }

@@ -31,6 +31,9 @@ namespace Timelapse.Tests
         [Fact]
         public void LogsAreSavedAndTheHistoryIsBrowsedPlayedAndCleared()
         {
+            // From an empty history, so that no shot below finds it half full and clears it.
+            CameraJobTests.Selected();
+            Click("connectAllButton");
             for (int i = 0; i < 3; i++) CameraJobTests.Shoot("rampLinearRadio", 1);
             string camera = Camera();
             int count = Call(() => History().GetImageCount(camera));
