@@ -103,6 +103,7 @@ namespace Timelapse.Tests
             Assert.True(image.histogram.MeanLuminance > 40);
             Assert.Contains(Path.GetFileName(image.fullPathName), Call(() => Get<TextBox>(ProgramFixture.Form, "SessionLogBox").Text));
             Assert.StartsWith("Tv 1/125", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
+            Assert.StartsWith("Tv 1/125 Av f5.6", image.info);
         }
     
         [Fact]
@@ -140,6 +141,108 @@ namespace Timelapse.Tests
             SetInEditor(0x401, "Continuous");
             Shoot("rampAutoRadio", 2);
             SetInEditor(0x401, "Single Frame");
+        }
+
+        [Fact]
+        public void StopEndsAContinuousBurst()
+        {
+            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "rampStepNumeric").Value = 30);
+            SetInEditor(0x401, "Continuous");
+            try
+            {
+                Shoot("rampAutoRadio", 1);
+                Click("rampApplyButton");
+                Assert.False(Selected().Device.continuousRunning);
+                System.Threading.Thread.Sleep(2000);
+                int stopped = ImageCount();
+                System.Threading.Thread.Sleep(3000);
+                Assert.Equal(stopped, ImageCount());
+            }
+            finally
+            {
+                Do(() => Get<NumericUpDown>(ProgramFixture.Form, "rampStepNumeric").Value = 1);
+                SetInEditor(0x401, "Single Frame");
+            }
+        }
+
+        // A preview panel as the program paints it.
+        internal static System.Drawing.Color[] Painted(Control panel)
+        {
+            return Call(() =>
+            {
+                using (var bitmap = new System.Drawing.Bitmap(panel.Width, panel.Height))
+                using (var g = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    Invoke(panel, "OnPaint", new PaintEventArgs(g, panel.ClientRectangle));
+                    return Enumerable.Range(0, bitmap.Width * bitmap.Height).Select(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width)).ToArray();
+                }
+            });
+        }
+
+        static ArrayList Items()
+        {
+            return Call(() => Get<ArrayList>(ProgramFixture.Form, "ImageList"));
+        }
+
+        [Fact]
+        public void AnotherBodyIsConnectedOnceInPlaceOfTheFirst()
+        {
+            string first = Selected().Device.GetName();
+            foreach (string name in new[] { "Canon EOS 7D", first })
+            {
+                int mark = Call(() => Get<TextBox>(ProgramFixture.Form, "SessionLogBox").Text.Length);
+                Do(() =>
+                {
+                    ComboBox cameras = Get<ComboBox>(ProgramFixture.Form, "cameraComboBox");
+                    cameras.SelectedIndex = cameras.FindString(name);
+                });
+                Click("disconnectButton");
+                Assert.True(Wait(() => { DisplayItem item = Get<DisplayItem>(ProgramFixture.Form, "SelectedImage"); return item != null && item.Device.IsConnected() && item.Device.GetName() == name; }), Log());
+                System.Threading.Thread.Sleep(3000);
+                string logged = Log().Substring(mark);
+                Assert.Equal(1, Items().Count);
+                Assert.Equal(logged.IndexOf(name + " connected"), logged.LastIndexOf(name + " connected"));
+            }
+        }
+
+        [Fact]
+        public void TwoBodiesConnectShootTogetherAndShowInTheirOwnPanels()
+        {
+            DisplayItem first = Selected();
+            Form dialog = DialogJobTests.OpenMenu("logMenuItem", f => f.Text == "Project Settings");
+            Do(() => ((NumericUpDown)DialogJobTests.Find(dialog, "numericUpDownNumberOfCameras")).Value = 2);
+            DialogJobTests.Press(dialog, "buttonOK");
+            try
+            {
+                Assert.Equal(2, TimelapseJobTests.Project().Setup.NumberOfCameras);
+                Do(() => Invoke(ProgramFixture.Form, "ScanForCameras", true));
+                Assert.True(Wait(() => Items().Count == 2 && Items().Cast<DisplayItem>().All(i => i.Device.IsConnected())), Log());
+                var history = Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory"));
+                Func<DisplayItem, int> count = item => Call(() => history.GetImageCount(item.Device.A()));
+                var before = Items().Cast<DisplayItem>().ToDictionary(i => i, count);
+                Click("addCameraButton");
+                Assert.True(Wait(() => before.All(b => count(b.Key) == b.Value + 1), 60), Log());
+
+                // All cameras: each body's newest image in its own panel; Guides over the image.
+                Do(() => Get<CheckBox>(ProgramFixture.Form, "ExpandPanelToggle").Checked = true);
+                PreviewPanel[] panels = Call(() => Get<PanelGrid>(ProgramFixture.Form, "ExpandedPanel").Panels);
+                Assert.Contains(Painted(panels[1]), c => c.R + c.G + c.B > 0);
+                System.Drawing.Color[] plain = Painted(panels[0]);
+                Do(() => Get<CheckBox>(ProgramFixture.Form, "GuidesToggle").Checked = true);
+                Assert.NotEqual(plain, Painted(panels[0]));
+            }
+            finally
+            {
+                Do(() =>
+                {
+                    Get<CheckBox>(ProgramFixture.Form, "GuidesToggle").Checked = false;
+                    Get<CheckBox>(ProgramFixture.Form, "ExpandPanelToggle").Checked = false;
+                    TimelapseJobTests.Project().Setup.NumberOfCameras = 1;
+                    foreach (DisplayItem item in Items().Cast<DisplayItem>().Where(i => i != first).ToArray())
+                        Invoke(ProgramFixture.Form, "CloseCamera", item.Device);
+                });
+            }
+            Assert.True(Wait(() => Items().Count == 1 && Get<DisplayItem>(ProgramFixture.Form, "SelectedImage") == first));
         }
 
         [Fact]

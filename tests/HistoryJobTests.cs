@@ -51,6 +51,12 @@ namespace Timelapse.Tests
             Do(() => Get<RadioButton>(ProgramFixture.Form, "monoRadio").Checked = true);
             Assert.True(Wait(() => History().GetCurrentIndex(camera) > 0, 10));
             Do(() => Get<RadioButton>(ProgramFixture.Form, "colorRadio").Checked = true);
+            // Play showed the image at the history position; Graph shows the session graph in its place.
+            System.Drawing.Color[] picture = CameraJobTests.Painted(Call(() => Get<Control>(ProgramFixture.Form, "previewTimer")));
+            Assert.Contains(picture, c => c.R + c.G + c.B > 0);
+            Do(() => Get<CheckBox>(ProgramFixture.Form, "reconnectCheckBox").Checked = true);
+            Assert.NotEqual(picture, CameraJobTests.Painted(Call(() => Get<Control>(ProgramFixture.Form, "previewTimer"))));
+            Do(() => Get<CheckBox>(ProgramFixture.Form, "reconnectCheckBox").Checked = false);
             Do(() => Get<TrackBar>(ProgramFixture.Form, "brightnessTrackBar").Value = 999);
             Click("clippingButton");
             Assert.Equal(1, Call(() => History().GetImageCount(camera)));

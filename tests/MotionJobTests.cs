@@ -109,7 +109,8 @@ namespace Timelapse.Tests
                 CameraJobTests.Shoot("rampLinearRadio", 1);
                 Do(() =>
                 {
-                    MainForm.AppOptions.masterOpts.BulbController = PellaTo.MasterOptions.BulbControllers.MX;
+                    // Ticking EXT takes the one controller whose bulb control is on.
+                    MainForm.AppOptions.masterOpts.BulbController = PellaTo.MasterOptions.BulbControllers.Internal;
                     Get<CheckBox>(ProgramFixture.Form, "checkBoxUseExtBulbControl").Checked = true;
                     Get<NumericUpDown>(ProgramFixture.Form, "rampTargetNumeric").Value = 1;
                     Get<RadioButton>(ProgramFixture.Form, "rampOffRadio").Checked = true;
@@ -137,6 +138,7 @@ namespace Timelapse.Tests
                 var panel = Call(() => Get<MX3Controls.Mx3MasterPanel>(ProgramFixture.Form, "apiSettings"));
                 Do(() => Invoke(Get<Button>(panel, "buttonOpen"), "OnClick", EventArgs.Empty));
                 Assert.True(Wait(() => Dolly().IsMX3Compatible && Count(log, "cmd ed") == 1, 20), File.ReadAllText(log));
+                Assert.True(Call(() => Get<Button>(panel, "buttonReadMX3").Enabled));
                 Do(() => Get<NumericUpDown>(panel, "numericUpDownAxisSpeed").Value = 3);
                 Assert.True(Wait(() => Count(log, "cmd a1s3") == 1, 10), File.ReadAllText(log));
                 Do(() =>
@@ -221,9 +223,13 @@ namespace Timelapse.Tests
                     Get<CheckBox>(ProgramFixture.Form, "jpegSmallCheckBox").Checked = true;
                 });
                 TimelapseJobTests.SetInterval(2);
+                int moved = Count(log, "move"), before = CameraJobTests.ImagesBefore();
                 Click("clearLogButton");
-                Assert.True(Wait(() => Count(log, "move") >= 3, 60), Log() + File.ReadAllText(log));
+                Assert.True(Wait(() => Count(log, "move") >= moved + 2, 60), Log() + File.ReadAllText(log));
                 TimelapseJobTests.Stop();
+                // One step a frame; a frame that comes in after the stop takes none.
+                int frames = CameraJobTests.ImageCount() - before;
+                Assert.InRange(Count(log, "move") - moved, frames - 1, frames);
                 string[] moves = File.ReadAllLines(log).Where(l => l.StartsWith("move")).ToArray();
                 Assert.NotEqual(moves[1], moves[2]);
             }

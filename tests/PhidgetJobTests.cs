@@ -62,6 +62,8 @@ namespace Timelapse.Tests
                 Click("clearLogButton");
                 Assert.True(Wait(() => moco >= 2 && capture >= 1, 60), Log());
                 TimelapseJobTests.Stop();
+                // Both pulses of a frame end.
+                Assert.True(Wait(() => !Phidget().IfKit.outputs[0] && !Phidget().IfKit.outputs[1], 5));
             }
             finally
             {
@@ -72,24 +74,34 @@ namespace Timelapse.Tests
         }
 
         [Fact]
-        public void SlaveShootsWhenItsTriggerInputCloses()
+        public void SlaveShootsWhenItsTriggerInputIsClosedFromOutside()
         {
             CameraJobTests.Shoot("rampLinearRadio", 1);
+            string inputs = System.IO.Path.Combine(CaptureFolder, "PhidgetInputs.txt");
+            System.IO.Directory.CreateDirectory(CaptureFolder);
+            // The board reads the file named by PHIDGETS_SIM_INPUT_FILE from its next opening on.
+            Environment.SetEnvironmentVariable("PHIDGETS_SIM_INPUT_FILE", inputs);
+            Do(() => Phidget().Close());
             OpenBoard();
             MasterAndHelpJobTests.ChooseMode(Modes.Slave_Phidget);
             try
             {
                 Do(() => Phidget().TriggerInputIndex = 2);
                 int before = CameraJobTests.ImagesBefore();
-                Phidget().IfKit.inputs[3] = true;
+                System.IO.File.WriteAllText(inputs, "3");
                 System.Threading.Thread.Sleep(2000);
                 Assert.Equal(before, CameraJobTests.ImageCount());
-                Phidget().IfKit.inputs[2] = true;
+                System.IO.File.WriteAllText(inputs, "2 3");
                 Assert.True(Wait(() => CameraJobTests.ImageCount() > before), Log());
+                System.Threading.Thread.Sleep(2000);
+                Assert.Equal(before + 1, CameraJobTests.ImageCount());
             }
             finally
             {
-                Phidget().IfKit.inputs[2] = Phidget().IfKit.inputs[3] = false;
+                System.IO.File.WriteAllText(inputs, "");
+                Assert.True(Wait(() => !Phidget().IfKit.inputs[2] && !Phidget().IfKit.inputs[3], 5));
+                System.IO.File.Delete(inputs);
+                Environment.SetEnvironmentVariable("PHIDGETS_SIM_INPUT_FILE", null);
                 Do(() => Phidget().TriggerInputIndex = 0);
                 MasterAndHelpJobTests.ChooseMode(Modes.Autonomous);
             }

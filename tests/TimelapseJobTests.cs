@@ -79,10 +79,43 @@ namespace Timelapse.Tests
             });
             Click("planEditButton");
             Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Running, 30), Log());
+            // The status window shows the running program.
+            Assert.True(Wait(() => Application.OpenForms.OfType<StatusMonitor.StatusSplashForm>().Any(f => Get<Label>(f, "labelStatus").Text == "Project program running"
+                && Get<Label>(f, "labelProjectInfo").Text.Contains("Running")), 10), Log());
             Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Idle && Project().Mode == TordeVex.Project.ProjectMode.Edit, 60), Log() + " busy " + Project().timelapseTimer.BusyCount + " ticks " + Project().timelapseTimer.TickCallbackCount + " state " + Project().Program.CurrentState + " steps " + Project().Program.CompletedStepCount + " running " + Project().timelapseTimer.Running);
             Assert.True(Project().Program.CompletedStepCount >= 3, Log());
         }
     
+        [Fact]
+        public void ProjectsKeepTheirIntervalWhichTheFieldsShowAndTheTimerTakes()
+        {
+            string first = Path.Combine(CaptureFolder, "Interval1.gbteos"), second = Path.Combine(CaptureFolder, "Interval2.gbteos");
+            Directory.CreateDirectory(CaptureFolder);
+            Do(() => Project().changed = false);
+            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "NewProjectMenu").PerformClick());
+            // A new project shows its 6 s, and its timer has them.
+            Assert.Equal(6m, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value));
+            Assert.Equal(TimeSpan.FromSeconds(6), Project().timelapseTimer.IntervalTimeSpan);
+            Do(() =>
+            {
+                Get<NumericUpDown>(ProgramFixture.Form, "latitudeNumeric").Value = 2;
+                Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value = 12;
+                TordeVex.Project.Save(Project(), first, true);
+            });
+            SetInterval(3);
+            Do(() => { TordeVex.Project.Save(Project(), second, true); Project().changed = false; });
+            foreach (var saved in new[] { Tuple.Create(first, 2m, 12m, 132), Tuple.Create(second, 0m, 3m, 3) })
+            {
+                Do(() => Invoke(ProgramFixture.Form, "OpenProject", saved.Item1));
+                Assert.Equal(saved.Item2, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "latitudeNumeric").Value));
+                Assert.Equal(saved.Item3, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value));
+                Assert.Equal(TimeSpan.FromSeconds(saved.Item4), Project().timelapseTimer.IntervalTimeSpan);
+                Do(() => Project().changed = false);
+            }
+            // The other tests go on in a new project, as the program starts.
+            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "NewProjectMenu").PerformClick());
+        }
+
         [Fact]
         public void ResizeGivesTheWindowItsStandardSize()
         {

@@ -639,16 +639,27 @@ static void setupCamera(Camera *c, Object *camObject, const char *name, const ch
     camObject->camera = c;
 }
 
-static const EdsPropertyDesc *describe(uint32_t id, EdsPropertyDesc *d)
+/* The half-stop codes, those that the program's EdsTv and EdsAv name ..._1_2. A body whose
+   exposure steps (custom function 0x101) are 1/3 stop lists all codes but these; one set to 1/2
+   stop lists the whole stops and these. */
+static const uint32_t tvHalfCodes[] = {0x15,0x1D,0x23,0x45,0x4D,0x53,0x5B};
+static const uint32_t avHalfCodes[] = {0x0D,0x15,0x1D,0x25,0x2B,0x43};
+
+static const EdsPropertyDesc *describe(Camera *c, uint32_t id, EdsPropertyDesc *d)
 {
     size_t i;
+    Property *steps = findProperty(c->props, c->propCount, 0x09, 0x101);
+    int halfSteps = steps != NULL && steps->data[0] == 1;
     memset(d, 0, sizeof *d);
     d->access = 1;
 #define LIST(a) for (i = 0; i < COUNT(a) && i < 128; i++) d->values[d->count++] = (int32_t)(a)[i]
 #define TABLE(a) for (i = 0; i < COUNT(a) && i < 128; i++) d->values[d->count++] = (int32_t)(a)[i].code
+#define STEPPED(a, half) for (i = 0; i < COUNT(a) && i < 128; i++) \
+        if (inList(half, COUNT(half), (a)[i].code) ? halfSteps : !halfSteps || (a)[i].code % 8 == 0) \
+            d->values[d->count++] = (int32_t)(a)[i].code
     switch (id) {
-    case 0x406: d->values[d->count++] = 0x0C; TABLE(tvCodes); break;
-    case 0x405: TABLE(avCodes); break;
+    case 0x406: d->values[d->count++] = 0x0C; STEPPED(tvCodes, tvHalfCodes); break;
+    case 0x405: STEPPED(avCodes, avHalfCodes); break;
     case 0x402: TABLE(isoCodes); break;
     case 0x407: LIST(compCodes); break;
     case 0x100: LIST(qualityCodes); break;
@@ -739,7 +750,7 @@ uint32_t EdsSetPropertyEventHandler(void *ref, uint32_t event, PropertyEventHand
         int i;
         for (i = 0; i < c->propCount; i++) {
             if (c->props[i].param != 0) continue;
-            if (describe(c->props[i].id, &d)->count > 0) post(1, c, 0x102, c->props[i].id, 0, NULL, 200);
+            if (describe(c, c->props[i].id, &d)->count > 0) post(1, c, 0x102, c->props[i].id, 0, NULL, 200);
             post(1, c, 0x101, c->props[i].id, 0, NULL, 200);
         }
     }
@@ -906,13 +917,17 @@ uint32_t EdsSetPropertyData(void *ref, uint32_t id, int param, int size, const v
     else {
         if (p->type == T_UINT32 && size >= 4) {
             memcpy(&value, data, 4);
-            describe(id, &d);
+            describe(c, id, &d);
             if (d.count > 0 && !inList((const uint32_t *)d.values, d.count, value)) err = EDS_ERR_INVALID_PARAMETER;
         }
         if (err == EDS_ERR_OK) {
             setProperty(c, id, (uint32_t)param, p->type, data, p->type == T_STRING ? (uint32_t)strnlen((const char *)data, size) + 1 : (uint32_t)size);
             if (p->type == T_STRING) ((char *)findProperty(c->props, c->propCount, id, (uint32_t)param)->data)[strnlen((const char *)data, size)] = 0;
             post(1, c, 0x101, id, (uint32_t)param, NULL, 10);
+            if (id == 0x09 && param == 0x101) { /* the exposure steps change the Tv and Av lists */
+                post(1, c, 0x102, 0x406, 0, NULL, 10);
+                post(1, c, 0x102, 0x405, 0, NULL, 10);
+            }
             if (id == 0x508) {                  /* the zoom rectangle follows its position */
                 EdsPoint *at = (EdsPoint *)findProperty(c->props, c->propCount, 0x508, 0)->data;
                 EdsRect *zoom = (EdsRect *)findProperty(c->props, c->propCount, 0x541, 0)->data;
@@ -930,7 +945,7 @@ uint32_t EdsGetPropertyDesc(void *ref, uint32_t id, EdsPropertyDesc *desc)
 {
     if (ref == NULL || !isCamera(ref)) return EDS_ERR_INVALID_HANDLE;
     if (desc == NULL) return EDS_ERR_INVALID_POINTER;
-    describe(id, desc);
+    describe(cameraOf(ref), id, desc);
     return EDS_ERR_OK;
 }
 

@@ -1,6 +1,8 @@
 // Stand-in for the Phidgets 2.1 .NET library: one simulated InterfaceKit 8/8/8 board, always
 // attached once opened. Its outputs keep the state they are set to and raise OutputChange; an
-// input set through inputs[i] raises InputChange, as a switch on the real board would.
+// input set through inputs[i] raises InputChange, as a switch on the real board would. With
+// PHIDGETS_SIM_INPUT_FILE set, that file is read four times a second while the board is open: the
+// input numbers it holds are closed, the others open, so an input can be closed from outside.
 using System;
 using Phidgets.Events;
 
@@ -49,11 +51,40 @@ namespace Phidgets
                 throw new PhidgetException(string.Format("No InterfaceKit with serial number {0}", serial));
             Attached = true;
             if (Attach != null) Attach(this, new AttachEventArgs(this));
+            string path = Environment.GetEnvironmentVariable("PHIDGETS_SIM_INPUT_FILE");
+            if (!string.IsNullOrEmpty(path) && inputFilePoll == null)
+                inputFilePoll = new System.Threading.Timer(delegate { ReadInputFile(path); }, null, 0, 250);
+        }
+
+        private System.Threading.Timer inputFilePoll;
+
+        private void ReadInputFile(string path)
+        {
+            string text;
+            try { text = System.IO.File.ReadAllText(path); }
+            catch (System.IO.IOException) { return; }
+            bool[] closed = new bool[inputs.Count];
+            foreach (string word in text.Split(new[] { ' ', ',', '\n', '\r', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int index;
+                if (int.TryParse(word, out index) && index >= 0 && index < closed.Length) closed[index] = true;
+            }
+            try
+            {
+                for (int i = 0; i < closed.Length; i++)
+                    inputs[i] = closed[i];
+            }
+            catch (PhidgetException)
+            {
+                // closed meanwhile
+            }
         }
 
         public void close()
         {
             if (!Attached) return;
+            if (inputFilePoll != null) inputFilePoll.Dispose();
+            inputFilePoll = null;
             Attached = false;
             if (Detach != null) Detach(this, new DetachEventArgs(this));
         }

@@ -287,9 +287,9 @@ namespace PellaTo
                         {
                             try
                             {
-                                // The mask records which output to lower. For example, output 2
-                                // gives 1 << 2 = 4.
-                                myData = 1 << outputIndex;
+                                // The mask records which outputs to lower, those of a pulse still
+                                // pending included. For example, output 2 adds 1 << 2 = 4.
+                                myData |= 1 << outputIndex;
 
                                 ifKit.outputs[outputIndex] = true;
 
@@ -331,7 +331,6 @@ namespace PellaTo
                         {
                             try
                             {
-                                myData=0;
                                 // Only the first four outputs can be pulsed, and only those the
                                 // board has. With DigiOutNumber 2 and all four requested, the mask
                                 // is 0b0011. The outputs array must have at least four entries.
@@ -392,6 +391,7 @@ namespace PellaTo
                             ifKit.outputs[i] = false;
                     }
                 }
+                myData = 0;
             }
             catch
             {

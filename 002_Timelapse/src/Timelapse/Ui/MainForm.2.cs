@@ -308,6 +308,7 @@ namespace Timelapse.Ui
 			if (connect && (entry != null))
 			{
 				this.SetDebugStatusSafely(string.Format("Connecting {0}", entry.GetName()));
+				pendingConnection = entry;
 				cameraManager.ConnectCamera(CameraSet2, entry);
 			}
 		}

@@ -61,11 +61,11 @@ namespace Timelapse.Ui
 				info.fileName = image.FullPathName;
 				info.timeShutterReleaseSent = image.CaptureTime;
 				info.timeDownloadCompleted = image.ModifiedTime;
-				info.Tv = image.ShutterSpeed.DisplayString;
-				info.Av = image.Aperture.DisplayString;
-				info.ISO = image.Iso.DisplayString;
-				info.AEMode = image.ShootingMode.DisplayString;
-				info.WB = image.WhiteBalance.DisplayString;
+				info.Tv = image.ShutterSpeed.GetStrValue();
+				info.Av = image.Aperture.GetStrValue();
+				info.ISO = image.Iso.GetStrValue();
+				info.AEMode = image.ShootingMode.GetStrValue();
+				info.WB = image.WhiteBalance.GetStrValue();
 				info.TvValue = image.ShutterSpeed.GetDoubleValue();
 				info.AvValue = image.Aperture.GetDoubleValue();
 				info.ISOValue = image.Iso.GetDoubleValue();
@@ -82,6 +82,9 @@ namespace Timelapse.Ui
 
 				sessionHistory.AddImage(camera.A(), image.PreviewBitmap, image.ExposureHistogram, info,
 						project != null && project.Preview.SaveCopyOfNewestImage);
+				// The plan graph shows the session's frames beside the planned ones.
+				ProgramTracker.AddImageFrame(info);
+				LivePreview.Invalidate();
 				AppendLog(String.Format("{0} {1} {2}", camera.GetName(), Path.GetFileName(info.fileName), image.GetExposureSummary()));
 				if(project != null && project.MasterSettings.Master_Message)
 						SignalCapture();
@@ -93,8 +96,10 @@ namespace Timelapse.Ui
 						project.Program.CompletedStepCount++;
 						NotifyProgramImage(image);
 				}
-				// An MX3 or TB3 master waits for its slave's frame before it moves on.
-				if(project != null && image.Interleave <= 1 && (project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_MX3
+				// Once a frame of a running timelapse the motion devices take their step; an MX3 or TB3
+				// master waits for its slave's frame before it moves on.
+				if(project != null && image.Interleave <= 1 && (project.Mode != TordeVex.Project.ProjectMode.Edit
+						|| project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_MX3
 						|| project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_TB3))
 						ResumeWaitingDevices();
 				MainPreview.Invalidate();
@@ -595,7 +600,7 @@ namespace Timelapse.Ui
 						if(dhours > 24)
 								dhours = 24;
 
-						project.timelapseTimer.IntervalTimeSpan = new TimeSpan((int)0, (int)dhours, (int)dminutes, (int)dseconds, (int)remainder);
+						project.Capture.timelapseInterval = project.timelapseTimer.IntervalTimeSpan = new TimeSpan((int)0, (int)dhours, (int)dminutes, (int)dseconds, (int)remainder);
 						
 						UpdateTimerDisplay();
 
@@ -898,7 +903,6 @@ namespace Timelapse.Ui
 						BeginInvoke(new MethodInvoker(CheckProgramSchedule));
 				
 				RefreshNextStepText();
-				BeginInvoke(new MethodInvoker(ResumeWaitingDevices));
 
 				// Session and image logs are saved only when the time left before the next step
 				// exceeds SaveLogsWhenIdleSeconds, so saving fits in the idle gap.

@@ -507,14 +507,14 @@ namespace Timelapse.Ui
         private void OnLiveViewStarted()
         {
             SetDebugStatusSafely("Live view started");
-            InvalidatePreviews();
+            updateControl();
         }
 
         private void OnLiveViewStopped()
         {
             SetDebugStatusSafely("Live view stopped");
             LogPanelB.Invalidate();
-            InvalidatePreviews();
+            updateControl();
         }
 
         private void PaintLiveView(object sender, PaintEventArgs e)
@@ -866,7 +866,11 @@ namespace Timelapse.Ui
                 // longer holds it after that.
                 string projectPath = project.PathName;
                 SaveBeforeAction(true, true);
+                // The old cameras and the old queue end as they do on Exit: the queue releases the
+                // SDK, then its worker ends.
+                DisconnectIdleCameras();
                 cameraManager.TerminateSdk();
+                cameraManager.Dispose();
                 // Gives the camera API a second to finish shutting down before it is initialized
                 // again.
                 Thread.Sleep(1000);

@@ -989,6 +989,7 @@ namespace Timelapse.Ui {
     private void OnTabSelectedChanged(object sender, System.EventArgs e) {
       TabControl tabs = (TabControl)sender;
       TabPage page = tabs.SelectedTab;
+      this.ShowBodyProperties();
       try {
         CameraControl camera;
         SessionHistory.CameraImage image;

@@ -74,10 +74,15 @@ namespace Timelapse.Ui
             int maximumCameras = Math.Max(1, AppOptions.mainOpts.MaximumNumberOfCameras);
             ExpandedPanel = new PanelGrid(maximumCameras);
             ExpandedPanelB = new PanelGrid(maximumCameras);
+            foreach (PreviewPanel panel in ExpandedPanel.Panels)
+                panel.Paint += new PaintEventHandler(PaintPreviewImages);
+            foreach (PreviewPanel panel in ExpandedPanelB.Panels)
+                panel.Paint += new PaintEventHandler(PaintLiveView);
 
             MainPreview = NewPreview(LogPanel, new PaintEventHandler(PaintPreviewImages), 0);
             SecondaryPreview = NewPreview(LogPanelB, new PaintEventHandler(PaintLiveView), 0);
             previewTimer = NewPreview(colorPanel, new PaintEventHandler(PaintHistoryImage), 0);
+            reconnectCheckBox.CheckedChanged += delegate { previewTimer.Invalidate(); };
             logTimer = NewPreview(sharpnessPanel, new PaintEventHandler(PaintHistogram), 0);
             LivePreview = NewPreview(settingsTopPanel, new PaintEventHandler(PaintProgramGraph), 0);
             histogramPanel = NewPreview(settingsContentPanel, new PaintEventHandler(PaintImageCanvas), 0);
@@ -98,6 +103,8 @@ namespace Timelapse.Ui
             luminanceSettings = new global::AutoRamp.PanTiltSettingsPanel();
             scriptSettings = new global::MX3Controls.TB3MasterPanel();
             cameraList = new global::AutoRampUi.DebugPanel();
+            rampPlan.settingsListener = rampSettings;
+            rampPlan.EnableAutoRampHDR = AppOptions.autorampOpts.EnableAutoRampHDR;
             luminanceSettings.OwnerForm = this;
             apiSettings.parentForm = this;
             scriptSettings.ParentForm = this;
@@ -113,6 +120,7 @@ namespace Timelapse.Ui
             AppOptions.dollyOpts.OnMX3MasterStart = new DollyOptions.StringDelegate(StartMx3Master);
             AppOptions.dollyOpts.OnMX3MasterStop = new DollyOptions.StringDelegate(StopMx3Master);
             AppOptions.dollyOpts.OnMX3StatusChanged = new DollyOptions.StringDelegate(UpdateDollyTabsAsync);
+            AppOptions.dollyOpts.OnConnectionChanged = new DollyOptions.StringDelegate(apiSettings.RefreshUi);
             AppOptions.panTiltOpts.OnTB3MasterStart = new PanTiltOptions.MessageHandler(StartTb3Master);
             AppOptions.panTiltOpts.OnTB3MasterStop = new PanTiltOptions.MessageHandler(StopTb3Master);
             AppOptions.panTiltOpts.OnTB3StatusChanged = new PanTiltOptions.MessageHandler(UpdateDollyTabsAsync);
@@ -187,12 +195,14 @@ namespace Timelapse.Ui
                 CameraSet2 = new global::CameraSdk2.CameraController();
             CameraSdkVersion = CameraSet2.SdkVersion;
             CameraList.ShowWatermark = !productLicense.WasActivated();
+            // The handler is static and stays joined across group changes, so it is joined once.
+            CameraList.OnCameraAdded -= new global::Aperture.ShutdownHandler(OnCameraAdded);
             CameraList.OnCameraAdded += new global::Aperture.ShutdownHandler(OnCameraAdded);
             cameraManager = new global::CameraControl.CameraController(this, CameraSet2);
             cameraManager.cameraListHandler = new global::CameraControl.CameraController.CameraListHandler(PopulateCameraList);
             cameraManager.connectHandler = new global::CameraControl.CameraController.ConnectHandler(OnCameraConnected);
             cameraManager.disconnectHandler = new global::CameraControl.CameraController.DisconnectHandler(OnCameraDisconnected);
-            cameraManager.connectionErrorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraError);
+            cameraManager.connectionErrorHandler = new global::CameraControl.CameraController.ErrorHandler(OnConnectionError);
             cameraManager.errorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraError);
             cameraManager.messageErrorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraState);
             CameraList.SetProgressHandler(new global::CameraSdk.OpenHandler(OnDownloadProgress));
@@ -237,6 +247,13 @@ namespace Timelapse.Ui
         private bool CanScanForCameras()
         {
             return cameraManager != null && project != null && pendingConnection == null;
+        }
+
+        /// <summary>A connection that failed no longer holds back the scans.</summary>
+        private void OnConnectionError(CameraControl camera, string message, string detail, Exception exception)
+        {
+            pendingConnection = null;
+            LogCameraError(camera, message, detail, exception);
         }
 
         private CameraList.CameraInfo GetPendingConnection()
@@ -353,6 +370,14 @@ namespace Timelapse.Ui
                     foreach (UserControl editor in editors)
                         if (editor.Tag == property)
                             BindPropertyEditor(editor);
+            ShowBodyProperties();
+        }
+
+        /// <summary>The PropertiesDebug tab, while it is open: the selected camera's control and setup properties.</summary>
+        private void ShowBodyProperties()
+        {
+            if (SelectedImage == null || detailsTabControl.SelectedTab != detailsTab) return;
+            detailsTextBox.Text = SelectedImage.Device.BuildControlSummary() + Environment.NewLine + SelectedImage.Device.SetupPropertiesAsString();
         }
 
         private void AddPropertyEditors(CameraControl camera, ArrayList properties, ArrayList editors)

@@ -109,7 +109,23 @@ namespace Timelapse.Ui
         private void updateProjectControls()
         {
             if (project == null) return;
+            project.timelapseTimer.IntervalTimeSpan = project.Capture.timelapseInterval;
+            project.Setup.allowMultipleCameras = AppOptions.mainOpts.AllowMultipleCameras;
             UpdateTimerDisplay();
+            // The plan's fields show the project's ramper values; isTrialMode keeps their handlers still.
+            isTrialMode = true;
+            try
+            {
+                timeoutNumeric.Value = (decimal)project.Ramper.SceneEVDaylight;
+                retryNumeric.Value = (decimal)project.Ramper.SceneEVNight;
+                delayNumeric.Value = (decimal)project.Ramper.ScriptEVSpeed;
+                timerNumeric.Value = (decimal)project.Ramper.ScriptEVPeriod;
+                timerDelayNumeric.Value = (decimal)project.Ramper.ScriptEVCenter;
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+            }
+            isTrialMode = false;
             StatusWindowHost.Project = project;
             StatusWindowHost.CameraLocation = AppOptions.camLocationOpts.CurrentLocation;
             CameraShutter.exposureBracketSequence = project.Shutter.exposureBracketing;
@@ -218,6 +234,8 @@ namespace Timelapse.Ui
             CameraProfile.InitializeSaveTo = AppOptions.featureOpts.InitializeSaveTo;
             TordeVex.Project.MaxiumNumberOfConnections = AppOptions.mainOpts.MaximumNumberOfCameras;
             StatusWindowHost.CameraLocation = AppOptions.camLocationOpts.CurrentLocation;
+            if (rampPlan != null)
+                rampPlan.EnableAutoRampHDR = AppOptions.autorampOpts.EnableAutoRampHDR;
             if (dollyTab != null)
             {
                 ShowTab(controlTabs, dollyTab, AppOptions.featureOpts.ShowDollyControls);
@@ -368,6 +386,7 @@ namespace Timelapse.Ui
                 CameraControl camera = item.Device;
                 if (!camera.IsConnected()) continue;
                 camera.shutterController.ShutterButtonOff(camera);
+                camera.shutter.ReleaseStop(camera);
                 if (readSettings)
                     ReconnectCamera(camera);
             }
@@ -470,7 +489,7 @@ namespace Timelapse.Ui
             if (!AppOptions.mainOpts.DontShowLiveViewWarning)
                 ShowLiveViewWarning();
             CameraControl camera = SelectedImage.Device;
-            camera.shutter.LiveViewInterval = (uint)maxIsoNumeric.Value;
+            camera.liveView.Interval = camera.shutter.LiveViewInterval = (uint)maxIsoNumeric.Value;
             camera.StartLiveView();
         }
 
@@ -525,7 +544,7 @@ namespace Timelapse.Ui
         private void numericUpDownLiveViewInterval_ValueChanged(object sender, EventArgs e)
         {
             if (SelectedImage != null)
-                SelectedImage.Device.shutter.LiveViewInterval = (uint)maxIsoNumeric.Value;
+                SelectedImage.Device.liveView.Interval = SelectedImage.Device.shutter.LiveViewInterval = (uint)maxIsoNumeric.Value;
         }
 
         #endregion
@@ -549,6 +568,24 @@ namespace Timelapse.Ui
             if (SelectedImage == null || isTrialMode) return;
             CameraShutter shutter = SelectedImage.Device.shutter;
             bool external = checkBoxUseExtBulbControl.Checked;
+            if (external)
+            {
+                // One enabled controller is taken; with both enabled the user chooses one.
+                string message;
+                bool tooMuchSelected, notEnoughSelected;
+                MasterOptions.BulbControllers valid;
+                if (AppOptions.ValidateBulbSetup(out message, out tooMuchSelected, out notEnoughSelected, out valid))
+                    AppOptions.masterOpts.BulbController = valid;
+                else if (tooMuchSelected)
+                {
+                    MasterBulbControllerDialog dialog = new MasterBulbControllerDialog();
+                    dialog.BulbController = AppOptions.masterOpts.BulbController;
+                    dialog.ShowDialog(this);
+                    AppOptions.masterOpts.BulbController = dialog.BulbController;
+                }
+                else
+                    MessageBox.Show(message, executingAssembly.GetName().Name);
+            }
             MasterOptions.BulbControllers controller = AppOptions.masterOpts.BulbController;
             shutter.UseMX2BulbControl = external && controller == MasterOptions.BulbControllers.MX;
             shutter.UseTB3BulbControl = external && controller == MasterOptions.BulbControllers.TB3;
@@ -681,6 +718,8 @@ namespace Timelapse.Ui
             clearLogButton.Enabled = editing && (camera || (project != null && project.MasterSettings.MasterSlaveMode != MasterOptions.MasterSlaveModes.Autonomous));
             browseButton.Enabled = !editing;
             startButton.Enabled = camera;
+            // The live view controls: Stop, Manual Focus, Auto Focus and Record, while the camera's live view runs.
+            applyIsoButton.Enabled = driveGroupBox.Enabled = rampGroupBox.Enabled = mirrorLockCheckBox.Enabled = beepCheckBox.Enabled = camera && SelectedImage.Device.liveView.Running;
             if (SelectedImage != null)
             {
                 isTrialMode = true;
@@ -721,6 +760,7 @@ namespace Timelapse.Ui
         {
             UpdateCameraStatus();
             RefreshNextStepText();
+            StatusWindowHost.UpdateStatus();
             if (SelectedImage != null)
             {
                 UpdateDownloadStatus(SelectedImage.Device);
@@ -789,6 +829,21 @@ namespace Timelapse.Ui
             SessionHistory.CameraImage image = sessionHistory.GetNewestImage(item.Device.A());
             Image picture = image != null && image.bmPreview != null ? image.bmPreview : (Image)item.m_displayBitmap;
             DrawPicture(g, picture, panel, image != null ? item.Device.GetName() + "  " + image.info : item.Device.GetName(), selected);
+            if (AppOptions.mainOpts.ShowImageGuides && picture != null)
+                DrawGuides(g, picture, panel);
+        }
+
+        /// <summary>Guide lines at the thirds of the image, placed as DrawPicture places it.</summary>
+        private void DrawGuides(Graphics g, Image picture, PreviewPanel panel)
+        {
+            float scale = Math.Min((float)panel.Width / picture.Width, (float)panel.Height / picture.Height);
+            float width = picture.Width * scale, height = picture.Height * scale;
+            float left = (panel.Width - width) / 2, top = (panel.Height - height) / 2;
+            for (int i = 1; i < 3; i++)
+            {
+                g.DrawLine(Pens.White, left + width * i / 3, top, left + width * i / 3, top + height);
+                g.DrawLine(Pens.White, left, top + height * i / 3, left + width, top + height * i / 3);
+            }
         }
 
         /// <summary>Draws a camera's live view frame.</summary>
@@ -830,13 +885,17 @@ namespace Timelapse.Ui
         {
         }
 
-        /// <summary>The History tab: the camera's image at the history position.</summary>
+        /// <summary>The History tab: the camera's image at the history position, or the session graph while Graph is ticked.</summary>
         private void PaintHistoryImage(object sender, PaintEventArgs e)
         {
             e.Graphics.Clear(Color.Black);
             if (SelectedImage == null) return;
             string name = SelectedImage.Device.A();
-            sessionHistory.Draw(name, sessionHistory.GetCurrentIndex(name), e.Graphics, 0, 0, ((Control)sender).Width, ((Control)sender).Height);
+            SessionHistory.CameraImage image = sessionHistory.GetCurrentImage(name);
+            if (reconnectCheckBox.Checked)
+                sessionHistory.Draw(name, sessionHistory.GetCurrentIndex(name) + 1, e.Graphics, 0, 0, ((Control)sender).Width, ((Control)sender).Height);
+            else
+                DrawPicture(e.Graphics, image != null ? image.bmPreview : null, (PreviewPanel)sender, image != null ? image.info : "", false);
         }
 
         /// <summary>The live view histogram of the selected camera.</summary>
@@ -852,32 +911,10 @@ namespace Timelapse.Ui
         /// <summary>The program plan graph of the AutoRamp Plan tab.</summary>
         private void PaintProgramGraph(object sender, PaintEventArgs e)
         {
-            Graphics g = e.Graphics;
-            g.Clear(Color.Black);
+            e.Graphics.Clear(Color.Black);
             if (ProgramTracker == null) return;
-            ArrayList frames = ProgramTracker.HasScript ? ProgramTracker.ScriptFrames : ProgramTracker.AllFrames;
-            if (frames == null || frames.Count < 2) return;
             Control panel = (Control)sender;
-            double min = double.MaxValue, max = double.MinValue;
-            foreach (TimelapseTimeline.TimelapseFrame frame in frames)
-            {
-                double v = GraphValue(frame);
-                min = Math.Min(min, v);
-                max = Math.Max(max, v);
-            }
-            if (max <= min) max = min + 1;
-            DateTime first = ((TimelapseTimeline.TimelapseFrame)frames[0]).Timestamp;
-            double span = Math.Max(1, (((TimelapseTimeline.TimelapseFrame)frames[frames.Count - 1]).Timestamp - first).TotalSeconds);
-            PointF[] points = new PointF[frames.Count];
-            for (int i = 0; i < frames.Count; i++)
-            {
-                TimelapseTimeline.TimelapseFrame frame = (TimelapseTimeline.TimelapseFrame)frames[i];
-                points[i] = new PointF((float)((frame.Timestamp - first).TotalSeconds / span * (panel.Width - 1)),
-                    (float)((1 - (GraphValue(frame) - min) / (max - min)) * (panel.Height - 1)));
-            }
-            g.DrawLines(Pens.Orange, points);
-            float marker = (float)(ProgramTracker.GetTimeFraction() * (panel.Width - 1));
-            g.DrawLine(Pens.White, marker, 0, marker, panel.Height);
+            ProgramTracker.DrawGraph(e.Graphics, panel.Width, panel.Height, GraphValue);
         }
 
         private double GraphValue(TimelapseTimeline.TimelapseFrame frame)

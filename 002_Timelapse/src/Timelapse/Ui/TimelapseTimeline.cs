@@ -271,7 +271,7 @@ namespace Timelapse.Ui
         }
 
 
-		private TimelapseFrame AddImageFrame(ValsaRo.SessionHistory.ImageInfo info)
+		public TimelapseFrame AddImageFrame(ValsaRo.SessionHistory.ImageInfo info)
 		{
             AutoRamp.ExposureRecord oImageConditions = new AutoRamp.ExposureRecord(info);
             TimelapseFrame t = new TimelapseFrame(oImageConditions.ShutterReleaseTime);
@@ -489,15 +489,62 @@ namespace Timelapse.Ui
 			g.DrawLines(pen, steps);
 		}
 
+		/// <summary>
+		/// Draws one value of the planned frames (the script, or else the program's frames) and of
+		/// the actual image frames as step lines over the plan's time, and the time marker, which
+		/// can be dragged. Image frames are placed by their time of day, so a log of another day
+		/// compares with the plan.
+		/// </summary>
+		public void DrawGraph(Graphics g, int width, int height, Func<TimelapseFrame, double> value)
+		{
+			ArrayList planned = this.HasScript ? this.ScriptFrames : this.AllFrames;
+			if (planned == null || planned.Count < 2) return;
+			this.graphBounds = new Rectangle(LeftMargin, TopMargin, width - LeftMargin - RightMargin, height - TopMargin - BottomMargin);
+			double min = double.MaxValue, max = double.MinValue;
+			foreach (ArrayList frames in new ArrayList[] { planned, this.ImageFrames })
+				foreach (TimelapseFrame frame in frames)
+				{
+					min = Math.Min(min, value(frame));
+					max = Math.Max(max, value(frame));
+				}
+			if (max <= min) max = min + 1;
+			DateTime first = ((TimelapseFrame)planned[0]).Timestamp;
+			double span = Math.Max(1, (((TimelapseFrame)planned[planned.Count - 1]).Timestamp - first).TotalSeconds);
+			foreach (ArrayList frames in new ArrayList[] { planned, this.ImageFrames })
+			{
+				if (frames.Count == 0) continue;
+				Point[] points = new Point[frames.Count];
+				for (int i = 0; i < frames.Count; i++)
+				{
+					TimelapseFrame frame = (TimelapseFrame)frames[i];
+					DateTime moment = frame.Timestamp;
+					if (frames == this.ImageFrames)
+					{
+						moment = first.Date.Add(moment.TimeOfDay);
+						if (moment < first) moment = moment.AddDays(1);
+					}
+					points[i].X = this.graphBounds.X + (int)((moment - first).TotalSeconds / span * this.graphBounds.Width);
+					points[i].Y = this.graphBounds.Y + (int)((1 - (value(frame) - min) / (max - min)) * this.graphBounds.Height);
+				}
+				DrawStepLine(g, points, frames == planned ? this.palette.OrangePen : this.palette.LimePen);
+			}
+			int marker = this.graphBounds.X + (int)(this.timeFraction * this.graphBounds.Width);
+			this.markerBounds = new Rectangle(marker - 5, this.graphBounds.Bottom - 12, 10, 12);
+			g.DrawLine(this.palette.WhitePen, marker, this.graphBounds.Y, marker, this.graphBounds.Bottom);
+			GraphicsState state = g.Save();
+			g.TranslateTransform(marker, this.graphBounds.Bottom - 12);
+			g.FillPath(this.palette.WhiteBrush, this.markerPath);
+			g.Restore(state);
+		}
+
 		public void DrawFrameLabels(Graphics g, int left, int top, int width, int height)
 		{
 			g.Clear(Color.Black);
 
 			ArrayList		frames;
 
-			// An empty script falls back to ScriptFrames, which is empty, so only the program
-			// frames are listed when a script exists.
-			if (!this.HasScript)
+			// The script's frames once a script is made, else the program's frames.
+			if (this.HasScript)
 			{
 				frames	= this.ScriptFrames;
 			}
