@@ -18,12 +18,17 @@ namespace Timelapse.Tests
             Directory.CreateDirectory(CaptureFolder);
             File.WriteAllText(scene, "12");
             Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE_FILE", scene);
+            // Av stays as it is: only the shutter speed ramps.
+            CameraJobTests.SetInEditor(0x405, "f5.6");
             CameraJobTests.Shoot("rampLinearRadio", 1);
             Camera camera = CameraJobTests.Selected().Device;
+            CheckBox adjustAv = Call(() => (CheckBox)Get<UserControl>(ProgramFixture.Form, "rampPlan").Controls.Find("checkBoxUseAvReciprocity", true)[0]);
+            bool adjusted = Call(() => adjustAv.Checked);
             try
             {
                 Do(() =>
                 {
+                    adjustAv.Checked = false;
                     MainForm.AppOptions.mainOpts.DontShowAutoRampWarning = true;
                     Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = true;
                 });
@@ -33,13 +38,16 @@ namespace Timelapse.Tests
                 // The first frames bring the luminance to the target at this brightness.
                 Assert.True(Wait(() => camera.shutter.AutoRamper.SceneLuminance > 0 && Math.Abs(camera.shutter.AutoRamper.TEVChange) < 0.3, 90), Log());
                 double day = Call(() => camera.cameraModel.propertyTv.GetDoubleValue());
-                File.WriteAllText(scene, "9");
-                Assert.True(Wait(() => camera.cameraModel.propertyTv.GetDoubleValue() >= day * 4, 90), day + " " + Log());
+                File.WriteAllText(scene, "8");
+                Assert.True(Wait(() => camera.cameraModel.propertyTv.GetDoubleValue() >= day * 8, 90), day + " " + Log());
+                // It goes on past 1/10 s, a half-stop code on a body set to 1/2 stop.
+                File.WriteAllText(scene, "5");
+                Assert.True(Wait(() => camera.cameraModel.propertyTv.GetDoubleValue() >= day * 32, 120), day + " " + Log());
             }
             finally
             {
                 TimelapseJobTests.Stop();
-                Do(() => Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = false);
+                Do(() => { Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = false; adjustAv.Checked = adjusted; });
                 Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE_FILE", null);
                 CameraJobTests.SetInEditor(0x406, "1/125");
             }
@@ -99,6 +107,7 @@ namespace Timelapse.Tests
                 UserControl panel = Call(() => Get<UserControl>(ProgramFixture.Form, "rampPlan"));
                 Do(() => ((NumericUpDown)panel.Controls.Find("numericUpDownMaximumLuminance", true)[0]).Value = 100);
                 Assert.Equal(100, camera.shutter.AutoRamper.MaxLum);
+                Do(() => TimelapseJobTests.Project().Ramper.DayAv = 7.1);
                 Form wizard = OpenModal(() => Invoke(panel.Controls.Find("buttonWizard", true)[0], "OnClick", EventArgs.Empty), f => f is AutoRamp.AutoRampWizard);
                 Do(() =>
                 {
@@ -107,6 +116,8 @@ namespace Timelapse.Tests
                 });
                 Assert.True(Wait(() => !wizard.Visible));
                 Assert.Equal(2, camera.shutter.AutoRamper.MinimumBulbTime);
+                // The interval panel shows the project's Av values again.
+                Assert.Equal((decimal)TimelapseJobTests.Project().Ramper.DayAv, Call(() => ((NumericUpDown)Get<UserControl>(ProgramFixture.Form, "rampSettings").Controls.Find("numericUpDownDayAv", true)[0]).Value));
             }
             finally
             {
@@ -120,8 +131,17 @@ namespace Timelapse.Tests
             Do(() => Get<NumericUpDown>(ProgramFixture.Form, "timeoutNumeric").Value = 7.5m);
             Assert.Equal(7.5, TimelapseJobTests.Project().Ramper.SceneEVDaylight);
             Assert.Equal(7.5, AutoRamp.ExposureCurves.ShiftCurrent);
-            Click("languageApplyButton");
             TimelapseTimeline tracker = Call(() => Get<TimelapseTimeline>(ProgramFixture.Form, "ProgramTracker"));
+            // Before Make Script, Planned Events lists the plan.
+            Do(() => tracker.ScriptFrames = new System.Collections.ArrayList());
+            Assert.Contains(CameraJobTests.Painted(Call(() => Get<Control>(ProgramFixture.Form, "histogramPanel"))), c => c.R + c.G + c.B > 0);
+            // The session's frames join the graph as they come in, drawn beside the planned ones.
+            int actual = Call(() => tracker.ImageFrames.Count);
+            CameraJobTests.Shoot("rampLinearRadio", 1);
+            Assert.Equal(actual + 1, Call(() => tracker.ImageFrames.Count));
+            Do(() => { for (int i = 1; i < 4; i += 2) tracker.ImageFrames.Add(((TimelapseTimeline.TimelapseFrame)tracker.AllFrames[tracker.AllFrames.Count * i / 4]).Clone()); });
+            Assert.Contains(CameraJobTests.Painted(Call(() => Get<Control>(ProgramFixture.Form, "LivePreview"))), c => c.ToArgb() == System.Drawing.Color.Lime.ToArgb());
+            Click("languageApplyButton");
             Assert.NotEmpty(tracker.ScriptFrames);
             Assert.Equal(tracker.AllFrames.Count, tracker.ScriptFrames.Count);
             // A frame's TEV is the daylight scene EV with the sun above the luminance sun angles

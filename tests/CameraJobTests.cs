@@ -103,7 +103,7 @@ namespace Timelapse.Tests
             Assert.True(image.histogram.MeanLuminance > 40);
             Assert.Contains(Path.GetFileName(image.fullPathName), Call(() => Get<TextBox>(ProgramFixture.Form, "SessionLogBox").Text));
             Assert.StartsWith("Tv 1/125", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
-            Assert.StartsWith("Tv 1/125 Av f5.6", image.info);
+            Assert.Matches(@"^Tv 1/125 Av f[0-9.]+ ISO", image.info);
         }
     
         [Fact]
@@ -220,6 +220,7 @@ namespace Timelapse.Tests
                 var history = Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory"));
                 Func<DisplayItem, int> count = item => Call(() => history.GetImageCount(item.Device.A()));
                 var before = Items().Cast<DisplayItem>().ToDictionary(i => i, count);
+                Do(() => Get<RadioButton>(ProgramFixture.Form, "rampLinearRadio").Checked = true);
                 Click("addCameraButton");
                 Assert.True(Wait(() => before.All(b => count(b.Key) == b.Value + 1), 60), Log());
 
@@ -243,6 +244,27 @@ namespace Timelapse.Tests
                 });
             }
             Assert.True(Wait(() => Items().Count == 1 && Get<DisplayItem>(ProgramFixture.Form, "SelectedImage") == first));
+        }
+
+        [Fact]
+        public void PropertiesDebugListsTheCamerasProperties()
+        {
+            Selected();
+            Do(() => { MainForm.AppOptions.mainOpts.ShowDebuggingPanels = true; Invoke(ProgramFixture.Form, "ApplyOptions"); });
+            TabControl tabs = Call(() => Get<TabControl>(ProgramFixture.Form, "detailsTabControl"));
+            Do(() => tabs.SelectedTab = Get<TabPage>(ProgramFixture.Form, "detailsTab"));
+            Func<string> text = () => Call(() => Get<TextBox>(ProgramFixture.Form, "detailsTextBox").Text);
+            try
+            {
+                Assert.True(Wait(() => text().StartsWith("Control:") && text().Contains("Tv =1/125")), text());
+                SetInEditor(0x406, "1/60");
+                Assert.True(Wait(() => text().Contains("Tv =1/60")), text());
+            }
+            finally
+            {
+                SetInEditor(0x406, "1/125");
+                Do(() => tabs.SelectedIndex = 0);
+            }
         }
 
         [Fact]

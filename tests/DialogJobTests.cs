@@ -36,7 +36,13 @@ namespace Timelapse.Tests
             CheckBox dolly = (CheckBox)Find(dialog, "checkBoxShowMX2Controls");
             Form note = OpenModal(() => dolly.Checked = true, f => f.Text == "GBT Dolly Options");
             Do(() => note.Close());
+            // AutoRamp HDR, off in the options, becomes usable in the AutoRamp panel.
+            Func<bool> hdr = () => Call(() => Get<UserControl>(ProgramFixture.Form, "rampPlan").Controls.Find("checkBoxUseHDR", true)[0].Enabled);
+            Assert.False(hdr());
+            Do(() => ((CheckBox)Find(dialog, "checkBoxEnableAutoRampHDR")).Checked = true);
             Press(dialog, "buttonOK");
+            Assert.True(hdr());
+            Do(() => { MainForm.AppOptions.autorampOpts.EnableAutoRampHDR = false; Invoke(ProgramFixture.Form, "ApplyOptions"); });
             Assert.True(MainForm.AppOptions.featureOpts.ShowDollyControls);
             Assert.True(Call(() => Get<TabControl>(ProgramFixture.Form, "controlTabs").TabPages.Contains(Get<TabPage>(ProgramFixture.Form, "dollyTab"))));
 

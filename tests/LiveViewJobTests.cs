@@ -38,7 +38,11 @@ namespace Timelapse.Tests
         {
             DisplayItem item = Start();
             Assert.NotEqual(Color.Black, Call(() => { using (Bitmap b = new Bitmap(100, 60)) { Get<PreviewPanel>(ProgramFixture.Form, "OverlayPreview").DrawToBitmap(b, new Rectangle(0, 0, 100, 60)); return Color.FromArgb(b.GetPixel(0, 0).ToArgb()); } }));
+            // Stop, Manual Focus, Auto Focus and Record work while live view runs.
+            string[] controls = { "applyIsoButton", "driveGroupBox", "rampGroupBox", "mirrorLockCheckBox", "beepCheckBox" };
+            Assert.True(Call(() => controls.All(c => Get<Control>(ProgramFixture.Form, c).Enabled)));
             Stop(item);
+            Assert.True(Wait(() => controls.All(c => !Get<Control>(ProgramFixture.Form, c).Enabled)));
         }
 
         [Fact]
@@ -75,6 +79,10 @@ namespace Timelapse.Tests
             Do(() => Get<NumericUpDown>(ProgramFixture.Form, "maxIsoNumeric").Value = 200);
             DisplayItem item = Start();
             Assert.Equal(200u, item.Device.shutter.LiveViewInterval);
+            // About five frames a second.
+            uint frames = item.Device.liveView.TickCallbackCount;
+            System.Threading.Thread.Sleep(2000);
+            Assert.InRange(item.Device.liveView.TickCallbackCount - frames, 6u, 12u);
             Func<int> saved = () => Directory.Exists(CaptureFolder) ? Directory.GetFiles(CaptureFolder, "*", SearchOption.AllDirectories).Count(f => f.EndsWith(".jpg", StringComparison.Ordinal)) : 0;
             int before = saved();
             Do(() => Get<CheckBox>(ProgramFixture.Form, "beepCheckBox").Checked = true);

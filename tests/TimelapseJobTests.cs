@@ -87,7 +87,7 @@ namespace Timelapse.Tests
         }
     
         [Fact]
-        public void ProjectsKeepTheirIntervalWhichTheFieldsShowAndTheTimerTakes()
+        public void ProjectsKeepTheirIntervalAndPlanWhichTheFieldsShow()
         {
             string first = Path.Combine(CaptureFolder, "Interval1.gbteos"), second = Path.Combine(CaptureFolder, "Interval2.gbteos");
             Directory.CreateDirectory(CaptureFolder);
@@ -100,6 +100,7 @@ namespace Timelapse.Tests
             {
                 Get<NumericUpDown>(ProgramFixture.Form, "latitudeNumeric").Value = 2;
                 Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value = 12;
+                Project().Ramper.SceneEVNight = 21;
                 TordeVex.Project.Save(Project(), first, true);
             });
             SetInterval(3);
@@ -110,6 +111,8 @@ namespace Timelapse.Tests
                 Assert.Equal(saved.Item2, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "latitudeNumeric").Value));
                 Assert.Equal(saved.Item3, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value));
                 Assert.Equal(TimeSpan.FromSeconds(saved.Item4), Project().timelapseTimer.IntervalTimeSpan);
+                // The plan's Night field shows the project's night EV.
+                Assert.Equal((decimal)Project().Ramper.SceneEVNight, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "retryNumeric").Value));
                 Do(() => Project().changed = false);
             }
             // The other tests go on in a new project, as the program starts.

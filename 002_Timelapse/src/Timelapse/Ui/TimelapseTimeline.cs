@@ -492,41 +492,35 @@ namespace Timelapse.Ui
 		/// <summary>
 		/// Draws one value of the planned frames (the script, or else the program's frames) and of
 		/// the actual image frames as step lines over the plan's time, and the time marker, which
-		/// can be dragged. Image frames are placed by their time of day, so a log of another day
-		/// compares with the plan.
+		/// can be dragged.
 		/// </summary>
 		public void DrawGraph(Graphics g, int width, int height, Func<TimelapseFrame, double> value)
 		{
 			ArrayList planned = this.HasScript ? this.ScriptFrames : this.AllFrames;
 			if (planned == null || planned.Count < 2) return;
 			this.graphBounds = new Rectangle(LeftMargin, TopMargin, width - LeftMargin - RightMargin, height - TopMargin - BottomMargin);
+			// A value that is not a number, such as the TEV of an image without a shutter speed, is
+			// left out.
 			double min = double.MaxValue, max = double.MinValue;
 			foreach (ArrayList frames in new ArrayList[] { planned, this.ImageFrames })
 				foreach (TimelapseFrame frame in frames)
-				{
-					min = Math.Min(min, value(frame));
-					max = Math.Max(max, value(frame));
-				}
+					if (!double.IsNaN(value(frame)) && !double.IsInfinity(value(frame)))
+					{
+						min = Math.Min(min, value(frame));
+						max = Math.Max(max, value(frame));
+					}
 			if (max <= min) max = min + 1;
 			DateTime first = ((TimelapseFrame)planned[0]).Timestamp;
 			double span = Math.Max(1, (((TimelapseFrame)planned[planned.Count - 1]).Timestamp - first).TotalSeconds);
 			foreach (ArrayList frames in new ArrayList[] { planned, this.ImageFrames })
 			{
-				if (frames.Count == 0) continue;
-				Point[] points = new Point[frames.Count];
-				for (int i = 0; i < frames.Count; i++)
-				{
-					TimelapseFrame frame = (TimelapseFrame)frames[i];
-					DateTime moment = frame.Timestamp;
-					if (frames == this.ImageFrames)
-					{
-						moment = first.Date.Add(moment.TimeOfDay);
-						if (moment < first) moment = moment.AddDays(1);
-					}
-					points[i].X = this.graphBounds.X + (int)((moment - first).TotalSeconds / span * this.graphBounds.Width);
-					points[i].Y = this.graphBounds.Y + (int)((1 - (value(frame) - min) / (max - min)) * this.graphBounds.Height);
-				}
-				DrawStepLine(g, points, frames == planned ? this.palette.OrangePen : this.palette.LimePen);
+				ArrayList points = new ArrayList();
+				foreach (TimelapseFrame frame in frames)
+					if (!double.IsNaN(value(frame)) && !double.IsInfinity(value(frame)))
+						points.Add(new Point(this.graphBounds.X + (int)((frame.Timestamp - first).TotalSeconds / span * this.graphBounds.Width),
+							this.graphBounds.Y + (int)((1 - (value(frame) - min) / (max - min)) * this.graphBounds.Height)));
+				if (points.Count > 0)
+					DrawStepLine(g, (Point[])points.ToArray(typeof(Point)), frames == planned ? this.palette.OrangePen : this.palette.LimePen);
 			}
 			int marker = this.graphBounds.X + (int)(this.timeFraction * this.graphBounds.Width);
 			this.markerBounds = new Rectangle(marker - 5, this.graphBounds.Bottom - 12, 10, 12);
