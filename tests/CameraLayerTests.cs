@@ -64,9 +64,11 @@ namespace Timelapse.Tests
             // handler of the last command queue in a static, which the window gets back.
             var progress = typeof(Sdk).GetField("progressHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             object handler = progress.GetValue(null);
+            Sdk sdk = Call(() => Get<Sdk>(ProgramFixture.Form, "CameraSet2"));
+            Camera camera = null;
             try
             {
-                var camera = Connect(ProgramFixture.Form, Call(() => Get<Sdk>(ProgramFixture.Form, "CameraSet2")));
+                camera = Connect(ProgramFixture.Form, sdk);
                 Assert.Contains("7D", camera.cameraModel.ModelName);
 
                 camera.cameraModel.propertyTv.NewStrValue = "1/250";
@@ -86,6 +88,12 @@ namespace Timelapse.Tests
             }
             finally
             {
+                // The body's session ends, so that the program can connect it.
+                if (camera != null)
+                {
+                    camera.Disconnect();
+                    sdk.ReleaseDevice(camera);
+                }
                 progress.SetValue(null, handler);
             }
         }

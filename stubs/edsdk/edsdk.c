@@ -46,6 +46,7 @@ typedef uint32_t EdsSize_t;
 #define EDS_ERR_INVALID_INDEX 0x63
 #define EDS_ERR_DEVICE_BUSY 0x81
 #define EDS_ERR_DEVICE_MEMORY_FULL 0x84
+#define EDS_ERR_COMM_PORT_IS_IN_USE 0xC0
 #define EDS_ERR_SESSION_NOT_OPEN 0x2003
 #define EDS_ERR_OBJECT_NOTREADY 0xA102
 
@@ -824,7 +825,10 @@ uint32_t EdsOpenSession(void *ref)
     Camera *c = cameraOf(ref);
     if (c == NULL || !isCamera(ref)) return EDS_ERR_INVALID_HANDLE;
     pthread_mutex_lock(&lock);
-    c->sessionOpen++;                           /* each opener closes its own session */
+    /* A body in a session is in use: a second opener, such as the camera list's look at its
+       serial number, is refused and lists it as not available. */
+    if (c->sessionOpen) { pthread_mutex_unlock(&lock); return EDS_ERR_COMM_PORT_IS_IN_USE; }
+    c->sessionOpen = 1;
     pthread_mutex_unlock(&lock);
     return EDS_ERR_OK;
 }
@@ -834,7 +838,7 @@ uint32_t EdsCloseSession(void *ref)
     Camera *c = cameraOf(ref);
     if (c == NULL || !isCamera(ref)) return EDS_ERR_INVALID_HANDLE;
     pthread_mutex_lock(&lock);
-    if (c->sessionOpen > 0) c->sessionOpen--;
+    c->sessionOpen = 0;
     pthread_mutex_unlock(&lock);
     return EDS_ERR_OK;
 }
