@@ -117,7 +117,8 @@ namespace Timelapse.Tests
                 Assert.True(Wait(() => !wizard.Visible));
                 Assert.Equal(2, camera.shutter.AutoRamper.MinimumBulbTime);
                 // The interval panel shows the project's Av values again.
-                Assert.Equal((decimal)TimelapseJobTests.Project().Ramper.DayAv, Call(() => ((NumericUpDown)Get<UserControl>(ProgramFixture.Form, "rampSettings").Controls.Find("numericUpDownDayAv", true)[0]).Value));
+                // The panel is refreshed once the wizard's ShowDialog has returned.
+                Assert.True(Wait(() => (decimal)TimelapseJobTests.Project().Ramper.DayAv == ((NumericUpDown)Get<UserControl>(ProgramFixture.Form, "rampSettings").Controls.Find("numericUpDownDayAv", true)[0]).Value, 5));
             }
             finally
             {

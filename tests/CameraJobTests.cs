@@ -214,7 +214,7 @@ namespace Timelapse.Tests
             DialogJobTests.Press(dialog, "buttonOK");
             try
             {
-                Assert.Equal(2, TimelapseJobTests.Project().Setup.NumberOfCameras);
+                Assert.True(Wait(() => Get<TordeVex.Project>(ProgramFixture.Form, "project").Setup.NumberOfCameras == 2, 5));
                 Do(() => Invoke(ProgramFixture.Form, "ScanForCameras", true));
                 Assert.True(Wait(() => Items().Count == 2 && Items().Cast<DisplayItem>().All(i => i.Device.IsConnected())), Log());
                 var history = Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory"));

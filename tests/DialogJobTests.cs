@@ -37,11 +37,11 @@ namespace Timelapse.Tests
             Form note = OpenModal(() => dolly.Checked = true, f => f.Text == "GBT Dolly Options");
             Do(() => note.Close());
             // AutoRamp HDR, off in the options, becomes usable in the AutoRamp panel.
-            Func<bool> hdr = () => Call(() => Get<UserControl>(ProgramFixture.Form, "rampPlan").Controls.Find("checkBoxUseHDR", true)[0].Enabled);
-            Assert.False(hdr());
+            Func<bool> hdr = () => Get<UserControl>(ProgramFixture.Form, "rampPlan").Controls.Find("checkBoxUseHDR", true)[0].Enabled;
+            Assert.False(Call(hdr));
             Do(() => ((CheckBox)Find(dialog, "checkBoxEnableAutoRampHDR")).Checked = true);
             Press(dialog, "buttonOK");
-            Assert.True(hdr());
+            Assert.True(Wait(hdr, 5));
             Do(() => { MainForm.AppOptions.autorampOpts.EnableAutoRampHDR = false; Invoke(ProgramFixture.Form, "ApplyOptions"); });
             Assert.True(MainForm.AppOptions.featureOpts.ShowDollyControls);
             Assert.True(Call(() => Get<TabControl>(ProgramFixture.Form, "controlTabs").TabPages.Contains(Get<TabPage>(ProgramFixture.Form, "dollyTab"))));
