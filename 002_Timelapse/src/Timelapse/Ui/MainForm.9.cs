@@ -833,17 +833,23 @@ namespace Timelapse.Ui
                 DrawGuides(g, picture, panel);
         }
 
-        /// <summary>Guide lines at the thirds of the image, placed as DrawPicture places it.</summary>
+        /// <summary>Guide lines at the thirds of the image, where DrawPicture places it.</summary>
         private void DrawGuides(Graphics g, Image picture, PreviewPanel panel)
         {
-            float scale = Math.Min((float)panel.Width / picture.Width, (float)panel.Height / picture.Height);
-            float width = picture.Width * scale, height = picture.Height * scale;
-            float left = (panel.Width - width) / 2, top = (panel.Height - height) / 2;
+            Rectangle shown = PictureBounds(picture, panel);
             for (int i = 1; i < 3; i++)
             {
-                g.DrawLine(Pens.White, left + width * i / 3, top, left + width * i / 3, top + height);
-                g.DrawLine(Pens.White, left, top + height * i / 3, left + width, top + height * i / 3);
+                g.DrawLine(Pens.White, shown.Left + shown.Width * i / 3, shown.Top, shown.Left + shown.Width * i / 3, shown.Bottom);
+                g.DrawLine(Pens.White, shown.Left, shown.Top + shown.Height * i / 3, shown.Right, shown.Top + shown.Height * i / 3);
             }
+        }
+
+        /// <summary>The picture scaled to fit the panel, centred in it.</summary>
+        private static Rectangle PictureBounds(Image picture, PreviewPanel panel)
+        {
+            float scale = Math.Min((float)panel.Width / picture.Width, (float)panel.Height / picture.Height);
+            int width = (int)(picture.Width * scale), height = (int)(picture.Height * scale);
+            return new Rectangle((panel.Width - width) / 2, (panel.Height - height) / 2, width, height);
         }
 
         /// <summary>Draws a camera's live view frame.</summary>
@@ -869,11 +875,7 @@ namespace Timelapse.Ui
         private void DrawPicture(Graphics g, Image picture, PreviewPanel panel, string caption, bool selected)
         {
             if (picture != null)
-            {
-                float scale = Math.Min((float)panel.Width / picture.Width, (float)panel.Height / picture.Height);
-                int width = (int)(picture.Width * scale), height = (int)(picture.Height * scale);
-                g.DrawImage(picture, (panel.Width - width) / 2, (panel.Height - height) / 2, width, height);
-            }
+                g.DrawImage(picture, PictureBounds(picture, panel));
             else
                 DrawLargeCenteredText(panel, "No image", g, Color.Gray);
             g.DrawString(caption, Font, Brushes.White, 4, 4);
@@ -891,11 +893,13 @@ namespace Timelapse.Ui
             e.Graphics.Clear(Color.Black);
             if (SelectedImage == null) return;
             string name = SelectedImage.Device.A();
-            SessionHistory.CameraImage image = sessionHistory.GetCurrentImage(name);
             if (reconnectCheckBox.Checked)
+            {
                 sessionHistory.Draw(name, sessionHistory.GetCurrentIndex(name) + 1, e.Graphics, 0, 0, ((Control)sender).Width, ((Control)sender).Height);
-            else
-                DrawPicture(e.Graphics, image != null ? image.bmPreview : null, (PreviewPanel)sender, image != null ? image.info : "", false);
+                return;
+            }
+            SessionHistory.CameraImage image = sessionHistory.GetCurrentImage(name);
+            DrawPicture(e.Graphics, image != null ? image.bmPreview : null, (PreviewPanel)sender, image != null ? image.info : "", false);
         }
 
         /// <summary>The live view histogram of the selected camera.</summary>
