@@ -314,6 +314,26 @@ namespace Timelapse.Tests
         }
 
         [Fact]
+        public void GroupChangeReleasesTheOldSdk()
+        {
+            Selected();
+            // Released, an SDK drops its camera-added handler, and the next one joins its own.
+            var added = typeof(CameraSdk2.CameraController).GetField("cameraAddedHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            // A group change reopens the project from its file.
+            Directory.CreateDirectory(CaptureFolder);
+            Do(() => Invoke(ProgramFixture.Form, "saveProject", Path.Combine(CaptureFolder, "Group.gbteos")));
+            foreach (int group in new[] { 3, 1 })
+            {
+                object handler = added.GetValue(null);
+                Form groups = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "viewMenuItem").PerformClick(), f => f is GroupsForm);
+                Do(() => { ((GroupsForm)groups).ApiGroup = group; groups.AcceptButton.PerformClick(); });
+                Assert.True(Wait(() => (ProgramFixture.Form.CameraSet2 is CameraSdk.EdsdkApi) == (group == 3), 60), Log());
+                Selected();
+                Assert.NotSame(handler, added.GetValue(null));
+            }
+        }
+
+        [Fact]
         public void CardFullAndShutdownReachTheLog()
         {
             DisplayItem item = Selected();

@@ -866,11 +866,11 @@ namespace Timelapse.Ui
                 // longer holds it after that.
                 string projectPath = project.PathName;
                 SaveBeforeAction(true, true);
-                // The old cameras and the old queue end as they do on Exit: the queue releases the
-                // SDK, then its worker ends.
+                // The old cameras and the old queue end as they do on Exit: the queue ends its
+                // worker first, then the old SDK is released, which closes what is open.
                 DisconnectIdleCameras();
-                cameraManager.TerminateSdk();
                 cameraManager.Dispose();
+                CameraSet2.ReleaseSdk();
                 // Gives the camera API a second to finish shutting down before it is initialized
                 // again.
                 Thread.Sleep(1000);
