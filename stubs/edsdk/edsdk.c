@@ -8,7 +8,10 @@
  * variable EDSDK_SIM_SCENE_FILE names, read at every shot, else EDSDK_SIM_SCENE_EV, else 12.
  * EDSDK_SIM_CAMERAS (1 or 2, default 2) sets how many bodies are attached. Read at every shot:
  * with EDSDK_SIM_CARD_FULL set the card takes no more images (a capture error), and with
- * EDSDK_SIM_SHUTDOWN set the body switches itself off after the shot.
+ * EDSDK_SIM_SHUTDOWN set the body switches itself off after the shot. The shutter cable: while
+ * the library is initialized it looks for the file that EDSDK_SIM_CABLE_FILE names; a unit on the
+ * cable (stubs/serial/motion_sim.py, on an external bulb) writes the milliseconds the cable is
+ * closed into it, and the first body in a session takes a bulb exposure of that length.
  *
  * The image files are 24-bit BMP files (any name), followed by a block of the image's own
  * properties, so that image references read Tv, Av, ISO and the rest from the file. Events
@@ -691,6 +694,37 @@ static int isCamera(void *ref)
     return 0;
 }
 
+/* The shutter cable: a file with the milliseconds it is closed, taken once. */
+static int cableThreadRunning;
+
+static void *watchCable(void *arg)
+{
+    for (;;) {
+        const char *path = getenv("EDSDK_SIM_CABLE_FILE");
+        Camera *c = NULL;
+        FILE *f;
+        int ms = 0, i;
+        usleep(50000);
+        pthread_mutex_lock(&lock);
+        if (!eventThreadRunning) { cableThreadRunning = 0; pthread_mutex_unlock(&lock); break; }
+        for (i = 0; i < cameraCount && c == NULL; i++) if (cameras[i].sessionOpen) c = &cameras[i];
+        if (c != NULL && path && *path && (f = fopen(path, "r")) != NULL) {
+            if (fscanf(f, "%d", &ms) != 1) ms = 0;
+            fclose(f);
+            if (ms > 0) unlink(path);
+        }
+        pthread_mutex_unlock(&lock);
+        if (ms > 0) {
+            struct timespec closed = { ms / 1000, (ms % 1000) * 1000000L };
+            nanosleep(&closed, NULL);
+            pthread_mutex_lock(&lock);
+            if (c->sessionOpen) capture(c, ms / 1000.0, 1);
+            pthread_mutex_unlock(&lock);
+        }
+    }
+    return NULL;
+}
+
 /* ---------------------------------------------------------------- the API */
 
 uint32_t EdsInitializeSDK(void)
@@ -715,6 +749,11 @@ uint32_t EdsInitializeSDK(void)
         eventThreadRunning = 1;
         pthread_create(&eventThread, NULL, deliverEvents, NULL);
         pthread_detach(eventThread);
+    }
+    if (!cableThreadRunning) {
+        pthread_t t;
+        cableThreadRunning = 1;
+        if (pthread_create(&t, NULL, watchCable, NULL) == 0) pthread_detach(t);
     }
     pthread_mutex_unlock(&lock);
     return EDS_ERR_OK;

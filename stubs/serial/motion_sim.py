@@ -8,8 +8,10 @@ pseudo terminal the program opens as its COM port:
 Commands are words separated by spaces: a token with a value sets it ("cx10", "a1s2.5",
 "pp-200"), a token alone asks for it and is answered "token *value" on a line ending in "\\n".
 "v" gives the version, "ed" ends a query, "a" moves the head to its commanded position,
-"b<ms>" is an external bulb exposure answered "b<ms> *OK=true lag=<ms>" when it ends. The MX2's
-step byte 'T' and the USB relay's FF 01 01 / FF 01 00 are counted. As a master (m1) that runs
+"b<ms>" is an external bulb exposure answered "b<ms> *OK=true lag=<ms>" when it ends; it closes
+the shutter cable for <ms>, by writing them to the file that EDSDK_SIM_CABLE_FILE names, which the
+simulated camera (stubs/edsdk) reads. The MX2's step byte 'T' and the USB relay's FF 01 01 /
+FF 01 00 are counted. As a master (m1) that runs
 (r1 on a dolly, o1 on a head) it asks for a frame every interval with "w *1" and waits for
 "w0". Each event is appended to the log file named by the second argument.
 """
@@ -39,6 +41,15 @@ def send(text):
         os.write(1, (text + "\n").encode("ascii"))
 
 
+def cable(ms):
+    """Closes the shutter cable for ms; the file is replaced whole, so the camera reads it whole."""
+    path = os.environ.get("EDSDK_SIM_CABLE_FILE")
+    if path:
+        with open(path + ".tmp", "w") as f:
+            f.write("%d\n" % ms)
+        os.replace(path + ".tmp", path)
+
+
 def bulb(ms):
     time.sleep(ms / 1000.0)
     send("b%d *OK=true lag=%d" % (ms, 12))
@@ -62,6 +73,7 @@ def command(word):
         send(token + " *")
     elif token == "b" and value:
         log("bulb " + value)
+        cable(int(value))
         threading.Thread(target=bulb, args=(int(value),), daemon=True).start()
     elif token == "a" and not value:
         for axis in "ptz":
