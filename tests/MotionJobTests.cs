@@ -98,31 +98,49 @@ namespace Timelapse.Tests
             }
         }
 
+        /// <summary>Ticks EXT and presses: the unit times a bulb of 1 s, and its cable gives the camera's image.</summary>
+        static void ExternalBulb(string log)
+        {
+            int before = CameraJobTests.ImagesBefore();
+            Do(() =>
+            {
+                // Ticking EXT takes the one controller whose bulb control is on.
+                MainForm.AppOptions.masterOpts.BulbController = PellaTo.MasterOptions.BulbControllers.Internal;
+                Get<CheckBox>(ProgramFixture.Form, "checkBoxUseExtBulbControl").Checked = true;
+                Get<NumericUpDown>(ProgramFixture.Form, "rampTargetNumeric").Value = 1;
+                Get<RadioButton>(ProgramFixture.Form, "rampOffRadio").Checked = true;
+            });
+            Click("testShotButton");
+            Assert.True(Wait(() => Count(log, "bulb") == 1, 20), Log());
+            Assert.True(File.ReadAllLines(log).Any(l => l == "bulb 967"), File.ReadAllText(log));
+            Assert.True(Wait(() => CameraJobTests.ImageCount() == before + 1, 20), Log());
+            Assert.StartsWith("Tv 1.000s ", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
+            Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxUseExtBulbControl").Checked = false);
+        }
+
         [Fact]
-        public void ExternalBulbIsTimedByTheMx2()
+        public void ExternalBulbIsTimedByTheMx2OrTheTb3()
         {
             var started = new List<Process>();
             try
             {
+                // The simulated MX2 or TB3 closes the simulated camera's shutter cable.
+                Environment.SetEnvironmentVariable("EDSDK_SIM_CABLE_FILE", Path.Combine(CaptureFolder, "cable"));
                 string log = Simulate("mx2", "COM6", started);
                 OpenDolly("COM6", log);
                 CameraJobTests.Shoot("rampLinearRadio", 1);
-                Do(() =>
-                {
-                    // Ticking EXT takes the one controller whose bulb control is on.
-                    MainForm.AppOptions.masterOpts.BulbController = PellaTo.MasterOptions.BulbControllers.Internal;
-                    Get<CheckBox>(ProgramFixture.Form, "checkBoxUseExtBulbControl").Checked = true;
-                    Get<NumericUpDown>(ProgramFixture.Form, "rampTargetNumeric").Value = 1;
-                    Get<RadioButton>(ProgramFixture.Form, "rampOffRadio").Checked = true;
-                });
-                Click("testShotButton");
-                Assert.True(Wait(() => Count(log, "bulb") == 1, 20), Log());
-                Assert.True(File.ReadAllLines(log).Any(l => l == "bulb 967"), File.ReadAllText(log));
+                ExternalBulb(log);
+                Do(() => Dolly().EnableMX2BulbControl = false);
+                log = Simulate("tb3", "COM7", started);
+                OpenHead("COM7");
+                Do(() => Head().EnableTB3BulbControl = true);
+                ExternalBulb(log);
             }
             finally
             {
+                Environment.SetEnvironmentVariable("EDSDK_SIM_CABLE_FILE", null);
                 Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxUseExtBulbControl").Checked = false);
-                Do(() => Dolly().CloseSerialPort());
+                Do(() => { Head().EnableTB3BulbControl = false; Head().Disconnect(); Dolly().CloseSerialPort(); });
                 Stop(started);
             }
         }

@@ -130,6 +130,8 @@ namespace Timelapse.Ui
             // External bulb exposures are timed by the MX2/MX3 or, as the secondary controller, the TB3.
             global::CameraControl.CameraController.PrimaryExternalBulb = new global::CameraControl.CameraController.ExternalBulbHandler(AppOptions.dollyOpts.BulbShutter);
             global::CameraControl.CameraController.SecondaryExternalBulb = new global::CameraControl.CameraController.ExternalBulbHandler(AppOptions.panTiltOpts.SendBulbExposure);
+            AppOptions.dollyOpts.OnResponseReceived += new DollyOptions.StringDelegate(OnExternalBulbResponse);
+            AppOptions.panTiltOpts.OnResponseReceived += new PanTiltOptions.MessageHandler(OnExternalBulbResponse);
 
             helperService = new System.Windows.Forms.Timer();
             helperService.Interval = 60000;

@@ -421,6 +421,17 @@ namespace Timelapse.Ui
                 BeginInvoke(new MethodInvoker(ResetAll));
         }
 
+        /// <summary>
+        /// A reply of the MX or TB3 ("b967 *OK=true lag=12") ends the external bulb of the camera
+        /// that runs one; the others ignore it.
+        /// </summary>
+        private void OnExternalBulbResponse(string response)
+        {
+            if (ImageList != null)
+                foreach (DisplayItem item in ImageList)
+                    item.Device.shutterController.OnExternalResponse(response);
+        }
+
         /// <summary>A slave by Phidget fires its cameras when the trigger input closes.</summary>
         private void OnPhidgetInputChanged(string index)
         {
@@ -586,8 +597,9 @@ namespace Timelapse.Ui
                 else
                     MessageBox.Show(message, executingAssembly.GetName().Name);
             }
+            // UseMX2BulbControl turns external timing on; UseTB3BulbControl picks the TB3 for it.
             MasterOptions.BulbControllers controller = AppOptions.masterOpts.BulbController;
-            shutter.UseMX2BulbControl = external && controller == MasterOptions.BulbControllers.MX;
+            shutter.UseMX2BulbControl = external && controller != MasterOptions.BulbControllers.Internal;
             shutter.UseTB3BulbControl = external && controller == MasterOptions.BulbControllers.TB3;
             if (project != null) project.changed = true;
         }
