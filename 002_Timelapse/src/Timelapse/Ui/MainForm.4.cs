@@ -866,11 +866,8 @@ namespace Timelapse.Ui
                 // longer holds it after that.
                 string projectPath = project.PathName;
                 SaveBeforeAction(true, true);
-                // The old cameras and the old queue end as they do on Exit: the queue ends its
-                // worker first, then the old SDK is released, which closes what is open.
-                DisconnectIdleCameras();
-                cameraManager.Dispose();
-                CameraSet2.ReleaseSdk();
+                // The old cameras, queue and SDK end as they do on Exit.
+                EndCameraApi();
                 // Gives the camera API a second to finish shutting down before it is initialized
                 // again.
                 Thread.Sleep(1000);

@@ -93,11 +93,19 @@ namespace Timelapse.Ui
             }
             SaveOptionsFile();
             ShutdownHelpers();
+            EndCameraApi();
+            return DialogResult.OK;
+        }
+
+        /// <summary>
+        /// The cameras are disconnected and the queue ends its worker first, then the SDK is
+        /// released, which closes what is open.
+        /// </summary>
+        private void EndCameraApi()
+        {
             DisconnectIdleCameras();
-            // The queue ends its worker first, then the SDK is released, which closes what is open.
             cameraManager.Dispose();
             CameraSet2.ReleaseSdk();
-            return DialogResult.OK;
         }
 
         private bool promptFollowPlanSlaveModeWarning()
