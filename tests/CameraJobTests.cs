@@ -20,6 +20,16 @@ namespace Timelapse.Tests
             return item;
         }
 
+        /// <summary>
+        /// Waits until a camera has read its settings: the reads are queued a moment after it
+        /// connects, and Bracket (1035) shows "0" until its read.
+        /// </summary>
+        static void Settled(DisplayItem item)
+        {
+            var commands = item.Device.shutterController.commandQueue;
+            Assert.True(Wait(() => item.Device.cameraModel.FindProperty(1035).StrValue != "0" && commands.normalQueue.Count == 0 && commands.priorityQueue.Count == 0));
+        }
+
         static UserControl Editor(DisplayItem item, uint id)
         {
             return item.PanList.Cast<UserControl>().Concat(item.FrameList.Cast<UserControl>())
@@ -115,7 +125,12 @@ namespace Timelapse.Tests
             Shoot("rampOffRadio", 1);
             Assert.True(DateTime.Now - start >= TimeSpan.FromSeconds(2));
             Assert.Contains("Tv 2", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
-            // The bulb put the mode dial on Bulb; the other tests shoot in Manual.
+            BackToManual();
+        }
+
+        /// <summary>A bulb puts the mode dial on Bulb; the other tests shoot in Manual at 1/125.</summary>
+        internal static void BackToManual()
+        {
             Camera camera = Selected().Device;
             Do(() =>
             {
@@ -282,7 +297,9 @@ namespace Timelapse.Tests
         [Fact]
         public void InitialSettingsAreSavedWithTheProjectAndLoadedBack()
         {
+            // Loading verifies CFnExpSteps, and asks until the camera has read it.
             DisplayItem item = Selected();
+            Settled(item);
             string path = Path.Combine(CaptureFolder, "Initial.gbteos");
             Directory.CreateDirectory(CaptureFolder);
             Do(() =>
@@ -360,8 +377,7 @@ namespace Timelapse.Tests
             mark = Log().IndexOf(item.Device.GetName() + " disconnected", mark);
             Assert.True(Wait(() => logged(item.Device.GetName() + " connected")), Log());
             // The camera reads its settings again before the next test uses them.
-            var commands = Selected().Device.shutterController.commandQueue;
-            Assert.True(Wait(() => commands.normalQueue.Count == 0 && commands.priorityQueue.Count == 0));
+            Settled(Selected());
         }
     }
 }

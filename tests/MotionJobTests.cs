@@ -142,6 +142,7 @@ namespace Timelapse.Tests
                 Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxUseExtBulbControl").Checked = false);
                 Do(() => { Head().EnableTB3BulbControl = false; Head().Disconnect(); Dolly().CloseSerialPort(); });
                 Stop(started);
+                CameraJobTests.BackToManual();
             }
         }
 
