@@ -12,6 +12,9 @@ namespace Timelapse.Tests
         [Fact]
         public void PanelsReadTheProjectAndTheOptions()
         {
+            // The program's window comes first, as in Program2.Main: Mono posts each background
+            // worker's completion to the thread that made the first control.
+            Assert.NotNull(ProgramFixture.Form);
             var project = new TordeVex.Project();
             var options = new PellaTo.Options();
             options.ResetToDefaults();
