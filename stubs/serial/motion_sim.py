@@ -62,7 +62,8 @@ def split(word):
 
 
 def command(word):
-    word = word.rstrip("*")
+    # The TB3's commands end in "*", which a later command in the same read follows at once.
+    word = word.strip("*")
     if not word:
         return
     log("cmd " + word)
@@ -112,7 +113,8 @@ def master():
 def main():
     threading.Thread(target=master, daemon=True).start()
     while True:
-        # The program writes each command string at once, so a read holds whole words.
+        # The program writes each command string at once, so a read holds whole words, of one
+        # command or of several.
         data = os.read(0, 4096)
         if not data:
             break
