@@ -435,9 +435,8 @@ namespace Timelapse.Ui
         /// </summary>
         private void OnExternalBulbResponse(string response)
         {
-            if (ImageList != null)
-                foreach (DisplayItem item in ImageList)
-                    item.Device.shutterController.OnExternalResponse(response);
+            foreach (DisplayItem item in ImageList)
+                item.Device.shutterController.OnExternalResponse(response);
         }
 
         /// <summary>A slave by Phidget fires its cameras when the trigger input closes.</summary>
