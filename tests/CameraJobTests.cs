@@ -313,8 +313,16 @@ namespace Timelapse.Tests
             Assert.True(File.Exists(path));
             Assert.Contains("1/125", File.ReadAllText(path));
             SetInEditor(0x406, "1/30");
-            Click("imageResetButton");
-            Assert.True(Wait(() => item.Device.cameraModel.propertyTv.StrValue == "1/125"));
+            // Loading checks the read-only settings against what the camera last reported, and
+            // asks while one differs. A setting read once per connection stays as it was read, so
+            // a prompt is answered Cancel, which skips that check and loads the rest.
+            ProgramFixture.Form.BeginInvoke((Action)(() => Invoke(Get<object>(ProgramFixture.Form, "imageResetButton"), "OnClick", EventArgs.Empty)));
+            Assert.True(Wait(() =>
+            {
+                foreach (Form prompt in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+                    prompt.DialogResult = DialogResult.Cancel;
+                return item.Device.cameraModel.propertyTv.StrValue == "1/125";
+            }), Log());
         }
 
         [Fact]
