@@ -1718,21 +1718,22 @@ namespace CameraSdk2 {
 				// 86.4 first). It stops once the text fits within three quarters of the image
 				// width.
 				fontSize = fontSize - Math.Max(1, fontSize / 10);
-				var imageFont = new System.Drawing.Font("Tahoma", fontSize);
+				using var imageFont = new System.Drawing.Font("Tahoma", fontSize);
 				var stringSize = g.MeasureString(text, imageFont);
 				fontFit = stringSize.Width <= ((originalPhoto.Width * 3) / 4);
 			} while (!fontFit);
 
-			var x = (originalPhoto.Width - g.MeasureString(text, new System.Drawing.Font("Tahoma", fontSize)).Width) / 2;
-			var y = (originalPhoto.Height - g.MeasureString(text, new System.Drawing.Font("Tahoma", fontSize)).Height) / 2;
-			g.DrawString(text, new System.Drawing.Font("Tahoma", fontSize), transBrush, new System.Drawing.PointF(x, y));
+			using var font = new System.Drawing.Font("Tahoma", fontSize);
+			var x = (originalPhoto.Width - g.MeasureString(text, font).Width) / 2;
+			var y = (originalPhoto.Height - g.MeasureString(text, font).Height) / 2;
+			g.DrawString(text, font, transBrush, new System.Drawing.PointF(x, y));
 
 			// The second line is placed 1.2 line heights below the first and is drawn only when
 			// isThumbnail is set.
 			if (isThumbnail) {
-				x = (originalPhoto.Width - g.MeasureString(text2, new System.Drawing.Font("Tahoma", fontSize)).Width) / 2;
-				y = y + g.MeasureString(text2, new System.Drawing.Font("Tahoma", fontSize)).Height * 1.2f;
-				g.DrawString(text2, new System.Drawing.Font("Tahoma", fontSize), transBrush, new System.Drawing.PointF(x, y));
+				x = (originalPhoto.Width - g.MeasureString(text2, font).Width) / 2;
+				y = y + g.MeasureString(text2, font).Height * 1.2f;
+				g.DrawString(text2, font, transBrush, new System.Drawing.PointF(x, y));
 			}
 		}
 

@@ -629,7 +629,7 @@ namespace TalmeVio
 
             // Clip labels are drawn only for the three color bands; luminance has no clip count.
             float sz = 8;
-            Font font = new Font("Tahoma", (float)sz);
+            using Font font = new Font("Tahoma", (float)sz);
 
             string s = "";
             double n = 0;
@@ -966,7 +966,7 @@ namespace TalmeVio
             g.FillPolygon(lumBrush, points, FillMode.Winding);
 
             float sz = 8;
-            Font font = new Font("Tahoma", (float)sz);
+            using Font font = new Font("Tahoma", (float)sz);
 
             string s = "";
             double n = 0;

@@ -1082,7 +1082,7 @@ namespace ValsaRo
 					gg.DrawRectangle(Pens.DimGray, 0, 0, width, height);
 
 					float fsize = 8;
-					Font f = new Font("Tahoma", fsize);
+					using Font f = new Font("Tahoma", fsize);
 
 					for (int i=0; i < count; i++)
 					{

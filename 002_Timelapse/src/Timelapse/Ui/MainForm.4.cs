@@ -372,7 +372,7 @@ namespace Timelapse.Ui
 
         private void DrawLargeCenteredText(PreviewPanel panel, string text, Graphics graphics, Color color)
         {
-            Font font;
+            Font font = null;
             SizeF textSize;
             float fontSize = 48f;
             // The font is shrunk one point at a time from 47 until the text fits the panel width;
@@ -381,6 +381,7 @@ namespace Timelapse.Ui
             do
             {
                 fontSize--;
+                font?.Dispose();
                 font = new Font("Tahoma", fontSize);
                 textSize = graphics.MeasureString(text, font);
             } while (textSize.Width > panel.Width);
@@ -393,16 +394,18 @@ namespace Timelapse.Ui
             position.X -= 1f;
             position.Y -= 1f;
             graphics.DrawString(text, font, new SolidBrush(Color.FromArgb(64, color)), position);
+            font.Dispose();
         }
 
         private void DrawSmallCenteredText(PreviewPanel panel, string text, Graphics graphics, Color color)
         {
-            Font font;
+            Font font = null;
             SizeF textSize;
             float fontSize = 16f;
             do
             {
                 fontSize--;
+                font?.Dispose();
                 font = new Font("Tahoma", fontSize);
                 textSize = graphics.MeasureString(text, font);
             } while (textSize.Width > panel.Width);
@@ -415,6 +418,7 @@ namespace Timelapse.Ui
             position.X -= 1f;
             position.Y -= 1f;
             graphics.DrawString(text, font, new SolidBrush(Color.FromArgb(64, color)), position);
+            font.Dispose();
         }
 
         private void ToggleBottomPanel2(object sender, EventArgs e)
