@@ -24,7 +24,7 @@ namespace Timelapse.Tests
         /// Waits until a camera has read its settings: the reads are queued a moment after it
         /// connects, and Bracket (1035) shows "0" until its read.
         /// </summary>
-        static void Settled(DisplayItem item)
+        internal static void Settled(DisplayItem item)
         {
             var commands = item.Device.shutterController.commandQueue;
             Assert.True(Wait(() => item.Device.cameraModel.FindProperty(1035).StrValue != "0" && commands.normalQueue.Count == 0 && commands.priorityQueue.Count == 0));

@@ -52,6 +52,9 @@ namespace Timelapse.Tests
         public void StorageDebugListsFindsAndDownloadsCardImages()
         {
             CameraJobTests.Shoot("rampLinearRadio", 1);
+            // The list scans the card on the window's thread; the camera's own commands after the
+            // shot scan it too, and one scan at a time is what the scanner allows.
+            CameraJobTests.Settled(CameraJobTests.Selected());
             Click("scriptRunButton");
             Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text.Contains("IMG_")), Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text));
             Click("scriptLoadButton");
