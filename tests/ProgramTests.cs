@@ -12,39 +12,42 @@ namespace Timelapse.Tests
         [Fact]
         public void PanelsReadTheProjectAndTheOptions()
         {
-            // The program's window comes first, as in Program2.Main: Mono posts each background
-            // worker's completion to the thread that made the first control.
-            Assert.NotNull(ProgramFixture.Form);
-            var project = new TordeVex.Project();
-            var options = new PellaTo.Options();
-            options.ResetToDefaults();
-            project.Ramper.FEVReferenceDuration = 1.5;
-            options.autorampOpts.ShowWizard = false;
-            project.Mx2DollySettings.StepCountLimit = 321;
-            options.panTiltOpts.ComPort = "COM9";
-            using (var form = new Form())
+            // The panels are made on the program's window thread, as the program makes its own:
+            // under Mono, background workers report to the thread of the first control, and
+            // windows on a second thread share the X connection unsafely.
+            Do(() =>
             {
-                var ramp = new AutoRamp.AutoRampSettingsPanel();
-                var dolly = new TordeVex.MX2DollySettingsPanel();
-                var panTilt = new AutoRampUi.PanTiltOptionsControl();
-                form.Controls.AddRange(new Control[] { ramp, dolly, panTilt });
-                form.Show();
-                var shutter = new TalmeVio.CameraShutter();
-                shutter.AutoRamper.MaxLum = 99;
-                ramp.project = project;
-                ramp.options = options;
-                ramp.Shutter = shutter;
-                dolly.Opts = options;
-                dolly.Project = project;
-                panTilt.HostForm = form;
-                panTilt.Options = options.panTiltOpts;
+                var project = new TordeVex.Project();
+                var options = new PellaTo.Options();
+                options.ResetToDefaults();
+                project.Ramper.FEVReferenceDuration = 1.5;
+                options.autorampOpts.ShowWizard = false;
+                project.Mx2DollySettings.StepCountLimit = 321;
+                options.panTiltOpts.ComPort = "COM9";
+                using (var form = new Form())
+                {
+                    var ramp = new AutoRamp.AutoRampSettingsPanel();
+                    var dolly = new TordeVex.MX2DollySettingsPanel();
+                    var panTilt = new AutoRampUi.PanTiltOptionsControl();
+                    form.Controls.AddRange(new Control[] { ramp, dolly, panTilt });
+                    form.Show();
+                    var shutter = new TalmeVio.CameraShutter();
+                    shutter.AutoRamper.MaxLum = 99;
+                    ramp.project = project;
+                    ramp.options = options;
+                    ramp.Shutter = shutter;
+                    dolly.Opts = options;
+                    dolly.Project = project;
+                    panTilt.HostForm = form;
+                    panTilt.Options = options.panTiltOpts;
 
-                Assert.Equal(99m, Get<NumericUpDown>(ramp, "numericUpDownMaximumLuminance").Value);
-                Assert.Equal(1.5m, Get<NumericUpDown>(ramp, "numericUpDownFEVReferenceDuration").Value);
-                Assert.False(Get<Button>(ramp, "buttonWizard").Visible);
-                Assert.Equal(321m, Get<NumericUpDown>(dolly, "numericUpDownStepCountLimit").Value);
-                Assert.Equal("Port 'COM9'", Get<Label>(panTilt, "labelComPort").Text);
-            }
+                    Assert.Equal(99m, Get<NumericUpDown>(ramp, "numericUpDownMaximumLuminance").Value);
+                    Assert.Equal(1.5m, Get<NumericUpDown>(ramp, "numericUpDownFEVReferenceDuration").Value);
+                    Assert.False(Get<Button>(ramp, "buttonWizard").Visible);
+                    Assert.Equal(321m, Get<NumericUpDown>(dolly, "numericUpDownStepCountLimit").Value);
+                    Assert.Equal("Port 'COM9'", Get<Label>(panTilt, "labelComPort").Text);
+                }
+            });
         }
 
         [Fact]
