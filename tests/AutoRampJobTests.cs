@@ -122,6 +122,7 @@ namespace Timelapse.Tests
             }
             finally
             {
+                EndAll();
                 camera.shutter.AutoRamper = saved;
             }
         }

@@ -224,11 +224,11 @@ namespace Timelapse.Tests
         public void TwoBodiesConnectShootTogetherAndShowInTheirOwnPanels()
         {
             DisplayItem first = Selected();
-            Form dialog = DialogJobTests.OpenMenu("logMenuItem", f => f.Text == "Project Settings");
-            Do(() => ((NumericUpDown)DialogJobTests.Find(dialog, "numericUpDownNumberOfCameras")).Value = 2);
-            DialogJobTests.Press(dialog, "buttonOK");
             try
             {
+                Form dialog = DialogJobTests.OpenMenu("logMenuItem", f => f.Text == "Project Settings");
+                Do(() => ((NumericUpDown)DialogJobTests.Find(dialog, "numericUpDownNumberOfCameras")).Value = 2);
+                DialogJobTests.Press(dialog, "buttonOK");
                 Assert.True(Wait(() => Get<TordeVex.Project>(ProgramFixture.Form, "project").Setup.NumberOfCameras == 2, 5));
                 Do(() => Invoke(ProgramFixture.Form, "ScanForCameras", true));
                 Assert.True(Wait(() => Items().Count == 2 && Items().Cast<DisplayItem>().All(i => i.Device.IsConnected())), Log());
@@ -249,6 +249,7 @@ namespace Timelapse.Tests
             }
             finally
             {
+                EndAll();
                 Do(() =>
                 {
                     Get<CheckBox>(ProgramFixture.Form, "GuidesToggle").Checked = false;
@@ -328,33 +329,47 @@ namespace Timelapse.Tests
         [Fact]
         public void ProfileIsSavedAndGroupIsAsked()
         {
-            DisplayItem item = Selected();
-            Click("trayExitMenuItem");
-            Assert.True(File.Exists(item.Device.cameraModel.cameraSpecificProfilePathName), item.Device.cameraModel.cameraSpecificProfilePathName);
-            int group = MainForm.AppOptions.mainOpts.ApiGroup;
-            Form groups = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "viewMenuItem").PerformClick(), f => f is GroupsForm);
-            Do(() => groups.Close());
-            Assert.True(Wait(() => !groups.Visible));
-            Assert.Equal(group, MainForm.AppOptions.mainOpts.ApiGroup);
+            try
+            {
+                DisplayItem item = Selected();
+                Click("trayExitMenuItem");
+                Assert.True(File.Exists(item.Device.cameraModel.cameraSpecificProfilePathName), item.Device.cameraModel.cameraSpecificProfilePathName);
+                int group = MainForm.AppOptions.mainOpts.ApiGroup;
+                Form groups = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "viewMenuItem").PerformClick(), f => f is GroupsForm);
+                Do(() => groups.Close());
+                Assert.True(Wait(() => !groups.Visible));
+                Assert.Equal(group, MainForm.AppOptions.mainOpts.ApiGroup);
+            }
+            finally
+            {
+                EndAll();
+            }
         }
 
         [Fact]
         public void GroupChangeReleasesTheOldSdk()
         {
-            Selected();
-            // Released, an SDK drops its camera-added handler, and the next one joins its own.
-            var added = typeof(CameraSdk2.CameraController).GetField("cameraAddedHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            // A group change reopens the project from its file.
-            Directory.CreateDirectory(CaptureFolder);
-            Do(() => Invoke(ProgramFixture.Form, "saveProject", Path.Combine(CaptureFolder, "Group.gbteos")));
-            foreach (int group in new[] { 3, 1 })
+            try
             {
-                object handler = added.GetValue(null);
-                Form groups = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "viewMenuItem").PerformClick(), f => f is GroupsForm);
-                Do(() => { ((GroupsForm)groups).ApiGroup = group; groups.AcceptButton.PerformClick(); });
-                Assert.True(Wait(() => (ProgramFixture.Form.CameraSet2 is CameraSdk.EdsdkApi) == (group == 3), 60), Log());
                 Selected();
-                Assert.NotSame(handler, added.GetValue(null));
+                // Released, an SDK drops its camera-added handler, and the next one joins its own.
+                var added = typeof(CameraSdk2.CameraController).GetField("cameraAddedHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+                // A group change reopens the project from its file.
+                Directory.CreateDirectory(CaptureFolder);
+                Do(() => Invoke(ProgramFixture.Form, "saveProject", Path.Combine(CaptureFolder, "Group.gbteos")));
+                foreach (int group in new[] { 3, 1 })
+                {
+                    object handler = added.GetValue(null);
+                    Form groups = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "viewMenuItem").PerformClick(), f => f is GroupsForm);
+                    Do(() => { ((GroupsForm)groups).ApiGroup = group; groups.AcceptButton.PerformClick(); });
+                    Assert.True(Wait(() => (ProgramFixture.Form.CameraSet2 is CameraSdk.EdsdkApi) == (group == 3), 60), Log());
+                    Selected();
+                    Assert.NotSame(handler, added.GetValue(null));
+                }
+            }
+            finally
+            {
+                EndAll();
             }
         }
 

@@ -31,74 +31,95 @@ namespace Timelapse.Tests
         [Fact]
         public void OptionsChangedInTheDialogTakeEffectAndAreSaved()
         {
-            Do(() => MainForm.AppOptions.featureOpts.ShowDollyControls = false);
-            Form dialog = OpenMenu("saveMenuItem", f => f is AutoRampUi.OptionsDialog);
-            CheckBox dolly = (CheckBox)Find(dialog, "checkBoxShowMX2Controls");
-            Form note = OpenModal(() => dolly.Checked = true, f => f.Text == "GBT Dolly Options");
-            Do(() => note.Close());
-            // AutoRamp HDR, off in the options, becomes usable in the AutoRamp panel.
-            Func<bool> hdr = () => Get<UserControl>(ProgramFixture.Form, "rampPlan").Controls.Find("checkBoxUseHDR", true)[0].Enabled;
-            Assert.False(Call(hdr));
-            Do(() => ((CheckBox)Find(dialog, "checkBoxEnableAutoRampHDR")).Checked = true);
-            Press(dialog, "buttonOK");
-            Assert.True(Wait(hdr, 5));
-            Do(() => { MainForm.AppOptions.autorampOpts.EnableAutoRampHDR = false; Invoke(ProgramFixture.Form, "ApplyOptions"); });
-            Assert.True(MainForm.AppOptions.featureOpts.ShowDollyControls);
-            Assert.True(Call(() => Get<TabControl>(ProgramFixture.Form, "controlTabs").TabPages.Contains(Get<TabPage>(ProgramFixture.Form, "dollyTab"))));
+            try
+            {
+                Do(() => MainForm.AppOptions.featureOpts.ShowDollyControls = false);
+                Form dialog = OpenMenu("saveMenuItem", f => f is AutoRampUi.OptionsDialog);
+                CheckBox dolly = (CheckBox)Find(dialog, "checkBoxShowMX2Controls");
+                Form note = OpenModal(() => dolly.Checked = true, f => f.Text == "GBT Dolly Options");
+                Do(() => note.Close());
+                // AutoRamp HDR, off in the options, becomes usable in the AutoRamp panel.
+                Func<bool> hdr = () => Get<UserControl>(ProgramFixture.Form, "rampPlan").Controls.Find("checkBoxUseHDR", true)[0].Enabled;
+                Assert.False(Call(hdr));
+                Do(() => ((CheckBox)Find(dialog, "checkBoxEnableAutoRampHDR")).Checked = true);
+                Press(dialog, "buttonOK");
+                Assert.True(Wait(hdr, 5));
+                Do(() => { MainForm.AppOptions.autorampOpts.EnableAutoRampHDR = false; Invoke(ProgramFixture.Form, "ApplyOptions"); });
+                Assert.True(MainForm.AppOptions.featureOpts.ShowDollyControls);
+                Assert.True(Call(() => Get<TabControl>(ProgramFixture.Form, "controlTabs").TabPages.Contains(Get<TabPage>(ProgramFixture.Form, "dollyTab"))));
 
-            string file = Path.Combine(CaptureFolder, "Options.xml");
-            Directory.CreateDirectory(CaptureFolder);
-            Do(() =>
+                string file = Path.Combine(CaptureFolder, "Options.xml");
+                Directory.CreateDirectory(CaptureFolder);
+                Do(() =>
+                {
+                    typeof(MainForm).GetField("optionsFile", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(ProgramFixture.Form, file);
+                    typeof(MainForm).GetField("optionsNamespace", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(ProgramFixture.Form, "http://www.camera-options.example");
+                    Invoke(ProgramFixture.Form, "SaveOptionsFile");
+                });
+                using (FileStream stream = File.OpenRead(file))
+                {
+                    var saved = (PellaTo.Options)new XmlSerializer(typeof(PellaTo.Options), "http://www.camera-options.example").Deserialize(stream);
+                    Assert.True(saved.featureOpts.ShowDollyControls);
+                }
+            }
+            finally
             {
-                typeof(MainForm).GetField("optionsFile", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(ProgramFixture.Form, file);
-                typeof(MainForm).GetField("optionsNamespace", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(ProgramFixture.Form, "http://www.camera-options.example");
-                Invoke(ProgramFixture.Form, "SaveOptionsFile");
-            });
-            using (FileStream stream = File.OpenRead(file))
-            {
-                var saved = (PellaTo.Options)new XmlSerializer(typeof(PellaTo.Options), "http://www.camera-options.example").Deserialize(stream);
-                Assert.True(saved.featureOpts.ShowDollyControls);
+                EndAll();
             }
         }
 
         [Fact]
         public void ProjectSettingsAreEditedAndSavedWithTheProject()
         {
-            string path = Path.Combine(CaptureFolder, "Settings.gbteos");
-            Directory.CreateDirectory(CaptureFolder);
-            Do(() => TordeVex.Project.Save(Get<TordeVex.Project>(ProgramFixture.Form, "project"), path, true));
-            Form dialog = OpenMenu("logMenuItem", f => f.Text == "Project Settings");
-            Do(() => ((NumericUpDown)Find(dialog, "numericUpDownEndStepCount")).Value = 77);
-            Press(dialog, "buttonOK");
-            Assert.Equal(77, TimelapseJobTests.Project().Program.EndStepCount);
-            Assert.True(TimelapseJobTests.Project().changed);
-            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "SaveProjectAsMenu").PerformClick());
-            Assert.False(TimelapseJobTests.Project().changed);
-            Assert.Equal(77, TordeVex.Project.Open(path).Program.EndStepCount);
+            try
+            {
+                string path = Path.Combine(CaptureFolder, "Settings.gbteos");
+                Directory.CreateDirectory(CaptureFolder);
+                Do(() => TordeVex.Project.Save(Get<TordeVex.Project>(ProgramFixture.Form, "project"), path, true));
+                Form dialog = OpenMenu("logMenuItem", f => f.Text == "Project Settings");
+                Do(() => ((NumericUpDown)Find(dialog, "numericUpDownEndStepCount")).Value = 77);
+                Press(dialog, "buttonOK");
+                Assert.Equal(77, TimelapseJobTests.Project().Program.EndStepCount);
+                Assert.True(TimelapseJobTests.Project().changed);
+                Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "SaveProjectAsMenu").PerformClick());
+                Assert.False(TimelapseJobTests.Project().changed);
+                Assert.Equal(77, TordeVex.Project.Open(path).Program.EndStepCount);
+            }
+            finally
+            {
+                EndAll();
+            }
         }
 
         [Fact]
         public void NewProjectAsksToSaveChangesAndRecentProjectsReopen()
         {
-            string path = Path.Combine(CaptureFolder, "Recent.gbteos");
-            Directory.CreateDirectory(CaptureFolder);
-            Do(() =>
+            try
             {
-                TordeVex.Project project = Get<TordeVex.Project>(ProgramFixture.Form, "project");
-                TordeVex.Project.Save(project, path, true);
-                MainForm.AppOptions.mainOpts.AddToMemoryList(path);
-                project.changed = true;
-            });
-            Form prompt = OpenMenu("NewProjectMenu", f => f.GetType().Name.Contains("MessageBox"));
-            Do(() => prompt.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "No").PerformClick());
-            Assert.True(Wait(() => TimelapseJobTests.Project().PathName != path));
+                string path = Path.Combine(CaptureFolder, "Recent.gbteos");
+                Directory.CreateDirectory(CaptureFolder);
+                Do(() =>
+                {
+                    TordeVex.Project project = Get<TordeVex.Project>(ProgramFixture.Form, "project");
+                    TordeVex.Project.Save(project, path, true);
+                    MainForm.AppOptions.mainOpts.AddToMemoryList(path);
+                    project.changed = true;
+                });
+                Form prompt = OpenMenu("NewProjectMenu", f => f.GetType().Name.Contains("MessageBox"));
+                Do(() => prompt.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "No").PerformClick());
+                Assert.True(Wait(() => TimelapseJobTests.Project().PathName != path));
 
-            Do(() => Invoke(ProgramFixture.Form, "BuildRecentProjectsMenu", null, EventArgs.Empty));
-            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "RecentProjectsMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text.EndsWith("Recent.gbteos")).PerformClick());
-            Assert.True(Wait(() => TimelapseJobTests.Project().PathName == path));
-            // The other tests go on in a new project, as the program starts.
-            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "NewProjectMenu").PerformClick());
-            Assert.True(Wait(() => TimelapseJobTests.Project().PathName != path));
+                Do(() => Invoke(ProgramFixture.Form, "BuildRecentProjectsMenu", null, EventArgs.Empty));
+                Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "RecentProjectsMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text.EndsWith("Recent.gbteos")).PerformClick());
+                Assert.True(Wait(() => TimelapseJobTests.Project().PathName == path));
+                // The other tests go on in a new project, as the program starts.
+                Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "NewProjectMenu").PerformClick());
+                Assert.True(Wait(() => TimelapseJobTests.Project().PathName != path));
+            }
+            finally
+            {
+                EndAll();
+            }
         }
     }
 }

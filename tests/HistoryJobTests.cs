@@ -70,29 +70,36 @@ namespace Timelapse.Tests
         [Fact]
         public void ImageLogOfAnEarlierSessionRebuildsTheHistory()
         {
-            // Save Log Files saves the image log and begins a new one.
-            Click("timerMenuItem");
-            for (int i = 0; i < 2; i++) CameraJobTests.Shoot("rampLinearRadio", 1);
-            string imageLog = LogFile(Camera());
-            Click("timerMenuItem");
-            ValsaRo.SessionHistory.ImageLog log = MainForm.LoadImageLogFile(imageLog);
-            Assert.NotNull(log);
-            Assert.True(log.list.Count >= 2);
-            string camera = Camera();
-            Do(() =>
+            try
             {
-                MainForm form = ProgramFixture.Form;
-                History().ClearAll(camera);
-                typeof(MainForm).GetField("imageLog", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, log);
-                typeof(MainForm).GetField("logFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, imageLog);
-                Get<System.ComponentModel.BackgroundWorker>(form, "imageWorker").RunWorkerAsync();
-            });
-            Assert.True(Wait(() => !Get<System.ComponentModel.BackgroundWorker>(ProgramFixture.Form, "imageWorker").IsBusy, 90), "the image log is still loading");
-            Form done = OpenModal(() => { }, f => !(f is MainForm) && !(f is StatusMonitor.StatusSplashForm));
-            string title = Call(() => done.Text);
-            Do(() => done.Close());
-            Assert.Equal("Load image log", title);
-            Assert.Equal(log.list.Count, Call(() => History().GetImageCount(camera)));
+                // Save Log Files saves the image log and begins a new one.
+                Click("timerMenuItem");
+                for (int i = 0; i < 2; i++) CameraJobTests.Shoot("rampLinearRadio", 1);
+                string imageLog = LogFile(Camera());
+                Click("timerMenuItem");
+                ValsaRo.SessionHistory.ImageLog log = MainForm.LoadImageLogFile(imageLog);
+                Assert.NotNull(log);
+                Assert.True(log.list.Count >= 2);
+                string camera = Camera();
+                Do(() =>
+                {
+                    MainForm form = ProgramFixture.Form;
+                    History().ClearAll(camera);
+                    typeof(MainForm).GetField("imageLog", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, log);
+                    typeof(MainForm).GetField("logFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, imageLog);
+                    Get<System.ComponentModel.BackgroundWorker>(form, "imageWorker").RunWorkerAsync();
+                });
+                Assert.True(Wait(() => !Get<System.ComponentModel.BackgroundWorker>(ProgramFixture.Form, "imageWorker").IsBusy, 90), "the image log is still loading");
+                Form done = OpenModal(() => { }, f => !(f is MainForm) && !(f is StatusMonitor.StatusSplashForm));
+                string title = Call(() => done.Text);
+                Do(() => done.Close());
+                Assert.Equal("Load image log", title);
+                Assert.Equal(log.list.Count, Call(() => History().GetImageCount(camera)));
+            }
+            finally
+            {
+                EndAll();
+            }
         }
     }
 }

@@ -94,15 +94,22 @@ namespace Timelapse.Tests
         [Fact]
         public void TimelapseStopsLiveViewWhenTheOptionAsks()
         {
-            DisplayItem item = Start();
-            Do(() =>
+            try
             {
-                MainForm.AppOptions.featureOpts.StopLiveViewForTimelapse = true;
-                Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value = 5;
-            });
-            Click("clearLogButton");
-            Assert.True(Wait(() => !item.Device.liveView.Running), Log());
-            Click("browseButton");
+                DisplayItem item = Start();
+                Do(() =>
+                {
+                    MainForm.AppOptions.featureOpts.StopLiveViewForTimelapse = true;
+                    Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value = 5;
+                });
+                Click("clearLogButton");
+                Assert.True(Wait(() => !item.Device.liveView.Running), Log());
+                Click("browseButton");
+            }
+            finally
+            {
+                EndAll();
+            }
         }
     }
 }

@@ -33,18 +33,25 @@ namespace Timelapse.Tests
             using (var capture = new EventWaitHandle(false, EventResetMode.AutoReset, "GBTCaptureImage1"))
             using (var captured = new EventWaitHandle(false, EventResetMode.AutoReset, "GBTImageCapture"))
             {
-                ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Slave_Message);
-                int before = CameraJobTests.ImagesBefore();
-                capture.Set();
-                Assert.True(Wait(() => CameraJobTests.ImageCount() > before), Log());
+                try
+                {
+                    ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Slave_Message);
+                    int before = CameraJobTests.ImagesBefore();
+                    capture.Set();
+                    Assert.True(Wait(() => CameraJobTests.ImageCount() > before), Log());
 
-                ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Autonomous, "message");
-                Thread.Sleep(1000);
-                captured.Reset();
-                Click("testShotButton");
-                Assert.True(capture.WaitOne(10000), "no capture signal");
-                Assert.True(captured.WaitOne(20000), "no image signal");
-                ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Autonomous);
+                    ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Autonomous, "message");
+                    Thread.Sleep(1000);
+                    captured.Reset();
+                    Click("testShotButton");
+                    Assert.True(capture.WaitOne(10000), "no capture signal");
+                    Assert.True(captured.WaitOne(20000), "no image signal");
+                }
+                finally
+                {
+                    EndAll();
+                    ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Autonomous);
+                }
             }
         }
 
@@ -69,20 +76,27 @@ namespace Timelapse.Tests
         [Fact]
         public void HelpShowsTheAboutBoxTheAddressesAndKeepsTheProgramUnlicensed()
         {
-            Form about = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "toolsMenuItem").PerformClick(), f => f is CameraInfoDialog);
-            Do(() => about.Close());
-            Form browser = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "disconnectAllMenuItem").PerformClick(), f => f.Text == "Browser error");
-            string text = Call(() => Get<string>(browser, "msgbox_text"));
-            Do(() => browser.Close());
-            Assert.Contains("http://www.vendor.example", text);
-            foreach (string licence in new[] { "cameraMenuItem", "optionsMenuItem" })
+            try
             {
-                Form answer = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, licence).PerformClick(), f => f.Text.EndsWith("License"));
-                Do(() => answer.Close());
-                Assert.True(Wait(() => !answer.Visible));
+                Form about = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "toolsMenuItem").PerformClick(), f => f is CameraInfoDialog);
+                Do(() => about.Close());
+                Form browser = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "disconnectAllMenuItem").PerformClick(), f => f.Text == "Browser error");
+                string text = Call(() => Get<string>(browser, "msgbox_text"));
+                Do(() => browser.Close());
+                Assert.Contains("http://www.vendor.example", text);
+                foreach (string licence in new[] { "cameraMenuItem", "optionsMenuItem" })
+                {
+                    Form answer = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, licence).PerformClick(), f => f.Text.EndsWith("License"));
+                    Do(() => answer.Close());
+                    Assert.True(Wait(() => !answer.Visible));
+                }
+                Assert.True(CameraSdk2.CameraController.ShowWatermark);
+                Assert.False(MainForm.AppOptions.communicationOpts.NotificationEnabled);
             }
-            Assert.True(CameraSdk2.CameraController.ShowWatermark);
-            Assert.False(MainForm.AppOptions.communicationOpts.NotificationEnabled);
+            finally
+            {
+                EndAll();
+            }
         }
     }
 }

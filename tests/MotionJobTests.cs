@@ -92,6 +92,7 @@ namespace Timelapse.Tests
             }
             finally
             {
+                EndAll();
                 Do(() => Get<CheckBox>(ProgramFixture.Form, "dollyCheckBox").Checked = false);
                 Do(() => Dolly().CloseSerialPort());
                 Stop(started);
@@ -184,6 +185,7 @@ namespace Timelapse.Tests
             }
             finally
             {
+                EndAll();
                 MasterAndHelpJobTests.ChooseMode(Modes.Autonomous);
                 Do(() => Dolly().CloseSerialPort());
                 Stop(started);
@@ -220,7 +222,9 @@ namespace Timelapse.Tests
                 Form dialog = DialogJobTests.OpenMenu("saveMenuItem", f => f is AutoRampUi.OptionsDialog);
                 Control page = Call(() => dialog.Controls.Find("buttonMoveLeft", true)[0].Parent);
                 Do(() => Invoke(page.Controls.Find("buttonMoveLeft", true)[0], "OnClick", EventArgs.Empty));
-                Assert.True(Wait(() => Count(log, "cmd po") == 1 && Count(log, "move") == 1, 10), File.ReadAllText(log));
+                // The head's own setup round after its queries moves it to where it is commanded, so
+                // the jog's move to -200 may come once or twice.
+                Assert.True(Wait(() => Count(log, "cmd po-200") == 1 && Count(log, "move -200 0 0") >= 1, 10), File.ReadAllText(log));
                 foreach (string chooser in new[] { "buttonChooseLens", "buttonChooseStepper", "buttonChooseAuxStepper" })
                 {
                     Form chosen = OpenModal(() => Invoke(dialog.Controls.Find(chooser, true)[0], "OnClick", EventArgs.Empty), f => f is AutoRampUi.CineLensDialog || f is AutoRampUi.StepperDialog || f is AutoRampUi.AuxStepperDialog);
@@ -250,10 +254,11 @@ namespace Timelapse.Tests
                 int frames = CameraJobTests.ImageCount() - before;
                 Assert.InRange(Count(log, "move") - moved, frames - 1, frames);
                 string[] moves = File.ReadAllLines(log).Where(l => l.StartsWith("move")).ToArray();
-                Assert.NotEqual(moves[1], moves[2]);
+                Assert.NotEqual(moves[moved], moves[moved + 1]);
             }
             finally
             {
+                EndAll();
                 Do(() => Get<CheckBox>(ProgramFixture.Form, "jpegSmallCheckBox").Checked = false);
                 Do(() => Head().Disconnect());
                 Stop(started);
@@ -288,6 +293,7 @@ namespace Timelapse.Tests
             }
             finally
             {
+                EndAll();
                 MasterAndHelpJobTests.ChooseMode(Modes.Autonomous);
                 Do(() => Head().Disconnect());
                 Stop(started);

@@ -23,23 +23,30 @@ namespace Timelapse.Tests
         [Fact]
         public void OptionsPageOpensTheBoardAndPulsesItsOutputs()
         {
-            Form dialog = DialogJobTests.OpenMenu("saveMenuItem", f => f is AutoRampUi.OptionsDialog);
-            // The page's own panel; other pages use the same control names.
-            Control page = Call(() => dialog.Controls.Find("buttonTestMoco", true)[0].Parent);
-            while (page.Name != "panel1") page = page.Parent;
-            Do(() =>
+            try
             {
-                ((CheckBox)page.Controls.Find("checkBoxEnabled", true)[0]).Checked = true;
-                ((NumericUpDown)page.Controls.Find("numericUpDownPulseOutputDuration", true)[0]).Value = 300;
-                Invoke(page.Controls.Find("buttonOpen", true)[0], "OnClick", EventArgs.Empty);
-            });
-            Assert.Contains("Serial: 100001", Call(() => page.Controls.Find("textBoxInfo", true)[0].Text));
-            Do(() => Invoke(page.Controls.Find("buttonTestMoco", true)[0], "OnClick", EventArgs.Empty));
-            Assert.True(Phidget().IfKit.outputs[0]);
-            Assert.Equal("Closed relay indices: 0", Call(() => page.Controls.Find("labelMocoOutputState", true)[0].Text));
-            Assert.True(Wait(() => !Phidget().IfKit.outputs[0], 5));
-            DialogJobTests.Press(dialog, "buttonOK");
-            Assert.Equal(300, Phidget().PulseOutputDuration);
+                Form dialog = DialogJobTests.OpenMenu("saveMenuItem", f => f is AutoRampUi.OptionsDialog);
+                // The page's own panel; other pages use the same control names.
+                Control page = Call(() => dialog.Controls.Find("buttonTestMoco", true)[0].Parent);
+                while (page.Name != "panel1") page = page.Parent;
+                Do(() =>
+                {
+                    ((CheckBox)page.Controls.Find("checkBoxEnabled", true)[0]).Checked = true;
+                    ((NumericUpDown)page.Controls.Find("numericUpDownPulseOutputDuration", true)[0]).Value = 300;
+                    Invoke(page.Controls.Find("buttonOpen", true)[0], "OnClick", EventArgs.Empty);
+                });
+                Assert.Contains("Serial: 100001", Call(() => page.Controls.Find("textBoxInfo", true)[0].Text));
+                Do(() => Invoke(page.Controls.Find("buttonTestMoco", true)[0], "OnClick", EventArgs.Empty));
+                Assert.True(Phidget().IfKit.outputs[0]);
+                Assert.Equal("Closed relay indices: 0", Call(() => page.Controls.Find("labelMocoOutputState", true)[0].Text));
+                Assert.True(Wait(() => !Phidget().IfKit.outputs[0], 5));
+                DialogJobTests.Press(dialog, "buttonOK");
+                Assert.Equal(300, Phidget().PulseOutputDuration);
+            }
+            finally
+            {
+                EndAll();
+            }
         }
 
         [Fact]
@@ -67,6 +74,7 @@ namespace Timelapse.Tests
             }
             finally
             {
+                EndAll();
                 Phidget().IfKit.OutputChange -= count;
                 Do(() => { Phidget().CaptureOutputs[0] = true; Phidget().CaptureOutputs[1] = false; });
                 MasterAndHelpJobTests.ChooseMode(Modes.Autonomous);

@@ -47,43 +47,57 @@ namespace Timelapse.Tests
         [Fact]
         public void IntervalTimelapseShootsUntilStoppedAndNewSessionsGetTheirOwnFolder()
         {
-            CameraJobTests.Shoot("rampLinearRadio", 1);
-            SetInterval(2);
-            Assert.Equal(TimeSpan.FromSeconds(2), Project().timelapseTimer.IntervalTimeSpan);
-            int before = Images().Length;
-            Click("clearLogButton");
-            Assert.True(Wait(() => Images().Length >= before + 2, 60), Log());
-            Assert.True(Call(() => Application.OpenForms.Cast<Form>().Any(f => f is StatusMonitor.StatusSplashForm)), "no status window");
-            string firstSession = Path.GetDirectoryName(Newest());
-            Click("resetCameraButton");
-            Assert.True(Wait(() => Path.GetDirectoryName(Newest()) != firstSession, 30), Log());
-            Click("browseButton");
-            Assert.Equal(TordeVex.Project.ProjectMode.Edit, Project().Mode);
-            System.Threading.Thread.Sleep(1000);
-            int stopped = Images().Length;
-            System.Threading.Thread.Sleep(4000);
-            Assert.Equal(stopped, Images().Length);
+            try
+            {
+                CameraJobTests.Shoot("rampLinearRadio", 1);
+                SetInterval(2);
+                Assert.Equal(TimeSpan.FromSeconds(2), Project().timelapseTimer.IntervalTimeSpan);
+                int before = Images().Length;
+                Click("clearLogButton");
+                Assert.True(Wait(() => Images().Length >= before + 2, 60), Log());
+                Assert.True(Call(() => Application.OpenForms.Cast<Form>().Any(f => f is StatusMonitor.StatusSplashForm)), "no status window");
+                string firstSession = Path.GetDirectoryName(Newest());
+                Click("resetCameraButton");
+                Assert.True(Wait(() => Path.GetDirectoryName(Newest()) != firstSession, 30), Log());
+                Click("browseButton");
+                Assert.Equal(TordeVex.Project.ProjectMode.Edit, Project().Mode);
+                System.Threading.Thread.Sleep(1000);
+                int stopped = Images().Length;
+                System.Threading.Thread.Sleep(4000);
+                Assert.Equal(stopped, Images().Length);
+            }
+            finally
+            {
+                EndAll();
+            }
         }
 
         [Fact]
         public void ProgramBeginsRunsItsStepsAndEnds()
         {
-            CameraJobTests.Shoot("rampLinearRadio", 1);
-            SetInterval(2);
-            Do(() =>
+            try
             {
-                TordeVex.ProgramSettings program = Get<TordeVex.Project>(ProgramFixture.Form, "project").Program;
-                program.StartCondition = TordeVex.ProgramSettings.RunWhen.Immediately;
-                program.EndCondition = TordeVex.ProgramSettings.EndWhen.AtStep;
-                program.EndStepCount = 3;
-            });
-            Click("planEditButton");
-            Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Running, 30), Log());
-            // The status window shows the running program.
-            Assert.True(Wait(() => Application.OpenForms.OfType<StatusMonitor.StatusSplashForm>().Any(f => Get<Label>(f, "labelStatus").Text == "Project program running"
-                && Get<Label>(f, "labelProjectInfo").Text.Contains("Running")), 10), Log());
-            Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Idle && Project().Mode == TordeVex.Project.ProjectMode.Edit, 60), Log() + " busy " + Project().timelapseTimer.BusyCount + " ticks " + Project().timelapseTimer.TickCallbackCount + " state " + Project().Program.CurrentState + " steps " + Project().Program.CompletedStepCount + " running " + Project().timelapseTimer.Running);
-            Assert.True(Project().Program.CompletedStepCount >= 3, Log());
+                CameraJobTests.Shoot("rampLinearRadio", 1);
+                SetInterval(2);
+                Do(() =>
+                {
+                    TordeVex.ProgramSettings program = Get<TordeVex.Project>(ProgramFixture.Form, "project").Program;
+                    program.StartCondition = TordeVex.ProgramSettings.RunWhen.Immediately;
+                    program.EndCondition = TordeVex.ProgramSettings.EndWhen.AtStep;
+                    program.EndStepCount = 3;
+                });
+                Click("planEditButton");
+                Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Running, 30), Log());
+                // The status window shows the running program.
+                Assert.True(Wait(() => Application.OpenForms.OfType<StatusMonitor.StatusSplashForm>().Any(f => Get<Label>(f, "labelStatus").Text == "Project program running"
+                    && Get<Label>(f, "labelProjectInfo").Text.Contains("Running")), 10), Log());
+                Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Idle && Project().Mode == TordeVex.Project.ProjectMode.Edit, 60), Log() + " busy " + Project().timelapseTimer.BusyCount + " ticks " + Project().timelapseTimer.TickCallbackCount + " state " + Project().Program.CurrentState + " steps " + Project().Program.CompletedStepCount + " running " + Project().timelapseTimer.Running);
+                Assert.True(Project().Program.CompletedStepCount >= 3, Log());
+            }
+            finally
+            {
+                EndAll();
+            }
         }
     
         [Fact]
