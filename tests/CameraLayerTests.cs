@@ -37,8 +37,14 @@ namespace Timelapse.Tests
             foreach (Sdk.CameraInfo info in list)
                 if (!info.serialNumber.StartsWith(" [")) last = info;
             Assert.NotNull(last);
-            manager.ConnectCamera(sdk, last);
-            Assert.True(Pump(() => connected != null));
+            // The window's own scans open each free body for a moment to read its serial, and a
+            // body in a session refuses a second one: the connection is asked for again.
+            for (int tries = 0; connected == null && tries < 5; tries++)
+            {
+                manager.ConnectCamera(sdk, last);
+                Pump(() => connected != null, 4);
+            }
+            Assert.True(connected != null, Log());
             var camera = new Camera(sdk, connected);
             Assert.True(camera.Connect(connected.cameraHandle, form, 1));
             return camera;
