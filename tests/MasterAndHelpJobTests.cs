@@ -64,8 +64,10 @@ namespace Timelapse.Tests
             CameraJobTests.Settled(CameraJobTests.Selected());
             Click("scriptRunButton");
             Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text.Contains("IMG_")), Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text));
+            // The listing's first line names the newest image; Find Newest shows it once its scan ends.
+            string newest = Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text).Split('\'')[1];
             Click("scriptLoadButton");
-            Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text.StartsWith("Newest file IMG_")));
+            Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text.StartsWith("Newest file " + newest + " in ")), Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text));
             int before = CameraJobTests.ImagesBefore();
             Click("sunriseButton");
             Assert.True(Wait(() => CameraJobTests.ImageCount() > before), Log());

@@ -283,6 +283,7 @@ namespace Timelapse.Ui
             camera.shutterController.errorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraError);
             camera.shutterController.messageErrorHandler = new global::CameraControl.CameraController.ErrorHandler(LogCameraState);
             camera.shutterController.disconnectHandler = new global::CameraControl.CameraController.DisconnectHandler(OnCameraDisconnected);
+            camera.shutterController.newestFileHandler = new global::CameraControl.CameraController.NewestFileHandler(OnNewestFile);
             camera.OnShutdown += delegate(CameraControl c, global::CameraSdk.SettingBase e) { BeginInvoke(new ThreadStart(delegate { OnCameraShutdown(c, (global::CameraSdk.ShutdownEventArgs)e); })); };
             camera.OnCaptureError += delegate(CameraControl c, global::CameraControl2.CaptureErrorEventArgs e) { BeginInvoke(new ThreadStart(delegate { OnCaptureError(c, e); })); };
             camera.OnControllerEvent += delegate(CameraControl c, global::CameraControl2.TextEventArgs e) { BeginInvoke(new ThreadStart(delegate { OnCameraShutdown(c, e); })); };

@@ -646,7 +646,13 @@ namespace Timelapse.Ui
             CameraControl camera = StorageCamera();
             if (camera == null) return;
             camera.shutterController.FindNewestFile(camera, true);
-            notesTextBox.Text = string.Format("Newest file {0} in {1}", camera.cameraStateHolder.NewestName, camera.cameraStateHolder.NewestFolder);
+        }
+
+        /// <summary>Shows the result of the camera's newest-file scan (its newestFileHandler).</summary>
+        private void OnNewestFile(CameraControl camera)
+        {
+            if (camera == StorageCamera())
+                notesTextBox.Text = string.Format("Newest file {0} in {1}", camera.cameraStateHolder.NewestName, camera.cameraStateHolder.NewestFolder);
         }
 
         /// <summary>Downloads the newest image on the card.</summary>
