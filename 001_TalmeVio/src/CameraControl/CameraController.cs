@@ -250,6 +250,9 @@ namespace CameraControl
 					bulbRunning = false;
 					useShutterButtonModeBulb = false;
 				}
+				// Wakes the worker, which holds normal commands, such as the download of this
+				// exposure's image, while the bulb runs.
+				lock (commandQueue.syncLock) Monitor.PulseAll(commandQueue.syncLock);
 			}
 		}
 
