@@ -320,7 +320,7 @@ namespace Timelapse.Tests
             ProgramFixture.Form.BeginInvoke((Action)(() => Invoke(Get<object>(ProgramFixture.Form, "imageResetButton"), "OnClick", EventArgs.Empty)));
             Assert.True(Wait(() =>
             {
-                foreach (Form prompt in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+                foreach (Form prompt in OpenForms().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
                     prompt.DialogResult = DialogResult.Cancel;
                 return item.Device.cameraModel.propertyTv.StrValue == "1/125";
             }), Log());

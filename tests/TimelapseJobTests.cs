@@ -55,7 +55,7 @@ namespace Timelapse.Tests
                 int before = Images().Length;
                 Click("clearLogButton");
                 Assert.True(Wait(() => Images().Length >= before + 2, 60), Log());
-                Assert.True(Call(() => Application.OpenForms.Cast<Form>().Any(f => f is StatusMonitor.StatusSplashForm)), "no status window");
+                Assert.True(Call(() => OpenForms().Any(f => f is StatusMonitor.StatusSplashForm)), "no status window");
                 string firstSession = Path.GetDirectoryName(Newest());
                 Click("resetCameraButton");
                 Assert.True(Wait(() => Path.GetDirectoryName(Newest()) != firstSession, 30), Log());
@@ -89,7 +89,7 @@ namespace Timelapse.Tests
                 Click("planEditButton");
                 Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Running, 30), Log());
                 // The status window shows the running program.
-                Assert.True(Wait(() => Application.OpenForms.OfType<StatusMonitor.StatusSplashForm>().Any(f => Get<Label>(f, "labelStatus").Text == "Project program running"
+                Assert.True(Wait(() => OpenForms().OfType<StatusMonitor.StatusSplashForm>().Any(f => Get<Label>(f, "labelStatus").Text == "Project program running"
                     && Get<Label>(f, "labelProjectInfo").Text.Contains("Running")), 10), Log());
                 Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Idle && Project().Mode == TordeVex.Project.ProjectMode.Edit, 60), Log() + " busy " + Project().timelapseTimer.BusyCount + " ticks " + Project().timelapseTimer.TickCallbackCount + " state " + Project().Program.CurrentState + " steps " + Project().Program.CompletedStepCount + " running " + Project().timelapseTimer.Running);
                 Assert.True(Project().Program.CompletedStepCount >= 3, Log());
