@@ -42,7 +42,14 @@ namespace Timelapse.Tests
             DisplayItem item = Selected();
             Assert.True(Wait(() => ((SettingEditor)Editor(item, id)).ComboBoxValue.Items.Contains(value)), value + " not in " + string.Join(",", Call(() => ((SettingEditor)Editor(item, id)).ComboBoxValue.Items.Cast<object>().ToArray())));
             Do(() => ((SettingEditor)Editor(item, id)).ComboBoxValue.SelectedItem = value);
-            Assert.True(Wait(() => (int)((CameraControl2.CameraProperty)Editor(item, id).Tag).IntValue == ((CameraControl.OptionProperty)Editor(item, id).Tag).OptionValues[value]), value);
+            // The camera's worker rebuilds the list under its lock when the camera sends it.
+            Assert.True(Wait(() =>
+            {
+                CameraControl.OptionProperty option = (CameraControl.OptionProperty)Editor(item, id).Tag;
+                int chosen;
+                lock (option.OptionValues)
+                    return option.OptionValues.TryGetValue(value, out chosen) && (int)option.IntValue == chosen;
+            }), value);
         }
 
         internal static int ImageCount()

@@ -188,7 +188,9 @@ namespace Timelapse.Ui
             CameraControl.OptionProperty setting = this.Tag as CameraControl.OptionProperty;
             int value;
             if (setting == null || Source == null || comboBoxValue.SelectedItem == null) return;
-            if (!setting.OptionValues.TryGetValue(comboBoxValue.SelectedItem.ToString(), out value) || (uint)value == setting.IntValue) return;
+            // The camera's worker rebuilds the list under this lock when the camera sends it.
+            lock (setting.OptionValues)
+                if (!setting.OptionValues.TryGetValue(comboBoxValue.SelectedItem.ToString(), out value) || (uint)value == setting.IntValue) return;
             IsDirty = true;
             setting.NewStrValue = comboBoxValue.SelectedItem.ToString();
             Source.shutterController.WriteProperty(Source, setting);
