@@ -169,6 +169,7 @@ namespace CameraControl
 				// Cleared on every path so that the worker thread stops holding back queued normal
 				// commands.
 				bulbRunning = false;
+				WakeWorker();
 				if (err == 0)
 				{
 					// The id is not reset to zero, so a later StopTimer or Dispose may call kill
@@ -250,10 +251,17 @@ namespace CameraControl
 					bulbRunning = false;
 					useShutterButtonModeBulb = false;
 				}
-				// Wakes the worker, which holds normal commands, such as the download of this
-				// exposure's image, while the bulb runs.
-				lock (commandQueue.syncLock) Monitor.PulseAll(commandQueue.syncLock);
+				WakeWorker();
 			}
+		}
+
+		/// <summary>
+		/// wakes the worker, which holds normal commands, such as the download of the exposure's
+		/// image, while a bulb runs; called once bulbRunning is cleared
+		/// </summary>
+		private void WakeWorker()
+		{
+			lock (commandQueue.syncLock) Monitor.PulseAll(commandQueue.syncLock);
 		}
 
 		/// <summary>
