@@ -16,7 +16,8 @@ namespace Timelapse.Tests
         internal static DisplayItem Selected()
         {
             DisplayItem item = null;
-            Assert.True(Wait(() => (item = Get<DisplayItem>(ProgramFixture.Form, "SelectedImage")) != null && item.Device.IsConnected()), "no camera connected");
+            if (!Wait(() => (item = Get<DisplayItem>(ProgramFixture.Form, "SelectedImage")) != null && item.Device.IsConnected()))
+                Assert.True(false, "no camera connected; status: " + Call(() => Get<ToolStripItem>(ProgramFixture.Form, "debugStatus").Text) + "; log: " + Log() + Errors);
             return item;
         }
 
