@@ -11,29 +11,14 @@
 #include <dlfcn.h>
 #include <pthread.h>
 
-static pthread_mutex_t lock;
-static pthread_once_t once = PTHREAD_ONCE_INIT;
-
-static void makeLock(void)
-{
-    pthread_mutexattr_t attr;
-    pthread_mutexattr_init(&attr);
-    pthread_mutexattr_settype(&attr, PTHREAD_MUTEX_RECURSIVE);
-    pthread_mutex_init(&lock, &attr);
-}
-
-static void *next(const char *name)
-{
-    pthread_once(&once, makeLock);
-    return dlsym(RTLD_NEXT, name);
-}
+static pthread_mutex_t lock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
 
 /* A call that returns nothing, and one that returns a pointer, made under the lock. */
 #define LOCKED_VOID(name, params, args)                                      \
     void name params                                                         \
     {                                                                        \
         static void (*real) params;                                          \
-        if (real == NULL) *(void **)&real = next(#name);                     \
+        if (real == NULL) *(void **)&real = dlsym(RTLD_NEXT, #name);         \
         pthread_mutex_lock(&lock);                                           \
         real args;                                                           \
         pthread_mutex_unlock(&lock);                                         \
@@ -43,7 +28,7 @@ static void *next(const char *name)
     {                                                                        \
         static void *(*real) params;                                         \
         void *result;                                                        \
-        if (real == NULL) *(void **)&real = next(#name);                     \
+        if (real == NULL) *(void **)&real = dlsym(RTLD_NEXT, #name);         \
         pthread_mutex_lock(&lock);                                           \
         result = real args;                                                  \
         pthread_mutex_unlock(&lock);                                         \
