@@ -582,6 +582,10 @@ namespace CameraControl
 								if (err != 0) postTrace(op.camera, "bulbEnd error", err);
 							}
 						}
+						else
+						{
+							owner.bulbRunning = false;
+						}
 					}
 					break;
 				case CommandType.externalBulb:
