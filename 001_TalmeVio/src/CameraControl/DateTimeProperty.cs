@@ -63,7 +63,15 @@ namespace CameraControl
             {
                // Throws if the camera sends fields out of DateTime range, for example month 0 on
                // an unset clock.
-               val = new DateTime(num.Year, num.Month, num.Day, num.Hour, num.Minute, num.Second, num.Milliseconds);
+               try
+               {
+                  val = new DateTime(num.Year, num.Month, num.Day, num.Hour, num.Minute, num.Second, num.Milliseconds);
+               }
+               catch
+               {
+                  TryLockProperty(cameraHandle, handle, false);
+                  throw;
+               }
                // IntValue has no meaning for this type and is reset to 0.
                IntValue = tr;
                WasRead = true;
@@ -141,6 +149,7 @@ namespace CameraControl
          else if (err == 0x51)
          {
             writeRes = false;
+            propAccessResult = global::CameraControl2.CameraProperty.PropertyStatus.Unknown_error;
          }
          else if (err == 0x07)
          {
