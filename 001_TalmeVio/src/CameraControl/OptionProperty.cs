@@ -57,6 +57,10 @@ namespace CameraControl
 		/// </summary>
 		public System.Collections.ArrayList OptionLog2Values;
 		/// <summary>
+		/// ArrayList of the option names that have an entry in OptionLog2Values, in the same order.
+		/// </summary>
+		private System.Collections.ArrayList OptionNumberNames;
+		/// <summary>
 		/// true means the value last read from the camera was undefined (0xFFFFFFFF).
 		/// </summary>
 		private bool Initval;
@@ -236,6 +240,7 @@ namespace CameraControl
 			this.DisplayValueCache = new Dictionary<string,int>();
 			this.OptionNumbers = new System.Collections.ArrayList();
 			this.OptionLog2Values = new System.Collections.ArrayList();
+			this.OptionNumberNames = new System.Collections.ArrayList();
 			// With a descriptor, the dictionary starts from the enum type's names until the camera
 			// supplies its own list.
 			if (inHasPropDesc)
@@ -365,6 +370,7 @@ namespace CameraControl
 					OptionValues.Clear();
 					OptionNumbers.Clear();
 					OptionLog2Values.Clear();
+					OptionNumberNames.Clear();
 					// Elements without an enum name get a "value=N" key but no number.
 					// OptionNumbers and OptionLog2Values can therefore be shorter than
 					// OptionValues.
@@ -397,6 +403,7 @@ namespace CameraControl
 									OptionLog2Values.Add(Math.Log(dblv, 2.0));
 								else
 									OptionLog2Values.Add(dblv);
+								OptionNumberNames.Add(valname);
 							} catch
 							{
 							}
@@ -507,6 +514,8 @@ namespace CameraControl
 		{
 			// If defaultText is not in the list, the display string is returned and nothing is
 			// queued.
+			if (this.OptionNames == null)
+				return this.DisplayString;
 			int k = this.OptionNames.IndexOf(this.defaultText);
 			if (k < 0)
 				return this.DisplayString;
@@ -572,12 +581,12 @@ namespace CameraControl
 						mindex = num;
 					}
 				}
-				if (mindex >= OptionNames.Count)
-					mindex = OptionNames.Count - 1;
+				if (mindex >= OptionNumberNames.Count)
+					mindex = OptionNumberNames.Count - 1;
 				if (mindex < 0)
 					mindex = 0;
-				if (OptionNames.Count > 0)
-					retval = (string)OptionNames[mindex];
+				if (OptionNumberNames.Count > 0)
+					retval = (string)OptionNumberNames[mindex];
 				else
 					retval = "Bulb";
 			}
@@ -596,7 +605,7 @@ namespace CameraControl
 					}
 				}
 				if (mindex >= 0)
-					retval = (string)OptionNames[mindex];
+					retval = (string)OptionNumberNames[mindex];
 			}
 			else if (ID == DeviceSdk.PropID_ISOSpeed)
 			{
@@ -614,11 +623,11 @@ namespace CameraControl
 				}
 				if (mindex >= 0)
 				{
-					retval = (string)OptionNames[mindex];
+					retval = (string)OptionNumberNames[mindex];
 					// A nearest match of "Auto" is replaced by the next option.
-					if (string.Compare(retval, "Auto", true) == 0)
+					if (string.Compare(retval, "Auto", true) == 0 && mindex + 1 < OptionNumberNames.Count)
 					{
-						retval = (string)OptionNames[mindex + 1];
+						retval = (string)OptionNumberNames[mindex + 1];
 					}
 				}
 			}
