@@ -64,6 +64,11 @@ namespace Timelapse.Tests
             CameraJobTests.Settled(CameraJobTests.Selected());
             Click("scriptRunButton");
             Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text.Contains("IMG_")), Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text));
+            // Each file is listed once: its folders' entries, less the folders among them.
+            string[] lines = Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text).Split('\n').Select(l => l.Trim()).ToArray();
+            string[] folders = lines.Where(l => l.StartsWith("Folder '")).ToArray();
+            int entries = folders.Sum(l => int.Parse(l.Split(':')[1].Trim().Split(' ')[0]));
+            Assert.Equal(entries - (folders.Length - 1), lines.Count(l => l.StartsWith("'") || l == "..."));
             // The listing's first line names the newest image; Find Newest shows it once its scan ends.
             string newest = Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text).Split('\'')[1];
             Click("scriptLoadButton");

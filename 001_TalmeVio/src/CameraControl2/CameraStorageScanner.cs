@@ -51,7 +51,7 @@ namespace CameraControl2
             // The first scan lists everything, so after it LastHandle, LastName and LastFolder
             // hold the last file visited, and that becomes the initial "newest" image.
             m_Traverse_Storage(m_camera, true, "");
-            NewestHandle = LastHandle;
+            NewestHandle = FindByName(LastName);
             NewestName = String.Copy(LastName);
             NewestFolder = String.Copy(LastFolder);
             m_PathStack = new System.Collections.Stack(10);
@@ -131,7 +131,7 @@ namespace CameraControl2
             }
             // Second pass without listing, looking for NewestName, so the file with that name
             // stays unreleased and its handle lands in FunctionalItem.
-            m_Traverse_Storage(m_camera, false, NewestName);
+            NewestHandle = FindByName(NewestName);
         }
 
         /// <summary>
@@ -145,8 +145,7 @@ namespace CameraControl2
             return FunctionalItem;
         }
         /// <summary>
-        /// p_DoList controls whether Camera, Volume and Folder entries are added to Contents. File
-        /// entries are added on every pass, even when p_DoList is false.
+        /// p_DoList controls whether Camera, Volume, Folder and File entries are added to Contents.
         /// </summary>
         private uint m_Traverse_Storage(IntPtr p_parentRef, bool p_DoList, String p_LastImageName)
         {
@@ -269,7 +268,7 @@ namespace CameraControl2
                             {
                                 string objname = diritem.szFileName;
                                 Item newitem = new Item(objname, ItemKind.File, 0, p_Level + 1, m_PathStack);
-                                Contents.Add(newitem);
+                                if (p_DoList) Contents.Add(newitem);
 
                                 if (objname.Length > 0)
                                 {
