@@ -81,6 +81,10 @@ namespace CameraControls
                         WasBusy = true;
                         result = PropertyStatus.Busy;
                     }
+                    else
+                    {
+                        result = PropertyStatus.Not_supported;
+                    }
                     // The lock is released whether or not the write succeeded, as long as it was
                     // taken.
                     TryLockProperty(v, camera, false);
