@@ -604,11 +604,12 @@ namespace CameraControls
 			// resizing 6000x4000 to a width of 320 gives 320*4000/6000 = 213.
 			int height = width * bitmap.Height / bitmap.Width;
 			rBitmap = new Bitmap(width, height);
-			Graphics g = Graphics.FromImage(rBitmap);
+			using (Graphics g = Graphics.FromImage(rBitmap))
+			{
+				g.InterpolationMode = InterpolationMode.HighQualityBilinear;
 
-			g.InterpolationMode = InterpolationMode.HighQualityBilinear;
-
-			g.DrawImage(bitmap, 0, 0, width, height);
+				g.DrawImage(bitmap, 0, 0, width, height);
+			}
 			return rBitmap;
 		}
 
