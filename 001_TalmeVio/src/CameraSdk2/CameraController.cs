@@ -1010,7 +1010,8 @@ namespace CameraSdk2 {
 						err = Download(inRef, blockSize, stream);
 
 					var lastSize = dirItemInfo.Size - (NumberOfBlocks * blockSize);
-					err = Download(inRef, lastSize, stream);
+					if (err == SOLDAFEN.EDSDK.EDS_ERR_OK)
+						err = Download(inRef, lastSize, stream);
 				} else
 					err = Download(inRef, dirItemInfo.Size, stream);
 
@@ -1625,6 +1626,7 @@ namespace CameraSdk2 {
 						inParams.shotCounter += 1;
 						inParams.evfBitmap = captureInfo.ResizeForLarge(img);
 					}
+					img.Dispose();
 				}
 			} catch (System.Exception) {
 			} finally {
@@ -1668,9 +1670,13 @@ namespace CameraSdk2 {
 				lastDownloadedFullPathName = ResolveFileName(dirItemInfo.szFileName, dirItemInfo.GroupID, parameters);
 
 				err = CreateFileStream(lastDownloadedFullPathName, SOLDAFEN.EDSDK.EdsFileCreateDisposition.CreateAlways, SOLDAFEN.EDSDK.EdsAccess.ReadWrite, out stream);
+				if (err != SOLDAFEN.EDSDK.EDS_ERR_OK)
+					throw new SdkException("EdsCreateFileStream", err);
 
 
 				err = Download(inRef, dirItemInfo.Size, stream);
+				if (err != SOLDAFEN.EDSDK.EDS_ERR_OK)
+					throw new SdkException("EdsDownload", err);
 				err = DownloadComplete(inRef);
 				err = Release(stream);
 				stream = IntPtr.Zero;
