@@ -402,13 +402,7 @@ namespace TalmeVio
         // Kiss X3
         if ( !foundCamera && (name.ToUpper().Contains( "KISS_X3" ) ) )
         { 
-          eosCamera = EOSModel.EOS_DIGITAL_REBEL_XSi; // 450D
-          foundCamera = true;
-        }
-        // Kiss X
-        if ( !foundCamera && (name.ToUpper().Contains( "KISS_X" ) ) )
-        { 
-          eosCamera = EOSModel.EOS_DIGITAL_REBEL_XTi; // 400D
+          eosCamera = EOSModel.EOS_REBEL_T1i; // 500D
           foundCamera = true;
         }
         // Kiss Digital X3
@@ -469,6 +463,12 @@ namespace TalmeVio
         if ( !foundCamera && (name.ToUpper().Contains( "KISS_X9" ) ) )
         { 
           eosCamera = EOSModel.EOS_REBEL_SL2;  // 200D
+          foundCamera = true;
+        }
+        // Kiss X
+        if ( !foundCamera && (name.ToUpper().Contains( "KISS_X" ) ) )
+        { 
+          eosCamera = EOSModel.EOS_DIGITAL_REBEL_XTi; // 400D
           foundCamera = true;
         }
         // EOS 9000D
