@@ -695,6 +695,9 @@ namespace TalmeVio
                 case ShutterAction.AutoBracketRelease:
                     Result = autoBracketStop(ACamera);
                     break;
+                case ShutterAction.ExposureBracketRelease:
+                case ShutterAction.WhiteBalanceRelease:
+                case ShutterAction.HighDynamicRangeRelease:
                 case ShutterAction.CustomActionRelease:
                     Result = shutterSequenceStop(ACamera);
                     break;
