@@ -344,6 +344,7 @@ namespace TalmeVio
             this.PeakRgb = this.PeakRed = this.PeakGreen = this.PeakBlue = 0.0;
 
             this.clippedRed = this.clippedGreen = this.clippedBlue = 0;
+            this.clippedRedWeight = this.clippedGreenWeight = this.clippedBlueWeight = 0.0;
         }
 
         /// <summary>
@@ -581,8 +582,8 @@ namespace TalmeVio
                 points[i].X = (i * width / 256);
 
                 // Log mode clamps counts to at least 1 so empty bins sit on the baseline; when the
-                // max is 1 the divisor is log 1 = 0 and the result is not finite.
-                if (Histogram.logScale == true)
+                // max is 1 the linear scale is used, since log 1 = 0.
+                if (Histogram.logScale == true && this.maxHistogram > 1)
                     points[i].Y = currentTop +
                         (int)((ulong)quarterHeight - Math.Log((double)Math.Max(this.histogram[i], 1), 10.0) * (ulong)quarterHeight / Math.Log((double)Math.Max(this.maxHistogram,1), 10.0));
                 else
@@ -611,7 +612,7 @@ namespace TalmeVio
             // compute bar graph
             for (int i = 0; i < 256; i++)
             {
-                if (Histogram.logScale == true)
+                if (Histogram.logScale == true && this.rgbMaxHistogram > 1)
                     points[i].Y = currentTop +
                         (int)((ulong)quarterHeight - Math.Log((double)Math.Max(this.redHistogram[i],1), 10.0) * (ulong)quarterHeight / Math.Log((double)Math.Max(this.rgbMaxHistogram,1), 10.0));
                 else
@@ -653,7 +654,7 @@ namespace TalmeVio
             // compute bar graph
             for (int i = 0; i < 256; i++)
             {
-                if (Histogram.logScale == true)
+                if (Histogram.logScale == true && this.rgbMaxHistogram > 1)
                     points[i].Y = currentTop +
                         (int)((ulong)quarterHeight - Math.Log((double)Math.Max(this.greenHistogram[i],1), 10.0) * (ulong)quarterHeight / Math.Log((double)Math.Max(this.rgbMaxHistogram,1), 10.0));
                 else
@@ -689,7 +690,7 @@ namespace TalmeVio
             // compute bar graph
             for (int i = 0; i < 256; i++)
             {
-                if (Histogram.logScale == true)
+                if (Histogram.logScale == true && this.rgbMaxHistogram > 1)
                     points[i].Y = currentTop +
                             (int)((ulong)quarterHeight - Math.Log((double)Math.Max(this.blueHistogram[i], 1), 10.0) * (ulong)quarterHeight / Math.Log((double)Math.Max(this.rgbMaxHistogram, 1), 10.0));
                 else
@@ -740,6 +741,7 @@ namespace TalmeVio
 
                 total = 0;
                 sum = 0;
+                this.initalize();
 
                 // zero the counters
                 for (int i = 0; i < 256; i++)
@@ -923,7 +925,7 @@ namespace TalmeVio
 
                 // Weights below 1 are clamped to 1 before the log, so lightly weighted bins sit on
                 // the baseline.
-                if (Histogram.logScale == true)
+                if (Histogram.logScale == true && this.maxfHisto > 1)
                     points[i].Y = currentTop +
                         (int)((ulong)quarterHeight - Math.Log(Math.Max(this.fhisto[i], 1), 10.0) * (ulong)quarterHeight / Math.Log(Math.Max(this.maxfHisto, 1), 10.0));
                 else
@@ -949,7 +951,7 @@ namespace TalmeVio
             // compute bar graph
             for (int i = 0; i < 256; i++)
             {
-                if (Histogram.logScale == true)
+                if (Histogram.logScale == true && this.rgbMaxfHisto > 1)
                     points[i].Y = currentTop +
                         (int)((ulong)quarterHeight - Math.Log(Math.Max(this.redfHisto[i], 1), 10.0) * (ulong)quarterHeight / Math.Log(Math.Max(this.rgbMaxfHisto, 1), 10.0));
                 else
@@ -971,10 +973,10 @@ namespace TalmeVio
             string s = "";
             double n = 0;
 
-            if (clippedRed != 0)
+            if (clippedRedWeight > 0)
             {
                 // convert the feathered pixel count to an estimate of unfeathered pixels
-                n = (double)clippedRed * 100.0 / this.feathercount;
+                n = this.clippedRedWeight * 100.0 / this.feathercount;
                 s = String.Format("{0:n2}% clipped", n);
                 g.DrawString(s, font, lumBrush2, (PointF)(new PointF(0, (int)currentTop)));
             }
@@ -988,7 +990,7 @@ namespace TalmeVio
             // compute bar graph
             for (int i = 0; i < 256; i++)
             {
-                if (Histogram.logScale == true)
+                if (Histogram.logScale == true && this.rgbMaxfHisto > 1)
                     points[i].Y = currentTop +
                         (int)((ulong)quarterHeight - Math.Log(Math.Max(this.greenfHisto[i], 1), 10.0) * (ulong)quarterHeight / Math.Log(Math.Max(this.rgbMaxfHisto, 1), 10.0));
                 else
@@ -1003,9 +1005,9 @@ namespace TalmeVio
             // Polygon them
             g.FillPolygon(greenBrush, points, FillMode.Winding);
 
-            if (clippedGreen != 0)
+            if (clippedGreenWeight > 0)
             {
-                n = (double)clippedGreen * 100.0 / this.feathercount;
+                n = this.clippedGreenWeight * 100.0 / this.feathercount;
                 s = String.Format("{0:n2}% clipped", n);
                 g.DrawString(s, font, greenBrush2, (PointF)(new PointF(0, (int)currentTop)));
             }
@@ -1023,7 +1025,7 @@ namespace TalmeVio
             // compute bar graph
             for (int i = 0; i < 256; i++)
             {
-                if (Histogram.logScale == true)
+                if (Histogram.logScale == true && this.rgbMaxfHisto > 1)
                     points[i].Y = currentTop +
                             (int)((ulong)quarterHeight - Math.Log(Math.Max(this.bluefHisto[i], 1), 10.0) * (ulong)quarterHeight / Math.Log(Math.Max(this.rgbMaxfHisto, 1), 10.0));
                 else
@@ -1038,9 +1040,9 @@ namespace TalmeVio
             // Polygon them
             g.FillPolygon(blueBrush, points, FillMode.Winding);
 
-            if (clippedBlue != 0)
+            if (clippedBlueWeight > 0)
             {
-                n = (double)clippedBlue * 100 / this.feathercount;
+                n = this.clippedBlueWeight * 100 / this.feathercount;
                 s = String.Format("{0:n2}% clipped", n);
                 g.DrawString(s, font, blueBrush2, (PointF)(new PointF(0, (int)currentTop)));
             }
@@ -1076,6 +1078,7 @@ namespace TalmeVio
                 // Same 3-byte B,G,R layout and Stride row step as ComputeCounts.
                 BitmapData buffer = theBitmap.LockBits(imageFrameBufferRectangle, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
 
+                this.initalize();
                 // zero the counters
                 for (int i = 0; i < 256; i++)
                 {
@@ -1171,9 +1174,9 @@ namespace TalmeVio
                             // clip percentages, not for the mean.
                             this.feathercount = this.feathercount + feather;
 
-                            if (r == 0xFF) this.clippedRed++;
-                            if (g == 0xFF) this.clippedGreen++;
-                            if (b == 0xFF) this.clippedBlue++;
+                            if (r == 0xFF) { this.clippedRed++; this.clippedRedWeight += feather; }
+                            if (g == 0xFF) { this.clippedGreen++; this.clippedGreenWeight += feather; }
+                            if (b == 0xFF) { this.clippedBlue++; this.clippedBlueWeight += feather; }
 
                         } // x
                     } // y
@@ -1198,6 +1201,11 @@ namespace TalmeVio
         /// This is the feathered bin load, coerced to a double
         /// </summary>
         private double feathercount;
+
+        /// <summary>
+        /// Feather weight of the pixels with a channel value of 255, per channel
+        /// </summary>
+        private double clippedRedWeight, clippedGreenWeight, clippedBlueWeight;
 
         /// <summary>
         /// From a bitmap, modify the image to highlight the pixels which are active,
