@@ -50,6 +50,7 @@ namespace TalmeVio.Props
          this.readOnly = true;
          this.isStatic = true;
          this.hasPropDesc = false;
+         this.descType = "";
       }
 
       /// <summary>
