@@ -434,27 +434,26 @@ namespace AutoRamp
 
                 this.ReFormatControl(this.numericUpDownMinimumBulbTime, s, "'Switch to bulb @'", Color.Yellow);
 
-                // Some fields are tested more than once, and the last matching call decides the
-                // colour. A later non-matching call resets the field to Window, even if an earlier
-                // call matched.
-                this.ReFormatControl(this.numericUpDownMinimumTv, s, "For HDR 'Tv range' Min", Color.Red);
-                this.ReFormatControl(this.numericUpDownMaxISOReciprocity, s, "For HDR 'Shift ISO at Tv' Max", Color.Red);
+                // Some fields are tested more than once; the later tests set the colour only on a
+                // match, so an earlier highlight is kept.
+                if (s.Contains("For HDR 'Tv range' Min")) this.ReFormatControl(this.numericUpDownMinimumTv, s, "For HDR 'Tv range' Min", Color.Red);
+                if (s.Contains("For HDR 'Shift ISO at Tv' Max")) this.ReFormatControl(this.numericUpDownMaxISOReciprocity, s, "For HDR 'Shift ISO at Tv' Max", Color.Red);
                 this.ReFormatControls(this.checkBoxUseAvReciprocity, s, "Can't check both 'AutoRamp", Color.Red);
 
                 // For each filter, a match marks the stop count red and the Tv and ISO maximums
-                // yellow. Because the filter 3 calls run last, they decide the final colour of the
-                // two shared maximums.
+                // yellow. The two shared maximums are only set on a match, so an earlier
+                // highlight on them is kept.
                 this.ReFormatControl(this.numericUpDownNDFilterAStops, s, "NDFilter 1", Color.Red);
-                this.ReFormatControl(this.numericUpDownMaximumTv, s, "NDFilter 1", Color.Yellow);
-                this.ReFormatControl(this.numericUpDownMaximumISO, s, "NDFilter 1", Color.Yellow);
+                if (s.Contains("NDFilter 1")) this.ReFormatControl(this.numericUpDownMaximumTv, s, "NDFilter 1", Color.Yellow);
+                if (s.Contains("NDFilter 1")) this.ReFormatControl(this.numericUpDownMaximumISO, s, "NDFilter 1", Color.Yellow);
 
                 this.ReFormatControl(this.numericUpDownNDFilterBStops, s, "NDFilter 2", Color.Red);
-                this.ReFormatControl(this.numericUpDownMaximumTv, s, "NDFilter 2", Color.Yellow);
-                this.ReFormatControl(this.numericUpDownMaximumISO, s, "NDFilter 2", Color.Yellow);
+                if (s.Contains("NDFilter 2")) this.ReFormatControl(this.numericUpDownMaximumTv, s, "NDFilter 2", Color.Yellow);
+                if (s.Contains("NDFilter 2")) this.ReFormatControl(this.numericUpDownMaximumISO, s, "NDFilter 2", Color.Yellow);
 
                 this.ReFormatControl(this.numericUpDownNDFilterCStops, s, "NDFilter 3", Color.Red);
-                this.ReFormatControl(this.numericUpDownMaximumTv, s, "NDFilter 3", Color.Yellow);
-                this.ReFormatControl(this.numericUpDownMaximumISO, s, "NDFilter 3", Color.Yellow);
+                if (s.Contains("NDFilter 3")) this.ReFormatControl(this.numericUpDownMaximumTv, s, "NDFilter 3", Color.Yellow);
+                if (s.Contains("NDFilter 3")) this.ReFormatControl(this.numericUpDownMaximumISO, s, "NDFilter 3", Color.Yellow);
 
                 this.ReFormatControl(this.numericUpDownFEVReferenceDuration, s, "NDEV", Color.Red);
                 this.ReFormatControls(this.checkBoxUseSunAngle, s, "Time Zone", Color.Red);
