@@ -22,9 +22,13 @@ namespace AutoRamp
             this.TvIndex = DefaultTvIndex;
             this.AvIndex = DefaultAvIndex;
 
-            // Keeps only the time of day of the shutter release and puts it on today's date, so
-            // the record's date is the date it is built, not the capture date.
-            this.ShutterReleaseTime = DateTime.Now.Date.Add(iInfo.timeShutterReleaseSent.TimeOfDay);
+            // Keeps the full shutter release timestamp, so the record's date is the capture date.
+            // A release time read back from an image log holds only the time of day, on day one
+            // of year one, and is put on today's date.
+            if (iInfo.timeShutterReleaseSent.Date == DateTime.MinValue.Date)
+                this.ShutterReleaseTime = DateTime.Now.Date.Add(iInfo.timeShutterReleaseSent.TimeOfDay);
+            else
+                this.ShutterReleaseTime = iInfo.timeShutterReleaseSent;
             this.Tv          = iInfo.TvValue;
             this.Av          = iInfo.AvValue;
             this.ISO         = iInfo.ISOValue;
@@ -36,9 +40,7 @@ namespace AutoRamp
             this.NDFilterStops = Math.Abs(iInfo.NdFilter);
             // Milliseconds to seconds; for example, 15000 becomes 15.0.
             this.intervalSeconds = iInfo.TimeLapse_Interval_ms/1000.0;
-            // Integer tick division truncates to whole seconds, so 2.9 s is stored as 2. The
-            // result is meaningful only when the download time falls on today's date, because the
-            // release time was rebased onto today.
+            // Integer tick division truncates to whole seconds, so 2.9 s is stored as 2.
             this.captureTimeSeconds = (iInfo.timeDownloadCompleted.Ticks - this.ShutterReleaseTime.Ticks)/TimeSpan.TicksPerSecond;
             this.IsValid = true;
 
