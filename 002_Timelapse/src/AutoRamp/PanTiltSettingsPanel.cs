@@ -709,6 +709,7 @@ namespace AutoRamp
 			if(!updateBusy)
 			{
 				prj.PanTiltSettings.EndPosition.Pan = (double)numericUpDownEndPan.Value;
+				prj.changed = true;
 				UpdateSettings();
 			}
 		}
@@ -718,6 +719,7 @@ namespace AutoRamp
 			if(!updateBusy)
 			{
 				prj.PanTiltSettings.EndPosition.Tilt = (double)numericUpDownEndTilt.Value;
+				prj.changed = true;
 				UpdateSettings();
 			}
 		}
