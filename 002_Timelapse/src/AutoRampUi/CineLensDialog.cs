@@ -87,9 +87,10 @@ namespace AutoRampUi
 			comboBoxKnownLenses.DataSource = null;
 			comboBoxKnownLenses.DataSource = mOptions.knownLenses;
 			comboBoxKnownLenses.DisplayMember = "Name";
-			// The combo is sorted, so the list index cannot be used; the lens is found again by
-			// its exact name.
-			comboBoxKnownLenses.SelectedIndex = comboBoxKnownLenses.FindStringExact(mOptions.CurrentSetup.CineLens.Name);
+			// The combo is bound unsorted, so the list index is used; a lens not in the list is
+			// found again by its exact name.
+			int index = mOptions.knownLenses.IndexOf(mOptions.CurrentSetup.CineLens);
+			comboBoxKnownLenses.SelectedIndex = index >= 0 ? index : comboBoxKnownLenses.FindStringExact(mOptions.CurrentSetup.CineLens.Name);
 			if (comboBoxKnownLenses.SelectedIndex < 0)
 				comboBoxKnownLenses.SelectedIndex = 0;
 
@@ -158,7 +159,7 @@ namespace AutoRampUi
 				if (o.Name.CompareTo(textBoxName.Text) != 0)
 				{
 					o.Name = string.Copy(textBoxName.Text);
-					// Renaming changes the sort order, so the combo text is reset before the
+					// Renaming changes the shown name, so the combo text is reset before the
 					// rebind.
 					comboBoxKnownLenses.ResetText();
 				}
@@ -236,7 +237,7 @@ namespace AutoRampUi
 			this.comboBoxKnownLenses.Location = new System.Drawing.Point(6, 19);
 			this.comboBoxKnownLenses.Name = "comboBoxKnownLenses";
 			this.comboBoxKnownLenses.Size = new System.Drawing.Size(173, 124);
-			this.comboBoxKnownLenses.Sorted = true;
+			this.comboBoxKnownLenses.Sorted = false;
 			this.comboBoxKnownLenses.TabIndex = 116;
 			this.comboBoxKnownLenses.SelectedIndexChanged += new System.EventHandler(this.comboBoxKnownLenses_SelectedIndexChanged);
 			// 
