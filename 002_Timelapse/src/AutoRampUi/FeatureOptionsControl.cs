@@ -255,6 +255,10 @@ namespace AutoRampUi
             if (!_FlagOptionsChanged)
             {
                 _Options.EnableExperimentalFeatures = checkBoxEnableExperimentalFeatures.Checked;
+                _Options.SuperUser = checkBoxSuperUser.Checked;
+                _Options.ShowAutoRampControls = checkBoxShowAutoRampControls.Checked;
+                _Options.AFModeIsWriteable = checkBoxAFModeIsWriteable.Checked;
+                _Options.ShowApertureControls = checkBoxShowApertureControls.Checked;
                 // Re-entrancy is safe: ApplyOptionsToUi sets this checkbox's Checked again, but
                 // with _FlagOptionsChanged true this handler returns without acting.
                 ApplyOptionsToUi();
