@@ -137,8 +137,8 @@ namespace MX3Controls
         /// <summary>
         /// Copies the unit's state into the controls. doSetting is false throughout so the
         /// ValueChanged and CheckedChanged handlers ignore these programmatic changes and send
-        /// nothing back to the unit. Reads project.Program and project.MasterSettings, so project
-        /// must be set whenever dollyOpts is set.
+        /// nothing back to the unit. Reads project.Program and project.MasterSettings when a
+        /// project is set.
         /// </summary>
         void UpdatePanel(string j)
         {
@@ -157,7 +157,8 @@ namespace MX3Controls
                 this.labelMaster.Text = "Slave";
 
 
-            checkBoxRunning.Enabled = !(project.Program.CurrentState == TordeVex.ProgramSettings.State.Running);
+            checkBoxRunning.Enabled = project == null || !(project.Program.CurrentState == TordeVex.ProgramSettings.State.Running);
+            checkBoxRunning.Checked = dollyOpts.MX3_Running;
             if (dollyOpts.MX3_Running)
             {
                 if (dollyOpts.MX3DollySettings.MX3_External)
@@ -172,6 +173,7 @@ namespace MX3Controls
                 else
                     checkBoxRunning.Text = "Off";
             }
+            checkBoxSMS.Checked = dollyOpts.MX3DollySettings.MX3_ShootMoveShoot;
             if (dollyOpts.MX3DollySettings.MX3_ShootMoveShoot)
                 checkBoxSMS.Text = "SMS";
             else
@@ -192,7 +194,7 @@ namespace MX3Controls
 
             // When the project runs as a slave of the unit and ends at a step count, the unit's
             // shot limit becomes the project's end step count, so both stop on the same shot.
-            bool yy = (project.MasterSettings.MasterSlaveMode == PellaTo.MasterOptions.MasterSlaveModes.Slave_MX3 ||
+            bool yy = project != null && (project.MasterSettings.MasterSlaveMode == PellaTo.MasterOptions.MasterSlaveModes.Slave_MX3 ||
                 project.MasterSettings.MasterSlaveMode == PellaTo.MasterOptions.MasterSlaveModes.Slave_TB3) &&
                 project.Program.EndCondition == TordeVex.ProgramSettings.EndWhen.AtStep;
             if (yy)
@@ -201,11 +203,13 @@ namespace MX3Controls
             // numericUpDownAxis is limited to 1..3 in the designer, so ax - 1 indexes Axis[0..2].
             ax = (int)numericUpDownAxis.Value;
 
+            checkBoxAxisEngaged.Checked = dollyOpts.MX3DollySettings.Axis[ax - 1].Engaged;
             if (dollyOpts.MX3DollySettings.Axis[ax - 1].Engaged)
                 checkBoxAxisEngaged.Text = "On";
             else
                 checkBoxAxisEngaged.Text = "Off";
 
+            checkBoxAxisDirection.Checked = dollyOpts.MX3DollySettings.Axis[ax - 1].Direction;
             if (dollyOpts.MX3DollySettings.Axis[ax - 1].Rotary)
             {
                 if (dollyOpts.MX3DollySettings.Axis[ax - 1].Direction)
