@@ -148,7 +148,7 @@ namespace MX3Controls
             this.labelMaster.Text = "Run";
             // Start/Stop stays disabled while the project's own program is Running, whatever the
             // device state.
-            this.buttonStartStop.Enabled = _Project.Program.CurrentState != TordeVex.ProgramSettings.State.Running;
+            this.buttonStartStop.Enabled = _Project == null || _Project.Program.CurrentState != TordeVex.ProgramSettings.State.Running;
             if (_ptopts.TB3_Running)
                 this.buttonStartStop.Text = "Stop";
             else
@@ -190,7 +190,7 @@ namespace MX3Controls
             this.numericUpDownLeadOut.Value = this.OnlyWithin(numericUpDownLeadOut, (decimal)_ptopts.TB3MasterSettings.TB3_LeadOut);
             // In either slave mode with an at-step end condition, the project's end step count
             // follows the device's moving shot count on every refresh.
-            if (_Project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_MX3 || _Project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_TB3)
+            if (_Project != null && (_Project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_MX3 || _Project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Slave_TB3))
                 if (_Project.Program.EndCondition == TordeVex.ProgramSettings.EndWhen.AtStep)
                     _Project.Program.EndStepCount = _ptopts.TB3MasterSettings.TB3_MovingShots;
 
