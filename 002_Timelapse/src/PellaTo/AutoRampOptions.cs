@@ -339,6 +339,7 @@ namespace PellaTo
             enableAvRamping = false;
             enableAvRampingExplained = false;
             useLogAvRamp = true;
+            useCosineAvRamp = false;
 
             showTEVScriptControls = false;
             skipRawInCameraHDR = false;
@@ -373,6 +374,7 @@ namespace PellaTo
             // Program-based AE switching is the default, matching the exclusion rule with
             // SetAEModeRegistry.
             runAEModeProgram = true;
+            setAEModeRegistry = false;
             explainExternallySwitchAEMode = false;
             // String.Copy gives these paths their own string instances.
             switchToBulb = String.Copy(@"C:\Program Files (x86)\Northwind Imaging\ValsaRo\SwitchToBulb.bat");
