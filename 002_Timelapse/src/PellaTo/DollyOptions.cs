@@ -1466,17 +1466,20 @@ namespace PellaTo
                 // ReadLine waits for SerialPort.NewLine; a partial line without a terminator
                 // blocks this event thread until the rest arrives or the read fails, and failures
                 // are swallowed.
-                string response = SerialPort.ReadLine();
-
-                // There may be more than one response per line
-                string[] responses = response.Split(';');
-                for (int i = 0; i < responses.Length; i++)
+                do
                 {
-                    ProcessResponse(responses[i]);
+                    string response = SerialPort.ReadLine();
 
-                    if (OnResponseReceived != null)
-                        OnResponseReceived(responses[i]);
-                }
+                    // There may be more than one response per line
+                    string[] responses = response.Split(';');
+                    for (int i = 0; i < responses.Length; i++)
+                    {
+                        ProcessResponse(responses[i]);
+
+                        if (OnResponseReceived != null)
+                            OnResponseReceived(responses[i]);
+                    }
+                } while (SerialPort.IsOpen && SerialPort.BytesToRead > 0);
             }
             catch
             {
@@ -1719,10 +1722,10 @@ namespace PellaTo
 
         public string MX3SetAxisSpeedCommand(int axisnumber, float speed)
         {
-            // speed is formatted with the current culture, so a comma decimal separator can appear
-            // in the command.
+            // speed is formatted with the invariant culture, so the decimal separator is always a
+            // period in the command.
             if (axisnumber >= 1 && axisnumber <= 3 && speed >= 0.0)
-                return string.Format("a{0}s{1} a{0}s ", axisnumber, speed);
+                return string.Format(System.Globalization.CultureInfo.InvariantCulture, "a{0}s{1} a{0}s ", axisnumber, speed);
             else
                 return string.Format("a{0}s ", axisnumber);
         }

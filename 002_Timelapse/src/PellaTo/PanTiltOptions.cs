@@ -1231,10 +1231,13 @@ namespace PellaTo
         {
             try
             {
-                string line = Port.ReadLine();
-                ParseResponse(line);
-                if (OnResponseReceived != null)
-                    OnResponseReceived(line);
+                do
+                {
+                    string line = Port.ReadLine();
+                    ParseResponse(line);
+                    if (OnResponseReceived != null)
+                        OnResponseReceived(line);
+                } while (Port.IsOpen && Port.BytesToRead > 0);
             }
             catch
             {
