@@ -83,13 +83,9 @@ namespace PellaTo
         {
             get
             {
-                // The getter recomputes allAreFalse from the string length alone, so reading
-                // FlagString can clear a flag set through SetDebugFlag or mark all false when a
-                // flag is true.
-                if (flagString.Length > 1)
-                    allAreFalse = false;
-                else
-                    allAreFalse = true;
+                // The getter recomputes allAreFalse from the dictionary entries, so reading
+                // FlagString keeps it in step with flags set through SetDebugFlag.
+                UpdateAllAreFalse();
                 return flagString;
             }
             set
@@ -112,12 +108,7 @@ namespace PellaTo
                             debugFlags.Add(arrayString, true);          // or add it to dictionary as true
                     }
                 }
-                // A one-character string counts as empty here, so a single-letter flag name is
-                // added as true but allAreFalse stays true and lookups still report false.
-                if (flagString.Length > 1)
-                    allAreFalse = false;
-                else
-                    allAreFalse = true;
+                UpdateAllAreFalse();
             }
         }
 
