@@ -349,12 +349,14 @@ namespace StatusMonitor
 			// Each pass cuts the size by 5%, so 512 becomes 486.4, then 462.08. The loop stops
 			// once the text fits or the size drops to 10 or below, so very long text can still
 			// overflow.
-			Font f;
+			Font f = null;
 			SizeF msz;
 			do 
 			{ 
 				fsz = fsz - fsz*0.05f;
 				// A new Font is made on every pass and on every repaint.
+				if (f != null)
+					f.Dispose();
 				f = new Font("Tahoma", fsz);
 				msz = g.MeasureString(s, f);
 			} while (fsz > 10 && (msz.Width > panelCountDown.Width || msz.Height > panelCountDown.Height)); 
@@ -375,6 +377,7 @@ namespace StatusMonitor
 			// draw the string into the panel
 
 			g.DrawString(s, f, new SolidBrush(c), pt);
+			f.Dispose();
 		}
 
 		public void SetElapsed( System.TimeSpan time)
