@@ -215,13 +215,13 @@ namespace Timelapse.Ui
                 AppendLogSafely(string.Format("Ending session in {0}", oldSessionFolder));
                 // The old session's logs are saved through BeginInvoke, so they are written after
                 // this method returns and after the new folder has been assigned below.
+                CaptureFolderHandler saveLog = new CaptureFolderHandler(SaveSessionLog);
+                BeginInvoke(saveLog, new object[] { oldSessionFolder });
                 if (!(AppOptions != null && AppOptions.mainOpts.DontSaveImageLogs))
                 {
-                    CaptureFolderHandler saveLog = new CaptureFolderHandler(SaveSessionLog);
-                    BeginInvoke(saveLog, new object[] { oldSessionFolder });
+                    ConnectionChanged saveAll = new ConnectionChanged(sessionHistory.SaveAllLogs);
+                    BeginInvoke(saveAll, new object[] { true });
                 }
-                ConnectionChanged saveAll = new ConnectionChanged(sessionHistory.SaveAllLogs);
-                BeginInvoke(saveAll, new object[] { true });
             }
             AppendLogSafely(string.Format("Begin new session in {0}", newSessionFolder));
             if (AppOptions.mainOpts.SaveProjectInSessionFolder)
@@ -724,7 +724,7 @@ namespace Timelapse.Ui
             {
                 NewProjectMenu.Enabled = true;
                 OpenProjectMenu.Enabled = true;
-                SaveProjectMenu.Enabled = true;
+                SaveProjectMenu.Enabled = project != null;
                 RecentProjectsMenu.Enabled = true;
             }
         }
