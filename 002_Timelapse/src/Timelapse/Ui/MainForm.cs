@@ -535,7 +535,8 @@ namespace Timelapse.Ui
                 // them off.
                 if (AppOptions == null || !AppOptions.mainOpts.DontSaveImageLogs)
                     sessionHistory.SaveAllLogs(true);
-                project.changed = false;
+                if (project != null)
+                    project.changed = false;
             }
 
             return result;
