@@ -33,6 +33,7 @@ namespace Timelapse.Tests
                 {
                     ((CheckBox)page.Controls.Find("checkBoxEnabled", true)[0]).Checked = true;
                     ((NumericUpDown)page.Controls.Find("numericUpDownPulseOutputDuration", true)[0]).Value = 300;
+                    ((NumericUpDown)page.Controls.Find("numericUpDownTriggerInputIndex", true)[0]).Value = 2;
                     Invoke(page.Controls.Find("buttonOpen", true)[0], "OnClick", EventArgs.Empty);
                 });
                 Assert.Contains("Serial: 100001", Call(() => page.Controls.Find("textBoxInfo", true)[0].Text));
@@ -42,10 +43,12 @@ namespace Timelapse.Tests
                 Assert.True(Wait(() => !Phidget().IfKit.outputs[0], 5));
                 DialogJobTests.Press(dialog, "buttonOK");
                 Assert.Equal(300, Phidget().PulseOutputDuration);
+                Assert.Equal(2, Phidget().TriggerInputIndex);
             }
             finally
             {
                 EndAll();
+                Do(() => Phidget().TriggerInputIndex = 0);
             }
         }
 

@@ -252,6 +252,7 @@ namespace Timelapse.Ui
             this.numericUpDownTriggerInputIndex.TabIndex = 0;
             this.numericUpDownTriggerInputIndex.TextAlign = HorizontalAlignment.Right;
             this.toolTip1.SetToolTip(this.numericUpDownTriggerInputIndex, "Trigger Phidget digital input index");
+            this.numericUpDownTriggerInputIndex.ValueChanged += new EventHandler(this.numericUpDownTriggerInputIndex_ValueChanged);
             this.groupBox1.Controls.Add(this.checkBoxCapture3);
             this.groupBox1.Controls.Add(this.checkBoxCapture2);
             this.groupBox1.Controls.Add(this.checkBoxCapture1);
@@ -509,6 +510,15 @@ namespace Timelapse.Ui
             {
                 // The value is a whole number of milliseconds, so the decimal is truncated to int.
                 this.options.PulseOutputDuration = (int) this.numericUpDownPulseOutputDuration.Value;
+            }
+        }
+
+        private void numericUpDownTriggerInputIndex_ValueChanged(object sender, EventArgs e)
+        {
+            bool flag = !this.updating;
+            if (flag)
+            {
+                this.options.TriggerInputIndex = (int) this.numericUpDownTriggerInputIndex.Value;
             }
         }
 
