@@ -81,6 +81,7 @@ namespace Timelapse.Ui {
 			// until it reaches 0, and then the close goes through.
 			if (fadeTimer.Interval == 1) {
 				e.Cancel = false;
+				Instance = null;
 			} else if (Application.OpenForms.Count > 1) {
 				if (Opacity > 0) {
 					e.Cancel = true;
