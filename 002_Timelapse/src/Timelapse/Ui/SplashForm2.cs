@@ -60,7 +60,7 @@ namespace Timelapse.Ui
             if (SplashForm2.splashInstance == null)
             {
                 // Only one splash exists at a time; a second call while one is showing does
-                // nothing, and the field is cleared again only when the fade-out closes the form.
+                // nothing, and the field is cleared again only when the form closes.
                 SplashForm2.splashInstance = new SplashForm2();
                 // Starts fully transparent so the first paint does not flash before the fade-in
                 // raises opacity.
@@ -136,6 +136,7 @@ namespace Timelapse.Ui
             if (fadeTimer.Interval == 1) // no fading, don't cancel so we can exit
             {
                 e.Cancel = false;
+                SplashForm2.splashInstance = null;
                 return;
             }
 
