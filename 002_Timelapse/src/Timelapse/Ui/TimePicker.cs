@@ -79,6 +79,8 @@ namespace Timelapse.Ui
             // Only Hours, Minutes and Seconds are shown. Days are dropped, so 1.02:00:00 shows as
             // 2 hours, although the label still shows the full TimeSpan.
             double hours = Convert.ToDouble(_interval.Hours);
+            // A value of 24 hours shows as 24 rather than wrapping to 0.
+            if (_interval.Days == 1 && _interval.Hours == 0) hours = 24.0;
             double minutes = Convert.ToDouble(_interval.Minutes);
             double seconds = Convert.ToDouble(_interval.Seconds) + Convert.ToDouble(_interval.Milliseconds) / 1000.0;
 
