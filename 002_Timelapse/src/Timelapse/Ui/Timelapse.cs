@@ -71,6 +71,7 @@ namespace Timelapse.Ui {
                 // repeats.
                 this.timer = new System.Threading.Timer(new System.Threading.TimerCallback(this.OnTimerElapsed), null, timeoutMs, -1);
                 MessageBox.Show(text, caption);
+                GC.KeepAlive(this.timer);
             }
 
             /// <summary>
