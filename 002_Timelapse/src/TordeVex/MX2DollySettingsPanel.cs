@@ -242,11 +242,18 @@ namespace TordeVex
 
                 if (TotalProgramDistance() > dollySettings.TravelLimit)
                     System.Media.SystemSounds.Beep.Play();
-                // The step distance shrinks by 0.01 per pass until the step count limit times the
-                // step distance is no more than the travel limit.
+                // The step distance shrinks by 0.01 per pass, but not below the control's minimum,
+                // until the step count limit times the step distance is no more than the travel
+                // limit. If the minimum is reached first, the step count limit is lowered instead.
+                while (TotalProgramDistance() > dollySettings.TravelLimit &&
+                    dollySettings.StepDistance > (double)numericUpDownStepDistance.Minimum)
+                {
+                    dollySettings.StepDistance = Math.Max(dollySettings.StepDistance - 0.01,
+                        (double)numericUpDownStepDistance.Minimum);
+                }
                 while (TotalProgramDistance() > dollySettings.TravelLimit)
                 {
-                    dollySettings.StepDistance = dollySettings.StepDistance - 0.01;
+                    dollySettings.StepCountLimit = dollySettings.StepCountLimit - 1;
                 }
 
                 project.changed = true;
