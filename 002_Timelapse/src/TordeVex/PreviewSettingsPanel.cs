@@ -77,6 +77,7 @@ namespace TordeVex {
                 sizes[6] = new System.Drawing.Size(0, 0);
                 // Only the six presets are listed here. Slot 6 gets an item only when the stored
                 // size is not found among them.
+                comboBoxSizeCrop.Items.Clear();
                 for (int index = 0; index < sizes.Length - 1; index++) {
                     comboBoxSizeCrop.Items.Add(StringFromSize(sizes[index]));
                 }
@@ -109,13 +110,14 @@ namespace TordeVex {
                 bool found = false;
                 int i = 0;
                 // This uses the same lookup as the Settings setter. An unknown size overwrites
-                // slot 6 and adds a list entry for it.
+                // slot 6 and its list entry, which is added when there is none yet.
                 while (!found && i < sizes.Length - 1) {
                     if (sizes[i].Equals(value)) found = true; else i++;
                 }
                 if (!found) {
                     sizes[sizes.Length - 1] = value;
-                    comboBoxSizeCrop.Items.Add(StringFromSize(value));
+                    if (comboBoxSizeCrop.Items.Count > sizes.Length - 1) comboBoxSizeCrop.Items[sizes.Length - 1] = StringFromSize(value);
+                    else comboBoxSizeCrop.Items.Add(StringFromSize(value));
                 }
                 comboBoxSizeCrop.SelectedIndex = i;
             }
