@@ -891,20 +891,13 @@ namespace TordeVex
                 else if (programSettings.RunFrequency == ProgramSettings.RunHowOften.SpecificDates)
                     radioButtonSpecificDates.Checked = true;
 
-                if (programSettings.RunDaysOfWeek[0])
-                    checkBoxSunday.Checked = true;
-                if (programSettings.RunDaysOfWeek[1])
-                    checkBoxMonday.Checked = true;
-                if (programSettings.RunDaysOfWeek[2])
-                    checkBoxTuesday.Checked = true;
-                if (programSettings.RunDaysOfWeek[3])
-                    checkBoxWednesday.Checked = true;
-                if (programSettings.RunDaysOfWeek[4])
-                    checkBoxThursday.Checked = true;
-                if (programSettings.RunDaysOfWeek[5])
-                    checkBoxFriday.Checked = true;
-                if (programSettings.RunDaysOfWeek[6])
-                    checkBoxSaturday.Checked = true;
+                checkBoxSunday.Checked = programSettings.RunDaysOfWeek[0];
+                checkBoxMonday.Checked = programSettings.RunDaysOfWeek[1];
+                checkBoxTuesday.Checked = programSettings.RunDaysOfWeek[2];
+                checkBoxWednesday.Checked = programSettings.RunDaysOfWeek[3];
+                checkBoxThursday.Checked = programSettings.RunDaysOfWeek[4];
+                checkBoxFriday.Checked = programSettings.RunDaysOfWeek[5];
+                checkBoxSaturday.Checked = programSettings.RunDaysOfWeek[6];
 
                 if (programSettings.StartCondition == TordeVex.ProgramSettings.RunWhen.Immediately)
                     radioButtonImmediately.Checked = true;
