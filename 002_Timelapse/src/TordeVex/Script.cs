@@ -232,9 +232,10 @@ namespace TordeVex {
 			for (int q = 1; q < rows.Count; q++) {
 				string[] row = rows[q];
 				try {
-					// Positions come from the row index (1, 2, ...) and not from the first column;
-					// rows with no second column are skipped.
-					series.Point.Add(new Setting(q, row[1], series.Param));
+					// Positions come from the first column (steps or seconds); rows with no second
+					// column or an unreadable first column are skipped.
+					int position = (int)Double.Parse(row[0], System.Globalization.CultureInfo.InvariantCulture);
+					series.Point.Add(new Setting(position, row[1], series.Param));
 				} catch {
 				}
 			}
