@@ -94,9 +94,9 @@ namespace TordeVex
                 }
 
                 // NumericUpDown.Value throws if the value is outside Minimum..Maximum. The f-stops
-                // must be 1..5 and the count 3..13. ClampToRange is not applied here.
-                numericUpDownFStops.Value = settings.hdrFStops;
-                numericUpDownHDRCount.Value = settings.hdrCount;
+                // must be 1..5 and the count 3..13. ClampToRange keeps both values in range.
+                numericUpDownFStops.Value = ClampToRange(numericUpDownFStops, settings.hdrFStops);
+                numericUpDownHDRCount.Value = ClampToRange(numericUpDownHDRCount, settings.hdrCount);
                 // All three groups follow a single static flag that is read only when settings are
                 // assigned, so a later change to the flag is not reflected until the next
                 // assignment.
