@@ -68,6 +68,26 @@ namespace Timelapse.Tests
         }
 
         [Fact]
+        public void CalibrationsWorkFromTheLeastShotsTheyAskFor()
+        {
+            // Eight f/16 shots, the least the lens calibration takes, and an f/8 lens that needs a
+            // quarter of the time; two ISO 100 shots, the least the ISO calibration takes.
+            var lens = new ValsaRo.SessionHistory.ImageLog();
+            for (int i = 0; i < 8; i++)
+            {
+                lens.list.Add(new ValsaRo.SessionHistory.ImageInfo { AvValue = 16, TvValue = 1, ISOValue = 100 });
+                lens.list.Add(new ValsaRo.SessionHistory.ImageInfo { AvValue = 8, TvValue = 0.25, ISOValue = 100 });
+            }
+            Assert.Contains("8.0, 8.000", lens.Analyze());
+            var iso = new ValsaRo.SessionHistory.ImageLog();
+            for (int i = 0; i < 2; i++)
+                iso.list.Add(new ValsaRo.SessionHistory.ImageInfo { AvValue = 8, TvValue = 1, ISOValue = 100 });
+            for (int i = 0; i < 3; i++)
+                iso.list.Add(new ValsaRo.SessionHistory.ImageInfo { AvValue = 8, TvValue = 0.25, ISOValue = 400 });
+            Assert.Contains("400, 400", iso.AnalyzeISO());
+        }
+
+        [Fact]
         public void ImageLogOfAnEarlierSessionRebuildsTheHistory()
         {
             try

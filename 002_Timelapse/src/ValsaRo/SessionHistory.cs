@@ -421,10 +421,8 @@ namespace ValsaRo
 						if (item != null && item == f16)
 						{
 							item.index++;
-							// The first minApertureValues f/16 shots are skipped and only later
-							// ones are averaged. With exactly minApertureValues shots sumCount
-							// stays 0 and the division below yields NaN.
-							if (item.index > minApertureValues / 1)
+							// Only the later half of the f/16 shots is averaged.
+							if (item.index > item.count / 2)
 							{
 								item.sumCount++;
 								// Shutter time normalised to ISO 100; e.g. 1 s at ISO 400 counts
@@ -544,9 +542,8 @@ namespace ValsaRo
 						if (item != null && item == iso100)
 						{
 							item.index++;
-							// Skips the first minIsoValues base shots; with exactly that many,
-							// sumCount stays 0 and bulbTime becomes NaN.
-							if (item.index > minIsoValues / 1)
+							// Only the later half of the base shots is averaged.
+							if (item.index > item.count / 2)
 							{
 								item.sumCount++;
 								item.bulbTime += ii.TvValue;
@@ -734,9 +731,8 @@ namespace ValsaRo
 
 			if (addIfNotFound && desiredCamera == null)
 			{
-				// NewestPreviewFolder may be null here; string.Copy in the CameraHistory
-				// constructor then throws.
-				desiredCamera = new CameraHistory(cameraName, NewestPreviewFolder);
+				// NewestPreviewFolder may be null here; an empty folder name is used instead.
+				desiredCamera = new CameraHistory(cameraName, NewestPreviewFolder ?? "");
 				CameraList.Add(desiredCamera);
 			}
 			return desiredCamera;
@@ -1017,11 +1013,12 @@ namespace ValsaRo
 					{
 					if (index >= camera.camImageList.Count || camera.currentImageIndex < 0) 
 						index = 0;
-					// The index is set before RemoveRange, so after removal currentImageIndex
-					// points past the current image.
+					// The index is set before RemoveRange to read the current image, then reset
+					// to 0 where the current image now sits.
 					camera.currentImageIndex = index;
 					camera.currentImage = (CameraImage)camera.camImageList[camera.currentImageIndex];
 					camera.camImageList.RemoveRange(0, index);
+					camera.currentImageIndex = 0;
 				}
 			}
 		}
