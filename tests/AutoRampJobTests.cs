@@ -20,7 +20,7 @@ namespace Timelapse.Tests
             Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE_FILE", scene);
             // Av stays as it is: only the shutter speed ramps.
             CameraJobTests.SetInEditor(0x405, "f5.6");
-            CameraJobTests.Shoot("rampLinearRadio", 1);
+            CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
             Camera camera = CameraJobTests.Selected().Device;
             CheckBox adjustAv = Call(() => (CheckBox)Get<UserControl>(ProgramFixture.Form, "rampPlan").Controls.Find("checkBoxUseAvReciprocity", true)[0]);
             bool adjusted = Call(() => adjustAv.Checked);
@@ -30,11 +30,11 @@ namespace Timelapse.Tests
                 {
                     adjustAv.Checked = false;
                     MainForm.AppOptions.mainOpts.DontShowAutoRampWarning = true;
-                    Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = true;
+                    Get<CheckBox>(ProgramFixture.Form, "checkBoxAutoRampActive").Checked = true;
                 });
                 Assert.True(camera.shutter.AutoRamper.Active);
                 TimelapseJobTests.SetInterval(2);
-                Click("clearLogButton");
+                Click("buttonStartTimelapse");
                 // The first frames bring the luminance to the target at this brightness.
                 Assert.True(Wait(() => camera.shutter.AutoRamper.SceneLuminance > 0 && Math.Abs(camera.shutter.AutoRamper.TEVChange) < 0.3, 90), Log());
                 double day = Call(() => camera.cameraModel.propertyTv.GetDoubleValue());
@@ -47,7 +47,7 @@ namespace Timelapse.Tests
             finally
             {
                 TimelapseJobTests.Stop();
-                Do(() => { Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = false; adjustAv.Checked = adjusted; });
+                Do(() => { Get<CheckBox>(ProgramFixture.Form, "checkBoxAutoRampActive").Checked = false; adjustAv.Checked = adjusted; });
                 Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE_FILE", null);
                 CameraJobTests.SetInEditor(0x406, "1/125");
             }
@@ -56,7 +56,7 @@ namespace Timelapse.Tests
         [Fact]
         public void TimelapseFollowsTheTevScript()
         {
-            CameraJobTests.Shoot("rampLinearRadio", 1);
+            CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
             Camera camera = CameraJobTests.Selected().Device;
             TimelapseTimeline tracker = Call(() => Get<TimelapseTimeline>(ProgramFixture.Form, "ProgramTracker"));
             // The camera's exposure in stops; the luminance alone would lengthen it in this scene.
@@ -77,12 +77,12 @@ namespace Timelapse.Tests
                     }
                     MainForm.AppOptions.mainOpts.DontShowAutoRampWarning = true;
                     MainForm.AppOptions.mainOpts.DontShowFollowPlanWarning = true;
-                    Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = true;
-                    Get<CheckBox>(ProgramFixture.Form, "followPlanCheckBox").Checked = true;
+                    Get<CheckBox>(ProgramFixture.Form, "checkBoxAutoRampActive").Checked = true;
+                    Get<CheckBox>(ProgramFixture.Form, "checkBoxFollowAutoRampScript").Checked = true;
                 });
                 double before = Call(exposure);
                 TimelapseJobTests.SetInterval(2);
-                Click("clearLogButton");
+                Click("buttonStartTimelapse");
                 Assert.True(Wait(() => exposure() <= before - 1.5, 60), before + " " + Log());
             }
             finally
@@ -90,8 +90,8 @@ namespace Timelapse.Tests
                 TimelapseJobTests.Stop();
                 Do(() =>
                 {
-                    Get<CheckBox>(ProgramFixture.Form, "followPlanCheckBox").Checked = false;
-                    Get<CheckBox>(ProgramFixture.Form, "keepAliveCheckBox").Checked = false;
+                    Get<CheckBox>(ProgramFixture.Form, "checkBoxFollowAutoRampScript").Checked = false;
+                    Get<CheckBox>(ProgramFixture.Form, "checkBoxAutoRampActive").Checked = false;
                 });
                 CameraJobTests.SetInEditor(0x406, "1/125");
             }
@@ -130,7 +130,7 @@ namespace Timelapse.Tests
         [Fact]
         public void PlanTabSetsTheScriptCurveAndMakesTheScript()
         {
-            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "timeoutNumeric").Value = 7.5m);
+            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownSceneEVDaylight").Value = 7.5m);
             Assert.Equal(7.5, TimelapseJobTests.Project().Ramper.SceneEVDaylight);
             Assert.Equal(7.5, AutoRamp.ExposureCurves.ShiftCurrent);
             TimelapseTimeline tracker = Call(() => Get<TimelapseTimeline>(ProgramFixture.Form, "ProgramTracker"));
@@ -139,11 +139,11 @@ namespace Timelapse.Tests
             Assert.Contains(CameraJobTests.Painted(Call(() => Get<Control>(ProgramFixture.Form, "histogramPanel"))), c => c.R + c.G + c.B > 0);
             // The session's frames join the graph as they come in, drawn beside the planned ones.
             int actual = Call(() => tracker.ImageFrames.Count);
-            CameraJobTests.Shoot("rampLinearRadio", 1);
+            CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
             Assert.Equal(actual + 1, Call(() => tracker.ImageFrames.Count));
             Do(() => { for (int i = 1; i < 4; i += 2) tracker.ImageFrames.Add(((TimelapseTimeline.TimelapseFrame)tracker.AllFrames[tracker.AllFrames.Count * i / 4]).Clone()); });
             Assert.Contains(CameraJobTests.Painted(Call(() => Get<Control>(ProgramFixture.Form, "LivePreview"))), c => c.ToArgb() == System.Drawing.Color.Lime.ToArgb());
-            Click("languageApplyButton");
+            Click("buttonProgramPlanMakeScript");
             Assert.NotEmpty(tracker.ScriptFrames);
             Assert.Equal(tracker.AllFrames.Count, tracker.ScriptFrames.Count);
             // A frame's TEV is the daylight scene EV with the sun above the luminance sun angles
@@ -168,19 +168,19 @@ namespace Timelapse.Tests
                 ramper.RamperLuminanceMaxSunAngle = max;
             }
             Assert.True(tev[1] > tev[0] + 1, tev[0] + " " + tev[1]);
-            Do(() => Get<RadioButton>(ProgramFixture.Form, "germanRadio").Checked = true);
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "radioButtonInterval").Checked = true);
             Assert.Equal(TimelapseTimeline.GraphMode.INTERVAL, tracker.GraphData);
-            Do(() => Get<CheckBox>(ProgramFixture.Form, "startMinimizedCheckBox").Checked = true);
+            Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxProgramPanelAddRemoveND").Checked = true);
             Assert.True(TimelapseJobTests.Project().Ramper.AddRemoveNDFilters);
-            Click("hostSetButton");
-            Assert.Equal((decimal)AutoRamp.ExposureCurves.ShiftBase, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "timeoutNumeric").Value));
+            Click("buttonSceneEVReset");
+            Assert.Equal((decimal)AutoRamp.ExposureCurves.ShiftBase, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownSceneEVDaylight").Value));
             Do(() =>
             {
                 MainForm.AppOptions.mainOpts.DontShowFollowPlanWarning = true;
-                Get<CheckBox>(ProgramFixture.Form, "followPlanCheckBox").Checked = true;
+                Get<CheckBox>(ProgramFixture.Form, "checkBoxFollowAutoRampScript").Checked = true;
             });
             Assert.True(CameraJobTests.Selected().Device.shutter.AutoRamper.FollowPlan);
-            Do(() => Get<CheckBox>(ProgramFixture.Form, "followPlanCheckBox").Checked = false);
+            Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxFollowAutoRampScript").Checked = false);
         }
 
         [Fact]

@@ -17,7 +17,7 @@ namespace Timelapse.Tests
         {
             DisplayItem item = null;
             if (!Wait(() => (item = Get<DisplayItem>(ProgramFixture.Form, "SelectedImage")) != null && item.Device.IsConnected()))
-                Assert.True(false, "no camera connected; status: " + Call(() => Get<ToolStripItem>(ProgramFixture.Form, "debugStatus").Text) + "; log: " + Log() + Errors);
+                Assert.True(false, "no camera connected; status: " + Call(() => Get<ToolStripItem>(ProgramFixture.Form, "apiMessage").Text) + "; log: " + Log() + Errors);
             return item;
         }
 
@@ -65,7 +65,7 @@ namespace Timelapse.Tests
         /// </summary>
         internal static int ImagesBefore()
         {
-            if (ImageCount() > 50) Click("connectAllButton");
+            if (ImageCount() > 50) Click("buttonMovieClearAll");
             return ImageCount();
         }
 
@@ -80,7 +80,7 @@ namespace Timelapse.Tests
                 System.Threading.Thread.Sleep(1500);
             } while (ImageCount() != before);
             Do(() => Get<RadioButton>(ProgramFixture.Form, actionRadio).Checked = true);
-            Click("testShotButton");
+            Click("buttonRelease");
             Assert.True(Wait(() => ImageCount() >= before + images, 60), actionRadio + Log());
         }
 
@@ -89,17 +89,17 @@ namespace Timelapse.Tests
         {
             DisplayItem item = Selected();
             Assert.Contains("5D", item.Device.GetName());
-            Assert.True(Wait(() => Get<ComboBox>(ProgramFixture.Form, "cameraComboBox").Items.Count == 2));
-            Assert.True(Wait(() => Get<ToolStripStatusLabel>(ProgramFixture.Form, "infoStatus").Text == "Battery 100, 999 shots"));
+            Assert.True(Wait(() => Get<ComboBox>(ProgramFixture.Form, "comboBoxTethered").Items.Count == 2));
+            Assert.True(Wait(() => Get<ToolStripStatusLabel>(ProgramFixture.Form, "apiError").Text == "Battery 100, 999 shots"));
         }
 
         [Fact]
         public void EngageAndDisengageKeepTheCameraConnected()
         {
             DisplayItem item = Selected();
-            Click("luminanceApplyButton");
+            Click("buttonDisengage");
             Assert.False(Call(() => item.Device.IsEngaged()));
-            Click("luminanceResetButton");
+            Click("buttonEngage");
             Assert.True(Call(() => item.Device.IsEngaged() && item.Device.IsConnected()));
         }
 
@@ -113,14 +113,14 @@ namespace Timelapse.Tests
         [Fact]
         public void SingleShotIsDownloadedShownAndLogged()
         {
-            Shoot("rampLinearRadio", 1);
+            Shoot("radioButtonReleaseSingle", 1);
             DisplayItem item = Selected();
             ValsaRo.SessionHistory.CameraImage image = Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory").GetNewestImage(item.Device.A()));
             Assert.True(File.Exists(image.fullPathName), image.fullPathName);
             Assert.StartsWith(CaptureFolder, image.fullPathName);
             Assert.True(image.histogram.MeanLuminance > 40);
-            Assert.Contains(Path.GetFileName(image.fullPathName), Call(() => Get<TextBox>(ProgramFixture.Form, "SessionLogBox").Text));
-            Assert.StartsWith("Tv 1/125", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
+            Assert.Contains(Path.GetFileName(image.fullPathName), Call(() => Get<TextBox>(ProgramFixture.Form, "textBoxSessionLog").Text));
+            Assert.StartsWith("Tv 1/125", Call(() => Get<Label>(ProgramFixture.Form, "labelImageTitle").Text));
             Assert.Matches(@"^Tv 1/125 Av f[0-9.]+ ISO", image.info);
         }
     
@@ -128,11 +128,11 @@ namespace Timelapse.Tests
         public void BulbExposureLastsTheSetTime()
         {
             Selected();
-            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "rampTargetNumeric").Value = 2);
+            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownBulbDuration").Value = 2);
             DateTime start = DateTime.Now;
-            Shoot("rampOffRadio", 1);
+            Shoot("radioButtonReleaseBulb", 1);
             Assert.True(DateTime.Now - start >= TimeSpan.FromSeconds(2));
-            Assert.Contains("Tv 2", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
+            Assert.Contains("Tv 2", Call(() => Get<Label>(ProgramFixture.Form, "labelImageTitle").Text));
             BackToManual();
         }
 
@@ -153,28 +153,28 @@ namespace Timelapse.Tests
         [Fact]
         public void BracketsTakeOneImagePerStep()
         {
-            Shoot("rampManualRadio", 3);
-            Shoot("luminanceAutoRadio", 3);
+            Shoot("radioButtonReleaseAutoBracket", 3);
+            Shoot("radioButtonReleaseHDR", 3);
         }
 
         [Fact]
         public void ContinuousShootingStopsAfterItsTime()
         {
-            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "rampStepNumeric").Value = 1);
+            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownHoldDuration").Value = 1);
             SetInEditor(0x401, "Continuous");
-            Shoot("rampAutoRadio", 2);
+            Shoot("radioButtonReleaseContinuous", 2);
             SetInEditor(0x401, "Single Frame");
         }
 
         [Fact]
         public void StopEndsAContinuousBurst()
         {
-            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "rampStepNumeric").Value = 30);
+            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownHoldDuration").Value = 30);
             SetInEditor(0x401, "Continuous");
             try
             {
-                Shoot("rampAutoRadio", 1);
-                Click("rampApplyButton");
+                Shoot("radioButtonReleaseContinuous", 1);
+                Click("buttonReleaseStop");
                 Assert.False(Selected().Device.continuousRunning);
                 System.Threading.Thread.Sleep(2000);
                 int stopped = ImageCount();
@@ -183,7 +183,7 @@ namespace Timelapse.Tests
             }
             finally
             {
-                Do(() => Get<NumericUpDown>(ProgramFixture.Form, "rampStepNumeric").Value = 1);
+                Do(() => Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownHoldDuration").Value = 1);
                 SetInEditor(0x401, "Single Frame");
             }
         }
@@ -213,13 +213,13 @@ namespace Timelapse.Tests
             string first = Selected().Device.GetName();
             foreach (string name in new[] { "Canon EOS 7D", first })
             {
-                int mark = Call(() => Get<TextBox>(ProgramFixture.Form, "SessionLogBox").Text.Length);
+                int mark = Call(() => Get<TextBox>(ProgramFixture.Form, "textBoxSessionLog").Text.Length);
                 Do(() =>
                 {
-                    ComboBox cameras = Get<ComboBox>(ProgramFixture.Form, "cameraComboBox");
+                    ComboBox cameras = Get<ComboBox>(ProgramFixture.Form, "comboBoxTethered");
                     cameras.SelectedIndex = cameras.FindString(name);
                 });
-                Click("disconnectButton");
+                Click("buttonConnect");
                 Assert.True(Wait(() => { DisplayItem item = Get<DisplayItem>(ProgramFixture.Form, "SelectedImage"); return item != null && item.Device.IsConnected() && item.Device.GetName() == name; }), Log());
                 System.Threading.Thread.Sleep(3000);
                 string logged = Log().Substring(mark);
@@ -234,7 +234,7 @@ namespace Timelapse.Tests
             DisplayItem first = Selected();
             try
             {
-                Form dialog = DialogJobTests.OpenMenu("logMenuItem", f => f.Text == "Project Settings");
+                Form dialog = DialogJobTests.OpenMenu("projectSettingsToolStripMenuItem", f => f.Text == "Project Settings");
                 Do(() => ((NumericUpDown)DialogJobTests.Find(dialog, "numericUpDownNumberOfCameras")).Value = 2);
                 DialogJobTests.Press(dialog, "buttonOK");
                 Assert.True(Wait(() => Get<TordeVex.Project>(ProgramFixture.Form, "project").Setup.NumberOfCameras == 2, 5));
@@ -243,16 +243,16 @@ namespace Timelapse.Tests
                 var history = Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory"));
                 Func<DisplayItem, int> count = item => Call(() => history.GetImageCount(item.Device.A()));
                 var before = Items().Cast<DisplayItem>().ToDictionary(i => i, count);
-                Do(() => Get<RadioButton>(ProgramFixture.Form, "rampLinearRadio").Checked = true);
-                Click("addCameraButton");
+                Do(() => Get<RadioButton>(ProgramFixture.Form, "radioButtonReleaseSingle").Checked = true);
+                Click("buttonReleaseAll");
                 Assert.True(Wait(() => before.All(b => count(b.Key) == b.Value + 1), 60), Log());
 
                 // All cameras: each body's newest image in its own panel; Guides over the image.
-                Do(() => Get<CheckBox>(ProgramFixture.Form, "ExpandPanelToggle").Checked = true);
+                Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxShowImageAllCameras").Checked = true);
                 PreviewPanel[] panels = Call(() => Get<PanelGrid>(ProgramFixture.Form, "ExpandedPanel").Panels);
                 Assert.Contains(Painted(panels[1]), c => c.R + c.G + c.B > 0);
                 System.Drawing.Color[] plain = Painted(panels[0]);
-                Do(() => Get<CheckBox>(ProgramFixture.Form, "GuidesToggle").Checked = true);
+                Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxShowImageGuides").Checked = true);
                 Assert.NotEqual(plain, Painted(panels[0]));
             }
             finally
@@ -260,8 +260,8 @@ namespace Timelapse.Tests
                 EndAll();
                 Do(() =>
                 {
-                    Get<CheckBox>(ProgramFixture.Form, "GuidesToggle").Checked = false;
-                    Get<CheckBox>(ProgramFixture.Form, "ExpandPanelToggle").Checked = false;
+                    Get<CheckBox>(ProgramFixture.Form, "checkBoxShowImageGuides").Checked = false;
+                    Get<CheckBox>(ProgramFixture.Form, "checkBoxShowImageAllCameras").Checked = false;
                     TimelapseJobTests.Project().Setup.NumberOfCameras = 1;
                     foreach (DisplayItem item in Items().Cast<DisplayItem>().Where(i => i != first).ToArray())
                         Invoke(ProgramFixture.Form, "CloseCamera", item.Device);
@@ -275,9 +275,9 @@ namespace Timelapse.Tests
         {
             Selected();
             Do(() => { MainForm.AppOptions.mainOpts.ShowDebuggingPanels = true; Invoke(ProgramFixture.Form, "ApplyOptions"); });
-            TabControl tabs = Call(() => Get<TabControl>(ProgramFixture.Form, "detailsTabControl"));
-            Do(() => tabs.SelectedTab = Get<TabPage>(ProgramFixture.Form, "detailsTab"));
-            Func<string> text = () => Call(() => Get<TextBox>(ProgramFixture.Form, "detailsTextBox").Text);
+            TabControl tabs = Call(() => Get<TabControl>(ProgramFixture.Form, "tabControlProperties"));
+            Do(() => tabs.SelectedTab = Get<TabPage>(ProgramFixture.Form, "tabPagePropertiesDebug"));
+            Func<string> text = () => Call(() => Get<TextBox>(ProgramFixture.Form, "textBoxBodyProperties").Text);
             try
             {
                 Assert.True(Wait(() => text().StartsWith("Control:") && text().Contains("Tv =1/125")), text());
@@ -300,7 +300,7 @@ namespace Timelapse.Tests
             Do(() => Invoke(ProgramFixture.Form, "OnImageMouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             Do(() => Invoke(ProgramFixture.Form, "OnImageMouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             Assert.True(Wait(() => ImageCount() > before), Log());
-            Assert.True(Call(() => Get<Button>(ProgramFixture.Form, "startButton").Enabled));
+            Assert.True(Call(() => Get<Button>(ProgramFixture.Form, "buttonShutter").Enabled));
         }
     
         [Fact]
@@ -318,14 +318,14 @@ namespace Timelapse.Tests
                 TordeVex.Project.Save(Get<TordeVex.Project>(ProgramFixture.Form, "project"), path, true);
             });
             SetInEditor(0x406, "1/125");
-            Click("imageApplyButton");
+            Click("buttonSaveControlSettings");
             Assert.True(File.Exists(path));
             Assert.Contains("1/125", File.ReadAllText(path));
             SetInEditor(0x406, "1/30");
             // Loading checks the read-only settings against what the camera last reported, and
             // asks while one differs. A setting read once per connection stays as it was read, so
             // a prompt is answered Cancel, which skips that check and loads the rest.
-            ProgramFixture.Form.BeginInvoke((Action)(() => Invoke(Get<object>(ProgramFixture.Form, "imageResetButton"), "OnClick", EventArgs.Empty)));
+            ProgramFixture.Form.BeginInvoke((Action)(() => Invoke(Get<object>(ProgramFixture.Form, "buttonLoadControlSettings"), "OnClick", EventArgs.Empty)));
             Assert.True(Wait(() =>
             {
                 foreach (Form prompt in OpenForms().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
@@ -340,10 +340,10 @@ namespace Timelapse.Tests
             try
             {
                 DisplayItem item = Selected();
-                Click("trayExitMenuItem");
+                Click("profileToolStripMenuItem");
                 Assert.True(File.Exists(item.Device.cameraModel.cameraSpecificProfilePathName), item.Device.cameraModel.cameraSpecificProfilePathName);
                 int group = MainForm.AppOptions.mainOpts.ApiGroup;
-                Form groups = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "viewMenuItem").PerformClick(), f => f is GroupsForm);
+                Form groups = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "groupToolStripMenuItem").PerformClick(), f => f is GroupsForm);
                 Do(() => groups.Close());
                 Assert.True(Wait(() => !groups.Visible));
                 Assert.Equal(group, MainForm.AppOptions.mainOpts.ApiGroup);
@@ -368,7 +368,7 @@ namespace Timelapse.Tests
                 foreach (int group in new[] { 3, 1 })
                 {
                     object handler = added.GetValue(null);
-                    Form groups = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "viewMenuItem").PerformClick(), f => f is GroupsForm);
+                    Form groups = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "groupToolStripMenuItem").PerformClick(), f => f is GroupsForm);
                     Do(() => { ((GroupsForm)groups).ApiGroup = group; groups.AcceptButton.PerformClick(); });
                     Assert.True(Wait(() => (ProgramFixture.Form.CameraSet2 is CameraSdk.EdsdkApi) == (group == 3), 60), Log());
                     Selected();
@@ -385,19 +385,19 @@ namespace Timelapse.Tests
         public void CardFullAndShutdownReachTheLog()
         {
             DisplayItem item = Selected();
-            Do(() => Get<RadioButton>(ProgramFixture.Form, "rampLinearRadio").Checked = true);
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "radioButtonReleaseSingle").Checked = true);
             // Only what is logged from now on counts.
-            int mark = Call(() => Get<TextBox>(ProgramFixture.Form, "SessionLogBox").Text.Length);
+            int mark = Call(() => Get<TextBox>(ProgramFixture.Form, "textBoxSessionLog").Text.Length);
             Func<string, bool> logged = text => Log().IndexOf(text, mark) >= 0;
             try
             {
                 Environment.SetEnvironmentVariable("EDSDK_SIM_CARD_FULL", "1");
-                Click("testShotButton");
+                Click("buttonRelease");
                 Assert.True(Wait(() => logged("->" + item.Device.GetName())), Log());
                 Environment.SetEnvironmentVariable("EDSDK_SIM_CARD_FULL", null);
 
                 Environment.SetEnvironmentVariable("EDSDK_SIM_SHUTDOWN", "1");
-                Click("testShotButton");
+                Click("buttonRelease");
                 Assert.True(Wait(() => logged(item.Device.GetName() + " disconnected")), Log());
             }
             finally

@@ -34,7 +34,7 @@ namespace Timelapse.Tests
             try
             {
                 Do(() => MainForm.AppOptions.featureOpts.ShowDollyControls = false);
-                Form dialog = OpenMenu("saveMenuItem", f => f is AutoRampUi.OptionsDialog);
+                Form dialog = OpenMenu("optionsToolStripMenuItem", f => f is AutoRampUi.OptionsDialog);
                 CheckBox dolly = (CheckBox)Find(dialog, "checkBoxShowMX2Controls");
                 Form note = OpenModal(() => dolly.Checked = true, f => f.Text == "GBT Dolly Options");
                 Do(() => note.Close());
@@ -46,7 +46,7 @@ namespace Timelapse.Tests
                 Assert.True(Wait(hdr, 5));
                 Do(() => { MainForm.AppOptions.autorampOpts.EnableAutoRampHDR = false; Invoke(ProgramFixture.Form, "ApplyOptions"); });
                 Assert.True(MainForm.AppOptions.featureOpts.ShowDollyControls);
-                Assert.True(Call(() => Get<TabControl>(ProgramFixture.Form, "controlTabs").TabPages.Contains(Get<TabPage>(ProgramFixture.Form, "dollyTab"))));
+                Assert.True(Call(() => Get<TabControl>(ProgramFixture.Form, "tabControlMain").TabPages.Contains(Get<TabPage>(ProgramFixture.Form, "tabPageDolly"))));
 
                 string file = Path.Combine(CaptureFolder, "Options.xml");
                 Directory.CreateDirectory(CaptureFolder);
@@ -76,12 +76,12 @@ namespace Timelapse.Tests
                 string path = Path.Combine(CaptureFolder, "Settings.gbteos");
                 Directory.CreateDirectory(CaptureFolder);
                 Do(() => TordeVex.Project.Save(Get<TordeVex.Project>(ProgramFixture.Form, "project"), path, true));
-                Form dialog = OpenMenu("logMenuItem", f => f.Text == "Project Settings");
+                Form dialog = OpenMenu("projectSettingsToolStripMenuItem", f => f.Text == "Project Settings");
                 Do(() => ((NumericUpDown)Find(dialog, "numericUpDownEndStepCount")).Value = 77);
                 Press(dialog, "buttonOK");
                 Assert.Equal(77, TimelapseJobTests.Project().Program.EndStepCount);
                 Assert.True(TimelapseJobTests.Project().changed);
-                Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "SaveProjectAsMenu").PerformClick());
+                Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "saveToolStripMenuItem").PerformClick());
                 Assert.False(TimelapseJobTests.Project().changed);
                 Assert.Equal(77, TordeVex.Project.Open(path).Program.EndStepCount);
             }
@@ -105,15 +105,15 @@ namespace Timelapse.Tests
                     MainForm.AppOptions.mainOpts.AddToMemoryList(path);
                     project.changed = true;
                 });
-                Form prompt = OpenMenu("NewProjectMenu", f => f.GetType().Name.Contains("MessageBox"));
+                Form prompt = OpenMenu("newToolStripMenuItem", f => f.GetType().Name.Contains("MessageBox"));
                 Do(() => prompt.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "No").PerformClick());
                 Assert.True(Wait(() => TimelapseJobTests.Project().PathName != path));
 
                 Do(() => Invoke(ProgramFixture.Form, "BuildRecentProjectsMenu", null, EventArgs.Empty));
-                Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "RecentProjectsMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text.EndsWith("Recent.gbteos")).PerformClick());
+                Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "recentProjectsToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().First(i => i.Text.EndsWith("Recent.gbteos")).PerformClick());
                 Assert.True(Wait(() => TimelapseJobTests.Project().PathName == path));
                 // The other tests go on in a new project, as the program starts.
-                Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "NewProjectMenu").PerformClick());
+                Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "newToolStripMenuItem").PerformClick());
                 Assert.True(Wait(() => TimelapseJobTests.Project().PathName != path));
             }
             finally

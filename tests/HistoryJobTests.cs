@@ -33,37 +33,37 @@ namespace Timelapse.Tests
         {
             // From an empty history, so that no shot below finds it half full and clears it.
             CameraJobTests.Selected();
-            Click("connectAllButton");
-            for (int i = 0; i < 3; i++) CameraJobTests.Shoot("rampLinearRadio", 1);
+            Click("buttonMovieClearAll");
+            for (int i = 0; i < 3; i++) CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
             string camera = Camera();
             int count = Call(() => History().GetImageCount(camera));
             Assert.True(count >= 3);
 
             string imageLog = LogFile(camera);
-            Click("timerMenuItem");
+            Click("saveLogFilesToolStripMenuItem");
             string session = Call(() => Get<TordeVex.Project>(ProgramFixture.Form, "project").Capture.sessionFolderPathName).Replace('\\', '/');
             Assert.NotEmpty(Directory.GetFiles(session, "SessionLog*.txt"));
             Assert.True(File.Exists(imageLog), imageLog);
 
-            Do(() => Get<RadioButton>(ProgramFixture.Form, "colorRadio").Checked = true);
-            Do(() => Get<TrackBar>(ProgramFixture.Form, "brightnessTrackBar").Value = 0);
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "radioButtonMoviePause").Checked = true);
+            Do(() => Get<TrackBar>(ProgramFixture.Form, "trackBarMoviePreview").Value = 0);
             Assert.Equal(0, Call(() => History().GetCurrentIndex(camera)));
-            Do(() => Get<RadioButton>(ProgramFixture.Form, "monoRadio").Checked = true);
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "radioButtonMoviePlay").Checked = true);
             Assert.True(Wait(() => History().GetCurrentIndex(camera) > 0, 10));
-            Do(() => Get<RadioButton>(ProgramFixture.Form, "colorRadio").Checked = true);
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "radioButtonMoviePause").Checked = true);
             // Play showed the image at the history position; Graph shows the session graph in its place.
             System.Drawing.Color[] picture = CameraJobTests.Painted(Call(() => Get<Control>(ProgramFixture.Form, "previewTimer")));
             Assert.Contains(picture, c => c.R + c.G + c.B > 0);
-            Do(() => Get<CheckBox>(ProgramFixture.Form, "reconnectCheckBox").Checked = true);
+            Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxShowMovieGraph").Checked = true);
             Assert.NotEqual(picture, CameraJobTests.Painted(Call(() => Get<Control>(ProgramFixture.Form, "previewTimer"))));
-            Do(() => Get<CheckBox>(ProgramFixture.Form, "reconnectCheckBox").Checked = false);
-            Do(() => Get<TrackBar>(ProgramFixture.Form, "brightnessTrackBar").Value = 999);
-            Click("clippingButton");
+            Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxShowMovieGraph").Checked = false);
+            Do(() => Get<TrackBar>(ProgramFixture.Form, "trackBarMoviePreview").Value = 999);
+            Click("buttonMovieClearPrior");
             Assert.Equal(1, Call(() => History().GetImageCount(camera)));
-            Click("connectAllButton");
+            Click("buttonMovieClearAll");
             Assert.Equal(0, Call(() => History().GetImageCount(camera)));
 
-            Click("moveDownButton");
+            Click("buttonClearSessionLog");
             Assert.StartsWith("open:", Log());
         }
 
@@ -93,10 +93,10 @@ namespace Timelapse.Tests
             try
             {
                 // Save Log Files saves the image log and begins a new one.
-                Click("timerMenuItem");
-                for (int i = 0; i < 2; i++) CameraJobTests.Shoot("rampLinearRadio", 1);
+                Click("saveLogFilesToolStripMenuItem");
+                for (int i = 0; i < 2; i++) CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
                 string imageLog = LogFile(Camera());
-                Click("timerMenuItem");
+                Click("saveLogFilesToolStripMenuItem");
                 ValsaRo.SessionHistory.ImageLog log = MainForm.LoadImageLogFile(imageLog);
                 Assert.NotNull(log);
                 Assert.True(log.list.Count >= 2);

@@ -17,14 +17,14 @@ namespace Timelapse.Tests
             DisplayItem item = null;
             Assert.True(Wait(() => (item = Get<DisplayItem>(ProgramFixture.Form, "SelectedImage")) != null && item.Device.IsConnected()));
             Do(() => { item.m_displayBitmap = null; MainForm.AppOptions.mainOpts.DontShowLiveViewWarning = true; });
-            Click("resetIsoButton");
+            Click("buttonLiveViewStart");
             Assert.True(Wait(() => item.Device.liveView.Running && item.m_displayBitmap != null), Log());
             return item;
         }
 
         static void Stop(DisplayItem item)
         {
-            Click("applyIsoButton");
+            Click("buttonLiveViewStop");
             Assert.True(Wait(() => !item.Device.liveView.Running), Log());
         }
 
@@ -39,7 +39,7 @@ namespace Timelapse.Tests
             DisplayItem item = Start();
             Assert.NotEqual(Color.Black, Call(() => { using (Bitmap b = new Bitmap(100, 60)) { Get<PreviewPanel>(ProgramFixture.Form, "OverlayPreview").DrawToBitmap(b, new Rectangle(0, 0, 100, 60)); return Color.FromArgb(b.GetPixel(0, 0).ToArgb()); } }));
             // Stop, Manual Focus, Auto Focus and Record work while live view runs.
-            string[] controls = { "applyIsoButton", "driveGroupBox", "rampGroupBox", "mirrorLockCheckBox", "beepCheckBox" };
+            string[] controls = { "buttonLiveViewStop", "groupBoxEvfManualFocus", "groupBoxEvfAutoFocus", "checkBoxLiveViewAf", "checkBoxLiveViewRecord" };
             Assert.True(Call(() => controls.All(c => Get<Control>(ProgramFixture.Form, c).Enabled)));
             Stop(item);
             Assert.True(Wait(() => controls.All(c => !Get<Control>(ProgramFixture.Form, c).Enabled)));
@@ -50,7 +50,7 @@ namespace Timelapse.Tests
         {
             DisplayItem item = Start();
             Assert.True(Wait(() => Get<Rectangle>(ProgramFixture.Form, "ImageBounds").Width > 0));
-            Do(() => Get<TabControl>(ProgramFixture.Form, "detailsTabControl").SelectedTab = Get<TabPage>(ProgramFixture.Form, "advancedTab"));
+            Do(() => Get<TabControl>(ProgramFixture.Form, "tabControlProperties").SelectedTab = Get<TabPage>(ProgramFixture.Form, "tabPageLiveView"));
             PreviewPanel panel = Call(() => Get<PreviewPanel>(ProgramFixture.Form, "SecondaryPreview"));
             Assert.True(Wait(() => { panel.Refresh(); return Get<float>(ProgramFixture.Form, "ScaleX") > 0; }));
             Rectangle before = Call(() => Get<Rectangle>(ProgramFixture.Form, "ImageBounds"));
@@ -65,9 +65,9 @@ namespace Timelapse.Tests
             uint zoom = 0;
             AutoFocusEvents.ErrorHandler frame = (c, e) => zoom = e.Item.LiveViewZoom.IntValue;
             item.Device.OnNewEvfImage += frame;
-            Do(() => Get<RadioButton>(ProgramFixture.Form, "singleShotRadio").Checked = true);
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "radioButtonEvfZoom5x").Checked = true);
             Assert.True(Wait(() => zoom == 5));
-            Do(() => Get<RadioButton>(ProgramFixture.Form, "continuousRadio").Checked = true);
+            Do(() => Get<RadioButton>(ProgramFixture.Form, "radioButtonEvfZoomFit").Checked = true);
             Assert.True(Wait(() => zoom == 1));
             item.Device.OnNewEvfImage -= frame;
             Stop(item);
@@ -76,7 +76,7 @@ namespace Timelapse.Tests
         [Fact]
         public void RecordSavesFramesAtTheSetInterval()
         {
-            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "maxIsoNumeric").Value = 200);
+            Do(() => Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownLiveViewInterval").Value = 200);
             DisplayItem item = Start();
             Assert.Equal(200u, item.Device.shutter.LiveViewInterval);
             // About five frames a second.
@@ -85,9 +85,9 @@ namespace Timelapse.Tests
             Assert.InRange(item.Device.liveView.TickCallbackCount - frames, 6u, 12u);
             Func<int> saved = () => Directory.Exists(CaptureFolder) ? Directory.GetFiles(CaptureFolder, "*", SearchOption.AllDirectories).Count(f => f.EndsWith(".jpg", StringComparison.Ordinal)) : 0;
             int before = saved();
-            Do(() => Get<CheckBox>(ProgramFixture.Form, "beepCheckBox").Checked = true);
+            Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxLiveViewRecord").Checked = true);
             Assert.True(Wait(() => saved() >= before + 3), Log());
-            Do(() => Get<CheckBox>(ProgramFixture.Form, "beepCheckBox").Checked = false);
+            Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxLiveViewRecord").Checked = false);
             Stop(item);
         }
     
@@ -100,11 +100,11 @@ namespace Timelapse.Tests
                 Do(() =>
                 {
                     MainForm.AppOptions.featureOpts.StopLiveViewForTimelapse = true;
-                    Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value = 5;
+                    Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownIntervalSeconds").Value = 5;
                 });
-                Click("clearLogButton");
+                Click("buttonStartTimelapse");
                 Assert.True(Wait(() => !item.Device.liveView.Running), Log());
-                Click("browseButton");
+                Click("buttonStopTimelapse");
             }
             finally
             {

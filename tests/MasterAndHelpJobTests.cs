@@ -15,7 +15,7 @@ namespace Timelapse.Tests
         internal static void ChooseMode(PellaTo.MasterOptions.MasterSlaveModes mode, params string[] ticked)
         {
             Do(() => MainForm.AppOptions.featureOpts.ShowMasterSlave = true);
-            Form dialog = OpenModal(() => Invoke(Get<Button>(ProgramFixture.Form, "jpegApplyButton"), "OnClick", EventArgs.Empty), f => f is MasterSettingsDialog);
+            Form dialog = OpenModal(() => Invoke(Get<Button>(ProgramFixture.Form, "buttonMasterSlave"), "OnClick", EventArgs.Empty), f => f is MasterSettingsDialog);
             Do(() =>
             {
                 dialog.Controls.OfType<ComboBox>().First().SelectedIndex = (int)mode;
@@ -29,7 +29,7 @@ namespace Timelapse.Tests
         [Fact]
         public void SlaveShootsOnTheMastersSignalAndTheMasterSignals()
         {
-            CameraJobTests.Shoot("rampLinearRadio", 1);
+            CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
             using (var capture = new EventWaitHandle(false, EventResetMode.AutoReset, "GBTCaptureImage1"))
             using (var captured = new EventWaitHandle(false, EventResetMode.AutoReset, "GBTImageCapture"))
             {
@@ -43,7 +43,7 @@ namespace Timelapse.Tests
                     ChooseMode(PellaTo.MasterOptions.MasterSlaveModes.Autonomous, "message");
                     Thread.Sleep(1000);
                     captured.Reset();
-                    Click("testShotButton");
+                    Click("buttonRelease");
                     Assert.True(capture.WaitOne(10000), "no capture signal");
                     Assert.True(captured.WaitOne(20000), "no image signal");
                 }
@@ -58,25 +58,25 @@ namespace Timelapse.Tests
         [Fact]
         public void StorageDebugListsFindsAndDownloadsCardImages()
         {
-            CameraJobTests.Shoot("rampLinearRadio", 1);
+            CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
             // The list scans the card on the window's thread; the camera's own commands after the
             // shot scan it too, and one scan at a time is what the scanner allows.
             CameraJobTests.Settled(CameraJobTests.Selected());
-            Click("scriptRunButton");
-            Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text.Contains("IMG_")), Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text));
+            Click("buttonStorageRefresh");
+            Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "textBoxCameraStorage").Text.Contains("IMG_")), Call(() => Get<TextBox>(ProgramFixture.Form, "textBoxCameraStorage").Text));
             // Each file is listed once: its folders' entries, less the folders among them.
-            string[] lines = Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text).Split('\n').Select(l => l.Trim()).ToArray();
+            string[] lines = Call(() => Get<TextBox>(ProgramFixture.Form, "textBoxCameraStorage").Text).Split('\n').Select(l => l.Trim()).ToArray();
             string[] folders = lines.Where(l => l.StartsWith("Folder '")).ToArray();
             int entries = folders.Sum(l => int.Parse(l.Split(':')[1].Trim().Split(' ')[0]));
             Assert.Equal(entries - (folders.Length - 1), lines.Count(l => l.StartsWith("'") || l == "..."));
             // The listing's first line names the newest image; Find Newest shows it once its scan ends.
-            string newest = Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text).Split('\'')[1];
-            Click("scriptLoadButton");
-            Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text.StartsWith("Newest file " + newest + " in ")), Call(() => Get<TextBox>(ProgramFixture.Form, "notesTextBox").Text));
+            string newest = Call(() => Get<TextBox>(ProgramFixture.Form, "textBoxCameraStorage").Text).Split('\'')[1];
+            Click("buttonStorageFindNewestFile");
+            Assert.True(Wait(() => Get<TextBox>(ProgramFixture.Form, "textBoxCameraStorage").Text.StartsWith("Newest file " + newest + " in ")), Call(() => Get<TextBox>(ProgramFixture.Form, "textBoxCameraStorage").Text));
             int before = CameraJobTests.ImagesBefore();
-            Click("sunriseButton");
+            Click("buttonTestStorage");
             Assert.True(Wait(() => CameraJobTests.ImageCount() > before), Log());
-            Click("timerStartButton");
+            Click("buttonDownloadImages");
             Assert.True(Wait(() => MainForm.AppOptions.mainOpts.NumberImagesCopiedFromCamera > 0), Log());
         }
 
@@ -85,13 +85,13 @@ namespace Timelapse.Tests
         {
             try
             {
-                Form about = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "toolsMenuItem").PerformClick(), f => f is CameraInfoDialog);
+                Form about = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "aboutToolStripMenuItem").PerformClick(), f => f is CameraInfoDialog);
                 Do(() => about.Close());
-                Form browser = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "disconnectAllMenuItem").PerformClick(), f => f.Text == "Browser error");
+                Form browser = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "visitWebsiteToolStripMenuItem").PerformClick(), f => f.Text == "Browser error");
                 string text = Call(() => Get<string>(browser, "msgbox_text"));
                 Do(() => browser.Close());
                 Assert.Contains("http://www.vendor.example", text);
-                foreach (string licence in new[] { "cameraMenuItem", "optionsMenuItem" })
+                foreach (string licence in new[] { "productLicenseToolStripMenuItem", "trialLicenseToolStripMenuItem" })
                 {
                     Form answer = OpenModal(() => Get<ToolStripMenuItem>(ProgramFixture.Form, licence).PerformClick(), f => f.Text.EndsWith("License"));
                     Do(() => answer.Close());

@@ -70,15 +70,15 @@ namespace Timelapse.Tests
             {
                 string log = Simulate("mx2", "COM3", started);
                 OpenDolly("COM3", log);
-                CameraJobTests.Shoot("rampLinearRadio", 1);
+                CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
                 Do(() =>
                 {
-                    Get<CheckBox>(ProgramFixture.Form, "dollyCheckBox").Checked = true;
+                    Get<CheckBox>(ProgramFixture.Form, "checkBoxDollyActive").Checked = true;
                     Get<TordeVex.Project>(ProgramFixture.Form, "project").Mx2DollySettings.StepCountLimit = Dolly().StepCount + 2;
                 });
                 TimelapseJobTests.SetInterval(2);
                 int before = CameraJobTests.ImagesBefore();
-                Click("clearLogButton");
+                Click("buttonStartTimelapse");
                 Assert.True(Wait(() => CameraJobTests.ImageCount() >= before + 4, 60), Log());
                 TimelapseJobTests.Stop();
                 Assert.Equal(2, Count(log, "step"));
@@ -93,7 +93,7 @@ namespace Timelapse.Tests
             finally
             {
                 EndAll();
-                Do(() => Get<CheckBox>(ProgramFixture.Form, "dollyCheckBox").Checked = false);
+                Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxDollyActive").Checked = false);
                 Do(() => Dolly().CloseSerialPort());
                 Stop(started);
             }
@@ -108,14 +108,14 @@ namespace Timelapse.Tests
                 // Ticking EXT takes the one controller whose bulb control is on.
                 MainForm.AppOptions.masterOpts.BulbController = PellaTo.MasterOptions.BulbControllers.Internal;
                 Get<CheckBox>(ProgramFixture.Form, "checkBoxUseExtBulbControl").Checked = true;
-                Get<NumericUpDown>(ProgramFixture.Form, "rampTargetNumeric").Value = 1;
-                Get<RadioButton>(ProgramFixture.Form, "rampOffRadio").Checked = true;
+                Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownBulbDuration").Value = 1;
+                Get<RadioButton>(ProgramFixture.Form, "radioButtonReleaseBulb").Checked = true;
             });
-            Click("testShotButton");
+            Click("buttonRelease");
             Assert.True(Wait(() => Count(log, "bulb") == 1, 20), Log());
             Assert.True(File.ReadAllLines(log).Any(l => l == "bulb 967"), File.ReadAllText(log));
             Assert.True(Wait(() => CameraJobTests.ImageCount() == before + 1, 20), Log());
-            Assert.StartsWith("Tv 1.000s ", Call(() => Get<Label>(ProgramFixture.Form, "isoLabel").Text));
+            Assert.StartsWith("Tv 1.000s ", Call(() => Get<Label>(ProgramFixture.Form, "labelImageTitle").Text));
             Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxUseExtBulbControl").Checked = false);
         }
 
@@ -129,7 +129,7 @@ namespace Timelapse.Tests
                 Environment.SetEnvironmentVariable("EDSDK_SIM_CABLE_FILE", Path.Combine(CaptureFolder, "cable"));
                 string log = Simulate("mx2", "COM6", started);
                 OpenDolly("COM6", log);
-                CameraJobTests.Shoot("rampLinearRadio", 1);
+                CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
                 ExternalBulb(log);
                 Do(() => Dolly().EnableMX2BulbControl = false);
                 log = Simulate("tb3", "COM7", started);
@@ -169,7 +169,7 @@ namespace Timelapse.Tests
                 // The settings saved with the project go to the unit.
                 Assert.True(Wait(() => File.ReadAllLines(log).Any(l => l.StartsWith("cmd s1") || l.StartsWith("cmd s0")), 10), File.ReadAllText(log));
 
-                CameraJobTests.Shoot("rampLinearRadio", 1);
+                CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
                 MasterAndHelpJobTests.ChooseMode(Modes.Slave_MX3);
                 Do(() =>
                 {
@@ -177,10 +177,10 @@ namespace Timelapse.Tests
                     program.StartCondition = TordeVex.ProgramSettings.RunWhen.Immediately;
                 });
                 int before = CameraJobTests.ImagesBefore();
-                ProgramFixture.Form.BeginInvoke(new Action(() => Invoke(Get<Button>(ProgramFixture.Form, "planEditButton"), "OnClick", EventArgs.Empty)));
+                ProgramFixture.Form.BeginInvoke(new Action(() => Invoke(Get<Button>(ProgramFixture.Form, "buttonProgramBegin"), "OnClick", EventArgs.Empty)));
                 Assert.True(Wait(() => Count(log, "cmd r1") == 1, 30), Log() + File.ReadAllText(log));
                 Assert.True(Wait(() => CameraJobTests.ImageCount() >= before + 2 && Count(log, "cmd w0") >= 2, 60), Log() + File.ReadAllText(log));
-                Click("planRemoveButton");
+                Click("buttonProgramEnd");
                 Assert.True(Wait(() => Count(log, "cmd r0") == 1, 30), Log() + File.ReadAllText(log));
             }
             finally
@@ -219,7 +219,7 @@ namespace Timelapse.Tests
             {
                 string log = Simulate("tb3", "COM5", started);
                 OpenHead("COM5");
-                Form dialog = DialogJobTests.OpenMenu("saveMenuItem", f => f is AutoRampUi.OptionsDialog);
+                Form dialog = DialogJobTests.OpenMenu("optionsToolStripMenuItem", f => f is AutoRampUi.OptionsDialog);
                 Control page = Call(() => dialog.Controls.Find("buttonMoveLeft", true)[0].Parent);
                 Do(() => Invoke(page.Controls.Find("buttonMoveLeft", true)[0], "OnClick", EventArgs.Empty));
                 // The head's own setup round after its queries moves it to where it is commanded, so
@@ -236,18 +236,18 @@ namespace Timelapse.Tests
                 Assert.True(Wait(() => Count(log, "re") == 1, 10), File.ReadAllText(log));
                 DialogJobTests.Press(dialog, "buttonOK");
 
-                CameraJobTests.Shoot("rampLinearRadio", 1);
+                CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
                 Do(() =>
                 {
                     TordeVex.PanTiltSettings plan = Get<TordeVex.Project>(ProgramFixture.Form, "project").PanTiltSettings;
                     plan.EndPosition = new TalmeVio.Position(20, 10);
                     plan.StepCount = 10;
                     plan.StepNext = 0;
-                    Get<CheckBox>(ProgramFixture.Form, "jpegSmallCheckBox").Checked = true;
+                    Get<CheckBox>(ProgramFixture.Form, "checkBoxPanTiltActive").Checked = true;
                 });
                 TimelapseJobTests.SetInterval(2);
                 int moved = Count(log, "move"), before = CameraJobTests.ImagesBefore();
-                Click("clearLogButton");
+                Click("buttonStartTimelapse");
                 Assert.True(Wait(() => Count(log, "move") >= moved + 2, 60), Log() + File.ReadAllText(log));
                 TimelapseJobTests.Stop();
                 // One step a frame; a frame that comes in after the stop takes none.
@@ -259,7 +259,7 @@ namespace Timelapse.Tests
             finally
             {
                 EndAll();
-                Do(() => Get<CheckBox>(ProgramFixture.Form, "jpegSmallCheckBox").Checked = false);
+                Do(() => Get<CheckBox>(ProgramFixture.Form, "checkBoxPanTiltActive").Checked = false);
                 Do(() => Head().Disconnect());
                 Stop(started);
             }
@@ -282,14 +282,14 @@ namespace Timelapse.Tests
                 Assert.True(Wait(() => Head().TB3_Running, 10), File.ReadAllText(log));
                 Do(() => Invoke(panel.Controls.Find("buttonStartStop", true)[0], "OnClick", EventArgs.Empty));
                 Assert.True(Wait(() => !Head().TB3_Running && Count(log, "cmd o0") == 1, 10), File.ReadAllText(log));
-                CameraJobTests.Shoot("rampLinearRadio", 1);
+                CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
                 MasterAndHelpJobTests.ChooseMode(Modes.Slave_TB3);
                 Do(() => Get<TordeVex.Project>(ProgramFixture.Form, "project").Program.StartCondition = TordeVex.ProgramSettings.RunWhen.Immediately);
                 int before = CameraJobTests.ImagesBefore();
-                ProgramFixture.Form.BeginInvoke(new Action(() => Invoke(Get<Button>(ProgramFixture.Form, "planEditButton"), "OnClick", EventArgs.Empty)));
+                ProgramFixture.Form.BeginInvoke(new Action(() => Invoke(Get<Button>(ProgramFixture.Form, "buttonProgramBegin"), "OnClick", EventArgs.Empty)));
                 Assert.True(Wait(() => Count(log, "cmd o1") == 1, 30), Log() + File.ReadAllText(log));
                 Assert.True(Wait(() => CameraJobTests.ImageCount() >= before + 2 && Count(log, "cmd w0") >= 2, 60), Log() + File.ReadAllText(log));
-                Click("planRemoveButton");
+                Click("buttonProgramEnd");
             }
             finally
             {

@@ -25,7 +25,7 @@ namespace Timelapse.Tests
         {
             try
             {
-                Form dialog = DialogJobTests.OpenMenu("saveMenuItem", f => f is AutoRampUi.OptionsDialog);
+                Form dialog = DialogJobTests.OpenMenu("optionsToolStripMenuItem", f => f is AutoRampUi.OptionsDialog);
                 // The page's own panel; other pages use the same control names.
                 Control page = Call(() => dialog.Controls.Find("buttonTestMoco", true)[0].Parent);
                 while (page.Name != "panel1") page = page.Parent;
@@ -55,7 +55,7 @@ namespace Timelapse.Tests
         [Fact]
         public void TimelapsePulsesTheMocoOutputEachFrameAndTheCaptureOutput()
         {
-            CameraJobTests.Shoot("rampLinearRadio", 1);
+            CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
             OpenBoard();
             int moco = 0, capture = 0;
             Phidgets.Events.OutputChangeEventHandler count = (s, e) =>
@@ -69,7 +69,7 @@ namespace Timelapse.Tests
             {
                 MasterAndHelpJobTests.ChooseMode(Modes.Autonomous, "moco", "capture");
                 TimelapseJobTests.SetInterval(2);
-                Click("clearLogButton");
+                Click("buttonStartTimelapse");
                 Assert.True(Wait(() => moco >= 2 && capture >= 1, 60), Log());
                 TimelapseJobTests.Stop();
                 // Both pulses of a frame end.
@@ -87,7 +87,7 @@ namespace Timelapse.Tests
         [Fact]
         public void SlaveShootsWhenItsTriggerInputIsClosedFromOutside()
         {
-            CameraJobTests.Shoot("rampLinearRadio", 1);
+            CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
             string inputs = System.IO.Path.Combine(CaptureFolder, "PhidgetInputs.txt");
             System.IO.Directory.CreateDirectory(CaptureFolder);
             // The board reads the file named by PHIDGETS_SIM_INPUT_FILE from its next opening on.

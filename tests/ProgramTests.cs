@@ -55,7 +55,7 @@ namespace Timelapse.Tests
         {
             MainForm main = ProgramFixture.Form;
             Assert.NotNull(Call(() => Get<TordeVex.Project>(main, "project")));
-            foreach (var tabAndPanel in new[] { "connectionTab", "rampPlan", "imageTab", "rampSettings", "dollyTab", "dollyPanel", "jpegTab", "luminanceSettings" }.Select((n, i) => new { n, i }).GroupBy(x => x.i / 2))
+            foreach (var tabAndPanel in new[] { "tabPageAutoRamp", "rampPlan", "tabPageAutoRampInterval", "rampSettings", "tabPageDolly", "dollyPanel", "tabPagePanTilt", "luminanceSettings" }.Select((n, i) => new { n, i }).GroupBy(x => x.i / 2))
             {
                 string tab = tabAndPanel.First().n, panel = tabAndPanel.Last().n;
                 Assert.True(Call(() => Get<TabPage>(main, tab).Controls.Contains(Get<Control>(main, panel))), panel);

@@ -29,7 +29,7 @@ namespace Timelapse.Tests
         /// <summary>Stops the timelapse and lets its last frame come in.</summary>
         internal static void Stop()
         {
-            Click("browseButton");
+            Click("buttonStopTimelapse");
             Assert.True(Wait(() => !Project().timelapseTimer.Running && Project().Mode == TordeVex.Project.ProjectMode.Edit));
             System.Threading.Thread.Sleep(2000);
         }
@@ -38,9 +38,9 @@ namespace Timelapse.Tests
         {
             Do(() =>
             {
-                Get<NumericUpDown>(ProgramFixture.Form, "hoursUpDown").Value = 0;
-                Get<NumericUpDown>(ProgramFixture.Form, "latitudeNumeric").Value = 0;
-                Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value = seconds;
+                Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownIntervalHours").Value = 0;
+                Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownIntervalMinutes").Value = 0;
+                Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownIntervalSeconds").Value = seconds;
             });
         }
 
@@ -49,17 +49,17 @@ namespace Timelapse.Tests
         {
             try
             {
-                CameraJobTests.Shoot("rampLinearRadio", 1);
+                CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
                 SetInterval(2);
                 Assert.Equal(TimeSpan.FromSeconds(2), Project().timelapseTimer.IntervalTimeSpan);
                 int before = Images().Length;
-                Click("clearLogButton");
+                Click("buttonStartTimelapse");
                 Assert.True(Wait(() => Images().Length >= before + 2, 60), Log());
                 Assert.True(Call(() => OpenForms().Any(f => f is StatusMonitor.StatusSplashForm)), "no status window");
                 string firstSession = Path.GetDirectoryName(Newest());
-                Click("resetCameraButton");
+                Click("buttonImagesBeginNewSession");
                 Assert.True(Wait(() => Path.GetDirectoryName(Newest()) != firstSession, 30), Log());
-                Click("browseButton");
+                Click("buttonStopTimelapse");
                 Assert.Equal(TordeVex.Project.ProjectMode.Edit, Project().Mode);
                 System.Threading.Thread.Sleep(1000);
                 int stopped = Images().Length;
@@ -77,7 +77,7 @@ namespace Timelapse.Tests
         {
             try
             {
-                CameraJobTests.Shoot("rampLinearRadio", 1);
+                CameraJobTests.Shoot("radioButtonReleaseSingle", 1);
                 SetInterval(2);
                 Do(() =>
                 {
@@ -86,7 +86,7 @@ namespace Timelapse.Tests
                     program.EndCondition = TordeVex.ProgramSettings.EndWhen.AtStep;
                     program.EndStepCount = 3;
                 });
-                Click("planEditButton");
+                Click("buttonProgramBegin");
                 Assert.True(Wait(() => Project().Program.CurrentState == TordeVex.ProgramSettings.State.Running, 30), Log());
                 // The status window shows the running program.
                 Assert.True(Wait(() => OpenForms().OfType<StatusMonitor.StatusSplashForm>().Any(f => Get<Label>(f, "labelStatus").Text == "Project program running"
@@ -106,14 +106,14 @@ namespace Timelapse.Tests
             string first = Path.Combine(CaptureFolder, "Interval1.gbteos"), second = Path.Combine(CaptureFolder, "Interval2.gbteos");
             Directory.CreateDirectory(CaptureFolder);
             Do(() => Project().changed = false);
-            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "NewProjectMenu").PerformClick());
+            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "newToolStripMenuItem").PerformClick());
             // A new project shows its 6 s, and its timer has them.
-            Assert.Equal(6m, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value));
+            Assert.Equal(6m, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownIntervalSeconds").Value));
             Assert.Equal(TimeSpan.FromSeconds(6), Project().timelapseTimer.IntervalTimeSpan);
             Do(() =>
             {
-                Get<NumericUpDown>(ProgramFixture.Form, "latitudeNumeric").Value = 2;
-                Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value = 12;
+                Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownIntervalMinutes").Value = 2;
+                Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownIntervalSeconds").Value = 12;
                 Project().Ramper.SceneEVNight = 21;
                 TordeVex.Project.Save(Project(), first, true);
             });
@@ -122,21 +122,21 @@ namespace Timelapse.Tests
             foreach (var saved in new[] { Tuple.Create(first, 2m, 12m, 132), Tuple.Create(second, 0m, 3m, 3) })
             {
                 Do(() => Invoke(ProgramFixture.Form, "OpenProject", saved.Item1));
-                Assert.Equal(saved.Item2, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "latitudeNumeric").Value));
-                Assert.Equal(saved.Item3, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "intervalNumeric").Value));
+                Assert.Equal(saved.Item2, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownIntervalMinutes").Value));
+                Assert.Equal(saved.Item3, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownIntervalSeconds").Value));
                 Assert.Equal(TimeSpan.FromSeconds(saved.Item4), Project().timelapseTimer.IntervalTimeSpan);
                 // The plan's Night field shows the project's night EV.
-                Assert.Equal((decimal)Project().Ramper.SceneEVNight, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "retryNumeric").Value));
+                Assert.Equal((decimal)Project().Ramper.SceneEVNight, Call(() => Get<NumericUpDown>(ProgramFixture.Form, "numericUpDownSceneEVNight").Value));
                 Do(() => Project().changed = false);
             }
             // The other tests go on in a new project, as the program starts.
-            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "NewProjectMenu").PerformClick());
+            Do(() => Get<ToolStripMenuItem>(ProgramFixture.Form, "newToolStripMenuItem").PerformClick());
         }
 
         [Fact]
         public void ResizeGivesTheWindowItsStandardSize()
         {
-            Click("verboseMenuItem");
+            Click("resizeToolStripMenuItem");
             Assert.Equal(new System.Drawing.Size(1280, 720), Call(() => ProgramFixture.Form.Size));
         }
     }

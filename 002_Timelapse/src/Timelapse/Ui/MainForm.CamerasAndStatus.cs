@@ -24,8 +24,8 @@ namespace Timelapse.Ui
 		private void RebuildCameraMenu()
 		{
 			RemoveUnavailableCameras();
-			cameraListBox.Items.Clear();
-			cameraMenu.DropDownItems.Clear();
+			comboBoxCamerasConnected.Items.Clear();
+			toolStripDropDownButtonCameras.DropDownItems.Clear();
 			activeCameraCount = 0;
 			CameraEngageChecks = 0;
 			foreach (DisplayItem item in ImageList)
@@ -36,12 +36,12 @@ namespace Timelapse.Ui
 					ToolStripButton button = new ToolStripButton();
 					button.Text = item.Device.GetName();
 					button.Click += new EventHandler(this.OnToolButtonClicked);
-					cameraMenu.DropDownItems.Add(button);
+					toolStripDropDownButtonCameras.DropDownItems.Add(button);
 					if (item.Device.IsEngaged())
 						CameraEngageChecks++;
 				}
 			}
-			activeCameraCount = cameraListBox.Items.Count;
+			activeCameraCount = comboBoxCamerasConnected.Items.Count;
 			if (SelectedImage != null)
 				this.ShowCameraDevice(SelectedImage.Device);
 			ExpandedPanel.NumPanels = activeCameraCount;
@@ -140,9 +140,9 @@ namespace Timelapse.Ui
 			string selectedName = null;
 			// Remembers the name of the selected entry before DataSource is replaced, so the same
 			// camera can be reselected in the rebuilt list. An unavailable entry is not restored.
-			if (cameraComboBox.Items.Count > 0)
+			if (comboBoxTethered.Items.Count > 0)
 			{
-				CameraList.CameraInfo selected = (CameraList.CameraInfo)cameraComboBox.SelectedItem;
+				CameraList.CameraInfo selected = (CameraList.CameraInfo)comboBoxTethered.SelectedItem;
 				if (selected.IsAvailable)
 					selectedName = string.Copy(selected.GetName());
 			}
@@ -157,15 +157,15 @@ namespace Timelapse.Ui
 				this.SetDebugStatusSafely("No cameras detected");
 			else
 				this.SetDebugStatusSafely("");
-			cameraComboBox.DataSource = cameraNames;
-			cameraComboBox.DisplayMember = "Displayname";
-			cameraComboBox.Enabled = true;
+			comboBoxTethered.DataSource = cameraNames;
+			comboBoxTethered.DisplayMember = "Displayname";
+			comboBoxTethered.Enabled = true;
 			if (selectedName != null)
 			{
-				int index = cameraComboBox.FindStringExact(selectedName);
+				int index = comboBoxTethered.FindStringExact(selectedName);
 				if (index >= 0)
 				{
-					cameraComboBox.SelectedIndex = index;
+					comboBoxTethered.SelectedIndex = index;
 				}
 			}
 			// A null entry asks ConnectCamera to choose a camera on its own, which it does only
@@ -217,7 +217,7 @@ namespace Timelapse.Ui
 						{
 							try
 							{
-								entry = (CameraList.CameraInfo)cameraComboBox.SelectedItem;
+								entry = (CameraList.CameraInfo)comboBoxTethered.SelectedItem;
 								// Prefers the camera selected in the combo box. If that camera is
 								// unavailable, the first available camera in the list is taken
 								// instead.
@@ -314,7 +314,7 @@ namespace Timelapse.Ui
 		}
 		public void ClearLog(string unused)
 		{
-			SessionLogBox.Text = "";
+			textBoxSessionLog.Text = "";
 		}
 		public void ClearLogSafely()
 		{
@@ -339,11 +339,11 @@ namespace Timelapse.Ui
 			// stays near the cap. Example: with 31990 characters held and a 20 character line, the
 			// first 20 characters are dropped and the line appended. The cut can fall in the
 			// middle of an older line.
-			if (SessionLogBox.Text.Length > 32000 - text.Length)
+			if (textBoxSessionLog.Text.Length > 32000 - text.Length)
 			{
-				SessionLogBox.Text = SessionLogBox.Text.Remove(0, text.Length);
+				textBoxSessionLog.Text = textBoxSessionLog.Text.Remove(0, text.Length);
 			}
-			SessionLogBox.AppendText(text + Environment.NewLine);
+			textBoxSessionLog.AppendText(text + Environment.NewLine);
 		}
 		public void AppendTimedLog(string text)
 		{
@@ -467,7 +467,7 @@ namespace Timelapse.Ui
 				// folder is expected.
 				string fileName = folder + logName;
 				if (!AppOptions.mainOpts.DontSaveSessionLogs)
-					this.SaveLogFile(fileName, SessionLogBox.Text);
+					this.SaveLogFile(fileName, textBoxSessionLog.Text);
 				if (AppOptions.mainOpts.SaveSessionLogCopy)
 				{
 					path = new StringBuilder();
@@ -490,7 +490,7 @@ namespace Timelapse.Ui
 						path.Append("\\SessionLog");
 						path.Append(logName);
 						fileName = path.ToString();
-						this.SaveLogFile(fileName, SessionLogBox.Text);
+						this.SaveLogFile(fileName, textBoxSessionLog.Text);
 					}
 				}
 			}
@@ -518,7 +518,7 @@ namespace Timelapse.Ui
 
 				FileInfo file = new FileInfo(SaveProjectDialog.FileName);
 				LastProjectFolder = file.Directory.ToString();
-				this.SaveLogFile(SaveProjectDialog.FileName, SessionLogBox.Text);
+				this.SaveLogFile(SaveProjectDialog.FileName, textBoxSessionLog.Text);
 			}
 		}
 		public void WriteLogLine(string text)
@@ -691,7 +691,7 @@ namespace Timelapse.Ui
 		}
 		private void SetDebugStatus(string text)
 		{
-			debugStatus.Text = text;
+			apiMessage.Text = text;
 		}
 		private void SetDebugStatusSafely(string text)
 		{
@@ -710,7 +710,7 @@ namespace Timelapse.Ui
 		}
 		private void SetInfoStatus(string text)
 		{
-			infoStatus.Text = text;
+			apiError.Text = text;
 		}
 		private void SetInfoStatusSafely(string text)
 		{
@@ -729,20 +729,20 @@ namespace Timelapse.Ui
 		}
 		private void SetCameraTotal(string text)
 		{
-			cameraTotalLabel.Text = text;
+			labelAvailableShots.Text = text;
 			// A total of "(0)" is shown in red to flag that no cameras are counted.
 			if (string.Compare(text, "(0)", true) == 0)
-				cameraTotalLabel.ForeColor = Color.Red;
+				labelAvailableShots.ForeColor = Color.Red;
 			else
-				cameraTotalLabel.ForeColor = Color.Black;
+				labelAvailableShots.ForeColor = Color.Black;
 		}
 		private void SetShootingStatus(string text)
 		{
-			planStatusLabel.Text = text;
+			labelBatteryStatus.Text = text;
 		}
 		private void SetConnectStatus(string text)
 		{
-			connectStatus.Text = text;
+			cameraBulbTime.Text = text;
 		}
 		private void PingUi()
 		{
@@ -757,7 +757,7 @@ namespace Timelapse.Ui
 		}
 		private void SetRemainingStatus(string text)
 		{
-			remainingStatus.Text = text;
+			cameraMessage.Text = text;
 		}
 		private void SetCameraName(CameraControl camera, string text)
 		{
@@ -783,7 +783,7 @@ namespace Timelapse.Ui
 		}
 		private void SetDownloadStatus(string text)
 		{
-			downloadStatus.Text = text;
+			cameraError.Text = text;
 		}
 		private void SetCameraStatus(CameraControl camera, string text)
 		{
@@ -806,11 +806,11 @@ namespace Timelapse.Ui
 		}
 		private void SetBusyStatus(string text)
 		{
-			batteryStatusLabel.Text = text;
+			captureInfo.Text = text;
 		}
 		private void SetPendingStatus(string text)
 		{
-			pendingStatus.Text = text;
+			cameraDownloadStatus.Text = text;
 		}
 		private void UpdateBusyStatus(CameraControl camera)
 		{
@@ -855,7 +855,7 @@ namespace Timelapse.Ui
 		}
 		private void SetElapsedStatus(string text)
 		{
-			elapsedLabel.Text = text;
+			captureTime.Text = text;
 		}
 		private void UpdateElapsedStatus(CameraControl camera)
 		{
@@ -935,7 +935,7 @@ namespace Timelapse.Ui
 		}
 		private void SetCountdownStatus(string text)
 		{
-			countdownLabel.Text = text;
+			labelImageName.Text = text;
 		}
 		private void SetCountdownStatusSafely(string text)
 		{
@@ -950,7 +950,7 @@ namespace Timelapse.Ui
 		}
 		private void SetMessageLabel(string text)
 		{
-			exposureLabel.Text = text;
+			labelEvfImageName.Text = text;
 		}
 		private void SetMessageLabelSafely(string text)
 		{
@@ -965,7 +965,7 @@ namespace Timelapse.Ui
 		}
 		private void SetTagStatus(string value)
 		{
-			cameraCountStatusLabel.Text = value;
+			taskInfo.Text = value;
 		}
 		private void OnCameraShutdown(CameraControl camera, ShutdownEventArgs cEvent)
 		{
@@ -981,7 +981,7 @@ namespace Timelapse.Ui
 				body.AppendLine("------------ Session Log --------------<br />");
 				// Each session log line is followed by "<br />" so the body keeps its line breaks
 				// when shown as HTML. The message is queued in PendingLogs, not sent here.
-				foreach (string line in SessionLogBox.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None))
+				foreach (string line in textBoxSessionLog.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None))
 					body.AppendLine(line + "<br />");
 				PendingLogs.Add(new FtpUploadTarget(subject, body.ToString(), (Bitmap)null));
 			}
@@ -994,7 +994,7 @@ namespace Timelapse.Ui
 				string subject = string.Format("{0} capture error", camera.GetName());
 				StringBuilder body = new StringBuilder();
 				body.AppendLine("------------ Session Log --------------<br />");
-				foreach (string line in SessionLogBox.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None))
+				foreach (string line in textBoxSessionLog.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None))
 					body.AppendLine(line + "<br />");
 				PendingLogs.Add(new FtpUploadTarget(subject, body.ToString(), (Bitmap)null));
 			}

@@ -147,8 +147,8 @@ namespace Timelapse.Ui
 		{
 				if(SelectedImage != null)
 				{
-						LoadCacheFiles(SelectedImage.PanList, cameraFlowPanel);
-						LoadCacheFiles(SelectedImage.FrameList, cameraPanel);
+						LoadCacheFiles(SelectedImage.PanList, flowLayoutPanelSettingsControl);
+						LoadCacheFiles(SelectedImage.FrameList, flowLayoutPanelSettingsSetup);
 				}
 		}
 
@@ -156,8 +156,8 @@ namespace Timelapse.Ui
 		{
 				if(SelectedImage != null)
 				{
-						UnloadCacheFiles(SelectedImage.PanList, cameraFlowPanel);
-						UnloadCacheFiles(SelectedImage.FrameList, cameraPanel);
+						UnloadCacheFiles(SelectedImage.PanList, flowLayoutPanelSettingsControl);
+						UnloadCacheFiles(SelectedImage.FrameList, flowLayoutPanelSettingsSetup);
 				}
 		}
 
@@ -399,7 +399,7 @@ namespace Timelapse.Ui
 
 		private void OnCameraSelected(object sender, EventArgs e)
 		{
-				CameraList.CameraInfo entry = (CameraList.CameraInfo)cameraComboBox.SelectedItem;
+				CameraList.CameraInfo entry = (CameraList.CameraInfo)comboBoxTethered.SelectedItem;
 
 				if(entry != null)
 				{
@@ -550,9 +550,9 @@ namespace Timelapse.Ui
 						
 						isTrialMode = true;
 
-						intervalNumeric.Value = Convert.ToDecimal(dseconds);
-						latitudeNumeric.Value = Convert.ToDecimal(dminutes);
-						hoursUpDown.Value = Convert.ToDecimal(dhours);
+						numericUpDownIntervalSeconds.Value = Convert.ToDecimal(dseconds);
+						numericUpDownIntervalMinutes.Value = Convert.ToDecimal(dminutes);
+						numericUpDownIntervalHours.Value = Convert.ToDecimal(dhours);
 
 						isTrialMode = false;
 				}
@@ -575,9 +575,9 @@ namespace Timelapse.Ui
 				{
 						project.changed = true;
 
-						dhours = Convert.ToDouble(hoursUpDown.Value);
-						dminutes = Convert.ToDouble(latitudeNumeric.Value);
-						dseconds = Convert.ToDouble(intervalNumeric.Value);
+						dhours = Convert.ToDouble(numericUpDownIntervalHours.Value);
+						dminutes = Convert.ToDouble(numericUpDownIntervalMinutes.Value);
+						dseconds = Convert.ToDouble(numericUpDownIntervalSeconds.Value);
 						// The fractional seconds become milliseconds, so 12.5 seconds gives a
 						// remainder of 500 ms.
 						remainder = (dseconds) % 1 * 1000;
@@ -616,11 +616,11 @@ namespace Timelapse.Ui
 				{
 						promptSuceeded = true;
 						
-						if ((AppOptions.mainOpts.DontShowFollowPlanWarning == false) && followPlanCheckBox.Checked == true)
+						if ((AppOptions.mainOpts.DontShowFollowPlanWarning == false) && checkBoxFollowAutoRampScript.Checked == true)
 								promptSuceeded = promptFollowPlanSlaveModeWarning();
 						
 						if(promptSuceeded == true && ProgramTracker != null)
-								ProgramTracker.SetFollowPlan(SelectedImage.Device, followPlanCheckBox.Checked);
+								ProgramTracker.SetFollowPlan(SelectedImage.Device, checkBoxFollowAutoRampScript.Checked);
 						
 						updateControl();
 				}
@@ -834,13 +834,13 @@ namespace Timelapse.Ui
 			if((project != null && project.MasterSettings.MasterSlaveMode == MasterOptions.MasterSlaveModes.Master)
 				|| project.MasterSettings.Master_Message == true)
 			{
-					latitudeLabel.Text = s;
+					labelTimeLapseTiming.Text = s;
 					StatusWindowHost.ShowNote(s);
 					StatusWindowHost.SetDuration(project.timelapseTimer.TimeUntilNextTick);
 			}
 			else
 			{
-					latitudeLabel.Text = "Waiting for master...";
+					labelTimeLapseTiming.Text = "Waiting for master...";
 					StatusWindowHost.ShowNote("Waiting for master...");
 			}
 		}
@@ -1059,8 +1059,8 @@ namespace Timelapse.Ui
 				if((project.Mx2DollySettings.Active == true && dollyOptionsVisible == false) || mode == MasterOptions.MasterSlaveModes.Slave_MX3)
 				{
 					AppOptions.featureOpts.ShowDollyControls = true;
-					if(controlTabs.Controls.Contains(dollyTab) == false)
-						controlTabs.Controls.Add(dollyTab);
+					if(tabControlMain.Controls.Contains(tabPageDolly) == false)
+						tabControlMain.Controls.Add(tabPageDolly);
 				}
 
 				panTiltOptionsVisible = AppOptions.featureOpts.ShowPanTiltControls;
@@ -1068,48 +1068,48 @@ namespace Timelapse.Ui
 				if((project.PanTiltSettings.Active == true && panTiltOptionsVisible == false) || mode == MasterOptions.MasterSlaveModes.Slave_TB3)
 				{
 					AppOptions.featureOpts.ShowPanTiltControls = true;
-					if(controlTabs.Controls.Contains(jpegTab) == false)
-						controlTabs.Controls.Add(jpegTab);
+					if(tabControlMain.Controls.Contains(tabPagePanTilt) == false)
+						tabControlMain.Controls.Add(tabPagePanTilt);
 				}
 				
-				if(AppOptions.featureOpts.ShowDollyControls == false && controlTabs.Controls.Contains(dollyTab) == true)
-						controlTabs.Controls.Remove(dollyTab);
+				if(AppOptions.featureOpts.ShowDollyControls == false && tabControlMain.Controls.Contains(tabPageDolly) == true)
+						tabControlMain.Controls.Remove(tabPageDolly);
 
-				if(AppOptions.featureOpts.ShowPanTiltControls == false && controlTabs.Controls.Contains(jpegTab) == true)
-						controlTabs.Controls.Remove(jpegTab);
+				if(AppOptions.featureOpts.ShowPanTiltControls == false && tabControlMain.Controls.Contains(tabPagePanTilt) == true)
+						tabControlMain.Controls.Remove(tabPagePanTilt);
 				
 				/// control visibility based on mode
 				switch(mode)
 				{
 						case PellaTo.MasterOptions.MasterSlaveModes.Slave_MX3:
-								if(dollyTab.Controls.Contains(dollyCheckBox) == true)
-										dollyTab.Controls.Remove(dollyCheckBox);
+								if(tabPageDolly.Controls.Contains(checkBoxDollyActive) == true)
+										tabPageDolly.Controls.Remove(checkBoxDollyActive);
 
-								if(dollyTab.Controls.Contains(dollyPanel) == true)
-										dollyTab.Controls.Remove(dollyPanel);
+								if(tabPageDolly.Controls.Contains(dollyPanel) == true)
+										tabPageDolly.Controls.Remove(dollyPanel);
 
-								dollyTab.Controls.Add(apiSettings);
+								tabPageDolly.Controls.Add(apiSettings);
 						break;
 						case PellaTo.MasterOptions.MasterSlaveModes.Slave_TB3:
-								if(jpegTab.Controls.Contains(jpegSmallCheckBox) == true)
-										jpegTab.Controls.Remove(jpegSmallCheckBox);
+								if(tabPagePanTilt.Controls.Contains(checkBoxPanTiltActive) == true)
+										tabPagePanTilt.Controls.Remove(checkBoxPanTiltActive);
 
-								if(jpegTab.Controls.Contains(luminanceSettings) == true)
-										jpegTab.Controls.Remove(luminanceSettings);
+								if(tabPagePanTilt.Controls.Contains(luminanceSettings) == true)
+										tabPagePanTilt.Controls.Remove(luminanceSettings);
 
-								jpegTab.Controls.Add(scriptSettings);
+								tabPagePanTilt.Controls.Add(scriptSettings);
 						break;
 						default:
-								if(dollyTab.Controls.Contains(apiSettings) == true)
-										dollyTab.Controls.Remove(apiSettings);
+								if(tabPageDolly.Controls.Contains(apiSettings) == true)
+										tabPageDolly.Controls.Remove(apiSettings);
 
-								if(jpegTab.Controls.Contains(scriptSettings) == true)
-										jpegTab.Controls.Remove(scriptSettings);
+								if(tabPagePanTilt.Controls.Contains(scriptSettings) == true)
+										tabPagePanTilt.Controls.Remove(scriptSettings);
 
-								dollyTab.Controls.Add(dollyCheckBox);
-								dollyTab.Controls.Add(dollyPanel);
-								jpegTab.Controls.Add(jpegSmallCheckBox);
-								jpegTab.Controls.Add(luminanceSettings);
+								tabPageDolly.Controls.Add(checkBoxDollyActive);
+								tabPageDolly.Controls.Add(dollyPanel);
+								tabPagePanTilt.Controls.Add(checkBoxPanTiltActive);
+								tabPagePanTilt.Controls.Add(luminanceSettings);
 						break;
 				}
 		}

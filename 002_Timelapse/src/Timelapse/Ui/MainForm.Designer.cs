@@ -19,1000 +19,1000 @@ namespace Timelapse.Ui
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
-			this.cameraComboBox = new System.Windows.Forms.ComboBox();
-			this.connectButton = new System.Windows.Forms.Button();
-			this.cameraGroupBox = new System.Windows.Forms.GroupBox();
-			this.bottomStatusStrip = new System.Windows.Forms.StatusStrip();
-			this.connectStatus = new System.Windows.Forms.ToolStripStatusLabel();
-			this.pendingStatus = new System.Windows.Forms.ToolStripStatusLabel();
-			this.downloadStatus = new System.Windows.Forms.ToolStripStatusLabel();
-			this.remainingStatus = new System.Windows.Forms.ToolStripStatusLabel();
-			this.detailsTabControl = new System.Windows.Forms.TabControl();
-			this.eventsTab = new System.Windows.Forms.TabPage();
-			this.MainLayoutPanel = new System.Windows.Forms.Panel();
-			this.BottomPanel = new System.Windows.Forms.Panel();
-			this.pingLabel = new System.Windows.Forms.Label();
-			this.imageQualityLabel = new System.Windows.Forms.Label();
-			this.scriptStatusLabel = new System.Windows.Forms.Label();
-			this.shutterLabel = new System.Windows.Forms.Label();
-			this.whiteBalanceLabel = new System.Windows.Forms.Label();
-			this.apertureLabel = new System.Windows.Forms.Label();
-			this.RightSidePanel = new System.Windows.Forms.Panel();
-			this.totalLabel = new System.Windows.Forms.Label();
-			this.bottomPanel = new System.Windows.Forms.Panel();
-			this.PreviewHost = new System.Windows.Forms.Panel();
-			this.isoLabel = new System.Windows.Forms.Label();
-			this.LogPanel = new System.Windows.Forms.Panel();
-			this.histogramPanel2 = new System.Windows.Forms.Panel();
-			this.HistogramToggle = new System.Windows.Forms.CheckBox();
-			this.GuidesToggle = new System.Windows.Forms.CheckBox();
-			this.resetCameraButton = new System.Windows.Forms.Button();
-			this.ExpandPanelToggle = new System.Windows.Forms.CheckBox();
-			this.countdownLabel = new System.Windows.Forms.Label();
-			this.BottomPanelToggle = new System.Windows.Forms.CheckBox();
-			this.RightPanelToggle = new System.Windows.Forms.CheckBox();
-			this.advancedTab = new System.Windows.Forms.TabPage();
-			this.SecondLayoutPanel = new System.Windows.Forms.Panel();
-			this.SecondTopPanel = new System.Windows.Forms.Panel();
-			this.scheduleGroupBox = new System.Windows.Forms.GroupBox();
-			this.continuousRadio = new System.Windows.Forms.RadioButton();
-			this.singleShotRadio = new System.Windows.Forms.RadioButton();
-			this.scriptGroupBox = new System.Windows.Forms.GroupBox();
-			this.rampValueLabel = new System.Windows.Forms.Label();
-			this.beepCheckBox = new System.Windows.Forms.CheckBox();
-			this.resetIsoButton = new System.Windows.Forms.Button();
-			this.applyIsoButton = new System.Windows.Forms.Button();
-			this.maxIsoNumeric = new System.Windows.Forms.NumericUpDown();
-			this.driveGroupBox = new System.Windows.Forms.GroupBox();
-			this.lowLightButton = new System.Windows.Forms.Button();
-			this.meterButton = new System.Windows.Forms.Button();
-			this.focusButton = new System.Windows.Forms.Button();
-			this.bracketButton = new System.Windows.Forms.Button();
-			this.highLightButton = new System.Windows.Forms.Button();
-			this.lockExposureButton = new System.Windows.Forms.Button();
-			this.minIsoNumeric = new System.Windows.Forms.NumericUpDown();
-			this.autoIsoCheckBox = new System.Windows.Forms.CheckBox();
-			this.rampGroupBox = new System.Windows.Forms.GroupBox();
-			this.mirrorLockCheckBox = new System.Windows.Forms.CheckBox();
-			this.PreviewHostB = new System.Windows.Forms.Panel();
-			this.modeLabel = new System.Windows.Forms.Label();
-			this.LogPanelB = new System.Windows.Forms.Panel();
-			this.BottomPanelB = new System.Windows.Forms.Panel();
-			this.countLabel = new System.Windows.Forms.Label();
-			this.delayLabel = new System.Windows.Forms.Label();
-			this.durationLabel = new System.Windows.Forms.Label();
-			this.RightSidePanelB = new System.Windows.Forms.Panel();
-			this.frameLabel = new System.Windows.Forms.Label();
-			this.focusPanel = new System.Windows.Forms.Panel();
-			this.flashPanel = new System.Windows.Forms.Panel();
-			this.powerOffButton = new System.Windows.Forms.Button();
-			this.ExpandPanelToggleB = new System.Windows.Forms.CheckBox();
-			this.exposureLabel = new System.Windows.Forms.Label();
-			this.RightPanelToggleB = new System.Windows.Forms.CheckBox();
-			this.BottomPanelToggleB = new System.Windows.Forms.CheckBox();
-			this.previewTab = new System.Windows.Forms.TabPage();
-			this.monoPanel = new System.Windows.Forms.Panel();
-			this.pingButton = new System.Windows.Forms.Button();
-			this.reconnectCheckBox = new System.Windows.Forms.CheckBox();
-			this.rebootButton = new System.Windows.Forms.Button();
-			this.connectAllButton = new System.Windows.Forms.Button();
-			this.clippingButton = new System.Windows.Forms.Button();
-			this.showClippingCheckBox = new System.Windows.Forms.CheckBox();
-			this.contrastRadio = new System.Windows.Forms.RadioButton();
-			this.brightnessTrackBar = new System.Windows.Forms.TrackBar();
-			this.showGuidesCheckBox = new System.Windows.Forms.CheckBox();
-			this.showLevelCheckBox = new System.Windows.Forms.CheckBox();
-			this.colorRadio = new System.Windows.Forms.RadioButton();
-			this.monoRadio = new System.Windows.Forms.RadioButton();
-			this.overlayPanel = new System.Windows.Forms.Panel();
-			this.levelPanel = new System.Windows.Forms.Panel();
-			this.levelLabel = new System.Windows.Forms.Label();
-			this.guidesPanel = new System.Windows.Forms.Panel();
-			this.guidesLabel = new System.Windows.Forms.Label();
-			this.sharpnessPanel = new System.Windows.Forms.Panel();
-			this.exposurePanel = new System.Windows.Forms.Panel();
-			this.brightnessLabel = new System.Windows.Forms.Label();
-			this.colorPanel = new System.Windows.Forms.Panel();
-			this.autoRampTab = new System.Windows.Forms.TabPage();
-			this.moveDownButton = new System.Windows.Forms.Button();
-			this.moveUpButton = new System.Windows.Forms.Button();
-			this.SessionLogBox = new System.Windows.Forms.TextBox();
-			this.detailsTab = new System.Windows.Forms.TabPage();
-			this.planLoadButton = new System.Windows.Forms.Button();
-			this.detailsTextBox = new System.Windows.Forms.TextBox();
+			this.comboBoxTethered = new System.Windows.Forms.ComboBox();
+			this.buttonScanForCameras = new System.Windows.Forms.Button();
+			this.groupBoxCameraCapture = new System.Windows.Forms.GroupBox();
+			this.statusStripImages = new System.Windows.Forms.StatusStrip();
+			this.cameraBulbTime = new System.Windows.Forms.ToolStripStatusLabel();
+			this.cameraDownloadStatus = new System.Windows.Forms.ToolStripStatusLabel();
+			this.cameraError = new System.Windows.Forms.ToolStripStatusLabel();
+			this.cameraMessage = new System.Windows.Forms.ToolStripStatusLabel();
+			this.tabControlProperties = new System.Windows.Forms.TabControl();
+			this.tabPageImages = new System.Windows.Forms.TabPage();
+			this.panelImageMain = new System.Windows.Forms.Panel();
+			this.panelImageInfo = new System.Windows.Forms.Panel();
+			this.labelBulb = new System.Windows.Forms.Label();
+			this.labelFEV = new System.Windows.Forms.Label();
+			this.labelImageInfoLine4 = new System.Windows.Forms.Label();
+			this.labelImageInfoLine3 = new System.Windows.Forms.Label();
+			this.labelImageInfoLine2 = new System.Windows.Forms.Label();
+			this.labelImageInfoLine1 = new System.Windows.Forms.Label();
+			this.panelHistogramBackground = new System.Windows.Forms.Panel();
+			this.labelHistogramTitle = new System.Windows.Forms.Label();
+			this.panelHistogram = new System.Windows.Forms.Panel();
+			this.panelImageBackground = new System.Windows.Forms.Panel();
+			this.labelImageTitle = new System.Windows.Forms.Label();
+			this.panelImage = new System.Windows.Forms.Panel();
+			this.panelImageControls = new System.Windows.Forms.Panel();
+			this.checkBoxLogScaleHistogram = new System.Windows.Forms.CheckBox();
+			this.checkBoxShowImageGuides = new System.Windows.Forms.CheckBox();
+			this.buttonImagesBeginNewSession = new System.Windows.Forms.Button();
+			this.checkBoxShowImageAllCameras = new System.Windows.Forms.CheckBox();
+			this.labelImageName = new System.Windows.Forms.Label();
+			this.checkBoxShowImageInfo = new System.Windows.Forms.CheckBox();
+			this.checkBoxShowImageHistogram = new System.Windows.Forms.CheckBox();
+			this.tabPageLiveView = new System.Windows.Forms.TabPage();
+			this.panelEvfImageMain = new System.Windows.Forms.Panel();
+			this.panelEvfOperate = new System.Windows.Forms.Panel();
+			this.groupBoxEvfZoom = new System.Windows.Forms.GroupBox();
+			this.radioButtonEvfZoomFit = new System.Windows.Forms.RadioButton();
+			this.radioButtonEvfZoom5x = new System.Windows.Forms.RadioButton();
+			this.groupBoxEvfControl = new System.Windows.Forms.GroupBox();
+			this.label2 = new System.Windows.Forms.Label();
+			this.checkBoxLiveViewRecord = new System.Windows.Forms.CheckBox();
+			this.buttonLiveViewStart = new System.Windows.Forms.Button();
+			this.buttonLiveViewStop = new System.Windows.Forms.Button();
+			this.numericUpDownLiveViewInterval = new System.Windows.Forms.NumericUpDown();
+			this.groupBoxEvfManualFocus = new System.Windows.Forms.GroupBox();
+			this.buttonFocusNear = new System.Windows.Forms.Button();
+			this.buttonFocusFarther = new System.Windows.Forms.Button();
+			this.buttonFocusFar = new System.Windows.Forms.Button();
+			this.buttonFocusNearer = new System.Windows.Forms.Button();
+			this.buttonFocusFarthest = new System.Windows.Forms.Button();
+			this.buttonFocusNearest = new System.Windows.Forms.Button();
+			this.numericUpDownFocusCount = new System.Windows.Forms.NumericUpDown();
+			this.checkBoxFocusCount = new System.Windows.Forms.CheckBox();
+			this.groupBoxEvfAutoFocus = new System.Windows.Forms.GroupBox();
+			this.checkBoxLiveViewAf = new System.Windows.Forms.CheckBox();
+			this.panelEvfImageBackground = new System.Windows.Forms.Panel();
+			this.labelEvfImageTvAv = new System.Windows.Forms.Label();
+			this.panelEvfImage = new System.Windows.Forms.Panel();
+			this.panelEvfImageInfo = new System.Windows.Forms.Panel();
+			this.labelEvfImageInfoLine3 = new System.Windows.Forms.Label();
+			this.labelEvfImageInfoLine2 = new System.Windows.Forms.Label();
+			this.labelEvfImageInfoLine1 = new System.Windows.Forms.Label();
+			this.panelEvfHistogramBackground = new System.Windows.Forms.Panel();
+			this.labelEvfHistogramTitle = new System.Windows.Forms.Label();
+			this.panelEvfHistogram = new System.Windows.Forms.Panel();
+			this.panelEvfControls = new System.Windows.Forms.Panel();
+			this.buttonLiveviewBeginNewSession = new System.Windows.Forms.Button();
+			this.checkBoxShowEvfImageAllCameras = new System.Windows.Forms.CheckBox();
+			this.labelEvfImageName = new System.Windows.Forms.Label();
+			this.checkBoxShowEvfHistogram = new System.Windows.Forms.CheckBox();
+			this.checkBoxShowEvfInfo = new System.Windows.Forms.CheckBox();
+			this.tabPageMoviePreview = new System.Windows.Forms.TabPage();
+			this.panelMovieOperate = new System.Windows.Forms.Panel();
+			this.buttonMonitor = new System.Windows.Forms.Button();
+			this.checkBoxShowMovieGraph = new System.Windows.Forms.CheckBox();
+			this.buttonPlayPause = new System.Windows.Forms.Button();
+			this.buttonMovieClearAll = new System.Windows.Forms.Button();
+			this.buttonMovieClearPrior = new System.Windows.Forms.Button();
+			this.checkBoxMovieDeInterleave = new System.Windows.Forms.CheckBox();
+			this.radioButtonMovieMonitor = new System.Windows.Forms.RadioButton();
+			this.trackBarMoviePreview = new System.Windows.Forms.TrackBar();
+			this.checkBoxShowMovieHistogram = new System.Windows.Forms.CheckBox();
+			this.checkBoxShowMovieInfo = new System.Windows.Forms.CheckBox();
+			this.radioButtonMoviePause = new System.Windows.Forms.RadioButton();
+			this.radioButtonMoviePlay = new System.Windows.Forms.RadioButton();
+			this.panelMovieMain = new System.Windows.Forms.Panel();
+			this.panelMovieImageInfo = new System.Windows.Forms.Panel();
+			this.labelMovieImageInfoLine1 = new System.Windows.Forms.Label();
+			this.panelMovieHistogramBackground = new System.Windows.Forms.Panel();
+			this.labelMovieHistogramTitle = new System.Windows.Forms.Label();
+			this.panelMovieHistogram = new System.Windows.Forms.Panel();
+			this.panelMovieBackground = new System.Windows.Forms.Panel();
+			this.labelMovieTitle = new System.Windows.Forms.Label();
+			this.panelMovieImage = new System.Windows.Forms.Panel();
+			this.tabPageSessionLog = new System.Windows.Forms.TabPage();
+			this.buttonClearSessionLog = new System.Windows.Forms.Button();
+			this.buttonSaveSessionLog = new System.Windows.Forms.Button();
+			this.textBoxSessionLog = new System.Windows.Forms.TextBox();
+			this.tabPagePropertiesDebug = new System.Windows.Forms.TabPage();
+			this.buttonPropertiesDebugSave = new System.Windows.Forms.Button();
+			this.textBoxBodyProperties = new System.Windows.Forms.TextBox();
 			this.tabPageStorageDebug = new System.Windows.Forms.TabPage();
-			this.timerStartButton = new System.Windows.Forms.Button();
-			this.sunsetButton = new System.Windows.Forms.Button();
-			this.sunriseButton = new System.Windows.Forms.Button();
-			this.planSaveButton = new System.Windows.Forms.Button();
-			this.scriptRunButton = new System.Windows.Forms.Button();
-			this.scriptLoadButton = new System.Windows.Forms.Button();
-			this.notesTextBox = new System.Windows.Forms.TextBox();
-			this.settingsPanelTab = new System.Windows.Forms.TabPage();
-			this.settingsLeftPanel = new System.Windows.Forms.Panel();
-			this.settingsBottomPanel = new System.Windows.Forms.Panel();
-			this.settingsContentPanel = new System.Windows.Forms.Panel();
-			this.timeoutLabel = new System.Windows.Forms.Label();
-			this.settingsMiddlePanel = new System.Windows.Forms.Panel();
-			this.unitsLabel = new System.Windows.Forms.Label();
-			this.retryLabel = new System.Windows.Forms.Label();
-			this.pauseLabel = new System.Windows.Forms.Label();
-			this.settingsSidePanel = new System.Windows.Forms.Panel();
-			this.unitsGroupBox = new System.Windows.Forms.GroupBox();
-			this.timerLabel = new System.Windows.Forms.Label();
-			this.timerNumeric = new System.Windows.Forms.NumericUpDown();
-			this.timerUnitLabel = new System.Windows.Forms.Label();
-			this.timerDelayNumeric = new System.Windows.Forms.NumericUpDown();
-			this.hostResetButton = new System.Windows.Forms.Button();
-			this.hostSetButton = new System.Windows.Forms.Button();
-			this.hostLabel = new System.Windows.Forms.Label();
-			this.delayNumeric = new System.Windows.Forms.NumericUpDown();
-			this.dateFormatLabel = new System.Windows.Forms.Label();
-			this.retryNumeric = new System.Windows.Forms.NumericUpDown();
-			this.speedLabel = new System.Windows.Forms.Label();
-			this.timeoutNumeric = new System.Windows.Forms.NumericUpDown();
-			this.networkGroupBox = new System.Windows.Forms.GroupBox();
-			this.portLabel = new System.Windows.Forms.Label();
-			this.portNumeric = new System.Windows.Forms.NumericUpDown();
-			this.networkTestButton = new System.Windows.Forms.Button();
-			this.startMinimizedCheckBox = new System.Windows.Forms.CheckBox();
-			this.languageApplyButton = new System.Windows.Forms.Button();
-			this.languageGroupBox = new System.Windows.Forms.GroupBox();
-			this.jpegMediumRadio = new System.Windows.Forms.RadioButton();
-			this.jpegLargeRadio = new System.Windows.Forms.RadioButton();
-			this.networkDhcpRadio = new System.Windows.Forms.RadioButton();
-			this.englishRadio = new System.Windows.Forms.RadioButton();
-			this.frenchRadio = new System.Windows.Forms.RadioButton();
-			this.germanRadio = new System.Windows.Forms.RadioButton();
-			this.settingsRightPanel = new System.Windows.Forms.Panel();
-			this.languageLabel = new System.Windows.Forms.Label();
-			this.themeLabel = new System.Windows.Forms.Label();
-			this.fontLabel = new System.Windows.Forms.Label();
-			this.settingsHeaderLabel = new System.Windows.Forms.Label();
-			this.settingsTopPanel = new System.Windows.Forms.Panel();
-			this.disconnectButton = new System.Windows.Forms.Button();
-			this.refreshButton = new System.Windows.Forms.Button();
-			this.startButton = new System.Windows.Forms.Button();
-			this.stopButton = new System.Windows.Forms.Button();
-			this.testShotButton = new System.Windows.Forms.Button();
-			this.addCameraButton = new System.Windows.Forms.Button();
-			this.timelapseGroupBox = new System.Windows.Forms.GroupBox();
-			this.controlTabs = new System.Windows.Forms.TabControl();
-			this.settingsTab = new System.Windows.Forms.TabPage();
-			this.imageResetButton = new System.Windows.Forms.Button();
-			this.imageApplyButton = new System.Windows.Forms.Button();
-			this.cameraFlowPanel = new System.Windows.Forms.FlowLayoutPanel();
-			this.mainTab = new System.Windows.Forms.TabPage();
-			this.cameraPanel = new System.Windows.Forms.FlowLayoutPanel();
-			this.connectionTab = new System.Windows.Forms.TabPage();
-			this.followPlanCheckBox = new System.Windows.Forms.CheckBox();
-			this.keepAliveCheckBox = new System.Windows.Forms.CheckBox();
-			this.imageTab = new System.Windows.Forms.TabPage();
-			this.dollyTab = new System.Windows.Forms.TabPage();
-			this.dollyCheckBox = new System.Windows.Forms.CheckBox();
-			this.jpegTab = new System.Windows.Forms.TabPage();
-			this.jpegSmallCheckBox = new System.Windows.Forms.CheckBox();
-			this.cameraListBox = new System.Windows.Forms.ComboBox();
-			this.mainMenu = new System.Windows.Forms.MenuStrip();
-			this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.NewProjectMenu = new System.Windows.Forms.ToolStripMenuItem();
-			this.OpenProjectMenu = new System.Windows.Forms.ToolStripMenuItem();
-			this.SaveProjectMenu = new System.Windows.Forms.ToolStripMenuItem();
-			this.fileSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.SaveProjectAsMenu = new System.Windows.Forms.ToolStripMenuItem();
-			this.CloseProjectMenu = new System.Windows.Forms.ToolStripMenuItem();
-			this.helpSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.RecentProjectsMenu = new System.Windows.Forms.ToolStripMenuItem();
-			this.aboutSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.logMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.logSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.ExitMenu = new System.Windows.Forms.ToolStripMenuItem();
-			this.trayShowMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.trayExitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.viewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.saveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.reconnectMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.verboseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.helpMenuEntry = new System.Windows.Forms.ToolStripMenuItem();
-			this.aboutMenuEntry = new System.Windows.Forms.ToolStripMenuItem();
-			this.timerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.editMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.cameraMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.optionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.cameraSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.disconnectAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.connectAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.connectSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.toolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.buttonDownloadImages = new System.Windows.Forms.Button();
+			this.buttonTestLast = new System.Windows.Forms.Button();
+			this.buttonTestStorage = new System.Windows.Forms.Button();
+			this.buttonStorageDebugSave = new System.Windows.Forms.Button();
+			this.buttonStorageRefresh = new System.Windows.Forms.Button();
+			this.buttonStorageFindNewestFile = new System.Windows.Forms.Button();
+			this.textBoxCameraStorage = new System.Windows.Forms.TextBox();
+			this.tabPageProgram = new System.Windows.Forms.TabPage();
+			this.panelProgramMain = new System.Windows.Forms.Panel();
+			this.panelProgramPointsBackground = new System.Windows.Forms.Panel();
+			this.panelProgramPoints = new System.Windows.Forms.Panel();
+			this.label9 = new System.Windows.Forms.Label();
+			this.panelProgramInfo = new System.Windows.Forms.Panel();
+			this.labelProgramInfoLine3 = new System.Windows.Forms.Label();
+			this.labelProgramInfoLine2 = new System.Windows.Forms.Label();
+			this.labelProgramInfoLine1 = new System.Windows.Forms.Label();
+			this.panelProgramControls = new System.Windows.Forms.Panel();
+			this.groupBox4 = new System.Windows.Forms.GroupBox();
+			this.label13 = new System.Windows.Forms.Label();
+			this.numericUpDownScriptEVPeriod = new System.Windows.Forms.NumericUpDown();
+			this.label14 = new System.Windows.Forms.Label();
+			this.numericUpDownScriptEVCenter = new System.Windows.Forms.NumericUpDown();
+			this.buttonSceneEVCompare = new System.Windows.Forms.Button();
+			this.buttonSceneEVReset = new System.Windows.Forms.Button();
+			this.label12 = new System.Windows.Forms.Label();
+			this.numericUpDownScriptEVSpeed = new System.Windows.Forms.NumericUpDown();
+			this.label8 = new System.Windows.Forms.Label();
+			this.numericUpDownSceneEVNight = new System.Windows.Forms.NumericUpDown();
+			this.label10 = new System.Windows.Forms.Label();
+			this.numericUpDownSceneEVDaylight = new System.Windows.Forms.NumericUpDown();
+			this.groupBox3 = new System.Windows.Forms.GroupBox();
+			this.label11 = new System.Windows.Forms.Label();
+			this.numericUpDownMinimumDownloadTime = new System.Windows.Forms.NumericUpDown();
+			this.buttonRecalcProgramPlan = new System.Windows.Forms.Button();
+			this.checkBoxProgramPanelAddRemoveND = new System.Windows.Forms.CheckBox();
+			this.buttonProgramPlanMakeScript = new System.Windows.Forms.Button();
+			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.radioButtonISO = new System.Windows.Forms.RadioButton();
+			this.radioButtonAperture = new System.Windows.Forms.RadioButton();
+			this.radioButtonGraphColorTemp = new System.Windows.Forms.RadioButton();
+			this.radioButtonGraphLuminance = new System.Windows.Forms.RadioButton();
+			this.radioButtonGraphExposure = new System.Windows.Forms.RadioButton();
+			this.radioButtonInterval = new System.Windows.Forms.RadioButton();
+			this.panelProgramBackground = new System.Windows.Forms.Panel();
+			this.labelProgramPlanLegend1 = new System.Windows.Forms.Label();
+			this.labelProgramPlanLegend2 = new System.Windows.Forms.Label();
+			this.labelProgramPanelTitle2 = new System.Windows.Forms.Label();
+			this.labelProgramPanelTitle1 = new System.Windows.Forms.Label();
+			this.panelProgram = new System.Windows.Forms.Panel();
+			this.buttonConnect = new System.Windows.Forms.Button();
+			this.buttonDisconnect = new System.Windows.Forms.Button();
+			this.buttonShutter = new System.Windows.Forms.Button();
+			this.buttonRefreshSettings = new System.Windows.Forms.Button();
+			this.buttonRelease = new System.Windows.Forms.Button();
+			this.buttonReleaseAll = new System.Windows.Forms.Button();
+			this.groupBoxCameraSettings = new System.Windows.Forms.GroupBox();
+			this.tabControlMain = new System.Windows.Forms.TabControl();
+			this.tabPageSettingsControl = new System.Windows.Forms.TabPage();
+			this.buttonLoadControlSettings = new System.Windows.Forms.Button();
+			this.buttonSaveControlSettings = new System.Windows.Forms.Button();
+			this.flowLayoutPanelSettingsControl = new System.Windows.Forms.FlowLayoutPanel();
+			this.tabPageSettingsSetup = new System.Windows.Forms.TabPage();
+			this.flowLayoutPanelSettingsSetup = new System.Windows.Forms.FlowLayoutPanel();
+			this.tabPageAutoRamp = new System.Windows.Forms.TabPage();
+			this.checkBoxFollowAutoRampScript = new System.Windows.Forms.CheckBox();
+			this.checkBoxAutoRampActive = new System.Windows.Forms.CheckBox();
+			this.tabPageAutoRampInterval = new System.Windows.Forms.TabPage();
+			this.tabPageDolly = new System.Windows.Forms.TabPage();
+			this.checkBoxDollyActive = new System.Windows.Forms.CheckBox();
+			this.tabPagePanTilt = new System.Windows.Forms.TabPage();
+			this.checkBoxPanTiltActive = new System.Windows.Forms.CheckBox();
+			this.comboBoxCamerasConnected = new System.Windows.Forms.ComboBox();
+			this.menuStrip = new System.Windows.Forms.MenuStrip();
+			this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.newToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.loadToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.closeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+			this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+			this.recentProjectsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+			this.projectSettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.cameraToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.profileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.groupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.autoRampTestToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.resizeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.imageLogFstopsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.loadImageLogToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveLogFilesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.productLicenseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.trialLicenseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+			this.visitWebsiteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.contactSupportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
+			this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.SaveProjectDialog = new System.Windows.Forms.SaveFileDialog();
 			this.OpenProjectDialog = new System.Windows.Forms.OpenFileDialog();
-			this.clearLogButton = new System.Windows.Forms.Button();
-			this.intervalNumeric = new System.Windows.Forms.NumericUpDown();
-			this.browseButton = new System.Windows.Forms.Button();
-			this.statusStrip = new System.Windows.Forms.StatusStrip();
-			this.progressBar = new System.Windows.Forms.ToolStripProgressBar();
-			this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
-			this.cameraMenu = new System.Windows.Forms.ToolStripDropDownButton();
-			this.toolsDropDownItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.buttonStartTimelapse = new System.Windows.Forms.Button();
+			this.numericUpDownIntervalSeconds = new System.Windows.Forms.NumericUpDown();
+			this.buttonStopTimelapse = new System.Windows.Forms.Button();
+			this.statusStripMain = new System.Windows.Forms.StatusStrip();
+			this.toolStripProgressBar = new System.Windows.Forms.ToolStripProgressBar();
+			this.labelTime = new System.Windows.Forms.ToolStripStatusLabel();
+			this.toolStripDropDownButtonCameras = new System.Windows.Forms.ToolStripDropDownButton();
+			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.gpsStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
-			this.batteryStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
-			this.cameraCountStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
-			this.infoStatus = new System.Windows.Forms.ToolStripStatusLabel();
-			this.debugStatus = new System.Windows.Forms.ToolStripStatusLabel();
+			this.captureInfo = new System.Windows.Forms.ToolStripStatusLabel();
+			this.taskInfo = new System.Windows.Forms.ToolStripStatusLabel();
+			this.apiError = new System.Windows.Forms.ToolStripStatusLabel();
+			this.apiMessage = new System.Windows.Forms.ToolStripStatusLabel();
 			this.uiTimer = new System.Windows.Forms.Timer(this.components);
-			this.trayContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.exposureGroupBox = new System.Windows.Forms.GroupBox();
-			this.exposureTabControl = new System.Windows.Forms.TabControl();
-			this.rampTab = new System.Windows.Forms.TabPage();
-			this.previewLeftPanel = new System.Windows.Forms.Panel();
-			this.rampModeGroupBox = new System.Windows.Forms.GroupBox();
+			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.groupBoxCameras = new System.Windows.Forms.GroupBox();
+			this.tabControl1 = new System.Windows.Forms.TabControl();
+			this.tabPageSelected = new System.Windows.Forms.TabPage();
+			this.panelCameraShutter = new System.Windows.Forms.Panel();
+			this.groupBox2 = new System.Windows.Forms.GroupBox();
 			this.checkBoxUseExtBulbControl = new System.Windows.Forms.CheckBox();
-			this.rampCurveRadio = new System.Windows.Forms.RadioButton();
-			this.targetLuminanceLabel = new System.Windows.Forms.Label();
-			this.targetLuminanceNumeric = new System.Windows.Forms.NumericUpDown();
-			this.luminanceOffRadio = new System.Windows.Forms.RadioButton();
-			this.luminanceAutoRadio = new System.Windows.Forms.RadioButton();
-			this.luminanceManualRadio = new System.Windows.Forms.RadioButton();
-			this.rampManualRadio = new System.Windows.Forms.RadioButton();
-			this.rampStepLabel = new System.Windows.Forms.Label();
-			this.rampStepNumeric = new System.Windows.Forms.NumericUpDown();
-			this.rampAutoRadio = new System.Windows.Forms.RadioButton();
-			this.rampTargetLabel = new System.Windows.Forms.Label();
-			this.rampTargetNumeric = new System.Windows.Forms.NumericUpDown();
-			this.rampOffRadio = new System.Windows.Forms.RadioButton();
-			this.rampLinearRadio = new System.Windows.Forms.RadioButton();
-			this.rampApplyButton = new System.Windows.Forms.Button();
-			this.cameraTotalLabel = new System.Windows.Forms.Label();
-			this.planStatusLabel = new System.Windows.Forms.Label();
-			this.elapsedLabel = new System.Windows.Forms.Label();
-			this.scriptTab = new System.Windows.Forms.TabPage();
-			this.previewRightPanel = new System.Windows.Forms.Panel();
-			this.jpegApplyButton = new System.Windows.Forms.Button();
-			this.jpegQualityLabel = new System.Windows.Forms.Label();
-			this.latitudeLabel = new System.Windows.Forms.Label();
-			this.rampOptionsGroupBox = new System.Windows.Forms.GroupBox();
-			this.luminanceMeterButton = new System.Windows.Forms.Button();
-			this.planAddButton = new System.Windows.Forms.Button();
-			this.planRemoveButton = new System.Windows.Forms.Button();
-			this.planEditButton = new System.Windows.Forms.Button();
-			this.rampPlanGroupBox = new System.Windows.Forms.GroupBox();
-			this.planGroupBox = new System.Windows.Forms.GroupBox();
-			this.longitudeLabel = new System.Windows.Forms.Label();
-			this.altitudeLabel = new System.Windows.Forms.Label();
-			this.timezoneLabel = new System.Windows.Forms.Label();
-			this.offsetLabel = new System.Windows.Forms.Label();
-			this.latitudeNumeric = new System.Windows.Forms.NumericUpDown();
-			this.hoursUpDown = new System.Windows.Forms.NumericUpDown();
-			this.autoExposureTab = new System.Windows.Forms.TabPage();
-			this.previewTopPanel = new System.Windows.Forms.Panel();
-			this.luminanceApplyButton = new System.Windows.Forms.Button();
-			this.luminanceResetButton = new System.Windows.Forms.Button();
-			this.manualExposureTab = new System.Windows.Forms.TabPage();
-			this.previewBottomPanel = new System.Windows.Forms.Panel();
-			this.mainSplitContainer = new System.Windows.Forms.SplitContainer();
-			this.previewSplitContainer = new System.Windows.Forms.SplitContainer();
+			this.radioButtonReleaseWB = new System.Windows.Forms.RadioButton();
+			this.label1 = new System.Windows.Forms.Label();
+			this.numericUpDownLiveDuration = new System.Windows.Forms.NumericUpDown();
+			this.radioButtonReleaseLiveCapture = new System.Windows.Forms.RadioButton();
+			this.radioButtonReleaseHDR = new System.Windows.Forms.RadioButton();
+			this.radioButtonReleaseExpBracket = new System.Windows.Forms.RadioButton();
+			this.radioButtonReleaseAutoBracket = new System.Windows.Forms.RadioButton();
+			this.label4 = new System.Windows.Forms.Label();
+			this.numericUpDownHoldDuration = new System.Windows.Forms.NumericUpDown();
+			this.radioButtonReleaseContinuous = new System.Windows.Forms.RadioButton();
+			this.label3 = new System.Windows.Forms.Label();
+			this.numericUpDownBulbDuration = new System.Windows.Forms.NumericUpDown();
+			this.radioButtonReleaseBulb = new System.Windows.Forms.RadioButton();
+			this.radioButtonReleaseSingle = new System.Windows.Forms.RadioButton();
+			this.buttonReleaseStop = new System.Windows.Forms.Button();
+			this.labelAvailableShots = new System.Windows.Forms.Label();
+			this.labelBatteryStatus = new System.Windows.Forms.Label();
+			this.captureTime = new System.Windows.Forms.Label();
+			this.tabPageTimelapse = new System.Windows.Forms.TabPage();
+			this.panelCameraTimelapse = new System.Windows.Forms.Panel();
+			this.buttonMasterSlave = new System.Windows.Forms.Button();
+			this.labelMasterSlave = new System.Windows.Forms.Label();
+			this.labelTimeLapseTiming = new System.Windows.Forms.Label();
+			this.groupBoxProgram = new System.Windows.Forms.GroupBox();
+			this.buttonProgramResume = new System.Windows.Forms.Button();
+			this.buttonProgramPause = new System.Windows.Forms.Button();
+			this.buttonProgramEnd = new System.Windows.Forms.Button();
+			this.buttonProgramBegin = new System.Windows.Forms.Button();
+			this.groupBoxManual = new System.Windows.Forms.GroupBox();
+			this.groupBoxInterval = new System.Windows.Forms.GroupBox();
+			this.label7 = new System.Windows.Forms.Label();
+			this.label6 = new System.Windows.Forms.Label();
+			this.label5 = new System.Windows.Forms.Label();
+			this.labelIntervalTimeSpan = new System.Windows.Forms.Label();
+			this.numericUpDownIntervalMinutes = new System.Windows.Forms.NumericUpDown();
+			this.numericUpDownIntervalHours = new System.Windows.Forms.NumericUpDown();
+			this.tabPageConnected = new System.Windows.Forms.TabPage();
+			this.panelCameraConnected = new System.Windows.Forms.Panel();
+			this.buttonDisengage = new System.Windows.Forms.Button();
+			this.buttonEngage = new System.Windows.Forms.Button();
+			this.tabPageTethered = new System.Windows.Forms.TabPage();
+			this.panelCameraTethered = new System.Windows.Forms.Panel();
+			this.splitContainerMain = new System.Windows.Forms.SplitContainer();
+			this.splitContainerMainLeft = new System.Windows.Forms.SplitContainer();
 			this.helpToolTip = new System.Windows.Forms.ToolTip(this.components);
 			this.frameTimer = new System.Windows.Forms.Timer(this.components);
 			this.backgroundWorker = new System.ComponentModel.BackgroundWorker();
 			this.imageWorker = new System.ComponentModel.BackgroundWorker();
 			this.jpegWorker = new System.ComponentModel.BackgroundWorker();
 			this.idleSaveWorker = new System.ComponentModel.BackgroundWorker();
-			this.cameraGroupBox.SuspendLayout();
-			this.bottomStatusStrip.SuspendLayout();
-			this.detailsTabControl.SuspendLayout();
-			this.eventsTab.SuspendLayout();
-			this.MainLayoutPanel.SuspendLayout();
-			this.BottomPanel.SuspendLayout();
-			this.RightSidePanel.SuspendLayout();
-			this.PreviewHost.SuspendLayout();
-			this.histogramPanel2.SuspendLayout();
-			this.advancedTab.SuspendLayout();
-			this.SecondLayoutPanel.SuspendLayout();
-			this.SecondTopPanel.SuspendLayout();
-			this.scheduleGroupBox.SuspendLayout();
-			this.scriptGroupBox.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.maxIsoNumeric)).BeginInit();
-			this.driveGroupBox.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.minIsoNumeric)).BeginInit();
-			this.rampGroupBox.SuspendLayout();
-			this.PreviewHostB.SuspendLayout();
-			this.BottomPanelB.SuspendLayout();
-			this.RightSidePanelB.SuspendLayout();
-			this.flashPanel.SuspendLayout();
-			this.previewTab.SuspendLayout();
-			this.monoPanel.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.brightnessTrackBar)).BeginInit();
-			this.overlayPanel.SuspendLayout();
-			this.levelPanel.SuspendLayout();
-			this.guidesPanel.SuspendLayout();
-			this.exposurePanel.SuspendLayout();
-			this.autoRampTab.SuspendLayout();
-			this.detailsTab.SuspendLayout();
+			this.groupBoxCameraCapture.SuspendLayout();
+			this.statusStripImages.SuspendLayout();
+			this.tabControlProperties.SuspendLayout();
+			this.tabPageImages.SuspendLayout();
+			this.panelImageMain.SuspendLayout();
+			this.panelImageInfo.SuspendLayout();
+			this.panelHistogramBackground.SuspendLayout();
+			this.panelImageBackground.SuspendLayout();
+			this.panelImageControls.SuspendLayout();
+			this.tabPageLiveView.SuspendLayout();
+			this.panelEvfImageMain.SuspendLayout();
+			this.panelEvfOperate.SuspendLayout();
+			this.groupBoxEvfZoom.SuspendLayout();
+			this.groupBoxEvfControl.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownLiveViewInterval)).BeginInit();
+			this.groupBoxEvfManualFocus.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownFocusCount)).BeginInit();
+			this.groupBoxEvfAutoFocus.SuspendLayout();
+			this.panelEvfImageBackground.SuspendLayout();
+			this.panelEvfImageInfo.SuspendLayout();
+			this.panelEvfHistogramBackground.SuspendLayout();
+			this.panelEvfControls.SuspendLayout();
+			this.tabPageMoviePreview.SuspendLayout();
+			this.panelMovieOperate.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.trackBarMoviePreview)).BeginInit();
+			this.panelMovieMain.SuspendLayout();
+			this.panelMovieImageInfo.SuspendLayout();
+			this.panelMovieHistogramBackground.SuspendLayout();
+			this.panelMovieBackground.SuspendLayout();
+			this.tabPageSessionLog.SuspendLayout();
+			this.tabPagePropertiesDebug.SuspendLayout();
 			this.tabPageStorageDebug.SuspendLayout();
-			this.settingsPanelTab.SuspendLayout();
-			this.settingsLeftPanel.SuspendLayout();
-			this.settingsBottomPanel.SuspendLayout();
-			this.settingsMiddlePanel.SuspendLayout();
-			this.settingsSidePanel.SuspendLayout();
-			this.unitsGroupBox.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.timerNumeric)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.timerDelayNumeric)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.delayNumeric)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.retryNumeric)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.timeoutNumeric)).BeginInit();
-			this.networkGroupBox.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.portNumeric)).BeginInit();
-			this.languageGroupBox.SuspendLayout();
-			this.settingsRightPanel.SuspendLayout();
-			this.timelapseGroupBox.SuspendLayout();
-			this.controlTabs.SuspendLayout();
-			this.settingsTab.SuspendLayout();
-			this.mainTab.SuspendLayout();
-			this.connectionTab.SuspendLayout();
-			this.dollyTab.SuspendLayout();
-			this.jpegTab.SuspendLayout();
-			this.mainMenu.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.intervalNumeric)).BeginInit();
-			this.statusStrip.SuspendLayout();
-			this.exposureGroupBox.SuspendLayout();
-			this.exposureTabControl.SuspendLayout();
-			this.rampTab.SuspendLayout();
-			this.previewLeftPanel.SuspendLayout();
-			this.rampModeGroupBox.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.targetLuminanceNumeric)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.rampStepNumeric)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.rampTargetNumeric)).BeginInit();
-			this.scriptTab.SuspendLayout();
-			this.previewRightPanel.SuspendLayout();
-			this.rampOptionsGroupBox.SuspendLayout();
-			this.rampPlanGroupBox.SuspendLayout();
-			this.planGroupBox.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.latitudeNumeric)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.hoursUpDown)).BeginInit();
-			this.autoExposureTab.SuspendLayout();
-			this.previewTopPanel.SuspendLayout();
-			this.manualExposureTab.SuspendLayout();
-			this.previewBottomPanel.SuspendLayout();
-			this.mainSplitContainer.Panel1.SuspendLayout();
-			this.mainSplitContainer.Panel2.SuspendLayout();
-			this.mainSplitContainer.SuspendLayout();
-			this.previewSplitContainer.Panel1.SuspendLayout();
-			this.previewSplitContainer.Panel2.SuspendLayout();
-			this.previewSplitContainer.SuspendLayout();
+			this.tabPageProgram.SuspendLayout();
+			this.panelProgramMain.SuspendLayout();
+			this.panelProgramPointsBackground.SuspendLayout();
+			this.panelProgramInfo.SuspendLayout();
+			this.panelProgramControls.SuspendLayout();
+			this.groupBox4.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownScriptEVPeriod)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownScriptEVCenter)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownScriptEVSpeed)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownSceneEVNight)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownSceneEVDaylight)).BeginInit();
+			this.groupBox3.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownMinimumDownloadTime)).BeginInit();
+			this.groupBox1.SuspendLayout();
+			this.panelProgramBackground.SuspendLayout();
+			this.groupBoxCameraSettings.SuspendLayout();
+			this.tabControlMain.SuspendLayout();
+			this.tabPageSettingsControl.SuspendLayout();
+			this.tabPageSettingsSetup.SuspendLayout();
+			this.tabPageAutoRamp.SuspendLayout();
+			this.tabPageDolly.SuspendLayout();
+			this.tabPagePanTilt.SuspendLayout();
+			this.menuStrip.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownIntervalSeconds)).BeginInit();
+			this.statusStripMain.SuspendLayout();
+			this.groupBoxCameras.SuspendLayout();
+			this.tabControl1.SuspendLayout();
+			this.tabPageSelected.SuspendLayout();
+			this.panelCameraShutter.SuspendLayout();
+			this.groupBox2.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownLiveDuration)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownHoldDuration)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownBulbDuration)).BeginInit();
+			this.tabPageTimelapse.SuspendLayout();
+			this.panelCameraTimelapse.SuspendLayout();
+			this.groupBoxProgram.SuspendLayout();
+			this.groupBoxManual.SuspendLayout();
+			this.groupBoxInterval.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownIntervalMinutes)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownIntervalHours)).BeginInit();
+			this.tabPageConnected.SuspendLayout();
+			this.panelCameraConnected.SuspendLayout();
+			this.tabPageTethered.SuspendLayout();
+			this.panelCameraTethered.SuspendLayout();
+			this.splitContainerMain.Panel1.SuspendLayout();
+			this.splitContainerMain.Panel2.SuspendLayout();
+			this.splitContainerMain.SuspendLayout();
+			this.splitContainerMainLeft.Panel1.SuspendLayout();
+			this.splitContainerMainLeft.Panel2.SuspendLayout();
+			this.splitContainerMainLeft.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// comboBoxTethered
 			// 
-			this.cameraComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.comboBoxTethered.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.cameraComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.Simple;
-			this.cameraComboBox.FormattingEnabled = true;
-			this.cameraComboBox.Location = new System.Drawing.Point(5, 3);
-			this.cameraComboBox.Name = "comboBoxTethered";
-			this.cameraComboBox.Size = new System.Drawing.Size(270, 104);
-			this.cameraComboBox.TabIndex = 4;
+			this.comboBoxTethered.DropDownStyle = System.Windows.Forms.ComboBoxStyle.Simple;
+			this.comboBoxTethered.FormattingEnabled = true;
+			this.comboBoxTethered.Location = new System.Drawing.Point(5, 3);
+			this.comboBoxTethered.Name = "comboBoxTethered";
+			this.comboBoxTethered.Size = new System.Drawing.Size(270, 104);
+			this.comboBoxTethered.TabIndex = 4;
 			// 
 			// buttonScanForCameras
 			// 
-			this.connectButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.connectButton.Location = new System.Drawing.Point(2, 116);
-			this.connectButton.Name = "buttonScanForCameras";
-			this.connectButton.Size = new System.Drawing.Size(112, 23);
-			this.connectButton.TabIndex = 5;
-			this.connectButton.Text = "Scan For Cameras";
-			this.connectButton.UseVisualStyleBackColor = true;
-			this.connectButton.Click += new System.EventHandler(this.OnManualCapture);
+			this.buttonScanForCameras.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonScanForCameras.Location = new System.Drawing.Point(2, 116);
+			this.buttonScanForCameras.Name = "buttonScanForCameras";
+			this.buttonScanForCameras.Size = new System.Drawing.Size(112, 23);
+			this.buttonScanForCameras.TabIndex = 5;
+			this.buttonScanForCameras.Text = "Scan For Cameras";
+			this.buttonScanForCameras.UseVisualStyleBackColor = true;
+			this.buttonScanForCameras.Click += new System.EventHandler(this.OnManualCapture);
 			// 
 			// groupBoxCameraCapture
 			// 
-			this.cameraGroupBox.Controls.Add(this.bottomStatusStrip);
-			this.cameraGroupBox.Controls.Add(this.detailsTabControl);
-			this.cameraGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.cameraGroupBox.Location = new System.Drawing.Point(0, 0);
-			this.cameraGroupBox.Name = "groupBoxCameraCapture";
-			this.cameraGroupBox.Size = new System.Drawing.Size(702, 512);
-			this.cameraGroupBox.TabIndex = 6;
-			this.cameraGroupBox.TabStop = false;
-			this.cameraGroupBox.Text = "Camera Capture";
+			this.groupBoxCameraCapture.Controls.Add(this.statusStripImages);
+			this.groupBoxCameraCapture.Controls.Add(this.tabControlProperties);
+			this.groupBoxCameraCapture.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.groupBoxCameraCapture.Location = new System.Drawing.Point(0, 0);
+			this.groupBoxCameraCapture.Name = "groupBoxCameraCapture";
+			this.groupBoxCameraCapture.Size = new System.Drawing.Size(702, 512);
+			this.groupBoxCameraCapture.TabIndex = 6;
+			this.groupBoxCameraCapture.TabStop = false;
+			this.groupBoxCameraCapture.Text = "Camera Capture";
 			// 
 			// statusStripImages
 			// 
-			this.bottomStatusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.connectStatus,
-            this.pendingStatus,
-            this.downloadStatus,
-            this.remainingStatus});
-			this.bottomStatusStrip.Location = new System.Drawing.Point(3, 485);
-			this.bottomStatusStrip.Name = "statusStripImages";
-			this.bottomStatusStrip.Size = new System.Drawing.Size(696, 24);
-			this.bottomStatusStrip.TabIndex = 5;
-			this.bottomStatusStrip.Text = "statusStrip1";
+			this.statusStripImages.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cameraBulbTime,
+            this.cameraDownloadStatus,
+            this.cameraError,
+            this.cameraMessage});
+			this.statusStripImages.Location = new System.Drawing.Point(3, 485);
+			this.statusStripImages.Name = "statusStripImages";
+			this.statusStripImages.Size = new System.Drawing.Size(696, 24);
+			this.statusStripImages.TabIndex = 5;
+			this.statusStripImages.Text = "statusStrip1";
 			// 
 			// cameraBulbTime
 			// 
-			this.connectStatus.Name = "cameraBulbTime";
-			this.connectStatus.Size = new System.Drawing.Size(0, 19);
+			this.cameraBulbTime.Name = "cameraBulbTime";
+			this.cameraBulbTime.Size = new System.Drawing.Size(0, 19);
 			// 
 			// cameraDownloadStatus
 			// 
-			this.pendingStatus.Name = "cameraDownloadStatus";
-			this.pendingStatus.Size = new System.Drawing.Size(0, 19);
+			this.cameraDownloadStatus.Name = "cameraDownloadStatus";
+			this.cameraDownloadStatus.Size = new System.Drawing.Size(0, 19);
 			// 
 			// cameraError
 			// 
-			this.downloadStatus.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
-			this.downloadStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
-			this.downloadStatus.Name = "cameraError";
-			this.downloadStatus.Size = new System.Drawing.Size(75, 19);
-			this.downloadStatus.Text = "cameraError";
+			this.cameraError.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
+			this.cameraError.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
+			this.cameraError.Name = "cameraError";
+			this.cameraError.Size = new System.Drawing.Size(75, 19);
+			this.cameraError.Text = "cameraError";
 			// 
 			// cameraMessage
 			// 
-			this.remainingStatus.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
-			this.remainingStatus.ForeColor = System.Drawing.Color.Green;
-			this.remainingStatus.Name = "cameraMessage";
-			this.remainingStatus.Size = new System.Drawing.Size(96, 19);
-			this.remainingStatus.Text = "cameraMessage";
+			this.cameraMessage.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
+			this.cameraMessage.ForeColor = System.Drawing.Color.Green;
+			this.cameraMessage.Name = "cameraMessage";
+			this.cameraMessage.Size = new System.Drawing.Size(96, 19);
+			this.cameraMessage.Text = "cameraMessage";
 			// 
 			// tabControlProperties
 			// 
-			this.detailsTabControl.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.tabControlProperties.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.detailsTabControl.Controls.Add(this.eventsTab);
-			this.detailsTabControl.Controls.Add(this.advancedTab);
-			this.detailsTabControl.Controls.Add(this.previewTab);
-			this.detailsTabControl.Controls.Add(this.autoRampTab);
-			this.detailsTabControl.Controls.Add(this.detailsTab);
-			this.detailsTabControl.Controls.Add(this.tabPageStorageDebug);
-			this.detailsTabControl.Controls.Add(this.settingsPanelTab);
-			this.detailsTabControl.Location = new System.Drawing.Point(7, 19);
-			this.detailsTabControl.Name = "tabControlProperties";
-			this.detailsTabControl.SelectedIndex = 0;
-			this.detailsTabControl.Size = new System.Drawing.Size(689, 465);
-			this.detailsTabControl.TabIndex = 4;
-			this.detailsTabControl.TabStop = false;
-			this.detailsTabControl.SelectedIndexChanged += new System.EventHandler(this.OnTabSelectedChanged);
+			this.tabControlProperties.Controls.Add(this.tabPageImages);
+			this.tabControlProperties.Controls.Add(this.tabPageLiveView);
+			this.tabControlProperties.Controls.Add(this.tabPageMoviePreview);
+			this.tabControlProperties.Controls.Add(this.tabPageSessionLog);
+			this.tabControlProperties.Controls.Add(this.tabPagePropertiesDebug);
+			this.tabControlProperties.Controls.Add(this.tabPageStorageDebug);
+			this.tabControlProperties.Controls.Add(this.tabPageProgram);
+			this.tabControlProperties.Location = new System.Drawing.Point(7, 19);
+			this.tabControlProperties.Name = "tabControlProperties";
+			this.tabControlProperties.SelectedIndex = 0;
+			this.tabControlProperties.Size = new System.Drawing.Size(689, 465);
+			this.tabControlProperties.TabIndex = 4;
+			this.tabControlProperties.TabStop = false;
+			this.tabControlProperties.SelectedIndexChanged += new System.EventHandler(this.OnTabSelectedChanged);
 			// 
 			// tabPageImages
 			// 
-			this.eventsTab.BackColor = System.Drawing.Color.Bisque;
-			this.eventsTab.Controls.Add(this.MainLayoutPanel);
-			this.eventsTab.Controls.Add(this.histogramPanel2);
-			this.eventsTab.Location = new System.Drawing.Point(4, 22);
-			this.eventsTab.Name = "tabPageImages";
-			this.eventsTab.Size = new System.Drawing.Size(681, 439);
-			this.eventsTab.TabIndex = 2;
-			this.eventsTab.Text = "Images";
+			this.tabPageImages.BackColor = System.Drawing.Color.Bisque;
+			this.tabPageImages.Controls.Add(this.panelImageMain);
+			this.tabPageImages.Controls.Add(this.panelImageControls);
+			this.tabPageImages.Location = new System.Drawing.Point(4, 22);
+			this.tabPageImages.Name = "tabPageImages";
+			this.tabPageImages.Size = new System.Drawing.Size(681, 439);
+			this.tabPageImages.TabIndex = 2;
+			this.tabPageImages.Text = "Images";
 			// 
 			// panelImageMain
 			// 
-			this.MainLayoutPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.panelImageMain.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.MainLayoutPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-			this.MainLayoutPanel.Controls.Add(this.BottomPanel);
-			this.MainLayoutPanel.Controls.Add(this.RightSidePanel);
-			this.MainLayoutPanel.Controls.Add(this.PreviewHost);
-			this.MainLayoutPanel.Location = new System.Drawing.Point(0, 0);
-			this.MainLayoutPanel.Name = "panelImageMain";
-			this.MainLayoutPanel.Size = new System.Drawing.Size(680, 398);
-			this.MainLayoutPanel.TabIndex = 6;
-			this.MainLayoutPanel.Layout += new System.Windows.Forms.LayoutEventHandler(this.LayoutMainPanels);
+			this.panelImageMain.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+			this.panelImageMain.Controls.Add(this.panelImageInfo);
+			this.panelImageMain.Controls.Add(this.panelHistogramBackground);
+			this.panelImageMain.Controls.Add(this.panelImageBackground);
+			this.panelImageMain.Location = new System.Drawing.Point(0, 0);
+			this.panelImageMain.Name = "panelImageMain";
+			this.panelImageMain.Size = new System.Drawing.Size(680, 398);
+			this.panelImageMain.TabIndex = 6;
+			this.panelImageMain.Layout += new System.Windows.Forms.LayoutEventHandler(this.LayoutMainPanels);
 			// 
 			// panelImageInfo
 			// 
-			this.BottomPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-			this.BottomPanel.BackColor = System.Drawing.Color.Black;
-			this.BottomPanel.Controls.Add(this.pingLabel);
-			this.BottomPanel.Controls.Add(this.imageQualityLabel);
-			this.BottomPanel.Controls.Add(this.scriptStatusLabel);
-			this.BottomPanel.Controls.Add(this.shutterLabel);
-			this.BottomPanel.Controls.Add(this.whiteBalanceLabel);
-			this.BottomPanel.Controls.Add(this.apertureLabel);
-			this.BottomPanel.Location = new System.Drawing.Point(3, 258);
-			this.BottomPanel.Name = "panelImageInfo";
-			this.BottomPanel.Size = new System.Drawing.Size(442, 77);
-			this.BottomPanel.TabIndex = 3;
+			this.panelImageInfo.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this.panelImageInfo.BackColor = System.Drawing.Color.Black;
+			this.panelImageInfo.Controls.Add(this.labelBulb);
+			this.panelImageInfo.Controls.Add(this.labelFEV);
+			this.panelImageInfo.Controls.Add(this.labelImageInfoLine4);
+			this.panelImageInfo.Controls.Add(this.labelImageInfoLine3);
+			this.panelImageInfo.Controls.Add(this.labelImageInfoLine2);
+			this.panelImageInfo.Controls.Add(this.labelImageInfoLine1);
+			this.panelImageInfo.Location = new System.Drawing.Point(3, 258);
+			this.panelImageInfo.Name = "panelImageInfo";
+			this.panelImageInfo.Size = new System.Drawing.Size(442, 77);
+			this.panelImageInfo.TabIndex = 3;
 			// 
 			// labelBulb
 			// 
-			this.pingLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this.pingLabel.AutoSize = true;
-			this.pingLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 48F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.pingLabel.ForeColor = System.Drawing.Color.White;
-			this.pingLabel.Location = new System.Drawing.Point(228, 3);
-			this.pingLabel.Name = "labelBulb";
-			this.pingLabel.Size = new System.Drawing.Size(226, 73);
-			this.pingLabel.TabIndex = 7;
-			this.pingLabel.Text = "0.001s";
+			this.labelBulb.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.labelBulb.AutoSize = true;
+			this.labelBulb.Font = new System.Drawing.Font("Microsoft Sans Serif", 48F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelBulb.ForeColor = System.Drawing.Color.White;
+			this.labelBulb.Location = new System.Drawing.Point(228, 3);
+			this.labelBulb.Name = "labelBulb";
+			this.labelBulb.Size = new System.Drawing.Size(226, 73);
+			this.labelBulb.TabIndex = 7;
+			this.labelBulb.Text = "0.001s";
 			// 
 			// labelFEV
 			// 
-			this.imageQualityLabel.AutoSize = true;
-			this.imageQualityLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 36F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.imageQualityLabel.ForeColor = System.Drawing.Color.White;
-			this.imageQualityLabel.Location = new System.Drawing.Point(0, 10);
-			this.imageQualityLabel.Name = "labelFEV";
-			this.imageQualityLabel.Size = new System.Drawing.Size(256, 55);
-			this.imageQualityLabel.TabIndex = 9;
-			this.imageQualityLabel.Text = "NDEV x.xx";
+			this.labelFEV.AutoSize = true;
+			this.labelFEV.Font = new System.Drawing.Font("Microsoft Sans Serif", 36F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelFEV.ForeColor = System.Drawing.Color.White;
+			this.labelFEV.Location = new System.Drawing.Point(0, 10);
+			this.labelFEV.Name = "labelFEV";
+			this.labelFEV.Size = new System.Drawing.Size(256, 55);
+			this.labelFEV.TabIndex = 9;
+			this.labelFEV.Text = "NDEV x.xx";
 			// 
 			// labelImageInfoLine4
 			// 
-			this.scriptStatusLabel.AutoSize = true;
-			this.scriptStatusLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.scriptStatusLabel.ForeColor = System.Drawing.Color.White;
-			this.scriptStatusLabel.Location = new System.Drawing.Point(3, 54);
-			this.scriptStatusLabel.Name = "labelImageInfoLine4";
-			this.scriptStatusLabel.Size = new System.Drawing.Size(43, 16);
-			this.scriptStatusLabel.TabIndex = 6;
-			this.scriptStatusLabel.Text = "Line4";
+			this.labelImageInfoLine4.AutoSize = true;
+			this.labelImageInfoLine4.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelImageInfoLine4.ForeColor = System.Drawing.Color.White;
+			this.labelImageInfoLine4.Location = new System.Drawing.Point(3, 54);
+			this.labelImageInfoLine4.Name = "labelImageInfoLine4";
+			this.labelImageInfoLine4.Size = new System.Drawing.Size(43, 16);
+			this.labelImageInfoLine4.TabIndex = 6;
+			this.labelImageInfoLine4.Text = "Line4";
 			// 
 			// labelImageInfoLine3
 			// 
-			this.shutterLabel.AutoSize = true;
-			this.shutterLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.shutterLabel.ForeColor = System.Drawing.Color.White;
-			this.shutterLabel.Location = new System.Drawing.Point(3, 37);
-			this.shutterLabel.Name = "labelImageInfoLine3";
-			this.shutterLabel.Size = new System.Drawing.Size(43, 16);
-			this.shutterLabel.TabIndex = 5;
-			this.shutterLabel.Text = "Line3";
+			this.labelImageInfoLine3.AutoSize = true;
+			this.labelImageInfoLine3.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelImageInfoLine3.ForeColor = System.Drawing.Color.White;
+			this.labelImageInfoLine3.Location = new System.Drawing.Point(3, 37);
+			this.labelImageInfoLine3.Name = "labelImageInfoLine3";
+			this.labelImageInfoLine3.Size = new System.Drawing.Size(43, 16);
+			this.labelImageInfoLine3.TabIndex = 5;
+			this.labelImageInfoLine3.Text = "Line3";
 			// 
 			// labelImageInfoLine2
 			// 
-			this.whiteBalanceLabel.AutoSize = true;
-			this.whiteBalanceLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.whiteBalanceLabel.ForeColor = System.Drawing.Color.White;
-			this.whiteBalanceLabel.Location = new System.Drawing.Point(3, 20);
-			this.whiteBalanceLabel.Name = "labelImageInfoLine2";
-			this.whiteBalanceLabel.Size = new System.Drawing.Size(43, 16);
-			this.whiteBalanceLabel.TabIndex = 4;
-			this.whiteBalanceLabel.Text = "Line2";
+			this.labelImageInfoLine2.AutoSize = true;
+			this.labelImageInfoLine2.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelImageInfoLine2.ForeColor = System.Drawing.Color.White;
+			this.labelImageInfoLine2.Location = new System.Drawing.Point(3, 20);
+			this.labelImageInfoLine2.Name = "labelImageInfoLine2";
+			this.labelImageInfoLine2.Size = new System.Drawing.Size(43, 16);
+			this.labelImageInfoLine2.TabIndex = 4;
+			this.labelImageInfoLine2.Text = "Line2";
 			// 
 			// labelImageInfoLine1
 			// 
-			this.apertureLabel.AutoSize = true;
-			this.apertureLabel.BackColor = System.Drawing.Color.Transparent;
-			this.apertureLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.apertureLabel.ForeColor = System.Drawing.Color.White;
-			this.apertureLabel.Location = new System.Drawing.Point(3, 3);
-			this.apertureLabel.Name = "labelImageInfoLine1";
-			this.apertureLabel.Size = new System.Drawing.Size(43, 16);
-			this.apertureLabel.TabIndex = 3;
-			this.apertureLabel.Text = "Line1";
+			this.labelImageInfoLine1.AutoSize = true;
+			this.labelImageInfoLine1.BackColor = System.Drawing.Color.Transparent;
+			this.labelImageInfoLine1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelImageInfoLine1.ForeColor = System.Drawing.Color.White;
+			this.labelImageInfoLine1.Location = new System.Drawing.Point(3, 3);
+			this.labelImageInfoLine1.Name = "labelImageInfoLine1";
+			this.labelImageInfoLine1.Size = new System.Drawing.Size(43, 16);
+			this.labelImageInfoLine1.TabIndex = 3;
+			this.labelImageInfoLine1.Text = "Line1";
 			// 
 			// panelHistogramBackground
 			// 
-			this.RightSidePanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.panelHistogramBackground.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.RightSidePanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-			this.RightSidePanel.BackColor = System.Drawing.Color.Black;
-			this.RightSidePanel.Controls.Add(this.totalLabel);
-			this.RightSidePanel.Controls.Add(this.bottomPanel);
-			this.RightSidePanel.Location = new System.Drawing.Point(285, 0);
-			this.RightSidePanel.Name = "panelHistogramBackground";
-			this.RightSidePanel.Size = new System.Drawing.Size(160, 250);
-			this.RightSidePanel.TabIndex = 3;
+			this.panelHistogramBackground.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this.panelHistogramBackground.BackColor = System.Drawing.Color.Black;
+			this.panelHistogramBackground.Controls.Add(this.labelHistogramTitle);
+			this.panelHistogramBackground.Controls.Add(this.panelHistogram);
+			this.panelHistogramBackground.Location = new System.Drawing.Point(285, 0);
+			this.panelHistogramBackground.Name = "panelHistogramBackground";
+			this.panelHistogramBackground.Size = new System.Drawing.Size(160, 250);
+			this.panelHistogramBackground.TabIndex = 3;
 			// 
 			// labelHistogramTitle
 			// 
-			this.totalLabel.AutoSize = true;
-			this.totalLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.totalLabel.ForeColor = System.Drawing.Color.White;
-			this.totalLabel.Location = new System.Drawing.Point(3, 3);
-			this.totalLabel.Name = "labelHistogramTitle";
-			this.totalLabel.Size = new System.Drawing.Size(132, 16);
-			this.totalLabel.TabIndex = 3;
-			this.totalLabel.Text = "labelHistogramTitle";
+			this.labelHistogramTitle.AutoSize = true;
+			this.labelHistogramTitle.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelHistogramTitle.ForeColor = System.Drawing.Color.White;
+			this.labelHistogramTitle.Location = new System.Drawing.Point(3, 3);
+			this.labelHistogramTitle.Name = "labelHistogramTitle";
+			this.labelHistogramTitle.Size = new System.Drawing.Size(132, 16);
+			this.labelHistogramTitle.TabIndex = 3;
+			this.labelHistogramTitle.Text = "labelHistogramTitle";
 			// 
 			// panelHistogram
 			// 
-			this.bottomPanel.BackColor = System.Drawing.Color.DimGray;
-			this.bottomPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.bottomPanel.Location = new System.Drawing.Point(3, 22);
-			this.bottomPanel.Name = "panelHistogram";
-			this.bottomPanel.Size = new System.Drawing.Size(155, 224);
-			this.bottomPanel.TabIndex = 2;
+			this.panelHistogram.BackColor = System.Drawing.Color.DimGray;
+			this.panelHistogram.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelHistogram.Location = new System.Drawing.Point(3, 22);
+			this.panelHistogram.Name = "panelHistogram";
+			this.panelHistogram.Size = new System.Drawing.Size(155, 224);
+			this.panelHistogram.TabIndex = 2;
 			// 
 			// panelImageBackground
 			// 
-			this.PreviewHost.BackColor = System.Drawing.Color.Black;
-			this.PreviewHost.Controls.Add(this.isoLabel);
-			this.PreviewHost.Controls.Add(this.LogPanel);
-			this.PreviewHost.Location = new System.Drawing.Point(0, 0);
-			this.PreviewHost.Name = "panelImageBackground";
-			this.PreviewHost.Size = new System.Drawing.Size(260, 250);
-			this.PreviewHost.TabIndex = 2;
+			this.panelImageBackground.BackColor = System.Drawing.Color.Black;
+			this.panelImageBackground.Controls.Add(this.labelImageTitle);
+			this.panelImageBackground.Controls.Add(this.panelImage);
+			this.panelImageBackground.Location = new System.Drawing.Point(0, 0);
+			this.panelImageBackground.Name = "panelImageBackground";
+			this.panelImageBackground.Size = new System.Drawing.Size(260, 250);
+			this.panelImageBackground.TabIndex = 2;
 			// 
 			// labelImageTitle
 			// 
-			this.isoLabel.AutoSize = true;
-			this.isoLabel.BackColor = System.Drawing.Color.Transparent;
-			this.isoLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.isoLabel.ForeColor = System.Drawing.Color.White;
-			this.isoLabel.Location = new System.Drawing.Point(3, 3);
-			this.isoLabel.Name = "labelImageTitle";
-			this.isoLabel.Size = new System.Drawing.Size(43, 16);
-			this.isoLabel.TabIndex = 2;
-			this.isoLabel.Text = "Tv Av";
+			this.labelImageTitle.AutoSize = true;
+			this.labelImageTitle.BackColor = System.Drawing.Color.Transparent;
+			this.labelImageTitle.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelImageTitle.ForeColor = System.Drawing.Color.White;
+			this.labelImageTitle.Location = new System.Drawing.Point(3, 3);
+			this.labelImageTitle.Name = "labelImageTitle";
+			this.labelImageTitle.Size = new System.Drawing.Size(43, 16);
+			this.labelImageTitle.TabIndex = 2;
+			this.labelImageTitle.Text = "Tv Av";
 			// 
 			// panelImage
 			// 
-			this.LogPanel.BackColor = System.Drawing.Color.Black;
-			this.LogPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.LogPanel.Location = new System.Drawing.Point(3, 22);
-			this.LogPanel.Name = "panelImage";
-			this.LogPanel.Size = new System.Drawing.Size(253, 224);
-			this.LogPanel.TabIndex = 1;
-			this.LogPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.panelImage_Paint);
-			this.LogPanel.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnPreviewMouseEmpty);
+			this.panelImage.BackColor = System.Drawing.Color.Black;
+			this.panelImage.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelImage.Location = new System.Drawing.Point(3, 22);
+			this.panelImage.Name = "panelImage";
+			this.panelImage.Size = new System.Drawing.Size(253, 224);
+			this.panelImage.TabIndex = 1;
+			this.panelImage.Paint += new System.Windows.Forms.PaintEventHandler(this.panelImage_Paint);
+			this.panelImage.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnPreviewMouseEmpty);
 			// 
 			// panelImageControls
 			// 
-			this.histogramPanel2.BackColor = System.Drawing.SystemColors.Control;
-			this.histogramPanel2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.histogramPanel2.Controls.Add(this.HistogramToggle);
-			this.histogramPanel2.Controls.Add(this.GuidesToggle);
-			this.histogramPanel2.Controls.Add(this.resetCameraButton);
-			this.histogramPanel2.Controls.Add(this.ExpandPanelToggle);
-			this.histogramPanel2.Controls.Add(this.countdownLabel);
-			this.histogramPanel2.Controls.Add(this.BottomPanelToggle);
-			this.histogramPanel2.Controls.Add(this.RightPanelToggle);
-			this.histogramPanel2.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.histogramPanel2.Location = new System.Drawing.Point(0, 399);
-			this.histogramPanel2.Name = "panelImageControls";
-			this.histogramPanel2.Size = new System.Drawing.Size(681, 40);
-			this.histogramPanel2.TabIndex = 5;
+			this.panelImageControls.BackColor = System.Drawing.SystemColors.Control;
+			this.panelImageControls.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelImageControls.Controls.Add(this.checkBoxLogScaleHistogram);
+			this.panelImageControls.Controls.Add(this.checkBoxShowImageGuides);
+			this.panelImageControls.Controls.Add(this.buttonImagesBeginNewSession);
+			this.panelImageControls.Controls.Add(this.checkBoxShowImageAllCameras);
+			this.panelImageControls.Controls.Add(this.labelImageName);
+			this.panelImageControls.Controls.Add(this.checkBoxShowImageInfo);
+			this.panelImageControls.Controls.Add(this.checkBoxShowImageHistogram);
+			this.panelImageControls.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.panelImageControls.Location = new System.Drawing.Point(0, 399);
+			this.panelImageControls.Name = "panelImageControls";
+			this.panelImageControls.Size = new System.Drawing.Size(681, 40);
+			this.panelImageControls.TabIndex = 5;
 			// 
 			// checkBoxLogScaleHistogram
 			// 
-			this.HistogramToggle.AutoSize = true;
-			this.HistogramToggle.Location = new System.Drawing.Point(284, 3);
-			this.HistogramToggle.Name = "checkBoxLogScaleHistogram";
-			this.HistogramToggle.Size = new System.Drawing.Size(120, 17);
-			this.HistogramToggle.TabIndex = 4;
-			this.HistogramToggle.Text = "Log scale histogram";
-			this.HistogramToggle.UseVisualStyleBackColor = true;
-			this.HistogramToggle.CheckedChanged += new System.EventHandler(this.ToggleHistogramColors);
+			this.checkBoxLogScaleHistogram.AutoSize = true;
+			this.checkBoxLogScaleHistogram.Location = new System.Drawing.Point(284, 3);
+			this.checkBoxLogScaleHistogram.Name = "checkBoxLogScaleHistogram";
+			this.checkBoxLogScaleHistogram.Size = new System.Drawing.Size(120, 17);
+			this.checkBoxLogScaleHistogram.TabIndex = 4;
+			this.checkBoxLogScaleHistogram.Text = "Log scale histogram";
+			this.checkBoxLogScaleHistogram.UseVisualStyleBackColor = true;
+			this.checkBoxLogScaleHistogram.CheckedChanged += new System.EventHandler(this.ToggleHistogramColors);
 			// 
 			// checkBoxShowImageGuides
 			// 
-			this.GuidesToggle.AutoSize = true;
-			this.GuidesToggle.Location = new System.Drawing.Point(219, 3);
-			this.GuidesToggle.Name = "checkBoxShowImageGuides";
-			this.GuidesToggle.Size = new System.Drawing.Size(59, 17);
-			this.GuidesToggle.TabIndex = 3;
-			this.GuidesToggle.Text = "Guides";
-			this.GuidesToggle.UseVisualStyleBackColor = true;
-			this.GuidesToggle.CheckedChanged += new System.EventHandler(this.ToggleImageGuides);
+			this.checkBoxShowImageGuides.AutoSize = true;
+			this.checkBoxShowImageGuides.Location = new System.Drawing.Point(219, 3);
+			this.checkBoxShowImageGuides.Name = "checkBoxShowImageGuides";
+			this.checkBoxShowImageGuides.Size = new System.Drawing.Size(59, 17);
+			this.checkBoxShowImageGuides.TabIndex = 3;
+			this.checkBoxShowImageGuides.Text = "Guides";
+			this.checkBoxShowImageGuides.UseVisualStyleBackColor = true;
+			this.checkBoxShowImageGuides.CheckedChanged += new System.EventHandler(this.ToggleImageGuides);
 			// 
 			// buttonImagesBeginNewSession
 			// 
-			this.resetCameraButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this.resetCameraButton.Location = new System.Drawing.Point(571, 0);
-			this.resetCameraButton.Name = "buttonImagesBeginNewSession";
-			this.resetCameraButton.Size = new System.Drawing.Size(105, 23);
-			this.resetCameraButton.TabIndex = 5;
-			this.resetCameraButton.Text = "Begin new session";
-			this.resetCameraButton.UseVisualStyleBackColor = true;
-			this.resetCameraButton.Click += new System.EventHandler(this.OnNewSessionRequested);
+			this.buttonImagesBeginNewSession.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.buttonImagesBeginNewSession.Location = new System.Drawing.Point(571, 0);
+			this.buttonImagesBeginNewSession.Name = "buttonImagesBeginNewSession";
+			this.buttonImagesBeginNewSession.Size = new System.Drawing.Size(105, 23);
+			this.buttonImagesBeginNewSession.TabIndex = 5;
+			this.buttonImagesBeginNewSession.Text = "Begin new session";
+			this.buttonImagesBeginNewSession.UseVisualStyleBackColor = true;
+			this.buttonImagesBeginNewSession.Click += new System.EventHandler(this.OnNewSessionRequested);
 			// 
 			// checkBoxShowImageAllCameras
 			// 
-			this.ExpandPanelToggle.AutoSize = true;
-			this.ExpandPanelToggle.Location = new System.Drawing.Point(132, 3);
-			this.ExpandPanelToggle.Name = "checkBoxShowImageAllCameras";
-			this.ExpandPanelToggle.Size = new System.Drawing.Size(80, 17);
-			this.ExpandPanelToggle.TabIndex = 2;
-			this.ExpandPanelToggle.Text = "All cameras";
-			this.ExpandPanelToggle.UseVisualStyleBackColor = true;
-			this.ExpandPanelToggle.CheckedChanged += new System.EventHandler(this.SwitchExpandedLayout);
+			this.checkBoxShowImageAllCameras.AutoSize = true;
+			this.checkBoxShowImageAllCameras.Location = new System.Drawing.Point(132, 3);
+			this.checkBoxShowImageAllCameras.Name = "checkBoxShowImageAllCameras";
+			this.checkBoxShowImageAllCameras.Size = new System.Drawing.Size(80, 17);
+			this.checkBoxShowImageAllCameras.TabIndex = 2;
+			this.checkBoxShowImageAllCameras.Text = "All cameras";
+			this.checkBoxShowImageAllCameras.UseVisualStyleBackColor = true;
+			this.checkBoxShowImageAllCameras.CheckedChanged += new System.EventHandler(this.SwitchExpandedLayout);
 			// 
 			// labelImageName
 			// 
-			this.countdownLabel.AutoSize = true;
-			this.countdownLabel.Location = new System.Drawing.Point(1, 23);
-			this.countdownLabel.Name = "labelImageName";
-			this.countdownLabel.Size = new System.Drawing.Size(65, 13);
-			this.countdownLabel.TabIndex = 2;
-			this.countdownLabel.Text = "Image name";
+			this.labelImageName.AutoSize = true;
+			this.labelImageName.Location = new System.Drawing.Point(1, 23);
+			this.labelImageName.Name = "labelImageName";
+			this.labelImageName.Size = new System.Drawing.Size(65, 13);
+			this.labelImageName.TabIndex = 2;
+			this.labelImageName.Text = "Image name";
 			// 
 			// checkBoxShowImageInfo
 			// 
-			this.BottomPanelToggle.AutoSize = true;
-			this.BottomPanelToggle.Checked = true;
-			this.BottomPanelToggle.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.BottomPanelToggle.Location = new System.Drawing.Point(3, 3);
-			this.BottomPanelToggle.Name = "checkBoxShowImageInfo";
-			this.BottomPanelToggle.Size = new System.Drawing.Size(44, 17);
-			this.BottomPanelToggle.TabIndex = 0;
-			this.BottomPanelToggle.Text = "Info";
-			this.BottomPanelToggle.UseVisualStyleBackColor = true;
-			this.BottomPanelToggle.CheckedChanged += new System.EventHandler(this.ToggleBottomPanel2);
+			this.checkBoxShowImageInfo.AutoSize = true;
+			this.checkBoxShowImageInfo.Checked = true;
+			this.checkBoxShowImageInfo.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.checkBoxShowImageInfo.Location = new System.Drawing.Point(3, 3);
+			this.checkBoxShowImageInfo.Name = "checkBoxShowImageInfo";
+			this.checkBoxShowImageInfo.Size = new System.Drawing.Size(44, 17);
+			this.checkBoxShowImageInfo.TabIndex = 0;
+			this.checkBoxShowImageInfo.Text = "Info";
+			this.checkBoxShowImageInfo.UseVisualStyleBackColor = true;
+			this.checkBoxShowImageInfo.CheckedChanged += new System.EventHandler(this.ToggleBottomPanel2);
 			// 
 			// checkBoxShowImageHistogram
 			// 
-			this.RightPanelToggle.AutoSize = true;
-			this.RightPanelToggle.Checked = true;
-			this.RightPanelToggle.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.RightPanelToggle.Location = new System.Drawing.Point(53, 3);
-			this.RightPanelToggle.Name = "checkBoxShowImageHistogram";
-			this.RightPanelToggle.Size = new System.Drawing.Size(73, 17);
-			this.RightPanelToggle.TabIndex = 1;
-			this.RightPanelToggle.Text = "Histogram";
-			this.RightPanelToggle.UseVisualStyleBackColor = true;
-			this.RightPanelToggle.CheckedChanged += new System.EventHandler(this.ToggleRightPanel);
+			this.checkBoxShowImageHistogram.AutoSize = true;
+			this.checkBoxShowImageHistogram.Checked = true;
+			this.checkBoxShowImageHistogram.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.checkBoxShowImageHistogram.Location = new System.Drawing.Point(53, 3);
+			this.checkBoxShowImageHistogram.Name = "checkBoxShowImageHistogram";
+			this.checkBoxShowImageHistogram.Size = new System.Drawing.Size(73, 17);
+			this.checkBoxShowImageHistogram.TabIndex = 1;
+			this.checkBoxShowImageHistogram.Text = "Histogram";
+			this.checkBoxShowImageHistogram.UseVisualStyleBackColor = true;
+			this.checkBoxShowImageHistogram.CheckedChanged += new System.EventHandler(this.ToggleRightPanel);
 			// 
 			// tabPageLiveView
 			// 
-			this.advancedTab.Controls.Add(this.SecondLayoutPanel);
-			this.advancedTab.Controls.Add(this.flashPanel);
-			this.advancedTab.Location = new System.Drawing.Point(4, 22);
-			this.advancedTab.Name = "tabPageLiveView";
-			this.advancedTab.Size = new System.Drawing.Size(681, 439);
-			this.advancedTab.TabIndex = 1;
-			this.advancedTab.Text = "LiveView";
-			this.advancedTab.UseVisualStyleBackColor = true;
+			this.tabPageLiveView.Controls.Add(this.panelEvfImageMain);
+			this.tabPageLiveView.Controls.Add(this.panelEvfControls);
+			this.tabPageLiveView.Location = new System.Drawing.Point(4, 22);
+			this.tabPageLiveView.Name = "tabPageLiveView";
+			this.tabPageLiveView.Size = new System.Drawing.Size(681, 439);
+			this.tabPageLiveView.TabIndex = 1;
+			this.tabPageLiveView.Text = "LiveView";
+			this.tabPageLiveView.UseVisualStyleBackColor = true;
 			// 
 			// panelEvfImageMain
 			// 
-			this.SecondLayoutPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.panelEvfImageMain.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.SecondLayoutPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-			this.SecondLayoutPanel.Controls.Add(this.SecondTopPanel);
-			this.SecondLayoutPanel.Controls.Add(this.PreviewHostB);
-			this.SecondLayoutPanel.Controls.Add(this.BottomPanelB);
-			this.SecondLayoutPanel.Controls.Add(this.RightSidePanelB);
-			this.SecondLayoutPanel.Location = new System.Drawing.Point(0, 0);
-			this.SecondLayoutPanel.Name = "panelEvfImageMain";
-			this.SecondLayoutPanel.Size = new System.Drawing.Size(680, 398);
-			this.SecondLayoutPanel.TabIndex = 6;
-			this.SecondLayoutPanel.Layout += new System.Windows.Forms.LayoutEventHandler(this.LayoutLivePanels);
+			this.panelEvfImageMain.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+			this.panelEvfImageMain.Controls.Add(this.panelEvfOperate);
+			this.panelEvfImageMain.Controls.Add(this.panelEvfImageBackground);
+			this.panelEvfImageMain.Controls.Add(this.panelEvfImageInfo);
+			this.panelEvfImageMain.Controls.Add(this.panelEvfHistogramBackground);
+			this.panelEvfImageMain.Location = new System.Drawing.Point(0, 0);
+			this.panelEvfImageMain.Name = "panelEvfImageMain";
+			this.panelEvfImageMain.Size = new System.Drawing.Size(680, 398);
+			this.panelEvfImageMain.TabIndex = 6;
+			this.panelEvfImageMain.Layout += new System.Windows.Forms.LayoutEventHandler(this.LayoutLivePanels);
 			// 
 			// panelEvfOperate
 			// 
-			this.SecondTopPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+			this.panelEvfOperate.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.SecondTopPanel.BackColor = System.Drawing.SystemColors.ControlLight;
-			this.SecondTopPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.SecondTopPanel.Controls.Add(this.scheduleGroupBox);
-			this.SecondTopPanel.Controls.Add(this.scriptGroupBox);
-			this.SecondTopPanel.Controls.Add(this.driveGroupBox);
-			this.SecondTopPanel.Controls.Add(this.rampGroupBox);
-			this.SecondTopPanel.Location = new System.Drawing.Point(0, 306);
-			this.SecondTopPanel.Name = "panelEvfOperate";
-			this.SecondTopPanel.Size = new System.Drawing.Size(680, 92);
-			this.SecondTopPanel.TabIndex = 4;
+			this.panelEvfOperate.BackColor = System.Drawing.SystemColors.ControlLight;
+			this.panelEvfOperate.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelEvfOperate.Controls.Add(this.groupBoxEvfZoom);
+			this.panelEvfOperate.Controls.Add(this.groupBoxEvfControl);
+			this.panelEvfOperate.Controls.Add(this.groupBoxEvfManualFocus);
+			this.panelEvfOperate.Controls.Add(this.groupBoxEvfAutoFocus);
+			this.panelEvfOperate.Location = new System.Drawing.Point(0, 306);
+			this.panelEvfOperate.Name = "panelEvfOperate";
+			this.panelEvfOperate.Size = new System.Drawing.Size(680, 92);
+			this.panelEvfOperate.TabIndex = 4;
 			// 
 			// groupBoxEvfZoom
 			// 
-			this.scheduleGroupBox.Controls.Add(this.continuousRadio);
-			this.scheduleGroupBox.Controls.Add(this.singleShotRadio);
-			this.scheduleGroupBox.Location = new System.Drawing.Point(3, 3);
-			this.scheduleGroupBox.Name = "groupBoxEvfZoom";
-			this.scheduleGroupBox.Size = new System.Drawing.Size(75, 42);
-			this.scheduleGroupBox.TabIndex = 23;
-			this.scheduleGroupBox.TabStop = false;
-			this.scheduleGroupBox.Text = "Zoom";
+			this.groupBoxEvfZoom.Controls.Add(this.radioButtonEvfZoomFit);
+			this.groupBoxEvfZoom.Controls.Add(this.radioButtonEvfZoom5x);
+			this.groupBoxEvfZoom.Location = new System.Drawing.Point(3, 3);
+			this.groupBoxEvfZoom.Name = "groupBoxEvfZoom";
+			this.groupBoxEvfZoom.Size = new System.Drawing.Size(75, 42);
+			this.groupBoxEvfZoom.TabIndex = 23;
+			this.groupBoxEvfZoom.TabStop = false;
+			this.groupBoxEvfZoom.Text = "Zoom";
 			// 
 			// radioButtonEvfZoomFit
 			// 
-			this.continuousRadio.Appearance = System.Windows.Forms.Appearance.Button;
-			this.continuousRadio.AutoSize = true;
-			this.continuousRadio.Location = new System.Drawing.Point(6, 14);
-			this.continuousRadio.Name = "radioButtonEvfZoomFit";
-			this.continuousRadio.Size = new System.Drawing.Size(28, 23);
-			this.continuousRadio.TabIndex = 15;
-			this.continuousRadio.TabStop = true;
-			this.continuousRadio.Text = "Fit";
-			this.helpToolTip.SetToolTip(this.continuousRadio, "Zoom out to fit");
-			this.continuousRadio.UseVisualStyleBackColor = true;
-			this.continuousRadio.CheckedChanged += new System.EventHandler(this.radioButtonZoomFit_CheckedChanged);
+			this.radioButtonEvfZoomFit.Appearance = System.Windows.Forms.Appearance.Button;
+			this.radioButtonEvfZoomFit.AutoSize = true;
+			this.radioButtonEvfZoomFit.Location = new System.Drawing.Point(6, 14);
+			this.radioButtonEvfZoomFit.Name = "radioButtonEvfZoomFit";
+			this.radioButtonEvfZoomFit.Size = new System.Drawing.Size(28, 23);
+			this.radioButtonEvfZoomFit.TabIndex = 15;
+			this.radioButtonEvfZoomFit.TabStop = true;
+			this.radioButtonEvfZoomFit.Text = "Fit";
+			this.helpToolTip.SetToolTip(this.radioButtonEvfZoomFit, "Zoom out to fit");
+			this.radioButtonEvfZoomFit.UseVisualStyleBackColor = true;
+			this.radioButtonEvfZoomFit.CheckedChanged += new System.EventHandler(this.radioButtonZoomFit_CheckedChanged);
 			// 
 			// radioButtonEvfZoom5x
 			// 
-			this.singleShotRadio.Appearance = System.Windows.Forms.Appearance.Button;
-			this.singleShotRadio.AutoSize = true;
-			this.singleShotRadio.Location = new System.Drawing.Point(40, 14);
-			this.singleShotRadio.Name = "radioButtonEvfZoom5x";
-			this.singleShotRadio.Size = new System.Drawing.Size(28, 23);
-			this.singleShotRadio.TabIndex = 16;
-			this.singleShotRadio.TabStop = true;
-			this.singleShotRadio.Text = "5x";
-			this.helpToolTip.SetToolTip(this.singleShotRadio, "Zoom in 5x");
-			this.singleShotRadio.UseVisualStyleBackColor = true;
-			this.singleShotRadio.CheckedChanged += new System.EventHandler(this.radioButtonZoom5x_CheckedChanged);
+			this.radioButtonEvfZoom5x.Appearance = System.Windows.Forms.Appearance.Button;
+			this.radioButtonEvfZoom5x.AutoSize = true;
+			this.radioButtonEvfZoom5x.Location = new System.Drawing.Point(40, 14);
+			this.radioButtonEvfZoom5x.Name = "radioButtonEvfZoom5x";
+			this.radioButtonEvfZoom5x.Size = new System.Drawing.Size(28, 23);
+			this.radioButtonEvfZoom5x.TabIndex = 16;
+			this.radioButtonEvfZoom5x.TabStop = true;
+			this.radioButtonEvfZoom5x.Text = "5x";
+			this.helpToolTip.SetToolTip(this.radioButtonEvfZoom5x, "Zoom in 5x");
+			this.radioButtonEvfZoom5x.UseVisualStyleBackColor = true;
+			this.radioButtonEvfZoom5x.CheckedChanged += new System.EventHandler(this.radioButtonZoom5x_CheckedChanged);
 			// 
 			// groupBoxEvfControl
 			// 
-			this.scriptGroupBox.Controls.Add(this.rampValueLabel);
-			this.scriptGroupBox.Controls.Add(this.resetIsoButton);
-			this.scriptGroupBox.Controls.Add(this.applyIsoButton);
-			this.scriptGroupBox.Controls.Add(this.beepCheckBox);
-			this.scriptGroupBox.Controls.Add(this.maxIsoNumeric);
-			this.scriptGroupBox.Location = new System.Drawing.Point(5, 46);
-			this.scriptGroupBox.Name = "groupBoxEvfControl";
-			this.scriptGroupBox.Size = new System.Drawing.Size(462, 41);
-			this.scriptGroupBox.TabIndex = 0;
-			this.scriptGroupBox.TabStop = false;
-			this.scriptGroupBox.Text = "Control";
+			this.groupBoxEvfControl.Controls.Add(this.label2);
+			this.groupBoxEvfControl.Controls.Add(this.buttonLiveViewStart);
+			this.groupBoxEvfControl.Controls.Add(this.buttonLiveViewStop);
+			this.groupBoxEvfControl.Controls.Add(this.checkBoxLiveViewRecord);
+			this.groupBoxEvfControl.Controls.Add(this.numericUpDownLiveViewInterval);
+			this.groupBoxEvfControl.Location = new System.Drawing.Point(5, 46);
+			this.groupBoxEvfControl.Name = "groupBoxEvfControl";
+			this.groupBoxEvfControl.Size = new System.Drawing.Size(462, 41);
+			this.groupBoxEvfControl.TabIndex = 0;
+			this.groupBoxEvfControl.TabStop = false;
+			this.groupBoxEvfControl.Text = "Control";
 			// 
 			// label2
 			// 
-			this.rampValueLabel.AutoSize = true;
-			this.rampValueLabel.Location = new System.Drawing.Point(316, 17);
-			this.rampValueLabel.Name = "label2";
-			this.rampValueLabel.Size = new System.Drawing.Size(135, 13);
-			this.rampValueLabel.TabIndex = 26;
-			this.rampValueLabel.Text = "Millisecond capture interval";
+			this.label2.AutoSize = true;
+			this.label2.Location = new System.Drawing.Point(316, 17);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(135, 13);
+			this.label2.TabIndex = 26;
+			this.label2.Text = "Millisecond capture interval";
 			// 
 			// checkBoxLiveViewRecord
 			// 
-			this.beepCheckBox.AutoSize = true;
-			this.beepCheckBox.Enabled = false;
-			this.beepCheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.beepCheckBox.ForeColor = System.Drawing.Color.DarkRed;
-			this.beepCheckBox.Location = new System.Drawing.Point(166, 14);
-			this.beepCheckBox.Name = "checkBoxLiveViewRecord";
-			this.beepCheckBox.Size = new System.Drawing.Size(79, 21);
-			this.beepCheckBox.TabIndex = 21;
-			this.beepCheckBox.Text = "Record";
-			this.beepCheckBox.UseVisualStyleBackColor = true;
-			this.beepCheckBox.CheckedChanged += new System.EventHandler(this.checkBoxLiveViewRecord_CheckedChanged);
+			this.checkBoxLiveViewRecord.AutoSize = true;
+			this.checkBoxLiveViewRecord.Enabled = false;
+			this.checkBoxLiveViewRecord.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.checkBoxLiveViewRecord.ForeColor = System.Drawing.Color.DarkRed;
+			this.checkBoxLiveViewRecord.Location = new System.Drawing.Point(166, 14);
+			this.checkBoxLiveViewRecord.Name = "checkBoxLiveViewRecord";
+			this.checkBoxLiveViewRecord.Size = new System.Drawing.Size(79, 21);
+			this.checkBoxLiveViewRecord.TabIndex = 21;
+			this.checkBoxLiveViewRecord.Text = "Record";
+			this.checkBoxLiveViewRecord.UseVisualStyleBackColor = true;
+			this.checkBoxLiveViewRecord.CheckedChanged += new System.EventHandler(this.checkBoxLiveViewRecord_CheckedChanged);
 			// 
 			// buttonLiveViewStart
 			// 
-			this.resetIsoButton.Location = new System.Drawing.Point(6, 12);
-			this.resetIsoButton.Name = "buttonLiveViewStart";
-			this.resetIsoButton.Size = new System.Drawing.Size(75, 23);
-			this.resetIsoButton.TabIndex = 1;
-			this.resetIsoButton.Text = "Start";
-			this.resetIsoButton.UseVisualStyleBackColor = true;
-			this.resetIsoButton.Click += new System.EventHandler(this.OnAEModeClicked);
+			this.buttonLiveViewStart.Location = new System.Drawing.Point(6, 12);
+			this.buttonLiveViewStart.Name = "buttonLiveViewStart";
+			this.buttonLiveViewStart.Size = new System.Drawing.Size(75, 23);
+			this.buttonLiveViewStart.TabIndex = 1;
+			this.buttonLiveViewStart.Text = "Start";
+			this.buttonLiveViewStart.UseVisualStyleBackColor = true;
+			this.buttonLiveViewStart.Click += new System.EventHandler(this.OnAEModeClicked);
 			// 
 			// buttonLiveViewStop
 			// 
-			this.applyIsoButton.Enabled = false;
-			this.applyIsoButton.Location = new System.Drawing.Point(87, 12);
-			this.applyIsoButton.Name = "buttonLiveViewStop";
-			this.applyIsoButton.Size = new System.Drawing.Size(75, 23);
-			this.applyIsoButton.TabIndex = 2;
-			this.applyIsoButton.Text = "Stop";
-			this.applyIsoButton.UseVisualStyleBackColor = true;
-			this.applyIsoButton.Click += new System.EventHandler(this.OnAEModeOff);
+			this.buttonLiveViewStop.Enabled = false;
+			this.buttonLiveViewStop.Location = new System.Drawing.Point(87, 12);
+			this.buttonLiveViewStop.Name = "buttonLiveViewStop";
+			this.buttonLiveViewStop.Size = new System.Drawing.Size(75, 23);
+			this.buttonLiveViewStop.TabIndex = 2;
+			this.buttonLiveViewStop.Text = "Stop";
+			this.buttonLiveViewStop.UseVisualStyleBackColor = true;
+			this.buttonLiveViewStop.Click += new System.EventHandler(this.OnAEModeOff);
 			// 
 			// numericUpDownLiveViewInterval
 			// 
-			this.maxIsoNumeric.Increment = new decimal(new int[] {
+			this.numericUpDownLiveViewInterval.Increment = new decimal(new int[] {
             50,
             0,
             0,
             0});
-			this.maxIsoNumeric.Location = new System.Drawing.Point(251, 15);
-			this.maxIsoNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownLiveViewInterval.Location = new System.Drawing.Point(251, 15);
+			this.numericUpDownLiveViewInterval.Maximum = new decimal(new int[] {
             3000,
             0,
             0,
             0});
-			this.maxIsoNumeric.Minimum = new decimal(new int[] {
+			this.numericUpDownLiveViewInterval.Minimum = new decimal(new int[] {
             33,
             0,
             0,
             0});
-			this.maxIsoNumeric.Name = "numericUpDownLiveViewInterval";
-			this.maxIsoNumeric.Size = new System.Drawing.Size(59, 20);
-			this.maxIsoNumeric.TabIndex = 10;
-			this.maxIsoNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.maxIsoNumeric.Value = new decimal(new int[] {
+			this.numericUpDownLiveViewInterval.Name = "numericUpDownLiveViewInterval";
+			this.numericUpDownLiveViewInterval.Size = new System.Drawing.Size(59, 20);
+			this.numericUpDownLiveViewInterval.TabIndex = 10;
+			this.numericUpDownLiveViewInterval.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.numericUpDownLiveViewInterval.Value = new decimal(new int[] {
             500,
             0,
             0,
             0});
-			this.maxIsoNumeric.ValueChanged += new System.EventHandler(this.numericUpDownLiveViewInterval_ValueChanged);
+			this.numericUpDownLiveViewInterval.ValueChanged += new System.EventHandler(this.numericUpDownLiveViewInterval_ValueChanged);
 			// 
 			// groupBoxEvfManualFocus
 			// 
-			this.driveGroupBox.Controls.Add(this.lowLightButton);
-			this.driveGroupBox.Controls.Add(this.meterButton);
-			this.driveGroupBox.Controls.Add(this.focusButton);
-			this.driveGroupBox.Controls.Add(this.bracketButton);
-			this.driveGroupBox.Controls.Add(this.highLightButton);
-			this.driveGroupBox.Controls.Add(this.lockExposureButton);
-			this.driveGroupBox.Controls.Add(this.minIsoNumeric);
-			this.driveGroupBox.Controls.Add(this.autoIsoCheckBox);
-			this.driveGroupBox.Enabled = false;
-			this.driveGroupBox.Location = new System.Drawing.Point(346, 3);
-			this.driveGroupBox.Name = "groupBoxEvfManualFocus";
-			this.driveGroupBox.Size = new System.Drawing.Size(290, 42);
-			this.driveGroupBox.TabIndex = 18;
-			this.driveGroupBox.TabStop = false;
-			this.driveGroupBox.Text = "Manual Focus";
+			this.groupBoxEvfManualFocus.Controls.Add(this.buttonFocusNear);
+			this.groupBoxEvfManualFocus.Controls.Add(this.buttonFocusFarther);
+			this.groupBoxEvfManualFocus.Controls.Add(this.buttonFocusFar);
+			this.groupBoxEvfManualFocus.Controls.Add(this.buttonFocusNearer);
+			this.groupBoxEvfManualFocus.Controls.Add(this.buttonFocusFarthest);
+			this.groupBoxEvfManualFocus.Controls.Add(this.buttonFocusNearest);
+			this.groupBoxEvfManualFocus.Controls.Add(this.numericUpDownFocusCount);
+			this.groupBoxEvfManualFocus.Controls.Add(this.checkBoxFocusCount);
+			this.groupBoxEvfManualFocus.Enabled = false;
+			this.groupBoxEvfManualFocus.Location = new System.Drawing.Point(346, 3);
+			this.groupBoxEvfManualFocus.Name = "groupBoxEvfManualFocus";
+			this.groupBoxEvfManualFocus.Size = new System.Drawing.Size(290, 42);
+			this.groupBoxEvfManualFocus.TabIndex = 18;
+			this.groupBoxEvfManualFocus.TabStop = false;
+			this.groupBoxEvfManualFocus.Text = "Manual Focus";
 			// 
 			// buttonFocusNear
 			// 
-			this.lowLightButton.Location = new System.Drawing.Point(77, 13);
-			this.lowLightButton.Name = "buttonFocusNear";
-			this.lowLightButton.Size = new System.Drawing.Size(29, 23);
-			this.lowLightButton.TabIndex = 6;
-			this.lowLightButton.Text = "<";
-			this.helpToolTip.SetToolTip(this.lowLightButton, "Small step near");
-			this.lowLightButton.UseVisualStyleBackColor = true;
-			this.lowLightButton.Click += new System.EventHandler(this.OnShutterSlow);
+			this.buttonFocusNear.Location = new System.Drawing.Point(77, 13);
+			this.buttonFocusNear.Name = "buttonFocusNear";
+			this.buttonFocusNear.Size = new System.Drawing.Size(29, 23);
+			this.buttonFocusNear.TabIndex = 6;
+			this.buttonFocusNear.Text = "<";
+			this.helpToolTip.SetToolTip(this.buttonFocusNear, "Small step near");
+			this.buttonFocusNear.UseVisualStyleBackColor = true;
+			this.buttonFocusNear.Click += new System.EventHandler(this.OnShutterSlow);
 			// 
 			// buttonFocusFarther
 			// 
-			this.meterButton.Location = new System.Drawing.Point(135, 13);
-			this.meterButton.Name = "buttonFocusFarther";
-			this.meterButton.Size = new System.Drawing.Size(31, 23);
-			this.meterButton.TabIndex = 8;
-			this.meterButton.Text = ">>";
-			this.helpToolTip.SetToolTip(this.meterButton, "Medium step farther");
-			this.meterButton.UseVisualStyleBackColor = true;
-			this.meterButton.Click += new System.EventHandler(this.OnBulbMedium);
+			this.buttonFocusFarther.Location = new System.Drawing.Point(135, 13);
+			this.buttonFocusFarther.Name = "buttonFocusFarther";
+			this.buttonFocusFarther.Size = new System.Drawing.Size(31, 23);
+			this.buttonFocusFarther.TabIndex = 8;
+			this.buttonFocusFarther.Text = ">>";
+			this.helpToolTip.SetToolTip(this.buttonFocusFarther, "Medium step farther");
+			this.buttonFocusFarther.UseVisualStyleBackColor = true;
+			this.buttonFocusFarther.Click += new System.EventHandler(this.OnBulbMedium);
 			// 
 			// buttonFocusFar
 			// 
-			this.focusButton.Location = new System.Drawing.Point(108, 13);
-			this.focusButton.Name = "buttonFocusFar";
-			this.focusButton.Size = new System.Drawing.Size(25, 23);
-			this.focusButton.TabIndex = 7;
-			this.focusButton.Text = ">";
-			this.helpToolTip.SetToolTip(this.focusButton, "Small step far");
-			this.focusButton.UseVisualStyleBackColor = true;
-			this.focusButton.Click += new System.EventHandler(this.OnBulbShort);
+			this.buttonFocusFar.Location = new System.Drawing.Point(108, 13);
+			this.buttonFocusFar.Name = "buttonFocusFar";
+			this.buttonFocusFar.Size = new System.Drawing.Size(25, 23);
+			this.buttonFocusFar.TabIndex = 7;
+			this.buttonFocusFar.Text = ">";
+			this.helpToolTip.SetToolTip(this.buttonFocusFar, "Small step far");
+			this.buttonFocusFar.UseVisualStyleBackColor = true;
+			this.buttonFocusFar.Click += new System.EventHandler(this.OnBulbShort);
 			// 
 			// buttonFocusNearer
 			// 
-			this.bracketButton.Location = new System.Drawing.Point(48, 13);
-			this.bracketButton.Name = "buttonFocusNearer";
-			this.bracketButton.Size = new System.Drawing.Size(27, 23);
-			this.bracketButton.TabIndex = 5;
-			this.bracketButton.Text = "<<";
-			this.helpToolTip.SetToolTip(this.bracketButton, "Medium step nearer");
-			this.bracketButton.UseVisualStyleBackColor = true;
-			this.bracketButton.Click += new System.EventHandler(this.OnShutterMedium);
+			this.buttonFocusNearer.Location = new System.Drawing.Point(48, 13);
+			this.buttonFocusNearer.Name = "buttonFocusNearer";
+			this.buttonFocusNearer.Size = new System.Drawing.Size(27, 23);
+			this.buttonFocusNearer.TabIndex = 5;
+			this.buttonFocusNearer.Text = "<<";
+			this.helpToolTip.SetToolTip(this.buttonFocusNearer, "Medium step nearer");
+			this.buttonFocusNearer.UseVisualStyleBackColor = true;
+			this.buttonFocusNearer.Click += new System.EventHandler(this.OnShutterMedium);
 			// 
 			// buttonFocusFarthest
 			// 
-			this.highLightButton.Location = new System.Drawing.Point(168, 13);
-			this.highLightButton.Name = "buttonFocusFarthest";
-			this.highLightButton.Size = new System.Drawing.Size(39, 23);
-			this.highLightButton.TabIndex = 9;
-			this.highLightButton.Text = ">>>";
-			this.helpToolTip.SetToolTip(this.highLightButton, "Large step farthest");
-			this.highLightButton.UseVisualStyleBackColor = true;
-			this.highLightButton.Click += new System.EventHandler(this.OnBulbLong);
+			this.buttonFocusFarthest.Location = new System.Drawing.Point(168, 13);
+			this.buttonFocusFarthest.Name = "buttonFocusFarthest";
+			this.buttonFocusFarthest.Size = new System.Drawing.Size(39, 23);
+			this.buttonFocusFarthest.TabIndex = 9;
+			this.buttonFocusFarthest.Text = ">>>";
+			this.helpToolTip.SetToolTip(this.buttonFocusFarthest, "Large step farthest");
+			this.buttonFocusFarthest.UseVisualStyleBackColor = true;
+			this.buttonFocusFarthest.Click += new System.EventHandler(this.OnBulbLong);
 			// 
 			// buttonFocusNearest
 			// 
-			this.lockExposureButton.Location = new System.Drawing.Point(9, 13);
-			this.lockExposureButton.Name = "buttonFocusNearest";
-			this.lockExposureButton.Size = new System.Drawing.Size(38, 23);
-			this.lockExposureButton.TabIndex = 4;
-			this.lockExposureButton.Text = "<<<";
-			this.helpToolTip.SetToolTip(this.lockExposureButton, "Large step nearest");
-			this.lockExposureButton.UseVisualStyleBackColor = true;
-			this.lockExposureButton.Click += new System.EventHandler(this.OnShutterFast);
+			this.buttonFocusNearest.Location = new System.Drawing.Point(9, 13);
+			this.buttonFocusNearest.Name = "buttonFocusNearest";
+			this.buttonFocusNearest.Size = new System.Drawing.Size(38, 23);
+			this.buttonFocusNearest.TabIndex = 4;
+			this.buttonFocusNearest.Text = "<<<";
+			this.helpToolTip.SetToolTip(this.buttonFocusNearest, "Large step nearest");
+			this.buttonFocusNearest.UseVisualStyleBackColor = true;
+			this.buttonFocusNearest.Click += new System.EventHandler(this.OnShutterFast);
 			// 
 			// numericUpDownFocusCount
 			// 
-			this.minIsoNumeric.Increment = new decimal(new int[] {
+			this.numericUpDownFocusCount.Increment = new decimal(new int[] {
             5,
             0,
             0,
             0});
-			this.minIsoNumeric.Location = new System.Drawing.Point(240, 16);
-			this.minIsoNumeric.Name = "numericUpDownFocusCount";
-			this.minIsoNumeric.Size = new System.Drawing.Size(41, 20);
-			this.minIsoNumeric.TabIndex = 12;
-			this.minIsoNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.helpToolTip.SetToolTip(this.minIsoNumeric, "Step repeat count");
-			this.minIsoNumeric.Value = new decimal(new int[] {
+			this.numericUpDownFocusCount.Location = new System.Drawing.Point(240, 16);
+			this.numericUpDownFocusCount.Name = "numericUpDownFocusCount";
+			this.numericUpDownFocusCount.Size = new System.Drawing.Size(41, 20);
+			this.numericUpDownFocusCount.TabIndex = 12;
+			this.numericUpDownFocusCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.helpToolTip.SetToolTip(this.numericUpDownFocusCount, "Step repeat count");
+			this.numericUpDownFocusCount.Value = new decimal(new int[] {
             10,
             0,
             0,
@@ -1020,592 +1020,592 @@ namespace Timelapse.Ui
 			// 
 			// checkBoxFocusCount
 			// 
-			this.autoIsoCheckBox.AutoSize = true;
-			this.autoIsoCheckBox.Location = new System.Drawing.Point(210, 17);
-			this.autoIsoCheckBox.Name = "checkBoxFocusCount";
-			this.autoIsoCheckBox.Size = new System.Drawing.Size(33, 17);
-			this.autoIsoCheckBox.TabIndex = 11;
-			this.autoIsoCheckBox.Text = "X";
-			this.helpToolTip.SetToolTip(this.autoIsoCheckBox, "Repeat steps x times");
-			this.autoIsoCheckBox.UseVisualStyleBackColor = true;
+			this.checkBoxFocusCount.AutoSize = true;
+			this.checkBoxFocusCount.Location = new System.Drawing.Point(210, 17);
+			this.checkBoxFocusCount.Name = "checkBoxFocusCount";
+			this.checkBoxFocusCount.Size = new System.Drawing.Size(33, 17);
+			this.checkBoxFocusCount.TabIndex = 11;
+			this.checkBoxFocusCount.Text = "X";
+			this.helpToolTip.SetToolTip(this.checkBoxFocusCount, "Repeat steps x times");
+			this.checkBoxFocusCount.UseVisualStyleBackColor = true;
 			// 
 			// groupBoxEvfAutoFocus
 			// 
-			this.rampGroupBox.Controls.Add(this.mirrorLockCheckBox);
-			this.rampGroupBox.Enabled = false;
-			this.rampGroupBox.Location = new System.Drawing.Point(84, 3);
-			this.rampGroupBox.Name = "groupBoxEvfAutoFocus";
-			this.rampGroupBox.Size = new System.Drawing.Size(256, 42);
-			this.rampGroupBox.TabIndex = 25;
-			this.rampGroupBox.TabStop = false;
-			this.rampGroupBox.Text = "Auto Focus";
+			this.groupBoxEvfAutoFocus.Controls.Add(this.checkBoxLiveViewAf);
+			this.groupBoxEvfAutoFocus.Enabled = false;
+			this.groupBoxEvfAutoFocus.Location = new System.Drawing.Point(84, 3);
+			this.groupBoxEvfAutoFocus.Name = "groupBoxEvfAutoFocus";
+			this.groupBoxEvfAutoFocus.Size = new System.Drawing.Size(256, 42);
+			this.groupBoxEvfAutoFocus.TabIndex = 25;
+			this.groupBoxEvfAutoFocus.TabStop = false;
+			this.groupBoxEvfAutoFocus.Text = "Auto Focus";
 			// 
 			// checkBoxLiveViewAf
 			// 
-			this.mirrorLockCheckBox.AutoSize = true;
-			this.mirrorLockCheckBox.Enabled = false;
-			this.mirrorLockCheckBox.Location = new System.Drawing.Point(6, 16);
-			this.mirrorLockCheckBox.Name = "checkBoxLiveViewAf";
-			this.mirrorLockCheckBox.Size = new System.Drawing.Size(80, 17);
-			this.mirrorLockCheckBox.TabIndex = 17;
-			this.mirrorLockCheckBox.Text = "Auto Focus";
-			this.mirrorLockCheckBox.UseVisualStyleBackColor = true;
-			this.mirrorLockCheckBox.CheckedChanged += new System.EventHandler(this.checkBoxLiveViewAf_CheckedChanged);
+			this.checkBoxLiveViewAf.AutoSize = true;
+			this.checkBoxLiveViewAf.Enabled = false;
+			this.checkBoxLiveViewAf.Location = new System.Drawing.Point(6, 16);
+			this.checkBoxLiveViewAf.Name = "checkBoxLiveViewAf";
+			this.checkBoxLiveViewAf.Size = new System.Drawing.Size(80, 17);
+			this.checkBoxLiveViewAf.TabIndex = 17;
+			this.checkBoxLiveViewAf.Text = "Auto Focus";
+			this.checkBoxLiveViewAf.UseVisualStyleBackColor = true;
+			this.checkBoxLiveViewAf.CheckedChanged += new System.EventHandler(this.checkBoxLiveViewAf_CheckedChanged);
 			// 
 			// panelEvfImageBackground
 			// 
-			this.PreviewHostB.BackColor = System.Drawing.Color.Black;
-			this.PreviewHostB.Controls.Add(this.modeLabel);
-			this.PreviewHostB.Controls.Add(this.LogPanelB);
-			this.PreviewHostB.Location = new System.Drawing.Point(0, 0);
-			this.PreviewHostB.Name = "panelEvfImageBackground";
-			this.PreviewHostB.Size = new System.Drawing.Size(167, 139);
-			this.PreviewHostB.TabIndex = 1;
+			this.panelEvfImageBackground.BackColor = System.Drawing.Color.Black;
+			this.panelEvfImageBackground.Controls.Add(this.labelEvfImageTvAv);
+			this.panelEvfImageBackground.Controls.Add(this.panelEvfImage);
+			this.panelEvfImageBackground.Location = new System.Drawing.Point(0, 0);
+			this.panelEvfImageBackground.Name = "panelEvfImageBackground";
+			this.panelEvfImageBackground.Size = new System.Drawing.Size(167, 139);
+			this.panelEvfImageBackground.TabIndex = 1;
 			// 
 			// labelEvfImageTvAv
 			// 
-			this.modeLabel.AutoSize = true;
-			this.modeLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.modeLabel.ForeColor = System.Drawing.Color.White;
-			this.modeLabel.Location = new System.Drawing.Point(3, 3);
-			this.modeLabel.Name = "labelEvfImageTvAv";
-			this.modeLabel.Size = new System.Drawing.Size(47, 16);
-			this.modeLabel.TabIndex = 1;
-			this.modeLabel.Text = "label3";
+			this.labelEvfImageTvAv.AutoSize = true;
+			this.labelEvfImageTvAv.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelEvfImageTvAv.ForeColor = System.Drawing.Color.White;
+			this.labelEvfImageTvAv.Location = new System.Drawing.Point(3, 3);
+			this.labelEvfImageTvAv.Name = "labelEvfImageTvAv";
+			this.labelEvfImageTvAv.Size = new System.Drawing.Size(47, 16);
+			this.labelEvfImageTvAv.TabIndex = 1;
+			this.labelEvfImageTvAv.Text = "label3";
 			// 
 			// panelEvfImage
 			// 
-			this.LogPanelB.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.panelEvfImage.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.LogPanelB.BackColor = System.Drawing.Color.Black;
-			this.LogPanelB.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.LogPanelB.Location = new System.Drawing.Point(0, 22);
-			this.LogPanelB.Name = "panelEvfImage";
-			this.LogPanelB.Size = new System.Drawing.Size(161, 113);
-			this.LogPanelB.TabIndex = 0;
+			this.panelEvfImage.BackColor = System.Drawing.Color.Black;
+			this.panelEvfImage.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelEvfImage.Location = new System.Drawing.Point(0, 22);
+			this.panelEvfImage.Name = "panelEvfImage";
+			this.panelEvfImage.Size = new System.Drawing.Size(161, 113);
+			this.panelEvfImage.TabIndex = 0;
 			// 
 			// panelEvfImageInfo
 			// 
-			this.BottomPanelB.BackColor = System.Drawing.Color.Black;
-			this.BottomPanelB.Controls.Add(this.countLabel);
-			this.BottomPanelB.Controls.Add(this.delayLabel);
-			this.BottomPanelB.Controls.Add(this.durationLabel);
-			this.BottomPanelB.Location = new System.Drawing.Point(0, 145);
-			this.BottomPanelB.Name = "panelEvfImageInfo";
-			this.BottomPanelB.Size = new System.Drawing.Size(164, 56);
-			this.BottomPanelB.TabIndex = 3;
+			this.panelEvfImageInfo.BackColor = System.Drawing.Color.Black;
+			this.panelEvfImageInfo.Controls.Add(this.labelEvfImageInfoLine3);
+			this.panelEvfImageInfo.Controls.Add(this.labelEvfImageInfoLine2);
+			this.panelEvfImageInfo.Controls.Add(this.labelEvfImageInfoLine1);
+			this.panelEvfImageInfo.Location = new System.Drawing.Point(0, 145);
+			this.panelEvfImageInfo.Name = "panelEvfImageInfo";
+			this.panelEvfImageInfo.Size = new System.Drawing.Size(164, 56);
+			this.panelEvfImageInfo.TabIndex = 3;
 			// 
 			// labelEvfImageInfoLine3
 			// 
-			this.countLabel.AutoSize = true;
-			this.countLabel.BackColor = System.Drawing.Color.Transparent;
-			this.countLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.countLabel.ForeColor = System.Drawing.Color.White;
-			this.countLabel.Location = new System.Drawing.Point(3, 37);
-			this.countLabel.Name = "labelEvfImageInfoLine3";
-			this.countLabel.Size = new System.Drawing.Size(43, 16);
-			this.countLabel.TabIndex = 6;
-			this.countLabel.Text = "Line1";
+			this.labelEvfImageInfoLine3.AutoSize = true;
+			this.labelEvfImageInfoLine3.BackColor = System.Drawing.Color.Transparent;
+			this.labelEvfImageInfoLine3.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelEvfImageInfoLine3.ForeColor = System.Drawing.Color.White;
+			this.labelEvfImageInfoLine3.Location = new System.Drawing.Point(3, 37);
+			this.labelEvfImageInfoLine3.Name = "labelEvfImageInfoLine3";
+			this.labelEvfImageInfoLine3.Size = new System.Drawing.Size(43, 16);
+			this.labelEvfImageInfoLine3.TabIndex = 6;
+			this.labelEvfImageInfoLine3.Text = "Line1";
 			// 
 			// labelEvfImageInfoLine2
 			// 
-			this.delayLabel.AutoSize = true;
-			this.delayLabel.BackColor = System.Drawing.Color.Transparent;
-			this.delayLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.delayLabel.ForeColor = System.Drawing.Color.White;
-			this.delayLabel.Location = new System.Drawing.Point(3, 20);
-			this.delayLabel.Name = "labelEvfImageInfoLine2";
-			this.delayLabel.Size = new System.Drawing.Size(43, 16);
-			this.delayLabel.TabIndex = 5;
-			this.delayLabel.Text = "Line1";
+			this.labelEvfImageInfoLine2.AutoSize = true;
+			this.labelEvfImageInfoLine2.BackColor = System.Drawing.Color.Transparent;
+			this.labelEvfImageInfoLine2.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelEvfImageInfoLine2.ForeColor = System.Drawing.Color.White;
+			this.labelEvfImageInfoLine2.Location = new System.Drawing.Point(3, 20);
+			this.labelEvfImageInfoLine2.Name = "labelEvfImageInfoLine2";
+			this.labelEvfImageInfoLine2.Size = new System.Drawing.Size(43, 16);
+			this.labelEvfImageInfoLine2.TabIndex = 5;
+			this.labelEvfImageInfoLine2.Text = "Line1";
 			// 
 			// labelEvfImageInfoLine1
 			// 
-			this.durationLabel.AutoSize = true;
-			this.durationLabel.BackColor = System.Drawing.Color.Transparent;
-			this.durationLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.durationLabel.ForeColor = System.Drawing.Color.White;
-			this.durationLabel.Location = new System.Drawing.Point(3, 3);
-			this.durationLabel.Name = "labelEvfImageInfoLine1";
-			this.durationLabel.Size = new System.Drawing.Size(43, 16);
-			this.durationLabel.TabIndex = 4;
-			this.durationLabel.Text = "Line1";
+			this.labelEvfImageInfoLine1.AutoSize = true;
+			this.labelEvfImageInfoLine1.BackColor = System.Drawing.Color.Transparent;
+			this.labelEvfImageInfoLine1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelEvfImageInfoLine1.ForeColor = System.Drawing.Color.White;
+			this.labelEvfImageInfoLine1.Location = new System.Drawing.Point(3, 3);
+			this.labelEvfImageInfoLine1.Name = "labelEvfImageInfoLine1";
+			this.labelEvfImageInfoLine1.Size = new System.Drawing.Size(43, 16);
+			this.labelEvfImageInfoLine1.TabIndex = 4;
+			this.labelEvfImageInfoLine1.Text = "Line1";
 			// 
 			// panelEvfHistogramBackground
 			// 
-			this.RightSidePanelB.BackColor = System.Drawing.Color.Black;
-			this.RightSidePanelB.Controls.Add(this.frameLabel);
-			this.RightSidePanelB.Controls.Add(this.focusPanel);
-			this.RightSidePanelB.Location = new System.Drawing.Point(188, 0);
-			this.RightSidePanelB.Name = "panelEvfHistogramBackground";
-			this.RightSidePanelB.Size = new System.Drawing.Size(160, 250);
-			this.RightSidePanelB.TabIndex = 2;
+			this.panelEvfHistogramBackground.BackColor = System.Drawing.Color.Black;
+			this.panelEvfHistogramBackground.Controls.Add(this.labelEvfHistogramTitle);
+			this.panelEvfHistogramBackground.Controls.Add(this.panelEvfHistogram);
+			this.panelEvfHistogramBackground.Location = new System.Drawing.Point(188, 0);
+			this.panelEvfHistogramBackground.Name = "panelEvfHistogramBackground";
+			this.panelEvfHistogramBackground.Size = new System.Drawing.Size(160, 250);
+			this.panelEvfHistogramBackground.TabIndex = 2;
 			// 
 			// labelEvfHistogramTitle
 			// 
-			this.frameLabel.AutoSize = true;
-			this.frameLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.frameLabel.ForeColor = System.Drawing.Color.White;
-			this.frameLabel.Location = new System.Drawing.Point(3, 3);
-			this.frameLabel.Name = "labelEvfHistogramTitle";
-			this.frameLabel.Size = new System.Drawing.Size(47, 16);
-			this.frameLabel.TabIndex = 2;
-			this.frameLabel.Text = "label3";
+			this.labelEvfHistogramTitle.AutoSize = true;
+			this.labelEvfHistogramTitle.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelEvfHistogramTitle.ForeColor = System.Drawing.Color.White;
+			this.labelEvfHistogramTitle.Location = new System.Drawing.Point(3, 3);
+			this.labelEvfHistogramTitle.Name = "labelEvfHistogramTitle";
+			this.labelEvfHistogramTitle.Size = new System.Drawing.Size(47, 16);
+			this.labelEvfHistogramTitle.TabIndex = 2;
+			this.labelEvfHistogramTitle.Text = "label3";
 			// 
 			// panelEvfHistogram
 			// 
-			this.focusPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.panelEvfHistogram.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.focusPanel.BackColor = System.Drawing.Color.DimGray;
-			this.focusPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.focusPanel.Location = new System.Drawing.Point(3, 22);
-			this.focusPanel.Name = "panelEvfHistogram";
-			this.focusPanel.Size = new System.Drawing.Size(154, 225);
-			this.focusPanel.TabIndex = 0;
+			this.panelEvfHistogram.BackColor = System.Drawing.Color.DimGray;
+			this.panelEvfHistogram.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelEvfHistogram.Location = new System.Drawing.Point(3, 22);
+			this.panelEvfHistogram.Name = "panelEvfHistogram";
+			this.panelEvfHistogram.Size = new System.Drawing.Size(154, 225);
+			this.panelEvfHistogram.TabIndex = 0;
 			// 
 			// panelEvfControls
 			// 
-			this.flashPanel.BackColor = System.Drawing.SystemColors.Control;
-			this.flashPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.flashPanel.Controls.Add(this.powerOffButton);
-			this.flashPanel.Controls.Add(this.ExpandPanelToggleB);
-			this.flashPanel.Controls.Add(this.exposureLabel);
-			this.flashPanel.Controls.Add(this.RightPanelToggleB);
-			this.flashPanel.Controls.Add(this.BottomPanelToggleB);
-			this.flashPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.flashPanel.Location = new System.Drawing.Point(0, 399);
-			this.flashPanel.Name = "panelEvfControls";
-			this.flashPanel.Size = new System.Drawing.Size(681, 40);
-			this.flashPanel.TabIndex = 5;
+			this.panelEvfControls.BackColor = System.Drawing.SystemColors.Control;
+			this.panelEvfControls.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelEvfControls.Controls.Add(this.buttonLiveviewBeginNewSession);
+			this.panelEvfControls.Controls.Add(this.checkBoxShowEvfImageAllCameras);
+			this.panelEvfControls.Controls.Add(this.labelEvfImageName);
+			this.panelEvfControls.Controls.Add(this.checkBoxShowEvfHistogram);
+			this.panelEvfControls.Controls.Add(this.checkBoxShowEvfInfo);
+			this.panelEvfControls.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.panelEvfControls.Location = new System.Drawing.Point(0, 399);
+			this.panelEvfControls.Name = "panelEvfControls";
+			this.panelEvfControls.Size = new System.Drawing.Size(681, 40);
+			this.panelEvfControls.TabIndex = 5;
 			// 
 			// buttonLiveviewBeginNewSession
 			// 
-			this.powerOffButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this.powerOffButton.Location = new System.Drawing.Point(568, 0);
-			this.powerOffButton.Name = "buttonLiveviewBeginNewSession";
-			this.powerOffButton.Size = new System.Drawing.Size(108, 23);
-			this.powerOffButton.TabIndex = 28;
-			this.powerOffButton.Text = "Begin new session";
-			this.powerOffButton.UseVisualStyleBackColor = true;
-			this.powerOffButton.Click += new System.EventHandler(this.OnNewSessionRequested);
+			this.buttonLiveviewBeginNewSession.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.buttonLiveviewBeginNewSession.Location = new System.Drawing.Point(568, 0);
+			this.buttonLiveviewBeginNewSession.Name = "buttonLiveviewBeginNewSession";
+			this.buttonLiveviewBeginNewSession.Size = new System.Drawing.Size(108, 23);
+			this.buttonLiveviewBeginNewSession.TabIndex = 28;
+			this.buttonLiveviewBeginNewSession.Text = "Begin new session";
+			this.buttonLiveviewBeginNewSession.UseVisualStyleBackColor = true;
+			this.buttonLiveviewBeginNewSession.Click += new System.EventHandler(this.OnNewSessionRequested);
 			// 
 			// checkBoxShowEvfImageAllCameras
 			// 
-			this.ExpandPanelToggleB.AutoSize = true;
-			this.ExpandPanelToggleB.Location = new System.Drawing.Point(132, 3);
-			this.ExpandPanelToggleB.Name = "checkBoxShowEvfImageAllCameras";
-			this.ExpandPanelToggleB.Size = new System.Drawing.Size(80, 17);
-			this.ExpandPanelToggleB.TabIndex = 27;
-			this.ExpandPanelToggleB.Text = "All cameras";
-			this.ExpandPanelToggleB.UseVisualStyleBackColor = true;
-			this.ExpandPanelToggleB.CheckedChanged += new System.EventHandler(this.SwitchLiveLayout);
+			this.checkBoxShowEvfImageAllCameras.AutoSize = true;
+			this.checkBoxShowEvfImageAllCameras.Location = new System.Drawing.Point(132, 3);
+			this.checkBoxShowEvfImageAllCameras.Name = "checkBoxShowEvfImageAllCameras";
+			this.checkBoxShowEvfImageAllCameras.Size = new System.Drawing.Size(80, 17);
+			this.checkBoxShowEvfImageAllCameras.TabIndex = 27;
+			this.checkBoxShowEvfImageAllCameras.Text = "All cameras";
+			this.checkBoxShowEvfImageAllCameras.UseVisualStyleBackColor = true;
+			this.checkBoxShowEvfImageAllCameras.CheckedChanged += new System.EventHandler(this.SwitchLiveLayout);
 			// 
 			// labelEvfImageName
 			// 
-			this.exposureLabel.AutoSize = true;
-			this.exposureLabel.Location = new System.Drawing.Point(1, 22);
-			this.exposureLabel.Name = "labelEvfImageName";
-			this.exposureLabel.Size = new System.Drawing.Size(86, 13);
-			this.exposureLabel.TabIndex = 26;
-			this.exposureLabel.Text = "Evf Image Name";
+			this.labelEvfImageName.AutoSize = true;
+			this.labelEvfImageName.Location = new System.Drawing.Point(1, 22);
+			this.labelEvfImageName.Name = "labelEvfImageName";
+			this.labelEvfImageName.Size = new System.Drawing.Size(86, 13);
+			this.labelEvfImageName.TabIndex = 26;
+			this.labelEvfImageName.Text = "Evf Image Name";
 			// 
 			// checkBoxShowEvfHistogram
 			// 
-			this.RightPanelToggleB.AutoSize = true;
-			this.RightPanelToggleB.Location = new System.Drawing.Point(53, 3);
-			this.RightPanelToggleB.Name = "checkBoxShowEvfHistogram";
-			this.RightPanelToggleB.Size = new System.Drawing.Size(73, 17);
-			this.RightPanelToggleB.TabIndex = 14;
-			this.RightPanelToggleB.Text = "Histogram";
-			this.RightPanelToggleB.UseVisualStyleBackColor = true;
-			this.RightPanelToggleB.CheckedChanged += new System.EventHandler(this.ToggleLiveRightPanel);
+			this.checkBoxShowEvfHistogram.AutoSize = true;
+			this.checkBoxShowEvfHistogram.Location = new System.Drawing.Point(53, 3);
+			this.checkBoxShowEvfHistogram.Name = "checkBoxShowEvfHistogram";
+			this.checkBoxShowEvfHistogram.Size = new System.Drawing.Size(73, 17);
+			this.checkBoxShowEvfHistogram.TabIndex = 14;
+			this.checkBoxShowEvfHistogram.Text = "Histogram";
+			this.checkBoxShowEvfHistogram.UseVisualStyleBackColor = true;
+			this.checkBoxShowEvfHistogram.CheckedChanged += new System.EventHandler(this.ToggleLiveRightPanel);
 			// 
 			// checkBoxShowEvfInfo
 			// 
-			this.BottomPanelToggleB.AutoSize = true;
-			this.BottomPanelToggleB.Location = new System.Drawing.Point(3, 3);
-			this.BottomPanelToggleB.Name = "checkBoxShowEvfInfo";
-			this.BottomPanelToggleB.Size = new System.Drawing.Size(44, 17);
-			this.BottomPanelToggleB.TabIndex = 13;
-			this.BottomPanelToggleB.Text = "Info";
-			this.BottomPanelToggleB.UseVisualStyleBackColor = true;
-			this.BottomPanelToggleB.CheckedChanged += new System.EventHandler(this.ToggleLiveBottomPanel);
+			this.checkBoxShowEvfInfo.AutoSize = true;
+			this.checkBoxShowEvfInfo.Location = new System.Drawing.Point(3, 3);
+			this.checkBoxShowEvfInfo.Name = "checkBoxShowEvfInfo";
+			this.checkBoxShowEvfInfo.Size = new System.Drawing.Size(44, 17);
+			this.checkBoxShowEvfInfo.TabIndex = 13;
+			this.checkBoxShowEvfInfo.Text = "Info";
+			this.checkBoxShowEvfInfo.UseVisualStyleBackColor = true;
+			this.checkBoxShowEvfInfo.CheckedChanged += new System.EventHandler(this.ToggleLiveBottomPanel);
 			// 
 			// tabPageMoviePreview
 			// 
-			this.previewTab.Controls.Add(this.monoPanel);
-			this.previewTab.Controls.Add(this.overlayPanel);
-			this.previewTab.Location = new System.Drawing.Point(4, 22);
-			this.previewTab.Name = "tabPageMoviePreview";
-			this.previewTab.Size = new System.Drawing.Size(681, 439);
-			this.previewTab.TabIndex = 6;
-			this.previewTab.Text = "History";
-			this.previewTab.UseVisualStyleBackColor = true;
+			this.tabPageMoviePreview.Controls.Add(this.panelMovieOperate);
+			this.tabPageMoviePreview.Controls.Add(this.panelMovieMain);
+			this.tabPageMoviePreview.Location = new System.Drawing.Point(4, 22);
+			this.tabPageMoviePreview.Name = "tabPageMoviePreview";
+			this.tabPageMoviePreview.Size = new System.Drawing.Size(681, 439);
+			this.tabPageMoviePreview.TabIndex = 6;
+			this.tabPageMoviePreview.Text = "History";
+			this.tabPageMoviePreview.UseVisualStyleBackColor = true;
 			// 
 			// panelMovieOperate
 			// 
-			this.monoPanel.BackColor = System.Drawing.SystemColors.Control;
-			this.monoPanel.Controls.Add(this.pingButton);
-			this.monoPanel.Controls.Add(this.reconnectCheckBox);
-			this.monoPanel.Controls.Add(this.rebootButton);
-			this.monoPanel.Controls.Add(this.connectAllButton);
-			this.monoPanel.Controls.Add(this.clippingButton);
-			this.monoPanel.Controls.Add(this.showClippingCheckBox);
-			this.monoPanel.Controls.Add(this.contrastRadio);
-			this.monoPanel.Controls.Add(this.brightnessTrackBar);
-			this.monoPanel.Controls.Add(this.showGuidesCheckBox);
-			this.monoPanel.Controls.Add(this.showLevelCheckBox);
-			this.monoPanel.Controls.Add(this.colorRadio);
-			this.monoPanel.Controls.Add(this.monoRadio);
-			this.monoPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.monoPanel.Location = new System.Drawing.Point(0, 385);
-			this.monoPanel.Name = "panelMovieOperate";
-			this.monoPanel.Size = new System.Drawing.Size(681, 54);
-			this.monoPanel.TabIndex = 2;
+			this.panelMovieOperate.BackColor = System.Drawing.SystemColors.Control;
+			this.panelMovieOperate.Controls.Add(this.buttonMonitor);
+			this.panelMovieOperate.Controls.Add(this.checkBoxShowMovieGraph);
+			this.panelMovieOperate.Controls.Add(this.buttonPlayPause);
+			this.panelMovieOperate.Controls.Add(this.buttonMovieClearAll);
+			this.panelMovieOperate.Controls.Add(this.buttonMovieClearPrior);
+			this.panelMovieOperate.Controls.Add(this.checkBoxMovieDeInterleave);
+			this.panelMovieOperate.Controls.Add(this.radioButtonMovieMonitor);
+			this.panelMovieOperate.Controls.Add(this.trackBarMoviePreview);
+			this.panelMovieOperate.Controls.Add(this.checkBoxShowMovieHistogram);
+			this.panelMovieOperate.Controls.Add(this.checkBoxShowMovieInfo);
+			this.panelMovieOperate.Controls.Add(this.radioButtonMoviePause);
+			this.panelMovieOperate.Controls.Add(this.radioButtonMoviePlay);
+			this.panelMovieOperate.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.panelMovieOperate.Location = new System.Drawing.Point(0, 385);
+			this.panelMovieOperate.Name = "panelMovieOperate";
+			this.panelMovieOperate.Size = new System.Drawing.Size(681, 54);
+			this.panelMovieOperate.TabIndex = 2;
 			// 
 			// buttonMonitor
 			// 
-			this.pingButton.Location = new System.Drawing.Point(247, 17);
-			this.pingButton.Name = "buttonMonitor";
-			this.pingButton.Size = new System.Drawing.Size(55, 23);
-			this.pingButton.TabIndex = 19;
-			this.pingButton.Text = "Monitor";
-			this.pingButton.UseVisualStyleBackColor = true;
-			this.pingButton.MouseEnter += new System.EventHandler(this.OnSetManualMode);
-			this.pingButton.MouseLeave += new System.EventHandler(this.OnSetIdleMode);
+			this.buttonMonitor.Location = new System.Drawing.Point(247, 17);
+			this.buttonMonitor.Name = "buttonMonitor";
+			this.buttonMonitor.Size = new System.Drawing.Size(55, 23);
+			this.buttonMonitor.TabIndex = 19;
+			this.buttonMonitor.Text = "Monitor";
+			this.buttonMonitor.UseVisualStyleBackColor = true;
+			this.buttonMonitor.MouseEnter += new System.EventHandler(this.OnSetManualMode);
+			this.buttonMonitor.MouseLeave += new System.EventHandler(this.OnSetIdleMode);
 			// 
 			// checkBoxShowMovieGraph
 			// 
-			this.reconnectCheckBox.AutoSize = true;
-			this.reconnectCheckBox.Location = new System.Drawing.Point(137, 14);
-			this.reconnectCheckBox.Name = "checkBoxShowMovieGraph";
-			this.reconnectCheckBox.Size = new System.Drawing.Size(55, 17);
-			this.reconnectCheckBox.TabIndex = 18;
-			this.reconnectCheckBox.Text = "Graph";
-			this.reconnectCheckBox.UseVisualStyleBackColor = true;
-			this.reconnectCheckBox.CheckedChanged += new System.EventHandler(this.HandleNoOpClick);
+			this.checkBoxShowMovieGraph.AutoSize = true;
+			this.checkBoxShowMovieGraph.Location = new System.Drawing.Point(137, 14);
+			this.checkBoxShowMovieGraph.Name = "checkBoxShowMovieGraph";
+			this.checkBoxShowMovieGraph.Size = new System.Drawing.Size(55, 17);
+			this.checkBoxShowMovieGraph.TabIndex = 18;
+			this.checkBoxShowMovieGraph.Text = "Graph";
+			this.checkBoxShowMovieGraph.UseVisualStyleBackColor = true;
+			this.checkBoxShowMovieGraph.CheckedChanged += new System.EventHandler(this.HandleNoOpClick);
 			// 
 			// buttonPlayPause
 			// 
-			this.rebootButton.Location = new System.Drawing.Point(198, 17);
-			this.rebootButton.Name = "buttonPlayPause";
-			this.rebootButton.Size = new System.Drawing.Size(43, 23);
-			this.rebootButton.TabIndex = 17;
-			this.rebootButton.Text = "Play";
-			this.rebootButton.UseVisualStyleBackColor = true;
-			this.rebootButton.UseWaitCursor = true;
-			this.rebootButton.MouseEnter += new System.EventHandler(this.OnSetTimelapseMode);
-			this.rebootButton.MouseLeave += new System.EventHandler(this.OnSetProgramMode);
+			this.buttonPlayPause.Location = new System.Drawing.Point(198, 17);
+			this.buttonPlayPause.Name = "buttonPlayPause";
+			this.buttonPlayPause.Size = new System.Drawing.Size(43, 23);
+			this.buttonPlayPause.TabIndex = 17;
+			this.buttonPlayPause.Text = "Play";
+			this.buttonPlayPause.UseVisualStyleBackColor = true;
+			this.buttonPlayPause.UseWaitCursor = true;
+			this.buttonPlayPause.MouseEnter += new System.EventHandler(this.OnSetTimelapseMode);
+			this.buttonPlayPause.MouseLeave += new System.EventHandler(this.OnSetProgramMode);
 			// 
 			// buttonMovieClearAll
 			// 
-			this.connectAllButton.Location = new System.Drawing.Point(613, 24);
-			this.connectAllButton.Name = "buttonMovieClearAll";
-			this.connectAllButton.Size = new System.Drawing.Size(65, 23);
-			this.connectAllButton.TabIndex = 16;
-			this.connectAllButton.Text = "Clear all";
-			this.connectAllButton.UseVisualStyleBackColor = true;
-			this.connectAllButton.Click += new System.EventHandler(this.ClearAllImages);
+			this.buttonMovieClearAll.Location = new System.Drawing.Point(613, 24);
+			this.buttonMovieClearAll.Name = "buttonMovieClearAll";
+			this.buttonMovieClearAll.Size = new System.Drawing.Size(65, 23);
+			this.buttonMovieClearAll.TabIndex = 16;
+			this.buttonMovieClearAll.Text = "Clear all";
+			this.buttonMovieClearAll.UseVisualStyleBackColor = true;
+			this.buttonMovieClearAll.Click += new System.EventHandler(this.ClearAllImages);
 			// 
 			// buttonMovieClearPrior
 			// 
-			this.clippingButton.Location = new System.Drawing.Point(544, 24);
-			this.clippingButton.Name = "buttonMovieClearPrior";
-			this.clippingButton.Size = new System.Drawing.Size(63, 23);
-			this.clippingButton.TabIndex = 15;
-			this.clippingButton.Text = "Clear prior";
-			this.clippingButton.UseVisualStyleBackColor = true;
-			this.clippingButton.Click += new System.EventHandler(this.ClearToCurrentImage);
+			this.buttonMovieClearPrior.Location = new System.Drawing.Point(544, 24);
+			this.buttonMovieClearPrior.Name = "buttonMovieClearPrior";
+			this.buttonMovieClearPrior.Size = new System.Drawing.Size(63, 23);
+			this.buttonMovieClearPrior.TabIndex = 15;
+			this.buttonMovieClearPrior.Text = "Clear prior";
+			this.buttonMovieClearPrior.UseVisualStyleBackColor = true;
+			this.buttonMovieClearPrior.Click += new System.EventHandler(this.ClearToCurrentImage);
 			// 
 			// checkBoxMovieDeInterleave
 			// 
-			this.showClippingCheckBox.AutoSize = true;
-			this.showClippingCheckBox.Location = new System.Drawing.Point(544, 6);
-			this.showClippingCheckBox.Name = "checkBoxMovieDeInterleave";
-			this.showClippingCheckBox.Size = new System.Drawing.Size(89, 17);
-			this.showClippingCheckBox.TabIndex = 14;
-			this.showClippingCheckBox.Text = "De-interleave";
-			this.showClippingCheckBox.UseVisualStyleBackColor = true;
-			this.showClippingCheckBox.CheckedChanged += new System.EventHandler(this.HandleNoOp);
+			this.checkBoxMovieDeInterleave.AutoSize = true;
+			this.checkBoxMovieDeInterleave.Location = new System.Drawing.Point(544, 6);
+			this.checkBoxMovieDeInterleave.Name = "checkBoxMovieDeInterleave";
+			this.checkBoxMovieDeInterleave.Size = new System.Drawing.Size(89, 17);
+			this.checkBoxMovieDeInterleave.TabIndex = 14;
+			this.checkBoxMovieDeInterleave.Text = "De-interleave";
+			this.checkBoxMovieDeInterleave.UseVisualStyleBackColor = true;
+			this.checkBoxMovieDeInterleave.CheckedChanged += new System.EventHandler(this.HandleNoOp);
 			// 
 			// radioButtonMovieMonitor
 			// 
-			this.contrastRadio.AutoSize = true;
-			this.contrastRadio.Checked = true;
-			this.contrastRadio.Location = new System.Drawing.Point(138, 35);
-			this.contrastRadio.Name = "radioButtonMovieMonitor";
-			this.contrastRadio.Size = new System.Drawing.Size(60, 17);
-			this.contrastRadio.TabIndex = 13;
-			this.contrastRadio.TabStop = true;
-			this.contrastRadio.Text = "Monitor";
-			this.contrastRadio.UseVisualStyleBackColor = true;
-			this.contrastRadio.Visible = false;
-			this.contrastRadio.CheckedChanged += new System.EventHandler(this.UpdateCaptureFlags);
+			this.radioButtonMovieMonitor.AutoSize = true;
+			this.radioButtonMovieMonitor.Checked = true;
+			this.radioButtonMovieMonitor.Location = new System.Drawing.Point(138, 35);
+			this.radioButtonMovieMonitor.Name = "radioButtonMovieMonitor";
+			this.radioButtonMovieMonitor.Size = new System.Drawing.Size(60, 17);
+			this.radioButtonMovieMonitor.TabIndex = 13;
+			this.radioButtonMovieMonitor.TabStop = true;
+			this.radioButtonMovieMonitor.Text = "Monitor";
+			this.radioButtonMovieMonitor.UseVisualStyleBackColor = true;
+			this.radioButtonMovieMonitor.Visible = false;
+			this.radioButtonMovieMonitor.CheckedChanged += new System.EventHandler(this.UpdateCaptureFlags);
 			// 
 			// trackBarMoviePreview
 			// 
-			this.brightnessTrackBar.LargeChange = 1;
-			this.brightnessTrackBar.Location = new System.Drawing.Point(305, 6);
-			this.brightnessTrackBar.Maximum = 999;
-			this.brightnessTrackBar.Name = "trackBarMoviePreview";
-			this.brightnessTrackBar.Size = new System.Drawing.Size(233, 45);
-			this.brightnessTrackBar.TabIndex = 12;
-			this.brightnessTrackBar.TickFrequency = 30;
-			this.brightnessTrackBar.TickStyle = System.Windows.Forms.TickStyle.Both;
-			this.brightnessTrackBar.Value = 999;
-			this.brightnessTrackBar.ValueChanged += new System.EventHandler(this.SetImageIndexFromSlider);
+			this.trackBarMoviePreview.LargeChange = 1;
+			this.trackBarMoviePreview.Location = new System.Drawing.Point(305, 6);
+			this.trackBarMoviePreview.Maximum = 999;
+			this.trackBarMoviePreview.Name = "trackBarMoviePreview";
+			this.trackBarMoviePreview.Size = new System.Drawing.Size(233, 45);
+			this.trackBarMoviePreview.TabIndex = 12;
+			this.trackBarMoviePreview.TickFrequency = 30;
+			this.trackBarMoviePreview.TickStyle = System.Windows.Forms.TickStyle.Both;
+			this.trackBarMoviePreview.Value = 999;
+			this.trackBarMoviePreview.ValueChanged += new System.EventHandler(this.SetImageIndexFromSlider);
 			// 
 			// checkBoxShowMovieHistogram
 			// 
-			this.showGuidesCheckBox.AutoSize = true;
-			this.showGuidesCheckBox.Checked = true;
-			this.showGuidesCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.showGuidesCheckBox.Location = new System.Drawing.Point(58, 14);
-			this.showGuidesCheckBox.Name = "checkBoxShowMovieHistogram";
-			this.showGuidesCheckBox.Size = new System.Drawing.Size(73, 17);
-			this.showGuidesCheckBox.TabIndex = 11;
-			this.showGuidesCheckBox.Text = "Histogram";
-			this.showGuidesCheckBox.UseVisualStyleBackColor = true;
-			this.showGuidesCheckBox.CheckedChanged += new System.EventHandler(this.ToggleTopPanel);
+			this.checkBoxShowMovieHistogram.AutoSize = true;
+			this.checkBoxShowMovieHistogram.Checked = true;
+			this.checkBoxShowMovieHistogram.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.checkBoxShowMovieHistogram.Location = new System.Drawing.Point(58, 14);
+			this.checkBoxShowMovieHistogram.Name = "checkBoxShowMovieHistogram";
+			this.checkBoxShowMovieHistogram.Size = new System.Drawing.Size(73, 17);
+			this.checkBoxShowMovieHistogram.TabIndex = 11;
+			this.checkBoxShowMovieHistogram.Text = "Histogram";
+			this.checkBoxShowMovieHistogram.UseVisualStyleBackColor = true;
+			this.checkBoxShowMovieHistogram.CheckedChanged += new System.EventHandler(this.ToggleTopPanel);
 			// 
 			// checkBoxShowMovieInfo
 			// 
-			this.showLevelCheckBox.AutoSize = true;
-			this.showLevelCheckBox.Checked = true;
-			this.showLevelCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.showLevelCheckBox.Location = new System.Drawing.Point(7, 13);
-			this.showLevelCheckBox.Name = "checkBoxShowMovieInfo";
-			this.showLevelCheckBox.Size = new System.Drawing.Size(44, 17);
-			this.showLevelCheckBox.TabIndex = 10;
-			this.showLevelCheckBox.Text = "Info";
-			this.showLevelCheckBox.UseVisualStyleBackColor = true;
-			this.showLevelCheckBox.CheckedChanged += new System.EventHandler(this.ToggleBottomPanel);
+			this.checkBoxShowMovieInfo.AutoSize = true;
+			this.checkBoxShowMovieInfo.Checked = true;
+			this.checkBoxShowMovieInfo.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.checkBoxShowMovieInfo.Location = new System.Drawing.Point(7, 13);
+			this.checkBoxShowMovieInfo.Name = "checkBoxShowMovieInfo";
+			this.checkBoxShowMovieInfo.Size = new System.Drawing.Size(44, 17);
+			this.checkBoxShowMovieInfo.TabIndex = 10;
+			this.checkBoxShowMovieInfo.Text = "Info";
+			this.checkBoxShowMovieInfo.UseVisualStyleBackColor = true;
+			this.checkBoxShowMovieInfo.CheckedChanged += new System.EventHandler(this.ToggleBottomPanel);
 			// 
 			// radioButtonMoviePause
 			// 
-			this.colorRadio.AutoSize = true;
-			this.colorRadio.Location = new System.Drawing.Point(60, 35);
-			this.colorRadio.Name = "radioButtonMoviePause";
-			this.colorRadio.Size = new System.Drawing.Size(55, 17);
-			this.colorRadio.TabIndex = 9;
-			this.colorRadio.Text = "Pause";
-			this.colorRadio.UseVisualStyleBackColor = true;
-			this.colorRadio.Visible = false;
-			this.colorRadio.CheckedChanged += new System.EventHandler(this.UpdateCaptureFlags);
+			this.radioButtonMoviePause.AutoSize = true;
+			this.radioButtonMoviePause.Location = new System.Drawing.Point(60, 35);
+			this.radioButtonMoviePause.Name = "radioButtonMoviePause";
+			this.radioButtonMoviePause.Size = new System.Drawing.Size(55, 17);
+			this.radioButtonMoviePause.TabIndex = 9;
+			this.radioButtonMoviePause.Text = "Pause";
+			this.radioButtonMoviePause.UseVisualStyleBackColor = true;
+			this.radioButtonMoviePause.Visible = false;
+			this.radioButtonMoviePause.CheckedChanged += new System.EventHandler(this.UpdateCaptureFlags);
 			// 
 			// radioButtonMoviePlay
 			// 
-			this.monoRadio.AutoSize = true;
-			this.monoRadio.Location = new System.Drawing.Point(7, 35);
-			this.monoRadio.Name = "radioButtonMoviePlay";
-			this.monoRadio.Size = new System.Drawing.Size(45, 17);
-			this.monoRadio.TabIndex = 8;
-			this.monoRadio.Text = "Play";
-			this.monoRadio.UseVisualStyleBackColor = true;
-			this.monoRadio.Visible = false;
-			this.monoRadio.CheckedChanged += new System.EventHandler(this.UpdateCaptureFlags);
+			this.radioButtonMoviePlay.AutoSize = true;
+			this.radioButtonMoviePlay.Location = new System.Drawing.Point(7, 35);
+			this.radioButtonMoviePlay.Name = "radioButtonMoviePlay";
+			this.radioButtonMoviePlay.Size = new System.Drawing.Size(45, 17);
+			this.radioButtonMoviePlay.TabIndex = 8;
+			this.radioButtonMoviePlay.Text = "Play";
+			this.radioButtonMoviePlay.UseVisualStyleBackColor = true;
+			this.radioButtonMoviePlay.Visible = false;
+			this.radioButtonMoviePlay.CheckedChanged += new System.EventHandler(this.UpdateCaptureFlags);
 			// 
 			// panelMovieMain
 			// 
-			this.overlayPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.panelMovieMain.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.overlayPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-			this.overlayPanel.Controls.Add(this.levelPanel);
-			this.overlayPanel.Controls.Add(this.guidesPanel);
-			this.overlayPanel.Controls.Add(this.exposurePanel);
-			this.overlayPanel.Location = new System.Drawing.Point(0, 0);
-			this.overlayPanel.Name = "panelMovieMain";
-			this.overlayPanel.Size = new System.Drawing.Size(678, 385);
-			this.overlayPanel.TabIndex = 1;
-			this.overlayPanel.Layout += new System.Windows.Forms.LayoutEventHandler(this.LayoutMainPanels2);
+			this.panelMovieMain.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+			this.panelMovieMain.Controls.Add(this.panelMovieImageInfo);
+			this.panelMovieMain.Controls.Add(this.panelMovieHistogramBackground);
+			this.panelMovieMain.Controls.Add(this.panelMovieBackground);
+			this.panelMovieMain.Location = new System.Drawing.Point(0, 0);
+			this.panelMovieMain.Name = "panelMovieMain";
+			this.panelMovieMain.Size = new System.Drawing.Size(678, 385);
+			this.panelMovieMain.TabIndex = 1;
+			this.panelMovieMain.Layout += new System.Windows.Forms.LayoutEventHandler(this.LayoutMainPanels2);
 			// 
 			// panelMovieImageInfo
 			// 
-			this.levelPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-			this.levelPanel.BackColor = System.Drawing.Color.Black;
-			this.levelPanel.Controls.Add(this.levelLabel);
-			this.levelPanel.Location = new System.Drawing.Point(6, 262);
-			this.levelPanel.Name = "panelMovieImageInfo";
-			this.levelPanel.Size = new System.Drawing.Size(146, 24);
-			this.levelPanel.TabIndex = 5;
+			this.panelMovieImageInfo.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this.panelMovieImageInfo.BackColor = System.Drawing.Color.Black;
+			this.panelMovieImageInfo.Controls.Add(this.labelMovieImageInfoLine1);
+			this.panelMovieImageInfo.Location = new System.Drawing.Point(6, 262);
+			this.panelMovieImageInfo.Name = "panelMovieImageInfo";
+			this.panelMovieImageInfo.Size = new System.Drawing.Size(146, 24);
+			this.panelMovieImageInfo.TabIndex = 5;
 			// 
 			// labelMovieImageInfoLine1
 			// 
-			this.levelLabel.AutoSize = true;
-			this.levelLabel.BackColor = System.Drawing.Color.Transparent;
-			this.levelLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.levelLabel.ForeColor = System.Drawing.Color.White;
-			this.levelLabel.Location = new System.Drawing.Point(3, 3);
-			this.levelLabel.Name = "labelMovieImageInfoLine1";
-			this.levelLabel.Size = new System.Drawing.Size(70, 16);
-			this.levelLabel.TabIndex = 3;
-			this.levelLabel.Text = "Tv Av ISO";
+			this.labelMovieImageInfoLine1.AutoSize = true;
+			this.labelMovieImageInfoLine1.BackColor = System.Drawing.Color.Transparent;
+			this.labelMovieImageInfoLine1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelMovieImageInfoLine1.ForeColor = System.Drawing.Color.White;
+			this.labelMovieImageInfoLine1.Location = new System.Drawing.Point(3, 3);
+			this.labelMovieImageInfoLine1.Name = "labelMovieImageInfoLine1";
+			this.labelMovieImageInfoLine1.Size = new System.Drawing.Size(70, 16);
+			this.labelMovieImageInfoLine1.TabIndex = 3;
+			this.labelMovieImageInfoLine1.Text = "Tv Av ISO";
 			// 
 			// panelMovieHistogramBackground
 			// 
-			this.guidesPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.panelMovieHistogramBackground.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.guidesPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-			this.guidesPanel.BackColor = System.Drawing.Color.Black;
-			this.guidesPanel.Controls.Add(this.guidesLabel);
-			this.guidesPanel.Controls.Add(this.sharpnessPanel);
-			this.guidesPanel.Location = new System.Drawing.Point(316, 0);
-			this.guidesPanel.Name = "panelMovieHistogramBackground";
-			this.guidesPanel.Size = new System.Drawing.Size(160, 233);
-			this.guidesPanel.TabIndex = 4;
+			this.panelMovieHistogramBackground.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this.panelMovieHistogramBackground.BackColor = System.Drawing.Color.Black;
+			this.panelMovieHistogramBackground.Controls.Add(this.labelMovieHistogramTitle);
+			this.panelMovieHistogramBackground.Controls.Add(this.panelMovieHistogram);
+			this.panelMovieHistogramBackground.Location = new System.Drawing.Point(316, 0);
+			this.panelMovieHistogramBackground.Name = "panelMovieHistogramBackground";
+			this.panelMovieHistogramBackground.Size = new System.Drawing.Size(160, 233);
+			this.panelMovieHistogramBackground.TabIndex = 4;
 			// 
 			// labelMovieHistogramTitle
 			// 
-			this.guidesLabel.AutoSize = true;
-			this.guidesLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.guidesLabel.ForeColor = System.Drawing.Color.White;
-			this.guidesLabel.Location = new System.Drawing.Point(3, 3);
-			this.guidesLabel.Name = "labelMovieHistogramTitle";
-			this.guidesLabel.Size = new System.Drawing.Size(79, 16);
-			this.guidesLabel.TabIndex = 3;
-			this.guidesLabel.Text = "Luminance";
+			this.labelMovieHistogramTitle.AutoSize = true;
+			this.labelMovieHistogramTitle.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelMovieHistogramTitle.ForeColor = System.Drawing.Color.White;
+			this.labelMovieHistogramTitle.Location = new System.Drawing.Point(3, 3);
+			this.labelMovieHistogramTitle.Name = "labelMovieHistogramTitle";
+			this.labelMovieHistogramTitle.Size = new System.Drawing.Size(79, 16);
+			this.labelMovieHistogramTitle.TabIndex = 3;
+			this.labelMovieHistogramTitle.Text = "Luminance";
 			// 
 			// panelMovieHistogram
 			// 
-			this.sharpnessPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.panelMovieHistogram.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.sharpnessPanel.BackColor = System.Drawing.Color.DimGray;
-			this.sharpnessPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.sharpnessPanel.Location = new System.Drawing.Point(3, 22);
-			this.sharpnessPanel.Name = "panelMovieHistogram";
-			this.sharpnessPanel.Size = new System.Drawing.Size(155, 224);
-			this.sharpnessPanel.TabIndex = 2;
-			this.sharpnessPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.PaintHistogram);
+			this.panelMovieHistogram.BackColor = System.Drawing.Color.DimGray;
+			this.panelMovieHistogram.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelMovieHistogram.Location = new System.Drawing.Point(3, 22);
+			this.panelMovieHistogram.Name = "panelMovieHistogram";
+			this.panelMovieHistogram.Size = new System.Drawing.Size(155, 224);
+			this.panelMovieHistogram.TabIndex = 2;
+			this.panelMovieHistogram.Paint += new System.Windows.Forms.PaintEventHandler(this.PaintHistogram);
 			// 
 			// panelMovieBackground
 			// 
-			this.exposurePanel.BackColor = System.Drawing.Color.Black;
-			this.exposurePanel.Controls.Add(this.brightnessLabel);
-			this.exposurePanel.Controls.Add(this.colorPanel);
-			this.exposurePanel.Location = new System.Drawing.Point(0, 0);
-			this.exposurePanel.Name = "panelMovieBackground";
-			this.exposurePanel.Size = new System.Drawing.Size(295, 256);
-			this.exposurePanel.TabIndex = 2;
+			this.panelMovieBackground.BackColor = System.Drawing.Color.Black;
+			this.panelMovieBackground.Controls.Add(this.labelMovieTitle);
+			this.panelMovieBackground.Controls.Add(this.panelMovieImage);
+			this.panelMovieBackground.Location = new System.Drawing.Point(0, 0);
+			this.panelMovieBackground.Name = "panelMovieBackground";
+			this.panelMovieBackground.Size = new System.Drawing.Size(295, 256);
+			this.panelMovieBackground.TabIndex = 2;
 			// 
 			// labelMovieTitle
 			// 
-			this.brightnessLabel.AutoSize = true;
-			this.brightnessLabel.BackColor = System.Drawing.Color.Transparent;
-			this.brightnessLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.brightnessLabel.ForeColor = System.Drawing.Color.White;
-			this.brightnessLabel.Location = new System.Drawing.Point(3, 3);
-			this.brightnessLabel.Name = "labelMovieTitle";
-			this.brightnessLabel.Size = new System.Drawing.Size(48, 16);
-			this.brightnessLabel.TabIndex = 3;
-			this.brightnessLabel.Text = "Image";
+			this.labelMovieTitle.AutoSize = true;
+			this.labelMovieTitle.BackColor = System.Drawing.Color.Transparent;
+			this.labelMovieTitle.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelMovieTitle.ForeColor = System.Drawing.Color.White;
+			this.labelMovieTitle.Location = new System.Drawing.Point(3, 3);
+			this.labelMovieTitle.Name = "labelMovieTitle";
+			this.labelMovieTitle.Size = new System.Drawing.Size(48, 16);
+			this.labelMovieTitle.TabIndex = 3;
+			this.labelMovieTitle.Text = "Image";
 			// 
 			// panelMovieImage
 			// 
-			this.colorPanel.BackColor = System.Drawing.Color.Black;
-			this.colorPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.colorPanel.Location = new System.Drawing.Point(3, 22);
-			this.colorPanel.MaximumSize = new System.Drawing.Size(640, 480);
-			this.colorPanel.Name = "panelMovieImage";
-			this.colorPanel.Size = new System.Drawing.Size(289, 231);
-			this.colorPanel.TabIndex = 1;
+			this.panelMovieImage.BackColor = System.Drawing.Color.Black;
+			this.panelMovieImage.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelMovieImage.Location = new System.Drawing.Point(3, 22);
+			this.panelMovieImage.MaximumSize = new System.Drawing.Size(640, 480);
+			this.panelMovieImage.Name = "panelMovieImage";
+			this.panelMovieImage.Size = new System.Drawing.Size(289, 231);
+			this.panelMovieImage.TabIndex = 1;
 			// 
 			// tabPageSessionLog
 			// 
-			this.autoRampTab.Controls.Add(this.moveDownButton);
-			this.autoRampTab.Controls.Add(this.moveUpButton);
-			this.autoRampTab.Controls.Add(this.SessionLogBox);
-			this.autoRampTab.Location = new System.Drawing.Point(4, 22);
-			this.autoRampTab.Name = "tabPageSessionLog";
-			this.autoRampTab.Size = new System.Drawing.Size(681, 439);
-			this.autoRampTab.TabIndex = 5;
-			this.autoRampTab.Text = "Session Log";
-			this.autoRampTab.UseVisualStyleBackColor = true;
+			this.tabPageSessionLog.Controls.Add(this.buttonClearSessionLog);
+			this.tabPageSessionLog.Controls.Add(this.buttonSaveSessionLog);
+			this.tabPageSessionLog.Controls.Add(this.textBoxSessionLog);
+			this.tabPageSessionLog.Location = new System.Drawing.Point(4, 22);
+			this.tabPageSessionLog.Name = "tabPageSessionLog";
+			this.tabPageSessionLog.Size = new System.Drawing.Size(681, 439);
+			this.tabPageSessionLog.TabIndex = 5;
+			this.tabPageSessionLog.Text = "Session Log";
+			this.tabPageSessionLog.UseVisualStyleBackColor = true;
 			// 
 			// buttonClearSessionLog
 			// 
-			this.moveDownButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.moveDownButton.Location = new System.Drawing.Point(84, 413);
-			this.moveDownButton.Name = "buttonClearSessionLog";
-			this.moveDownButton.Size = new System.Drawing.Size(75, 23);
-			this.moveDownButton.TabIndex = 1;
-			this.moveDownButton.Text = "Clear";
-			this.moveDownButton.UseVisualStyleBackColor = true;
-			this.moveDownButton.Click += new System.EventHandler(this.OnStopClicked);
+			this.buttonClearSessionLog.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonClearSessionLog.Location = new System.Drawing.Point(84, 413);
+			this.buttonClearSessionLog.Name = "buttonClearSessionLog";
+			this.buttonClearSessionLog.Size = new System.Drawing.Size(75, 23);
+			this.buttonClearSessionLog.TabIndex = 1;
+			this.buttonClearSessionLog.Text = "Clear";
+			this.buttonClearSessionLog.UseVisualStyleBackColor = true;
+			this.buttonClearSessionLog.Click += new System.EventHandler(this.OnStopClicked);
 			// 
 			// buttonSaveSessionLog
 			// 
-			this.moveUpButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.moveUpButton.Location = new System.Drawing.Point(3, 413);
-			this.moveUpButton.Name = "buttonSaveSessionLog";
-			this.moveUpButton.Size = new System.Drawing.Size(75, 23);
-			this.moveUpButton.TabIndex = 2;
-			this.moveUpButton.Text = "Save";
-			this.moveUpButton.UseVisualStyleBackColor = true;
-			this.moveUpButton.Click += new System.EventHandler(this.OnStopAll);
+			this.buttonSaveSessionLog.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonSaveSessionLog.Location = new System.Drawing.Point(3, 413);
+			this.buttonSaveSessionLog.Name = "buttonSaveSessionLog";
+			this.buttonSaveSessionLog.Size = new System.Drawing.Size(75, 23);
+			this.buttonSaveSessionLog.TabIndex = 2;
+			this.buttonSaveSessionLog.Text = "Save";
+			this.buttonSaveSessionLog.UseVisualStyleBackColor = true;
+			this.buttonSaveSessionLog.Click += new System.EventHandler(this.OnStopAll);
 			// 
 			// textBoxSessionLog
 			// 
-			this.SessionLogBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.textBoxSessionLog.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.SessionLogBox.Location = new System.Drawing.Point(3, 3);
-			this.SessionLogBox.Multiline = true;
-			this.SessionLogBox.Name = "textBoxSessionLog";
-			this.SessionLogBox.ReadOnly = true;
-			this.SessionLogBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			this.SessionLogBox.Size = new System.Drawing.Size(675, 404);
-			this.SessionLogBox.TabIndex = 0;
-			this.SessionLogBox.WordWrap = false;
+			this.textBoxSessionLog.Location = new System.Drawing.Point(3, 3);
+			this.textBoxSessionLog.Multiline = true;
+			this.textBoxSessionLog.Name = "textBoxSessionLog";
+			this.textBoxSessionLog.ReadOnly = true;
+			this.textBoxSessionLog.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.textBoxSessionLog.Size = new System.Drawing.Size(675, 404);
+			this.textBoxSessionLog.TabIndex = 0;
+			this.textBoxSessionLog.WordWrap = false;
 			// 
 			// tabPagePropertiesDebug
 			// 
-			this.detailsTab.Controls.Add(this.planLoadButton);
-			this.detailsTab.Controls.Add(this.detailsTextBox);
-			this.detailsTab.Location = new System.Drawing.Point(4, 22);
-			this.detailsTab.Name = "tabPagePropertiesDebug";
-			this.detailsTab.Padding = new System.Windows.Forms.Padding(3);
-			this.detailsTab.Size = new System.Drawing.Size(681, 439);
-			this.detailsTab.TabIndex = 0;
-			this.detailsTab.Text = "PropertiesDebug";
-			this.detailsTab.UseVisualStyleBackColor = true;
+			this.tabPagePropertiesDebug.Controls.Add(this.buttonPropertiesDebugSave);
+			this.tabPagePropertiesDebug.Controls.Add(this.textBoxBodyProperties);
+			this.tabPagePropertiesDebug.Location = new System.Drawing.Point(4, 22);
+			this.tabPagePropertiesDebug.Name = "tabPagePropertiesDebug";
+			this.tabPagePropertiesDebug.Padding = new System.Windows.Forms.Padding(3);
+			this.tabPagePropertiesDebug.Size = new System.Drawing.Size(681, 439);
+			this.tabPagePropertiesDebug.TabIndex = 0;
+			this.tabPagePropertiesDebug.Text = "PropertiesDebug";
+			this.tabPagePropertiesDebug.UseVisualStyleBackColor = true;
 			// 
 			// buttonPropertiesDebugSave
 			// 
-			this.planLoadButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.planLoadButton.Location = new System.Drawing.Point(6, 410);
-			this.planLoadButton.Name = "buttonPropertiesDebugSave";
-			this.planLoadButton.Size = new System.Drawing.Size(75, 23);
-			this.planLoadButton.TabIndex = 2;
-			this.planLoadButton.Text = "Save";
-			this.planLoadButton.UseVisualStyleBackColor = true;
-			this.planLoadButton.Click += new System.EventHandler(this.OnStopClick);
+			this.buttonPropertiesDebugSave.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonPropertiesDebugSave.Location = new System.Drawing.Point(6, 410);
+			this.buttonPropertiesDebugSave.Name = "buttonPropertiesDebugSave";
+			this.buttonPropertiesDebugSave.Size = new System.Drawing.Size(75, 23);
+			this.buttonPropertiesDebugSave.TabIndex = 2;
+			this.buttonPropertiesDebugSave.Text = "Save";
+			this.buttonPropertiesDebugSave.UseVisualStyleBackColor = true;
+			this.buttonPropertiesDebugSave.Click += new System.EventHandler(this.OnStopClick);
 			// 
 			// textBoxBodyProperties
 			// 
-			this.detailsTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.textBoxBodyProperties.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.detailsTextBox.BackColor = System.Drawing.SystemColors.Control;
-			this.detailsTextBox.Location = new System.Drawing.Point(6, 6);
-			this.detailsTextBox.Multiline = true;
-			this.detailsTextBox.Name = "textBoxBodyProperties";
-			this.detailsTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			this.detailsTextBox.Size = new System.Drawing.Size(669, 398);
-			this.detailsTextBox.TabIndex = 1;
+			this.textBoxBodyProperties.BackColor = System.Drawing.SystemColors.Control;
+			this.textBoxBodyProperties.Location = new System.Drawing.Point(6, 6);
+			this.textBoxBodyProperties.Multiline = true;
+			this.textBoxBodyProperties.Name = "textBoxBodyProperties";
+			this.textBoxBodyProperties.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.textBoxBodyProperties.Size = new System.Drawing.Size(669, 398);
+			this.textBoxBodyProperties.TabIndex = 1;
 			// 
 			// tabPageStorageDebug
 			// 
-			this.tabPageStorageDebug.Controls.Add(this.timerStartButton);
-			this.tabPageStorageDebug.Controls.Add(this.sunsetButton);
-			this.tabPageStorageDebug.Controls.Add(this.sunriseButton);
-			this.tabPageStorageDebug.Controls.Add(this.planSaveButton);
-			this.tabPageStorageDebug.Controls.Add(this.scriptRunButton);
-			this.tabPageStorageDebug.Controls.Add(this.scriptLoadButton);
-			this.tabPageStorageDebug.Controls.Add(this.notesTextBox);
+			this.tabPageStorageDebug.Controls.Add(this.buttonDownloadImages);
+			this.tabPageStorageDebug.Controls.Add(this.buttonTestLast);
+			this.tabPageStorageDebug.Controls.Add(this.buttonTestStorage);
+			this.tabPageStorageDebug.Controls.Add(this.buttonStorageDebugSave);
+			this.tabPageStorageDebug.Controls.Add(this.buttonStorageRefresh);
+			this.tabPageStorageDebug.Controls.Add(this.buttonStorageFindNewestFile);
+			this.tabPageStorageDebug.Controls.Add(this.textBoxCameraStorage);
 			this.tabPageStorageDebug.Location = new System.Drawing.Point(4, 22);
 			this.tabPageStorageDebug.Name = "tabPageStorageDebug";
 			this.tabPageStorageDebug.Size = new System.Drawing.Size(681, 439);
@@ -1615,1179 +1615,1179 @@ namespace Timelapse.Ui
 			// 
 			// buttonDownloadImages
 			// 
-			this.timerStartButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.timerStartButton.Location = new System.Drawing.Point(408, 413);
-			this.timerStartButton.Name = "buttonDownloadImages";
-			this.timerStartButton.Size = new System.Drawing.Size(75, 23);
-			this.timerStartButton.TabIndex = 6;
-			this.timerStartButton.Text = "Download";
-			this.timerStartButton.UseVisualStyleBackColor = true;
-			this.timerStartButton.Click += new System.EventHandler(this.OnSaveImageSettingsClick);
+			this.buttonDownloadImages.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonDownloadImages.Location = new System.Drawing.Point(408, 413);
+			this.buttonDownloadImages.Name = "buttonDownloadImages";
+			this.buttonDownloadImages.Size = new System.Drawing.Size(75, 23);
+			this.buttonDownloadImages.TabIndex = 6;
+			this.buttonDownloadImages.Text = "Download";
+			this.buttonDownloadImages.UseVisualStyleBackColor = true;
+			this.buttonDownloadImages.Click += new System.EventHandler(this.OnSaveImageSettingsClick);
 			// 
 			// buttonTestLast
 			// 
-			this.sunsetButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.sunsetButton.Location = new System.Drawing.Point(246, 413);
-			this.sunsetButton.Name = "buttonTestLast";
-			this.sunsetButton.Size = new System.Drawing.Size(75, 23);
-			this.sunsetButton.TabIndex = 5;
-			this.sunsetButton.Text = "Test Last";
-			this.sunsetButton.UseVisualStyleBackColor = true;
-			this.sunsetButton.Click += new System.EventHandler(this.buttonTestLast_Click);
+			this.buttonTestLast.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonTestLast.Location = new System.Drawing.Point(246, 413);
+			this.buttonTestLast.Name = "buttonTestLast";
+			this.buttonTestLast.Size = new System.Drawing.Size(75, 23);
+			this.buttonTestLast.TabIndex = 5;
+			this.buttonTestLast.Text = "Test Last";
+			this.buttonTestLast.UseVisualStyleBackColor = true;
+			this.buttonTestLast.Click += new System.EventHandler(this.buttonTestLast_Click);
 			// 
 			// buttonTestStorage
 			// 
-			this.sunriseButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.sunriseButton.Location = new System.Drawing.Point(327, 413);
-			this.sunriseButton.Name = "buttonTestStorage";
-			this.sunriseButton.Size = new System.Drawing.Size(75, 23);
-			this.sunriseButton.TabIndex = 4;
-			this.sunriseButton.Text = "Test Newest";
-			this.sunriseButton.UseVisualStyleBackColor = true;
-			this.sunriseButton.Click += new System.EventHandler(this.buttonTestStorage_Click);
+			this.buttonTestStorage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonTestStorage.Location = new System.Drawing.Point(327, 413);
+			this.buttonTestStorage.Name = "buttonTestStorage";
+			this.buttonTestStorage.Size = new System.Drawing.Size(75, 23);
+			this.buttonTestStorage.TabIndex = 4;
+			this.buttonTestStorage.Text = "Test Newest";
+			this.buttonTestStorage.UseVisualStyleBackColor = true;
+			this.buttonTestStorage.Click += new System.EventHandler(this.buttonTestStorage_Click);
 			// 
 			// buttonStorageDebugSave
 			// 
-			this.planSaveButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.planSaveButton.Location = new System.Drawing.Point(3, 413);
-			this.planSaveButton.Name = "buttonStorageDebugSave";
-			this.planSaveButton.Size = new System.Drawing.Size(75, 23);
-			this.planSaveButton.TabIndex = 3;
-			this.planSaveButton.Text = "Save";
-			this.planSaveButton.UseVisualStyleBackColor = true;
-			this.planSaveButton.Click += new System.EventHandler(this.OnStartClick);
+			this.buttonStorageDebugSave.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonStorageDebugSave.Location = new System.Drawing.Point(3, 413);
+			this.buttonStorageDebugSave.Name = "buttonStorageDebugSave";
+			this.buttonStorageDebugSave.Size = new System.Drawing.Size(75, 23);
+			this.buttonStorageDebugSave.TabIndex = 3;
+			this.buttonStorageDebugSave.Text = "Save";
+			this.buttonStorageDebugSave.UseVisualStyleBackColor = true;
+			this.buttonStorageDebugSave.Click += new System.EventHandler(this.OnStartClick);
 			// 
 			// buttonStorageRefresh
 			// 
-			this.scriptRunButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.scriptRunButton.Location = new System.Drawing.Point(84, 413);
-			this.scriptRunButton.Name = "buttonStorageRefresh";
-			this.scriptRunButton.Size = new System.Drawing.Size(75, 23);
-			this.scriptRunButton.TabIndex = 2;
-			this.scriptRunButton.Text = "Refresh";
-			this.scriptRunButton.UseVisualStyleBackColor = true;
-			this.scriptRunButton.Click += new System.EventHandler(this.OnApplyClick);
+			this.buttonStorageRefresh.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonStorageRefresh.Location = new System.Drawing.Point(84, 413);
+			this.buttonStorageRefresh.Name = "buttonStorageRefresh";
+			this.buttonStorageRefresh.Size = new System.Drawing.Size(75, 23);
+			this.buttonStorageRefresh.TabIndex = 2;
+			this.buttonStorageRefresh.Text = "Refresh";
+			this.buttonStorageRefresh.UseVisualStyleBackColor = true;
+			this.buttonStorageRefresh.Click += new System.EventHandler(this.OnApplyClick);
 			// 
 			// buttonStorageFindNewestFile
 			// 
-			this.scriptLoadButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.scriptLoadButton.Location = new System.Drawing.Point(165, 413);
-			this.scriptLoadButton.Name = "buttonStorageFindNewestFile";
-			this.scriptLoadButton.Size = new System.Drawing.Size(75, 23);
-			this.scriptLoadButton.TabIndex = 1;
-			this.scriptLoadButton.Text = "Find Newest File";
-			this.scriptLoadButton.UseVisualStyleBackColor = true;
-			this.scriptLoadButton.Click += new System.EventHandler(this.buttonStorageFindNewestFile_Click);
+			this.buttonStorageFindNewestFile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonStorageFindNewestFile.Location = new System.Drawing.Point(165, 413);
+			this.buttonStorageFindNewestFile.Name = "buttonStorageFindNewestFile";
+			this.buttonStorageFindNewestFile.Size = new System.Drawing.Size(75, 23);
+			this.buttonStorageFindNewestFile.TabIndex = 1;
+			this.buttonStorageFindNewestFile.Text = "Find Newest File";
+			this.buttonStorageFindNewestFile.UseVisualStyleBackColor = true;
+			this.buttonStorageFindNewestFile.Click += new System.EventHandler(this.buttonStorageFindNewestFile_Click);
 			// 
 			// textBoxCameraStorage
 			// 
-			this.notesTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.textBoxCameraStorage.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.notesTextBox.Location = new System.Drawing.Point(0, 0);
-			this.notesTextBox.Multiline = true;
-			this.notesTextBox.Name = "textBoxCameraStorage";
-			this.notesTextBox.ReadOnly = true;
-			this.notesTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			this.notesTextBox.Size = new System.Drawing.Size(678, 407);
-			this.notesTextBox.TabIndex = 0;
+			this.textBoxCameraStorage.Location = new System.Drawing.Point(0, 0);
+			this.textBoxCameraStorage.Multiline = true;
+			this.textBoxCameraStorage.Name = "textBoxCameraStorage";
+			this.textBoxCameraStorage.ReadOnly = true;
+			this.textBoxCameraStorage.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.textBoxCameraStorage.Size = new System.Drawing.Size(678, 407);
+			this.textBoxCameraStorage.TabIndex = 0;
 			// 
 			// tabPageProgram
 			// 
-			this.settingsPanelTab.Controls.Add(this.settingsLeftPanel);
-			this.settingsPanelTab.Location = new System.Drawing.Point(4, 22);
-			this.settingsPanelTab.Name = "tabPageProgram";
-			this.settingsPanelTab.Size = new System.Drawing.Size(681, 439);
-			this.settingsPanelTab.TabIndex = 7;
-			this.settingsPanelTab.Text = "AutoRamp Plan";
-			this.settingsPanelTab.UseVisualStyleBackColor = true;
+			this.tabPageProgram.Controls.Add(this.panelProgramMain);
+			this.tabPageProgram.Location = new System.Drawing.Point(4, 22);
+			this.tabPageProgram.Name = "tabPageProgram";
+			this.tabPageProgram.Size = new System.Drawing.Size(681, 439);
+			this.tabPageProgram.TabIndex = 7;
+			this.tabPageProgram.Text = "AutoRamp Plan";
+			this.tabPageProgram.UseVisualStyleBackColor = true;
 			// 
 			// panelProgramMain
 			// 
-			this.settingsLeftPanel.BackColor = System.Drawing.SystemColors.ControlDarkDark;
-			this.settingsLeftPanel.Controls.Add(this.settingsBottomPanel);
-			this.settingsLeftPanel.Controls.Add(this.settingsMiddlePanel);
-			this.settingsLeftPanel.Controls.Add(this.settingsSidePanel);
-			this.settingsLeftPanel.Controls.Add(this.settingsRightPanel);
-			this.settingsLeftPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.settingsLeftPanel.Location = new System.Drawing.Point(0, 0);
-			this.settingsLeftPanel.Name = "panelProgramMain";
-			this.settingsLeftPanel.Size = new System.Drawing.Size(681, 439);
-			this.settingsLeftPanel.TabIndex = 0;
-			this.settingsLeftPanel.Layout += new System.Windows.Forms.LayoutEventHandler(this.LayoutPreviewPanels);
+			this.panelProgramMain.BackColor = System.Drawing.SystemColors.ControlDarkDark;
+			this.panelProgramMain.Controls.Add(this.panelProgramPointsBackground);
+			this.panelProgramMain.Controls.Add(this.panelProgramInfo);
+			this.panelProgramMain.Controls.Add(this.panelProgramControls);
+			this.panelProgramMain.Controls.Add(this.panelProgramBackground);
+			this.panelProgramMain.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panelProgramMain.Location = new System.Drawing.Point(0, 0);
+			this.panelProgramMain.Name = "panelProgramMain";
+			this.panelProgramMain.Size = new System.Drawing.Size(681, 439);
+			this.panelProgramMain.TabIndex = 0;
+			this.panelProgramMain.Layout += new System.Windows.Forms.LayoutEventHandler(this.LayoutPreviewPanels);
 			// 
 			// panelProgramPointsBackground
 			// 
-			this.settingsBottomPanel.BackColor = System.Drawing.Color.Black;
-			this.settingsBottomPanel.Controls.Add(this.settingsContentPanel);
-			this.settingsBottomPanel.Controls.Add(this.timeoutLabel);
-			this.settingsBottomPanel.Location = new System.Drawing.Point(459, 0);
-			this.settingsBottomPanel.Name = "panelProgramPointsBackground";
-			this.settingsBottomPanel.Size = new System.Drawing.Size(202, 209);
-			this.settingsBottomPanel.TabIndex = 3;
+			this.panelProgramPointsBackground.BackColor = System.Drawing.Color.Black;
+			this.panelProgramPointsBackground.Controls.Add(this.panelProgramPoints);
+			this.panelProgramPointsBackground.Controls.Add(this.label9);
+			this.panelProgramPointsBackground.Location = new System.Drawing.Point(459, 0);
+			this.panelProgramPointsBackground.Name = "panelProgramPointsBackground";
+			this.panelProgramPointsBackground.Size = new System.Drawing.Size(202, 209);
+			this.panelProgramPointsBackground.TabIndex = 3;
 			// 
 			// panelProgramPoints
 			// 
-			this.settingsContentPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.panelProgramPoints.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.settingsContentPanel.BackColor = System.Drawing.Color.Black;
-			this.settingsContentPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.settingsContentPanel.Location = new System.Drawing.Point(3, 26);
-			this.settingsContentPanel.Name = "panelProgramPoints";
-			this.settingsContentPanel.Size = new System.Drawing.Size(196, 180);
-			this.settingsContentPanel.TabIndex = 0;
+			this.panelProgramPoints.BackColor = System.Drawing.Color.Black;
+			this.panelProgramPoints.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelProgramPoints.Location = new System.Drawing.Point(3, 26);
+			this.panelProgramPoints.Name = "panelProgramPoints";
+			this.panelProgramPoints.Size = new System.Drawing.Size(196, 180);
+			this.panelProgramPoints.TabIndex = 0;
 			// 
 			// label9
 			// 
-			this.timeoutLabel.AutoSize = true;
-			this.timeoutLabel.BackColor = System.Drawing.Color.Black;
-			this.timeoutLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.timeoutLabel.ForeColor = System.Drawing.Color.White;
-			this.timeoutLabel.Location = new System.Drawing.Point(4, 4);
-			this.timeoutLabel.Name = "label9";
-			this.timeoutLabel.Size = new System.Drawing.Size(106, 16);
-			this.timeoutLabel.TabIndex = 0;
-			this.timeoutLabel.Text = "Planned Events";
+			this.label9.AutoSize = true;
+			this.label9.BackColor = System.Drawing.Color.Black;
+			this.label9.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.label9.ForeColor = System.Drawing.Color.White;
+			this.label9.Location = new System.Drawing.Point(4, 4);
+			this.label9.Name = "label9";
+			this.label9.Size = new System.Drawing.Size(106, 16);
+			this.label9.TabIndex = 0;
+			this.label9.Text = "Planned Events";
 			// 
 			// panelProgramInfo
 			// 
-			this.settingsMiddlePanel.BackColor = System.Drawing.Color.Black;
-			this.settingsMiddlePanel.Controls.Add(this.unitsLabel);
-			this.settingsMiddlePanel.Controls.Add(this.retryLabel);
-			this.settingsMiddlePanel.Controls.Add(this.pauseLabel);
-			this.settingsMiddlePanel.Location = new System.Drawing.Point(0, 270);
-			this.settingsMiddlePanel.Name = "panelProgramInfo";
-			this.settingsMiddlePanel.Size = new System.Drawing.Size(444, 65);
-			this.settingsMiddlePanel.TabIndex = 2;
+			this.panelProgramInfo.BackColor = System.Drawing.Color.Black;
+			this.panelProgramInfo.Controls.Add(this.labelProgramInfoLine3);
+			this.panelProgramInfo.Controls.Add(this.labelProgramInfoLine2);
+			this.panelProgramInfo.Controls.Add(this.labelProgramInfoLine1);
+			this.panelProgramInfo.Location = new System.Drawing.Point(0, 270);
+			this.panelProgramInfo.Name = "panelProgramInfo";
+			this.panelProgramInfo.Size = new System.Drawing.Size(444, 65);
+			this.panelProgramInfo.TabIndex = 2;
 			// 
 			// labelProgramInfoLine3
 			// 
-			this.unitsLabel.AutoSize = true;
-			this.unitsLabel.BackColor = System.Drawing.Color.Black;
-			this.unitsLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.unitsLabel.ForeColor = System.Drawing.Color.White;
-			this.unitsLabel.Location = new System.Drawing.Point(3, 43);
-			this.unitsLabel.Name = "labelProgramInfoLine3";
-			this.unitsLabel.Size = new System.Drawing.Size(158, 16);
-			this.unitsLabel.TabIndex = 3;
-			this.unitsLabel.Text = "LabelProgramInfoLine3";
+			this.labelProgramInfoLine3.AutoSize = true;
+			this.labelProgramInfoLine3.BackColor = System.Drawing.Color.Black;
+			this.labelProgramInfoLine3.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelProgramInfoLine3.ForeColor = System.Drawing.Color.White;
+			this.labelProgramInfoLine3.Location = new System.Drawing.Point(3, 43);
+			this.labelProgramInfoLine3.Name = "labelProgramInfoLine3";
+			this.labelProgramInfoLine3.Size = new System.Drawing.Size(158, 16);
+			this.labelProgramInfoLine3.TabIndex = 3;
+			this.labelProgramInfoLine3.Text = "LabelProgramInfoLine3";
 			// 
 			// labelProgramInfoLine2
 			// 
-			this.retryLabel.AutoSize = true;
-			this.retryLabel.BackColor = System.Drawing.Color.Black;
-			this.retryLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.retryLabel.ForeColor = System.Drawing.Color.White;
-			this.retryLabel.Location = new System.Drawing.Point(3, 24);
-			this.retryLabel.Name = "labelProgramInfoLine2";
-			this.retryLabel.Size = new System.Drawing.Size(158, 16);
-			this.retryLabel.TabIndex = 2;
-			this.retryLabel.Text = "LabelProgramInfoLine2";
+			this.labelProgramInfoLine2.AutoSize = true;
+			this.labelProgramInfoLine2.BackColor = System.Drawing.Color.Black;
+			this.labelProgramInfoLine2.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelProgramInfoLine2.ForeColor = System.Drawing.Color.White;
+			this.labelProgramInfoLine2.Location = new System.Drawing.Point(3, 24);
+			this.labelProgramInfoLine2.Name = "labelProgramInfoLine2";
+			this.labelProgramInfoLine2.Size = new System.Drawing.Size(158, 16);
+			this.labelProgramInfoLine2.TabIndex = 2;
+			this.labelProgramInfoLine2.Text = "LabelProgramInfoLine2";
 			// 
 			// labelProgramInfoLine1
 			// 
-			this.pauseLabel.AutoSize = true;
-			this.pauseLabel.BackColor = System.Drawing.Color.Black;
-			this.pauseLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.pauseLabel.ForeColor = System.Drawing.Color.White;
-			this.pauseLabel.Location = new System.Drawing.Point(3, 4);
-			this.pauseLabel.Name = "labelProgramInfoLine1";
-			this.pauseLabel.Size = new System.Drawing.Size(158, 16);
-			this.pauseLabel.TabIndex = 1;
-			this.pauseLabel.Text = "LabelProgramInfoLine1";
+			this.labelProgramInfoLine1.AutoSize = true;
+			this.labelProgramInfoLine1.BackColor = System.Drawing.Color.Black;
+			this.labelProgramInfoLine1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelProgramInfoLine1.ForeColor = System.Drawing.Color.White;
+			this.labelProgramInfoLine1.Location = new System.Drawing.Point(3, 4);
+			this.labelProgramInfoLine1.Name = "labelProgramInfoLine1";
+			this.labelProgramInfoLine1.Size = new System.Drawing.Size(158, 16);
+			this.labelProgramInfoLine1.TabIndex = 1;
+			this.labelProgramInfoLine1.Text = "LabelProgramInfoLine1";
 			// 
 			// panelProgramControls
 			// 
-			this.settingsSidePanel.BackColor = System.Drawing.SystemColors.Control;
-			this.settingsSidePanel.Controls.Add(this.unitsGroupBox);
-			this.settingsSidePanel.Controls.Add(this.networkGroupBox);
-			this.settingsSidePanel.Controls.Add(this.languageGroupBox);
-			this.settingsSidePanel.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.settingsSidePanel.Location = new System.Drawing.Point(0, 361);
-			this.settingsSidePanel.Name = "panelProgramControls";
-			this.settingsSidePanel.Size = new System.Drawing.Size(681, 78);
-			this.settingsSidePanel.TabIndex = 1;
+			this.panelProgramControls.BackColor = System.Drawing.SystemColors.Control;
+			this.panelProgramControls.Controls.Add(this.groupBox4);
+			this.panelProgramControls.Controls.Add(this.groupBox3);
+			this.panelProgramControls.Controls.Add(this.groupBox1);
+			this.panelProgramControls.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.panelProgramControls.Location = new System.Drawing.Point(0, 361);
+			this.panelProgramControls.Name = "panelProgramControls";
+			this.panelProgramControls.Size = new System.Drawing.Size(681, 78);
+			this.panelProgramControls.TabIndex = 1;
 			// 
 			// groupBox4
 			// 
-			this.unitsGroupBox.Controls.Add(this.timerLabel);
-			this.unitsGroupBox.Controls.Add(this.timerNumeric);
-			this.unitsGroupBox.Controls.Add(this.timerUnitLabel);
-			this.unitsGroupBox.Controls.Add(this.timerDelayNumeric);
-			this.unitsGroupBox.Controls.Add(this.hostResetButton);
-			this.unitsGroupBox.Controls.Add(this.hostSetButton);
-			this.unitsGroupBox.Controls.Add(this.hostLabel);
-			this.unitsGroupBox.Controls.Add(this.delayNumeric);
-			this.unitsGroupBox.Controls.Add(this.dateFormatLabel);
-			this.unitsGroupBox.Controls.Add(this.retryNumeric);
-			this.unitsGroupBox.Controls.Add(this.speedLabel);
-			this.unitsGroupBox.Controls.Add(this.timeoutNumeric);
-			this.unitsGroupBox.Location = new System.Drawing.Point(375, 8);
-			this.unitsGroupBox.Name = "groupBox4";
-			this.unitsGroupBox.Size = new System.Drawing.Size(303, 65);
-			this.unitsGroupBox.TabIndex = 10;
-			this.unitsGroupBox.TabStop = false;
-			this.unitsGroupBox.Text = "Predicted Scene EV";
+			this.groupBox4.Controls.Add(this.label13);
+			this.groupBox4.Controls.Add(this.numericUpDownScriptEVPeriod);
+			this.groupBox4.Controls.Add(this.label14);
+			this.groupBox4.Controls.Add(this.numericUpDownScriptEVCenter);
+			this.groupBox4.Controls.Add(this.buttonSceneEVCompare);
+			this.groupBox4.Controls.Add(this.buttonSceneEVReset);
+			this.groupBox4.Controls.Add(this.label12);
+			this.groupBox4.Controls.Add(this.numericUpDownScriptEVSpeed);
+			this.groupBox4.Controls.Add(this.label8);
+			this.groupBox4.Controls.Add(this.numericUpDownSceneEVNight);
+			this.groupBox4.Controls.Add(this.label10);
+			this.groupBox4.Controls.Add(this.numericUpDownSceneEVDaylight);
+			this.groupBox4.Location = new System.Drawing.Point(375, 8);
+			this.groupBox4.Name = "groupBox4";
+			this.groupBox4.Size = new System.Drawing.Size(303, 65);
+			this.groupBox4.TabIndex = 10;
+			this.groupBox4.TabStop = false;
+			this.groupBox4.Text = "Predicted Scene EV";
 			// 
 			// label13
 			// 
-			this.timerLabel.AutoSize = true;
-			this.timerLabel.Location = new System.Drawing.Point(95, 42);
-			this.timerLabel.Name = "label13";
-			this.timerLabel.Size = new System.Drawing.Size(41, 13);
-			this.timerLabel.TabIndex = 14;
-			this.timerLabel.Text = "Spread";
+			this.label13.AutoSize = true;
+			this.label13.Location = new System.Drawing.Point(95, 42);
+			this.label13.Name = "label13";
+			this.label13.Size = new System.Drawing.Size(41, 13);
+			this.label13.TabIndex = 14;
+			this.label13.Text = "Spread";
 			// 
 			// numericUpDownScriptEVPeriod
 			// 
-			this.timerNumeric.Location = new System.Drawing.Point(137, 40);
-			this.timerNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownScriptEVPeriod.Location = new System.Drawing.Point(137, 40);
+			this.numericUpDownScriptEVPeriod.Maximum = new decimal(new int[] {
             90,
             0,
             0,
             0});
-			this.timerNumeric.Name = "numericUpDownScriptEVPeriod";
-			this.timerNumeric.Size = new System.Drawing.Size(43, 20);
-			this.timerNumeric.TabIndex = 13;
-			this.timerNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.helpToolTip.SetToolTip(this.timerNumeric, "Flattens the exposure curve");
-			this.timerNumeric.Value = new decimal(new int[] {
+			this.numericUpDownScriptEVPeriod.Name = "numericUpDownScriptEVPeriod";
+			this.numericUpDownScriptEVPeriod.Size = new System.Drawing.Size(43, 20);
+			this.numericUpDownScriptEVPeriod.TabIndex = 13;
+			this.numericUpDownScriptEVPeriod.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.helpToolTip.SetToolTip(this.numericUpDownScriptEVPeriod, "Flattens the exposure curve");
+			this.numericUpDownScriptEVPeriod.Value = new decimal(new int[] {
             120,
             0,
             0,
             65536});
-			this.timerNumeric.ValueChanged += new System.EventHandler(this.SetScriptEvPeriod);
+			this.numericUpDownScriptEVPeriod.ValueChanged += new System.EventHandler(this.SetScriptEvPeriod);
 			// 
 			// label14
 			// 
-			this.timerUnitLabel.AutoSize = true;
-			this.timerUnitLabel.Location = new System.Drawing.Point(108, 16);
-			this.timerUnitLabel.Name = "label14";
-			this.timerUnitLabel.Size = new System.Drawing.Size(28, 13);
-			this.timerUnitLabel.TabIndex = 12;
-			this.timerUnitLabel.Text = "Shift";
+			this.label14.AutoSize = true;
+			this.label14.Location = new System.Drawing.Point(108, 16);
+			this.label14.Name = "label14";
+			this.label14.Size = new System.Drawing.Size(28, 13);
+			this.label14.TabIndex = 12;
+			this.label14.Text = "Shift";
 			// 
 			// numericUpDownScriptEVCenter
 			// 
-			this.timerDelayNumeric.Location = new System.Drawing.Point(138, 14);
-			this.timerDelayNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownScriptEVCenter.Location = new System.Drawing.Point(138, 14);
+			this.numericUpDownScriptEVCenter.Maximum = new decimal(new int[] {
             90,
             0,
             0,
             0});
-			this.timerDelayNumeric.Minimum = new decimal(new int[] {
+			this.numericUpDownScriptEVCenter.Minimum = new decimal(new int[] {
             90,
             0,
             0,
             -2147483648});
-			this.timerDelayNumeric.Name = "numericUpDownScriptEVCenter";
-			this.timerDelayNumeric.Size = new System.Drawing.Size(43, 20);
-			this.timerDelayNumeric.TabIndex = 11;
-			this.timerDelayNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.helpToolTip.SetToolTip(this.timerDelayNumeric, "Shifts the exposure curve");
-			this.timerDelayNumeric.ValueChanged += new System.EventHandler(this.SetScriptEvCenter);
+			this.numericUpDownScriptEVCenter.Name = "numericUpDownScriptEVCenter";
+			this.numericUpDownScriptEVCenter.Size = new System.Drawing.Size(43, 20);
+			this.numericUpDownScriptEVCenter.TabIndex = 11;
+			this.numericUpDownScriptEVCenter.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.helpToolTip.SetToolTip(this.numericUpDownScriptEVCenter, "Shifts the exposure curve");
+			this.numericUpDownScriptEVCenter.ValueChanged += new System.EventHandler(this.SetScriptEvCenter);
 			// 
 			// buttonSceneEVCompare
 			// 
-			this.hostResetButton.Location = new System.Drawing.Point(241, 37);
-			this.hostResetButton.Name = "buttonSceneEVCompare";
-			this.hostResetButton.Size = new System.Drawing.Size(58, 23);
-			this.hostResetButton.TabIndex = 10;
-			this.hostResetButton.Text = "Compare";
-			this.hostResetButton.UseVisualStyleBackColor = true;
-			this.hostResetButton.Click += new System.EventHandler(this.LoadPreviousTimelapseComparison);
+			this.buttonSceneEVCompare.Location = new System.Drawing.Point(241, 37);
+			this.buttonSceneEVCompare.Name = "buttonSceneEVCompare";
+			this.buttonSceneEVCompare.Size = new System.Drawing.Size(58, 23);
+			this.buttonSceneEVCompare.TabIndex = 10;
+			this.buttonSceneEVCompare.Text = "Compare";
+			this.buttonSceneEVCompare.UseVisualStyleBackColor = true;
+			this.buttonSceneEVCompare.Click += new System.EventHandler(this.LoadPreviousTimelapseComparison);
 			// 
 			// buttonSceneEVReset
 			// 
-			this.hostSetButton.Location = new System.Drawing.Point(186, 37);
-			this.hostSetButton.Name = "buttonSceneEVReset";
-			this.hostSetButton.Size = new System.Drawing.Size(53, 23);
-			this.hostSetButton.TabIndex = 9;
-			this.hostSetButton.Text = "Reset";
-			this.hostSetButton.UseVisualStyleBackColor = true;
-			this.hostSetButton.Click += new System.EventHandler(this.LoadRampDefaults);
+			this.buttonSceneEVReset.Location = new System.Drawing.Point(186, 37);
+			this.buttonSceneEVReset.Name = "buttonSceneEVReset";
+			this.buttonSceneEVReset.Size = new System.Drawing.Size(53, 23);
+			this.buttonSceneEVReset.TabIndex = 9;
+			this.buttonSceneEVReset.Text = "Reset";
+			this.buttonSceneEVReset.UseVisualStyleBackColor = true;
+			this.buttonSceneEVReset.Click += new System.EventHandler(this.LoadRampDefaults);
 			// 
 			// label12
 			// 
-			this.hostLabel.AutoSize = true;
-			this.hostLabel.Location = new System.Drawing.Point(187, 16);
-			this.hostLabel.Name = "label12";
-			this.hostLabel.Size = new System.Drawing.Size(38, 13);
-			this.hostLabel.TabIndex = 8;
-			this.hostLabel.Text = "Speed";
+			this.label12.AutoSize = true;
+			this.label12.Location = new System.Drawing.Point(187, 16);
+			this.label12.Name = "label12";
+			this.label12.Size = new System.Drawing.Size(38, 13);
+			this.label12.TabIndex = 8;
+			this.label12.Text = "Speed";
 			// 
 			// numericUpDownScriptEVSpeed
 			// 
-			this.delayNumeric.DecimalPlaces = 1;
-			this.delayNumeric.Increment = new decimal(new int[] {
+			this.numericUpDownScriptEVSpeed.DecimalPlaces = 1;
+			this.numericUpDownScriptEVSpeed.Increment = new decimal(new int[] {
             1,
             0,
             0,
             65536});
-			this.delayNumeric.Location = new System.Drawing.Point(227, 14);
-			this.delayNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownScriptEVSpeed.Location = new System.Drawing.Point(227, 14);
+			this.numericUpDownScriptEVSpeed.Maximum = new decimal(new int[] {
             30,
             0,
             0,
             0});
-			this.delayNumeric.Minimum = new decimal(new int[] {
+			this.numericUpDownScriptEVSpeed.Minimum = new decimal(new int[] {
             30,
             0,
             0,
             -2147483648});
-			this.delayNumeric.Name = "numericUpDownScriptEVSpeed";
-			this.delayNumeric.Size = new System.Drawing.Size(49, 20);
-			this.delayNumeric.TabIndex = 7;
-			this.delayNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.delayNumeric.ValueChanged += new System.EventHandler(this.SetScriptEvSpeed);
+			this.numericUpDownScriptEVSpeed.Name = "numericUpDownScriptEVSpeed";
+			this.numericUpDownScriptEVSpeed.Size = new System.Drawing.Size(49, 20);
+			this.numericUpDownScriptEVSpeed.TabIndex = 7;
+			this.numericUpDownScriptEVSpeed.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.numericUpDownScriptEVSpeed.ValueChanged += new System.EventHandler(this.SetScriptEvSpeed);
 			// 
 			// label8
 			// 
-			this.dateFormatLabel.AutoSize = true;
-			this.dateFormatLabel.Location = new System.Drawing.Point(15, 42);
-			this.dateFormatLabel.Name = "label8";
-			this.dateFormatLabel.Size = new System.Drawing.Size(32, 13);
-			this.dateFormatLabel.TabIndex = 5;
-			this.dateFormatLabel.Text = "Night";
+			this.label8.AutoSize = true;
+			this.label8.Location = new System.Drawing.Point(15, 42);
+			this.label8.Name = "label8";
+			this.label8.Size = new System.Drawing.Size(32, 13);
+			this.label8.TabIndex = 5;
+			this.label8.Text = "Night";
 			// 
 			// numericUpDownSceneEVNight
 			// 
-			this.retryNumeric.DecimalPlaces = 1;
-			this.retryNumeric.Increment = new decimal(new int[] {
+			this.numericUpDownSceneEVNight.DecimalPlaces = 1;
+			this.numericUpDownSceneEVNight.Increment = new decimal(new int[] {
             1,
             0,
             0,
             65536});
-			this.retryNumeric.Location = new System.Drawing.Point(50, 40);
-			this.retryNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownSceneEVNight.Location = new System.Drawing.Point(50, 40);
+			this.numericUpDownSceneEVNight.Maximum = new decimal(new int[] {
             240,
             0,
             0,
             65536});
-			this.retryNumeric.Minimum = new decimal(new int[] {
+			this.numericUpDownSceneEVNight.Minimum = new decimal(new int[] {
             100,
             0,
             0,
             65536});
-			this.retryNumeric.Name = "numericUpDownSceneEVNight";
-			this.retryNumeric.Size = new System.Drawing.Size(43, 20);
-			this.retryNumeric.TabIndex = 4;
-			this.retryNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.helpToolTip.SetToolTip(this.retryNumeric, "Expected night exposure value in stops");
-			this.retryNumeric.Value = new decimal(new int[] {
+			this.numericUpDownSceneEVNight.Name = "numericUpDownSceneEVNight";
+			this.numericUpDownSceneEVNight.Size = new System.Drawing.Size(43, 20);
+			this.numericUpDownSceneEVNight.TabIndex = 4;
+			this.numericUpDownSceneEVNight.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.helpToolTip.SetToolTip(this.numericUpDownSceneEVNight, "Expected night exposure value in stops");
+			this.numericUpDownSceneEVNight.Value = new decimal(new int[] {
             120,
             0,
             0,
             65536});
-			this.retryNumeric.ValueChanged += new System.EventHandler(this.SetEvNight);
+			this.numericUpDownSceneEVNight.ValueChanged += new System.EventHandler(this.SetEvNight);
 			// 
 			// label10
 			// 
-			this.speedLabel.AutoSize = true;
-			this.speedLabel.Location = new System.Drawing.Point(4, 16);
-			this.speedLabel.Name = "label10";
-			this.speedLabel.Size = new System.Drawing.Size(45, 13);
-			this.speedLabel.TabIndex = 2;
-			this.speedLabel.Text = "Daylight";
+			this.label10.AutoSize = true;
+			this.label10.Location = new System.Drawing.Point(4, 16);
+			this.label10.Name = "label10";
+			this.label10.Size = new System.Drawing.Size(45, 13);
+			this.label10.TabIndex = 2;
+			this.label10.Text = "Daylight";
 			// 
 			// numericUpDownSceneEVDaylight
 			// 
-			this.timeoutNumeric.DecimalPlaces = 1;
-			this.timeoutNumeric.Increment = new decimal(new int[] {
+			this.numericUpDownSceneEVDaylight.DecimalPlaces = 1;
+			this.numericUpDownSceneEVDaylight.Increment = new decimal(new int[] {
             1,
             0,
             0,
             65536});
-			this.timeoutNumeric.Location = new System.Drawing.Point(50, 14);
-			this.timeoutNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownSceneEVDaylight.Location = new System.Drawing.Point(50, 14);
+			this.numericUpDownSceneEVDaylight.Maximum = new decimal(new int[] {
             90,
             0,
             0,
             65536});
-			this.timeoutNumeric.Minimum = new decimal(new int[] {
+			this.numericUpDownSceneEVDaylight.Minimum = new decimal(new int[] {
             20,
             0,
             0,
             -2147418112});
-			this.timeoutNumeric.Name = "numericUpDownSceneEVDaylight";
-			this.timeoutNumeric.Size = new System.Drawing.Size(43, 20);
-			this.timeoutNumeric.TabIndex = 1;
-			this.timeoutNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.helpToolTip.SetToolTip(this.timeoutNumeric, "Expected daylight exposure value in stops");
-			this.timeoutNumeric.ValueChanged += new System.EventHandler(this.SetEvDaylight);
+			this.numericUpDownSceneEVDaylight.Name = "numericUpDownSceneEVDaylight";
+			this.numericUpDownSceneEVDaylight.Size = new System.Drawing.Size(43, 20);
+			this.numericUpDownSceneEVDaylight.TabIndex = 1;
+			this.numericUpDownSceneEVDaylight.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.helpToolTip.SetToolTip(this.numericUpDownSceneEVDaylight, "Expected daylight exposure value in stops");
+			this.numericUpDownSceneEVDaylight.ValueChanged += new System.EventHandler(this.SetEvDaylight);
 			// 
 			// groupBox3
 			// 
-			this.networkGroupBox.Controls.Add(this.portLabel);
-			this.networkGroupBox.Controls.Add(this.portNumeric);
-			this.networkGroupBox.Controls.Add(this.networkTestButton);
-			this.networkGroupBox.Controls.Add(this.startMinimizedCheckBox);
-			this.networkGroupBox.Controls.Add(this.languageApplyButton);
-			this.networkGroupBox.Location = new System.Drawing.Point(177, 8);
-			this.networkGroupBox.Name = "groupBox3";
-			this.networkGroupBox.Size = new System.Drawing.Size(196, 65);
-			this.networkGroupBox.TabIndex = 9;
-			this.networkGroupBox.TabStop = false;
-			this.networkGroupBox.Text = "Plan";
+			this.groupBox3.Controls.Add(this.label11);
+			this.groupBox3.Controls.Add(this.numericUpDownMinimumDownloadTime);
+			this.groupBox3.Controls.Add(this.buttonRecalcProgramPlan);
+			this.groupBox3.Controls.Add(this.checkBoxProgramPanelAddRemoveND);
+			this.groupBox3.Controls.Add(this.buttonProgramPlanMakeScript);
+			this.groupBox3.Location = new System.Drawing.Point(177, 8);
+			this.groupBox3.Name = "groupBox3";
+			this.groupBox3.Size = new System.Drawing.Size(196, 65);
+			this.groupBox3.TabIndex = 9;
+			this.groupBox3.TabStop = false;
+			this.groupBox3.Text = "Plan";
 			// 
 			// label11
 			// 
-			this.portLabel.AutoSize = true;
-			this.portLabel.Location = new System.Drawing.Point(55, 18);
-			this.portLabel.Name = "label11";
-			this.portLabel.Size = new System.Drawing.Size(73, 13);
-			this.portLabel.TabIndex = 76;
-			this.portLabel.Text = "sec download";
+			this.label11.AutoSize = true;
+			this.label11.Location = new System.Drawing.Point(55, 18);
+			this.label11.Name = "label11";
+			this.label11.Size = new System.Drawing.Size(73, 13);
+			this.label11.TabIndex = 76;
+			this.label11.Text = "sec download";
 			// 
 			// numericUpDownMinimumDownloadTime
 			// 
-			this.portNumeric.DecimalPlaces = 1;
-			this.portNumeric.Increment = new decimal(new int[] {
+			this.numericUpDownMinimumDownloadTime.DecimalPlaces = 1;
+			this.numericUpDownMinimumDownloadTime.Increment = new decimal(new int[] {
             1,
             0,
             0,
             65536});
-			this.portNumeric.Location = new System.Drawing.Point(8, 16);
-			this.portNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownMinimumDownloadTime.Location = new System.Drawing.Point(8, 16);
+			this.numericUpDownMinimumDownloadTime.Maximum = new decimal(new int[] {
             15,
             0,
             0,
             0});
-			this.portNumeric.Name = "numericUpDownMinimumDownloadTime";
-			this.portNumeric.Size = new System.Drawing.Size(43, 20);
-			this.portNumeric.TabIndex = 75;
-			this.portNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.helpToolTip.SetToolTip(this.portNumeric, "Wait at least this long after image capture");
-			this.portNumeric.Value = new decimal(new int[] {
+			this.numericUpDownMinimumDownloadTime.Name = "numericUpDownMinimumDownloadTime";
+			this.numericUpDownMinimumDownloadTime.Size = new System.Drawing.Size(43, 20);
+			this.numericUpDownMinimumDownloadTime.TabIndex = 75;
+			this.numericUpDownMinimumDownloadTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.helpToolTip.SetToolTip(this.numericUpDownMinimumDownloadTime, "Wait at least this long after image capture");
+			this.numericUpDownMinimumDownloadTime.Value = new decimal(new int[] {
             20,
             0,
             0,
             65536});
-			this.portNumeric.ValueChanged += new System.EventHandler(this.SetMinimumDownloadTime);
+			this.numericUpDownMinimumDownloadTime.ValueChanged += new System.EventHandler(this.SetMinimumDownloadTime);
 			// 
 			// buttonRecalcProgramPlan
 			// 
-			this.networkTestButton.Location = new System.Drawing.Point(134, 13);
-			this.networkTestButton.Name = "buttonRecalcProgramPlan";
-			this.networkTestButton.Size = new System.Drawing.Size(54, 23);
-			this.networkTestButton.TabIndex = 9;
-			this.networkTestButton.Text = "Recalc";
-			this.helpToolTip.SetToolTip(this.networkTestButton, "Recalculate the plan");
-			this.networkTestButton.UseVisualStyleBackColor = true;
-			this.networkTestButton.Click += new System.EventHandler(this.RecalculateAutoRamp);
+			this.buttonRecalcProgramPlan.Location = new System.Drawing.Point(134, 13);
+			this.buttonRecalcProgramPlan.Name = "buttonRecalcProgramPlan";
+			this.buttonRecalcProgramPlan.Size = new System.Drawing.Size(54, 23);
+			this.buttonRecalcProgramPlan.TabIndex = 9;
+			this.buttonRecalcProgramPlan.Text = "Recalc";
+			this.helpToolTip.SetToolTip(this.buttonRecalcProgramPlan, "Recalculate the plan");
+			this.buttonRecalcProgramPlan.UseVisualStyleBackColor = true;
+			this.buttonRecalcProgramPlan.Click += new System.EventHandler(this.RecalculateAutoRamp);
 			// 
 			// checkBoxProgramPanelAddRemoveND
 			// 
-			this.startMinimizedCheckBox.AutoSize = true;
-			this.startMinimizedCheckBox.Location = new System.Drawing.Point(8, 41);
-			this.startMinimizedCheckBox.Name = "checkBoxProgramPanelAddRemoveND";
-			this.startMinimizedCheckBox.Size = new System.Drawing.Size(67, 17);
-			this.startMinimizedCheckBox.TabIndex = 8;
-			this.startMinimizedCheckBox.Text = "Use  ND";
-			this.helpToolTip.SetToolTip(this.startMinimizedCheckBox, "Check if you will add/remove ND filters");
-			this.startMinimizedCheckBox.UseVisualStyleBackColor = true;
-			this.startMinimizedCheckBox.CheckedChanged += new System.EventHandler(this.SetNdFilters);
+			this.checkBoxProgramPanelAddRemoveND.AutoSize = true;
+			this.checkBoxProgramPanelAddRemoveND.Location = new System.Drawing.Point(8, 41);
+			this.checkBoxProgramPanelAddRemoveND.Name = "checkBoxProgramPanelAddRemoveND";
+			this.checkBoxProgramPanelAddRemoveND.Size = new System.Drawing.Size(67, 17);
+			this.checkBoxProgramPanelAddRemoveND.TabIndex = 8;
+			this.checkBoxProgramPanelAddRemoveND.Text = "Use  ND";
+			this.helpToolTip.SetToolTip(this.checkBoxProgramPanelAddRemoveND, "Check if you will add/remove ND filters");
+			this.checkBoxProgramPanelAddRemoveND.UseVisualStyleBackColor = true;
+			this.checkBoxProgramPanelAddRemoveND.CheckedChanged += new System.EventHandler(this.SetNdFilters);
 			// 
 			// buttonProgramPlanMakeScript
 			// 
-			this.languageApplyButton.Location = new System.Drawing.Point(115, 37);
-			this.languageApplyButton.Name = "buttonProgramPlanMakeScript";
-			this.languageApplyButton.Size = new System.Drawing.Size(73, 23);
-			this.languageApplyButton.TabIndex = 6;
-			this.languageApplyButton.Text = "Make Script";
-			this.helpToolTip.SetToolTip(this.languageApplyButton, "Make an AutoRamp TEV script from the plan");
-			this.languageApplyButton.UseVisualStyleBackColor = true;
-			this.languageApplyButton.Click += new System.EventHandler(this.ResetGraph);
+			this.buttonProgramPlanMakeScript.Location = new System.Drawing.Point(115, 37);
+			this.buttonProgramPlanMakeScript.Name = "buttonProgramPlanMakeScript";
+			this.buttonProgramPlanMakeScript.Size = new System.Drawing.Size(73, 23);
+			this.buttonProgramPlanMakeScript.TabIndex = 6;
+			this.buttonProgramPlanMakeScript.Text = "Make Script";
+			this.helpToolTip.SetToolTip(this.buttonProgramPlanMakeScript, "Make an AutoRamp TEV script from the plan");
+			this.buttonProgramPlanMakeScript.UseVisualStyleBackColor = true;
+			this.buttonProgramPlanMakeScript.Click += new System.EventHandler(this.ResetGraph);
 			// 
 			// groupBox1
 			// 
-			this.languageGroupBox.Controls.Add(this.jpegMediumRadio);
-			this.languageGroupBox.Controls.Add(this.jpegLargeRadio);
-			this.languageGroupBox.Controls.Add(this.networkDhcpRadio);
-			this.languageGroupBox.Controls.Add(this.englishRadio);
-			this.languageGroupBox.Controls.Add(this.frenchRadio);
-			this.languageGroupBox.Controls.Add(this.germanRadio);
-			this.languageGroupBox.Location = new System.Drawing.Point(0, 8);
-			this.languageGroupBox.Name = "groupBox1";
-			this.languageGroupBox.Size = new System.Drawing.Size(175, 65);
-			this.languageGroupBox.TabIndex = 5;
-			this.languageGroupBox.TabStop = false;
-			this.languageGroupBox.Text = "Graph";
+			this.groupBox1.Controls.Add(this.radioButtonISO);
+			this.groupBox1.Controls.Add(this.radioButtonAperture);
+			this.groupBox1.Controls.Add(this.radioButtonGraphColorTemp);
+			this.groupBox1.Controls.Add(this.radioButtonGraphLuminance);
+			this.groupBox1.Controls.Add(this.radioButtonGraphExposure);
+			this.groupBox1.Controls.Add(this.radioButtonInterval);
+			this.groupBox1.Location = new System.Drawing.Point(0, 8);
+			this.groupBox1.Name = "groupBox1";
+			this.groupBox1.Size = new System.Drawing.Size(175, 65);
+			this.groupBox1.TabIndex = 5;
+			this.groupBox1.TabStop = false;
+			this.groupBox1.Text = "Graph";
 			// 
 			// radioButtonISO
 			// 
-			this.jpegMediumRadio.AutoSize = true;
-			this.jpegMediumRadio.Location = new System.Drawing.Point(6, 45);
-			this.jpegMediumRadio.Name = "radioButtonISO";
-			this.jpegMediumRadio.Size = new System.Drawing.Size(43, 17);
-			this.jpegMediumRadio.TabIndex = 9;
-			this.jpegMediumRadio.TabStop = true;
-			this.jpegMediumRadio.Text = "ISO";
-			this.jpegMediumRadio.UseVisualStyleBackColor = true;
-			this.jpegMediumRadio.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
+			this.radioButtonISO.AutoSize = true;
+			this.radioButtonISO.Location = new System.Drawing.Point(6, 45);
+			this.radioButtonISO.Name = "radioButtonISO";
+			this.radioButtonISO.Size = new System.Drawing.Size(43, 17);
+			this.radioButtonISO.TabIndex = 9;
+			this.radioButtonISO.TabStop = true;
+			this.radioButtonISO.Text = "ISO";
+			this.radioButtonISO.UseVisualStyleBackColor = true;
+			this.radioButtonISO.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
 			// 
 			// radioButtonAperture
 			// 
-			this.jpegLargeRadio.AutoSize = true;
-			this.jpegLargeRadio.Location = new System.Drawing.Point(90, 46);
-			this.jpegLargeRadio.Name = "radioButtonAperture";
-			this.jpegLargeRadio.Size = new System.Drawing.Size(65, 17);
-			this.jpegLargeRadio.TabIndex = 8;
-			this.jpegLargeRadio.TabStop = true;
-			this.jpegLargeRadio.Text = "Aperture";
-			this.helpToolTip.SetToolTip(this.jpegLargeRadio, "Show the color temperature graph");
-			this.jpegLargeRadio.UseVisualStyleBackColor = true;
-			this.jpegLargeRadio.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
+			this.radioButtonAperture.AutoSize = true;
+			this.radioButtonAperture.Location = new System.Drawing.Point(90, 46);
+			this.radioButtonAperture.Name = "radioButtonAperture";
+			this.radioButtonAperture.Size = new System.Drawing.Size(65, 17);
+			this.radioButtonAperture.TabIndex = 8;
+			this.radioButtonAperture.TabStop = true;
+			this.radioButtonAperture.Text = "Aperture";
+			this.helpToolTip.SetToolTip(this.radioButtonAperture, "Show the color temperature graph");
+			this.radioButtonAperture.UseVisualStyleBackColor = true;
+			this.radioButtonAperture.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
 			// 
 			// radioButtonGraphColorTemp
 			// 
-			this.networkDhcpRadio.AutoSize = true;
-			this.networkDhcpRadio.Location = new System.Drawing.Point(90, 29);
-			this.networkDhcpRadio.Name = "radioButtonGraphColorTemp";
-			this.networkDhcpRadio.Size = new System.Drawing.Size(79, 17);
-			this.networkDhcpRadio.TabIndex = 7;
-			this.networkDhcpRadio.TabStop = true;
-			this.networkDhcpRadio.Text = "Color Temp";
-			this.helpToolTip.SetToolTip(this.networkDhcpRadio, "Show the color temperature graph");
-			this.networkDhcpRadio.UseVisualStyleBackColor = true;
-			this.networkDhcpRadio.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
+			this.radioButtonGraphColorTemp.AutoSize = true;
+			this.radioButtonGraphColorTemp.Location = new System.Drawing.Point(90, 29);
+			this.radioButtonGraphColorTemp.Name = "radioButtonGraphColorTemp";
+			this.radioButtonGraphColorTemp.Size = new System.Drawing.Size(79, 17);
+			this.radioButtonGraphColorTemp.TabIndex = 7;
+			this.radioButtonGraphColorTemp.TabStop = true;
+			this.radioButtonGraphColorTemp.Text = "Color Temp";
+			this.helpToolTip.SetToolTip(this.radioButtonGraphColorTemp, "Show the color temperature graph");
+			this.radioButtonGraphColorTemp.UseVisualStyleBackColor = true;
+			this.radioButtonGraphColorTemp.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
 			// 
 			// radioButtonGraphLuminance
 			// 
-			this.englishRadio.AutoSize = true;
-			this.englishRadio.Location = new System.Drawing.Point(90, 10);
-			this.englishRadio.Name = "radioButtonGraphLuminance";
-			this.englishRadio.Size = new System.Drawing.Size(77, 17);
-			this.englishRadio.TabIndex = 6;
-			this.englishRadio.TabStop = true;
-			this.englishRadio.Text = "Luminance";
-			this.helpToolTip.SetToolTip(this.englishRadio, "Show the luminance graph");
-			this.englishRadio.UseVisualStyleBackColor = true;
-			this.englishRadio.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
+			this.radioButtonGraphLuminance.AutoSize = true;
+			this.radioButtonGraphLuminance.Location = new System.Drawing.Point(90, 10);
+			this.radioButtonGraphLuminance.Name = "radioButtonGraphLuminance";
+			this.radioButtonGraphLuminance.Size = new System.Drawing.Size(77, 17);
+			this.radioButtonGraphLuminance.TabIndex = 6;
+			this.radioButtonGraphLuminance.TabStop = true;
+			this.radioButtonGraphLuminance.Text = "Luminance";
+			this.helpToolTip.SetToolTip(this.radioButtonGraphLuminance, "Show the luminance graph");
+			this.radioButtonGraphLuminance.UseVisualStyleBackColor = true;
+			this.radioButtonGraphLuminance.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
 			// 
 			// radioButtonGraphExposure
 			// 
-			this.frenchRadio.AutoSize = true;
-			this.frenchRadio.Location = new System.Drawing.Point(6, 11);
-			this.frenchRadio.Name = "radioButtonGraphExposure";
-			this.frenchRadio.Size = new System.Drawing.Size(69, 17);
-			this.frenchRadio.TabIndex = 5;
-			this.frenchRadio.TabStop = true;
-			this.frenchRadio.Text = "Exposure";
-			this.helpToolTip.SetToolTip(this.frenchRadio, "Show the exposure graph");
-			this.frenchRadio.UseVisualStyleBackColor = true;
-			this.frenchRadio.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
+			this.radioButtonGraphExposure.AutoSize = true;
+			this.radioButtonGraphExposure.Location = new System.Drawing.Point(6, 11);
+			this.radioButtonGraphExposure.Name = "radioButtonGraphExposure";
+			this.radioButtonGraphExposure.Size = new System.Drawing.Size(69, 17);
+			this.radioButtonGraphExposure.TabIndex = 5;
+			this.radioButtonGraphExposure.TabStop = true;
+			this.radioButtonGraphExposure.Text = "Exposure";
+			this.helpToolTip.SetToolTip(this.radioButtonGraphExposure, "Show the exposure graph");
+			this.radioButtonGraphExposure.UseVisualStyleBackColor = true;
+			this.radioButtonGraphExposure.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
 			// 
 			// radioButtonInterval
 			// 
-			this.germanRadio.AutoSize = true;
-			this.germanRadio.Location = new System.Drawing.Point(6, 28);
-			this.germanRadio.Name = "radioButtonInterval";
-			this.germanRadio.Size = new System.Drawing.Size(78, 17);
-			this.germanRadio.TabIndex = 4;
-			this.germanRadio.TabStop = true;
-			this.germanRadio.Text = "Tv/Interval";
-			this.helpToolTip.SetToolTip(this.germanRadio, "Show the time-lapse interval and Tv graphs");
-			this.germanRadio.UseVisualStyleBackColor = true;
-			this.germanRadio.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
+			this.radioButtonInterval.AutoSize = true;
+			this.radioButtonInterval.Location = new System.Drawing.Point(6, 28);
+			this.radioButtonInterval.Name = "radioButtonInterval";
+			this.radioButtonInterval.Size = new System.Drawing.Size(78, 17);
+			this.radioButtonInterval.TabIndex = 4;
+			this.radioButtonInterval.TabStop = true;
+			this.radioButtonInterval.Text = "Tv/Interval";
+			this.helpToolTip.SetToolTip(this.radioButtonInterval, "Show the time-lapse interval and Tv graphs");
+			this.radioButtonInterval.UseVisualStyleBackColor = true;
+			this.radioButtonInterval.CheckedChanged += new System.EventHandler(this.SetGraphDataKind);
 			// 
 			// panelProgramBackground
 			// 
-			this.settingsRightPanel.BackColor = System.Drawing.Color.Black;
-			this.settingsRightPanel.Controls.Add(this.languageLabel);
-			this.settingsRightPanel.Controls.Add(this.themeLabel);
-			this.settingsRightPanel.Controls.Add(this.fontLabel);
-			this.settingsRightPanel.Controls.Add(this.settingsHeaderLabel);
-			this.settingsRightPanel.Controls.Add(this.settingsTopPanel);
-			this.settingsRightPanel.Location = new System.Drawing.Point(0, 0);
-			this.settingsRightPanel.Name = "panelProgramBackground";
-			this.settingsRightPanel.Size = new System.Drawing.Size(444, 264);
-			this.settingsRightPanel.TabIndex = 0;
+			this.panelProgramBackground.BackColor = System.Drawing.Color.Black;
+			this.panelProgramBackground.Controls.Add(this.labelProgramPlanLegend1);
+			this.panelProgramBackground.Controls.Add(this.labelProgramPlanLegend2);
+			this.panelProgramBackground.Controls.Add(this.labelProgramPanelTitle2);
+			this.panelProgramBackground.Controls.Add(this.labelProgramPanelTitle1);
+			this.panelProgramBackground.Controls.Add(this.panelProgram);
+			this.panelProgramBackground.Location = new System.Drawing.Point(0, 0);
+			this.panelProgramBackground.Name = "panelProgramBackground";
+			this.panelProgramBackground.Size = new System.Drawing.Size(444, 264);
+			this.panelProgramBackground.TabIndex = 0;
 			// 
 			// labelProgramPlanLegend1
 			// 
-			this.languageLabel.AutoSize = true;
-			this.languageLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.languageLabel.ForeColor = System.Drawing.Color.Yellow;
-			this.languageLabel.Location = new System.Drawing.Point(302, 5);
-			this.languageLabel.Name = "labelProgramPlanLegend1";
-			this.languageLabel.Size = new System.Drawing.Size(61, 16);
-			this.languageLabel.TabIndex = 4;
-			this.languageLabel.Text = "Planned";
+			this.labelProgramPlanLegend1.AutoSize = true;
+			this.labelProgramPlanLegend1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelProgramPlanLegend1.ForeColor = System.Drawing.Color.Yellow;
+			this.labelProgramPlanLegend1.Location = new System.Drawing.Point(302, 5);
+			this.labelProgramPlanLegend1.Name = "labelProgramPlanLegend1";
+			this.labelProgramPlanLegend1.Size = new System.Drawing.Size(61, 16);
+			this.labelProgramPlanLegend1.TabIndex = 4;
+			this.labelProgramPlanLegend1.Text = "Planned";
 			// 
 			// labelProgramPlanLegend2
 			// 
-			this.themeLabel.AutoSize = true;
-			this.themeLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.themeLabel.ForeColor = System.Drawing.Color.Red;
-			this.themeLabel.Location = new System.Drawing.Point(366, 5);
-			this.themeLabel.Name = "labelProgramPlanLegend2";
-			this.themeLabel.Size = new System.Drawing.Size(48, 16);
-			this.themeLabel.TabIndex = 3;
-			this.themeLabel.Text = "Actual";
+			this.labelProgramPlanLegend2.AutoSize = true;
+			this.labelProgramPlanLegend2.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelProgramPlanLegend2.ForeColor = System.Drawing.Color.Red;
+			this.labelProgramPlanLegend2.Location = new System.Drawing.Point(366, 5);
+			this.labelProgramPlanLegend2.Name = "labelProgramPlanLegend2";
+			this.labelProgramPlanLegend2.Size = new System.Drawing.Size(48, 16);
+			this.labelProgramPlanLegend2.TabIndex = 3;
+			this.labelProgramPlanLegend2.Text = "Actual";
 			// 
 			// labelProgramPanelTitle2
 			// 
-			this.fontLabel.AutoSize = true;
-			this.fontLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.fontLabel.ForeColor = System.Drawing.Color.Yellow;
-			this.fontLabel.Location = new System.Drawing.Point(144, 5);
-			this.fontLabel.Name = "labelProgramPanelTitle2";
-			this.fontLabel.Size = new System.Drawing.Size(56, 16);
-			this.fontLabel.TabIndex = 2;
-			this.fontLabel.Text = "Interval";
+			this.labelProgramPanelTitle2.AutoSize = true;
+			this.labelProgramPanelTitle2.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelProgramPanelTitle2.ForeColor = System.Drawing.Color.Yellow;
+			this.labelProgramPanelTitle2.Location = new System.Drawing.Point(144, 5);
+			this.labelProgramPanelTitle2.Name = "labelProgramPanelTitle2";
+			this.labelProgramPanelTitle2.Size = new System.Drawing.Size(56, 16);
+			this.labelProgramPanelTitle2.TabIndex = 2;
+			this.labelProgramPanelTitle2.Text = "Interval";
 			// 
 			// labelProgramPanelTitle1
 			// 
-			this.settingsHeaderLabel.AutoSize = true;
-			this.settingsHeaderLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.settingsHeaderLabel.ForeColor = System.Drawing.Color.Orange;
-			this.settingsHeaderLabel.Location = new System.Drawing.Point(3, 5);
-			this.settingsHeaderLabel.Name = "labelProgramPanelTitle1";
-			this.settingsHeaderLabel.Size = new System.Drawing.Size(56, 16);
-			this.settingsHeaderLabel.TabIndex = 1;
-			this.settingsHeaderLabel.Text = "Interval";
+			this.labelProgramPanelTitle1.AutoSize = true;
+			this.labelProgramPanelTitle1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelProgramPanelTitle1.ForeColor = System.Drawing.Color.Orange;
+			this.labelProgramPanelTitle1.Location = new System.Drawing.Point(3, 5);
+			this.labelProgramPanelTitle1.Name = "labelProgramPanelTitle1";
+			this.labelProgramPanelTitle1.Size = new System.Drawing.Size(56, 16);
+			this.labelProgramPanelTitle1.TabIndex = 1;
+			this.labelProgramPanelTitle1.Text = "Interval";
 			// 
 			// panelProgram
 			// 
-			this.settingsTopPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.panelProgram.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.settingsTopPanel.BackColor = System.Drawing.Color.Black;
-			this.settingsTopPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.settingsTopPanel.Location = new System.Drawing.Point(0, 24);
-			this.settingsTopPanel.Name = "panelProgram";
-			this.settingsTopPanel.Size = new System.Drawing.Size(444, 240);
-			this.settingsTopPanel.TabIndex = 0;
+			this.panelProgram.BackColor = System.Drawing.Color.Black;
+			this.panelProgram.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelProgram.Location = new System.Drawing.Point(0, 24);
+			this.panelProgram.Name = "panelProgram";
+			this.panelProgram.Size = new System.Drawing.Size(444, 240);
+			this.panelProgram.TabIndex = 0;
 			// 
 			// buttonConnect
 			// 
-			this.disconnectButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.disconnectButton.Location = new System.Drawing.Point(200, 116);
-			this.disconnectButton.Name = "buttonConnect";
-			this.disconnectButton.Size = new System.Drawing.Size(75, 23);
-			this.disconnectButton.TabIndex = 1;
-			this.disconnectButton.Text = "Connect";
-			this.disconnectButton.UseVisualStyleBackColor = true;
-			this.disconnectButton.Click += new System.EventHandler(this.OnCameraSelected);
+			this.buttonConnect.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonConnect.Location = new System.Drawing.Point(200, 116);
+			this.buttonConnect.Name = "buttonConnect";
+			this.buttonConnect.Size = new System.Drawing.Size(75, 23);
+			this.buttonConnect.TabIndex = 1;
+			this.buttonConnect.Text = "Connect";
+			this.buttonConnect.UseVisualStyleBackColor = true;
+			this.buttonConnect.Click += new System.EventHandler(this.OnCameraSelected);
 			// 
 			// buttonDisconnect
 			// 
-			this.refreshButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.refreshButton.Location = new System.Drawing.Point(200, 116);
-			this.refreshButton.Name = "buttonDisconnect";
-			this.refreshButton.Size = new System.Drawing.Size(75, 23);
-			this.refreshButton.TabIndex = 2;
-			this.refreshButton.Text = "Disconnect";
-			this.refreshButton.UseVisualStyleBackColor = true;
-			this.refreshButton.Click += new System.EventHandler(this.OnCameraRefresh);
+			this.buttonDisconnect.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonDisconnect.Location = new System.Drawing.Point(200, 116);
+			this.buttonDisconnect.Name = "buttonDisconnect";
+			this.buttonDisconnect.Size = new System.Drawing.Size(75, 23);
+			this.buttonDisconnect.TabIndex = 2;
+			this.buttonDisconnect.Text = "Disconnect";
+			this.buttonDisconnect.UseVisualStyleBackColor = true;
+			this.buttonDisconnect.Click += new System.EventHandler(this.OnCameraRefresh);
 			// 
 			// buttonShutter
 			// 
-			this.startButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Red;
-			this.startButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Lime;
-			this.startButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.startButton.Location = new System.Drawing.Point(7, 87);
-			this.startButton.Name = "buttonShutter";
-			this.startButton.Size = new System.Drawing.Size(85, 23);
-			this.startButton.TabIndex = 3;
-			this.startButton.TabStop = false;
-			this.startButton.Text = "Half/Full Press";
-			this.startButton.UseVisualStyleBackColor = true;
-			this.startButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnImageMouseUp);
-			this.startButton.MouseEnter += new System.EventHandler(this.OnSelectImageClick);
-			this.startButton.MouseLeave += new System.EventHandler(this.OnShowImageClick);
-			this.startButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnImageMouseDoubleClick);
+			this.buttonShutter.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Red;
+			this.buttonShutter.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Lime;
+			this.buttonShutter.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.buttonShutter.Location = new System.Drawing.Point(7, 87);
+			this.buttonShutter.Name = "buttonShutter";
+			this.buttonShutter.Size = new System.Drawing.Size(85, 23);
+			this.buttonShutter.TabIndex = 3;
+			this.buttonShutter.TabStop = false;
+			this.buttonShutter.Text = "Half/Full Press";
+			this.buttonShutter.UseVisualStyleBackColor = true;
+			this.buttonShutter.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnImageMouseUp);
+			this.buttonShutter.MouseEnter += new System.EventHandler(this.OnSelectImageClick);
+			this.buttonShutter.MouseLeave += new System.EventHandler(this.OnShowImageClick);
+			this.buttonShutter.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnImageMouseDoubleClick);
 			// 
 			// buttonRefreshSettings
 			// 
-			this.stopButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.stopButton.Location = new System.Drawing.Point(3, 116);
-			this.stopButton.Name = "buttonRefreshSettings";
-			this.stopButton.Size = new System.Drawing.Size(54, 23);
-			this.stopButton.TabIndex = 6;
-			this.stopButton.Text = "Refresh";
-			this.helpToolTip.SetToolTip(this.stopButton, "Refresh all camera settings");
-			this.stopButton.UseVisualStyleBackColor = true;
-			this.stopButton.Click += new System.EventHandler(this.OnCameraConnect);
+			this.buttonRefreshSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonRefreshSettings.Location = new System.Drawing.Point(3, 116);
+			this.buttonRefreshSettings.Name = "buttonRefreshSettings";
+			this.buttonRefreshSettings.Size = new System.Drawing.Size(54, 23);
+			this.buttonRefreshSettings.TabIndex = 6;
+			this.buttonRefreshSettings.Text = "Refresh";
+			this.helpToolTip.SetToolTip(this.buttonRefreshSettings, "Refresh all camera settings");
+			this.buttonRefreshSettings.UseVisualStyleBackColor = true;
+			this.buttonRefreshSettings.Click += new System.EventHandler(this.OnCameraConnect);
 			// 
 			// buttonRelease
 			// 
-			this.testShotButton.Location = new System.Drawing.Point(7, 5);
-			this.testShotButton.Name = "buttonRelease";
-			this.testShotButton.Size = new System.Drawing.Size(75, 23);
-			this.testShotButton.TabIndex = 0;
-			this.testShotButton.Text = "Press";
-			this.testShotButton.UseVisualStyleBackColor = true;
-			this.testShotButton.Click += new System.EventHandler(this.OnReleaseShutterClick);
+			this.buttonRelease.Location = new System.Drawing.Point(7, 5);
+			this.buttonRelease.Name = "buttonRelease";
+			this.buttonRelease.Size = new System.Drawing.Size(75, 23);
+			this.buttonRelease.TabIndex = 0;
+			this.buttonRelease.Text = "Press";
+			this.buttonRelease.UseVisualStyleBackColor = true;
+			this.buttonRelease.Click += new System.EventHandler(this.OnReleaseShutterClick);
 			// 
 			// buttonReleaseAll
 			// 
-			this.addCameraButton.Location = new System.Drawing.Point(7, 32);
-			this.addCameraButton.Name = "buttonReleaseAll";
-			this.addCameraButton.Size = new System.Drawing.Size(75, 23);
-			this.addCameraButton.TabIndex = 2;
-			this.addCameraButton.Text = "Press All";
-			this.addCameraButton.UseVisualStyleBackColor = true;
-			this.addCameraButton.Click += new System.EventHandler(this.OnResetClick);
+			this.buttonReleaseAll.Location = new System.Drawing.Point(7, 32);
+			this.buttonReleaseAll.Name = "buttonReleaseAll";
+			this.buttonReleaseAll.Size = new System.Drawing.Size(75, 23);
+			this.buttonReleaseAll.TabIndex = 2;
+			this.buttonReleaseAll.Text = "Press All";
+			this.buttonReleaseAll.UseVisualStyleBackColor = true;
+			this.buttonReleaseAll.Click += new System.EventHandler(this.OnResetClick);
 			// 
 			// groupBoxCameraSettings
 			// 
-			this.timelapseGroupBox.Controls.Add(this.controlTabs);
-			this.timelapseGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.timelapseGroupBox.Location = new System.Drawing.Point(0, 0);
-			this.timelapseGroupBox.Name = "groupBoxCameraSettings";
-			this.timelapseGroupBox.Size = new System.Drawing.Size(298, 314);
-			this.timelapseGroupBox.TabIndex = 10;
-			this.timelapseGroupBox.TabStop = false;
-			this.timelapseGroupBox.Text = "Camera Settings";
+			this.groupBoxCameraSettings.Controls.Add(this.tabControlMain);
+			this.groupBoxCameraSettings.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.groupBoxCameraSettings.Location = new System.Drawing.Point(0, 0);
+			this.groupBoxCameraSettings.Name = "groupBoxCameraSettings";
+			this.groupBoxCameraSettings.Size = new System.Drawing.Size(298, 314);
+			this.groupBoxCameraSettings.TabIndex = 10;
+			this.groupBoxCameraSettings.TabStop = false;
+			this.groupBoxCameraSettings.Text = "Camera Settings";
 			// 
 			// tabControlMain
 			// 
-			this.controlTabs.Controls.Add(this.settingsTab);
-			this.controlTabs.Controls.Add(this.mainTab);
-			this.controlTabs.Controls.Add(this.connectionTab);
-			this.controlTabs.Controls.Add(this.imageTab);
-			this.controlTabs.Controls.Add(this.dollyTab);
-			this.controlTabs.Controls.Add(this.jpegTab);
-			this.controlTabs.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.controlTabs.Location = new System.Drawing.Point(3, 16);
-			this.controlTabs.Name = "tabControlMain";
-			this.controlTabs.SelectedIndex = 0;
-			this.controlTabs.Size = new System.Drawing.Size(292, 295);
-			this.controlTabs.TabIndex = 0;
-			this.controlTabs.SelectedIndexChanged += new System.EventHandler(this.OnTabRecalculate);
+			this.tabControlMain.Controls.Add(this.tabPageSettingsControl);
+			this.tabControlMain.Controls.Add(this.tabPageSettingsSetup);
+			this.tabControlMain.Controls.Add(this.tabPageAutoRamp);
+			this.tabControlMain.Controls.Add(this.tabPageAutoRampInterval);
+			this.tabControlMain.Controls.Add(this.tabPageDolly);
+			this.tabControlMain.Controls.Add(this.tabPagePanTilt);
+			this.tabControlMain.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tabControlMain.Location = new System.Drawing.Point(3, 16);
+			this.tabControlMain.Name = "tabControlMain";
+			this.tabControlMain.SelectedIndex = 0;
+			this.tabControlMain.Size = new System.Drawing.Size(292, 295);
+			this.tabControlMain.TabIndex = 0;
+			this.tabControlMain.SelectedIndexChanged += new System.EventHandler(this.OnTabRecalculate);
 			// 
 			// tabPageSettingsControl
 			// 
-			this.settingsTab.BackColor = System.Drawing.SystemColors.Window;
-			this.settingsTab.Controls.Add(this.imageResetButton);
-			this.settingsTab.Controls.Add(this.imageApplyButton);
-			this.settingsTab.Controls.Add(this.cameraFlowPanel);
-			this.settingsTab.Location = new System.Drawing.Point(4, 22);
-			this.settingsTab.Name = "tabPageSettingsControl";
-			this.settingsTab.Padding = new System.Windows.Forms.Padding(3);
-			this.settingsTab.Size = new System.Drawing.Size(284, 269);
-			this.settingsTab.TabIndex = 2;
-			this.settingsTab.Text = "Control";
+			this.tabPageSettingsControl.BackColor = System.Drawing.SystemColors.Window;
+			this.tabPageSettingsControl.Controls.Add(this.buttonLoadControlSettings);
+			this.tabPageSettingsControl.Controls.Add(this.buttonSaveControlSettings);
+			this.tabPageSettingsControl.Controls.Add(this.flowLayoutPanelSettingsControl);
+			this.tabPageSettingsControl.Location = new System.Drawing.Point(4, 22);
+			this.tabPageSettingsControl.Name = "tabPageSettingsControl";
+			this.tabPageSettingsControl.Padding = new System.Windows.Forms.Padding(3);
+			this.tabPageSettingsControl.Size = new System.Drawing.Size(284, 269);
+			this.tabPageSettingsControl.TabIndex = 2;
+			this.tabPageSettingsControl.Text = "Control";
 			// 
 			// buttonLoadControlSettings
 			// 
-			this.imageResetButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.imageResetButton.Location = new System.Drawing.Point(140, 240);
-			this.imageResetButton.Name = "buttonLoadControlSettings";
-			this.imageResetButton.Size = new System.Drawing.Size(140, 23);
-			this.imageResetButton.TabIndex = 2;
-			this.imageResetButton.Text = "Load initial settings";
-			this.imageResetButton.UseVisualStyleBackColor = true;
-			this.imageResetButton.Click += new System.EventHandler(this.LoadSettingsFromImage);
+			this.buttonLoadControlSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonLoadControlSettings.Location = new System.Drawing.Point(140, 240);
+			this.buttonLoadControlSettings.Name = "buttonLoadControlSettings";
+			this.buttonLoadControlSettings.Size = new System.Drawing.Size(140, 23);
+			this.buttonLoadControlSettings.TabIndex = 2;
+			this.buttonLoadControlSettings.Text = "Load initial settings";
+			this.buttonLoadControlSettings.UseVisualStyleBackColor = true;
+			this.buttonLoadControlSettings.Click += new System.EventHandler(this.LoadSettingsFromImage);
 			// 
 			// buttonSaveControlSettings
 			// 
-			this.imageApplyButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.imageApplyButton.Location = new System.Drawing.Point(7, 240);
-			this.imageApplyButton.Name = "buttonSaveControlSettings";
-			this.imageApplyButton.Size = new System.Drawing.Size(127, 23);
-			this.imageApplyButton.TabIndex = 0;
-			this.imageApplyButton.Text = "Save as initial settings";
-			this.helpToolTip.SetToolTip(this.imageApplyButton, "Save as initial camera settings");
-			this.imageApplyButton.UseVisualStyleBackColor = true;
-			this.imageApplyButton.Click += new System.EventHandler(this.SaveSettingsToProject);
+			this.buttonSaveControlSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.buttonSaveControlSettings.Location = new System.Drawing.Point(7, 240);
+			this.buttonSaveControlSettings.Name = "buttonSaveControlSettings";
+			this.buttonSaveControlSettings.Size = new System.Drawing.Size(127, 23);
+			this.buttonSaveControlSettings.TabIndex = 0;
+			this.buttonSaveControlSettings.Text = "Save as initial settings";
+			this.helpToolTip.SetToolTip(this.buttonSaveControlSettings, "Save as initial camera settings");
+			this.buttonSaveControlSettings.UseVisualStyleBackColor = true;
+			this.buttonSaveControlSettings.Click += new System.EventHandler(this.SaveSettingsToProject);
 			// 
 			// flowLayoutPanelSettingsControl
 			// 
-			this.cameraFlowPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.flowLayoutPanelSettingsControl.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
-			this.cameraFlowPanel.BackColor = System.Drawing.SystemColors.Window;
-			this.cameraFlowPanel.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
-			this.cameraFlowPanel.Location = new System.Drawing.Point(3, 3);
-			this.cameraFlowPanel.Margin = new System.Windows.Forms.Padding(0);
-			this.cameraFlowPanel.Name = "flowLayoutPanelSettingsControl";
-			this.cameraFlowPanel.Size = new System.Drawing.Size(278, 234);
-			this.cameraFlowPanel.TabIndex = 1;
+			this.flowLayoutPanelSettingsControl.BackColor = System.Drawing.SystemColors.Window;
+			this.flowLayoutPanelSettingsControl.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+			this.flowLayoutPanelSettingsControl.Location = new System.Drawing.Point(3, 3);
+			this.flowLayoutPanelSettingsControl.Margin = new System.Windows.Forms.Padding(0);
+			this.flowLayoutPanelSettingsControl.Name = "flowLayoutPanelSettingsControl";
+			this.flowLayoutPanelSettingsControl.Size = new System.Drawing.Size(278, 234);
+			this.flowLayoutPanelSettingsControl.TabIndex = 1;
 			// 
 			// tabPageSettingsSetup
 			// 
-			this.mainTab.BackColor = System.Drawing.SystemColors.Window;
-			this.mainTab.Controls.Add(this.cameraPanel);
-			this.mainTab.Location = new System.Drawing.Point(4, 22);
-			this.mainTab.Name = "tabPageSettingsSetup";
-			this.mainTab.Padding = new System.Windows.Forms.Padding(3);
-			this.mainTab.Size = new System.Drawing.Size(284, 269);
-			this.mainTab.TabIndex = 1;
-			this.mainTab.Text = "Setup";
+			this.tabPageSettingsSetup.BackColor = System.Drawing.SystemColors.Window;
+			this.tabPageSettingsSetup.Controls.Add(this.flowLayoutPanelSettingsSetup);
+			this.tabPageSettingsSetup.Location = new System.Drawing.Point(4, 22);
+			this.tabPageSettingsSetup.Name = "tabPageSettingsSetup";
+			this.tabPageSettingsSetup.Padding = new System.Windows.Forms.Padding(3);
+			this.tabPageSettingsSetup.Size = new System.Drawing.Size(284, 269);
+			this.tabPageSettingsSetup.TabIndex = 1;
+			this.tabPageSettingsSetup.Text = "Setup";
 			// 
 			// flowLayoutPanelSettingsSetup
 			// 
-			this.cameraPanel.BackColor = System.Drawing.SystemColors.Window;
-			this.cameraPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.cameraPanel.Location = new System.Drawing.Point(3, 3);
-			this.cameraPanel.Name = "flowLayoutPanelSettingsSetup";
-			this.cameraPanel.Size = new System.Drawing.Size(278, 263);
-			this.cameraPanel.TabIndex = 1;
+			this.flowLayoutPanelSettingsSetup.BackColor = System.Drawing.SystemColors.Window;
+			this.flowLayoutPanelSettingsSetup.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.flowLayoutPanelSettingsSetup.Location = new System.Drawing.Point(3, 3);
+			this.flowLayoutPanelSettingsSetup.Name = "flowLayoutPanelSettingsSetup";
+			this.flowLayoutPanelSettingsSetup.Size = new System.Drawing.Size(278, 263);
+			this.flowLayoutPanelSettingsSetup.TabIndex = 1;
 			// 
 			// tabPageAutoRamp
 			// 
-			this.connectionTab.BackColor = System.Drawing.SystemColors.Window;
-			this.connectionTab.Controls.Add(this.followPlanCheckBox);
-			this.connectionTab.Controls.Add(this.keepAliveCheckBox);
-			this.connectionTab.Location = new System.Drawing.Point(4, 22);
-			this.connectionTab.Name = "tabPageAutoRamp";
-			this.connectionTab.Size = new System.Drawing.Size(284, 269);
-			this.connectionTab.TabIndex = 10;
-			this.connectionTab.Text = "AutoRamp";
+			this.tabPageAutoRamp.BackColor = System.Drawing.SystemColors.Window;
+			this.tabPageAutoRamp.Controls.Add(this.checkBoxFollowAutoRampScript);
+			this.tabPageAutoRamp.Controls.Add(this.checkBoxAutoRampActive);
+			this.tabPageAutoRamp.Location = new System.Drawing.Point(4, 22);
+			this.tabPageAutoRamp.Name = "tabPageAutoRamp";
+			this.tabPageAutoRamp.Size = new System.Drawing.Size(284, 269);
+			this.tabPageAutoRamp.TabIndex = 10;
+			this.tabPageAutoRamp.Text = "AutoRamp";
 			// 
 			// checkBoxFollowAutoRampScript
 			// 
-			this.followPlanCheckBox.AutoSize = true;
-			this.followPlanCheckBox.Location = new System.Drawing.Point(116, 4);
-			this.followPlanCheckBox.Name = "checkBoxFollowAutoRampScript";
-			this.followPlanCheckBox.Size = new System.Drawing.Size(163, 17);
-			this.followPlanCheckBox.TabIndex = 1;
-			this.followPlanCheckBox.Text = "Follow AutoRamp TEV Script";
-			this.followPlanCheckBox.UseVisualStyleBackColor = true;
-			this.followPlanCheckBox.CheckedChanged += new System.EventHandler(this.OnFollowPlanChanged);
+			this.checkBoxFollowAutoRampScript.AutoSize = true;
+			this.checkBoxFollowAutoRampScript.Location = new System.Drawing.Point(116, 4);
+			this.checkBoxFollowAutoRampScript.Name = "checkBoxFollowAutoRampScript";
+			this.checkBoxFollowAutoRampScript.Size = new System.Drawing.Size(163, 17);
+			this.checkBoxFollowAutoRampScript.TabIndex = 1;
+			this.checkBoxFollowAutoRampScript.Text = "Follow AutoRamp TEV Script";
+			this.checkBoxFollowAutoRampScript.UseVisualStyleBackColor = true;
+			this.checkBoxFollowAutoRampScript.CheckedChanged += new System.EventHandler(this.OnFollowPlanChanged);
 			// 
 			// checkBoxAutoRampActive
 			// 
-			this.keepAliveCheckBox.AutoSize = true;
-			this.keepAliveCheckBox.Location = new System.Drawing.Point(7, 4);
-			this.keepAliveCheckBox.Name = "checkBoxAutoRampActive";
-			this.keepAliveCheckBox.Size = new System.Drawing.Size(106, 17);
-			this.keepAliveCheckBox.TabIndex = 0;
-			this.keepAliveCheckBox.Text = "Auto ramping on ";
-			this.helpToolTip.SetToolTip(this.keepAliveCheckBox, "Automatically adjust settings to maintain a luminance value");
-			this.keepAliveCheckBox.UseVisualStyleBackColor = true;
-			this.keepAliveCheckBox.CheckedChanged += new System.EventHandler(this.checkBoxAutoRampActive_CheckedChanged);
+			this.checkBoxAutoRampActive.AutoSize = true;
+			this.checkBoxAutoRampActive.Location = new System.Drawing.Point(7, 4);
+			this.checkBoxAutoRampActive.Name = "checkBoxAutoRampActive";
+			this.checkBoxAutoRampActive.Size = new System.Drawing.Size(106, 17);
+			this.checkBoxAutoRampActive.TabIndex = 0;
+			this.checkBoxAutoRampActive.Text = "Auto ramping on ";
+			this.helpToolTip.SetToolTip(this.checkBoxAutoRampActive, "Automatically adjust settings to maintain a luminance value");
+			this.checkBoxAutoRampActive.UseVisualStyleBackColor = true;
+			this.checkBoxAutoRampActive.CheckedChanged += new System.EventHandler(this.checkBoxAutoRampActive_CheckedChanged);
 			// 
 			// tabPageAutoRampInterval
 			// 
-			this.imageTab.BackColor = System.Drawing.SystemColors.Window;
-			this.imageTab.Location = new System.Drawing.Point(4, 22);
-			this.imageTab.Margin = new System.Windows.Forms.Padding(0);
-			this.imageTab.Name = "tabPageAutoRampInterval";
-			this.imageTab.Size = new System.Drawing.Size(284, 269);
-			this.imageTab.TabIndex = 12;
-			this.imageTab.Text = "Ramper";
+			this.tabPageAutoRampInterval.BackColor = System.Drawing.SystemColors.Window;
+			this.tabPageAutoRampInterval.Location = new System.Drawing.Point(4, 22);
+			this.tabPageAutoRampInterval.Margin = new System.Windows.Forms.Padding(0);
+			this.tabPageAutoRampInterval.Name = "tabPageAutoRampInterval";
+			this.tabPageAutoRampInterval.Size = new System.Drawing.Size(284, 269);
+			this.tabPageAutoRampInterval.TabIndex = 12;
+			this.tabPageAutoRampInterval.Text = "Ramper";
 			// 
 			// tabPageDolly
 			// 
-			this.dollyTab.BackColor = System.Drawing.SystemColors.Window;
-			this.dollyTab.Controls.Add(this.dollyCheckBox);
-			this.dollyTab.Location = new System.Drawing.Point(4, 22);
-			this.dollyTab.Name = "tabPageDolly";
-			this.dollyTab.Size = new System.Drawing.Size(284, 269);
-			this.dollyTab.TabIndex = 11;
-			this.dollyTab.Text = "Dolly";
+			this.tabPageDolly.BackColor = System.Drawing.SystemColors.Window;
+			this.tabPageDolly.Controls.Add(this.checkBoxDollyActive);
+			this.tabPageDolly.Location = new System.Drawing.Point(4, 22);
+			this.tabPageDolly.Name = "tabPageDolly";
+			this.tabPageDolly.Size = new System.Drawing.Size(284, 269);
+			this.tabPageDolly.TabIndex = 11;
+			this.tabPageDolly.Text = "Dolly";
 			// 
 			// checkBoxDollyActive
 			// 
-			this.dollyCheckBox.AutoSize = true;
-			this.dollyCheckBox.Location = new System.Drawing.Point(4, 3);
-			this.dollyCheckBox.Name = "checkBoxDollyActive";
-			this.dollyCheckBox.Size = new System.Drawing.Size(107, 17);
-			this.dollyCheckBox.TabIndex = 0;
-			this.dollyCheckBox.Text = "Dolly stepping on";
-			this.helpToolTip.SetToolTip(this.dollyCheckBox, "Dolly stepping on during time-lapse");
-			this.dollyCheckBox.UseVisualStyleBackColor = true;
-			this.dollyCheckBox.CheckedChanged += new System.EventHandler(this.SetMx2DollyActive);
+			this.checkBoxDollyActive.AutoSize = true;
+			this.checkBoxDollyActive.Location = new System.Drawing.Point(4, 3);
+			this.checkBoxDollyActive.Name = "checkBoxDollyActive";
+			this.checkBoxDollyActive.Size = new System.Drawing.Size(107, 17);
+			this.checkBoxDollyActive.TabIndex = 0;
+			this.checkBoxDollyActive.Text = "Dolly stepping on";
+			this.helpToolTip.SetToolTip(this.checkBoxDollyActive, "Dolly stepping on during time-lapse");
+			this.checkBoxDollyActive.UseVisualStyleBackColor = true;
+			this.checkBoxDollyActive.CheckedChanged += new System.EventHandler(this.SetMx2DollyActive);
 			// 
 			// tabPagePanTilt
 			// 
-			this.jpegTab.Controls.Add(this.jpegSmallCheckBox);
-			this.jpegTab.Location = new System.Drawing.Point(4, 22);
-			this.jpegTab.Name = "tabPagePanTilt";
-			this.jpegTab.Size = new System.Drawing.Size(284, 269);
-			this.jpegTab.TabIndex = 13;
-			this.jpegTab.Text = "Pan/Tilt";
-			this.jpegTab.UseVisualStyleBackColor = true;
+			this.tabPagePanTilt.Controls.Add(this.checkBoxPanTiltActive);
+			this.tabPagePanTilt.Location = new System.Drawing.Point(4, 22);
+			this.tabPagePanTilt.Name = "tabPagePanTilt";
+			this.tabPagePanTilt.Size = new System.Drawing.Size(284, 269);
+			this.tabPagePanTilt.TabIndex = 13;
+			this.tabPagePanTilt.Text = "Pan/Tilt";
+			this.tabPagePanTilt.UseVisualStyleBackColor = true;
 			// 
 			// checkBoxPanTiltActive
 			// 
-			this.jpegSmallCheckBox.AutoSize = true;
-			this.jpegSmallCheckBox.Location = new System.Drawing.Point(4, 3);
-			this.jpegSmallCheckBox.Name = "checkBoxPanTiltActive";
-			this.jpegSmallCheckBox.Size = new System.Drawing.Size(79, 17);
-			this.jpegSmallCheckBox.TabIndex = 0;
-			this.jpegSmallCheckBox.Text = "Pan/Tilt on";
-			this.helpToolTip.SetToolTip(this.jpegSmallCheckBox, "Enagage Pan/Tilt movement during time-lapse");
-			this.jpegSmallCheckBox.UseVisualStyleBackColor = true;
-			this.jpegSmallCheckBox.CheckedChanged += new System.EventHandler(this.SetPanTiltOn);
+			this.checkBoxPanTiltActive.AutoSize = true;
+			this.checkBoxPanTiltActive.Location = new System.Drawing.Point(4, 3);
+			this.checkBoxPanTiltActive.Name = "checkBoxPanTiltActive";
+			this.checkBoxPanTiltActive.Size = new System.Drawing.Size(79, 17);
+			this.checkBoxPanTiltActive.TabIndex = 0;
+			this.checkBoxPanTiltActive.Text = "Pan/Tilt on";
+			this.helpToolTip.SetToolTip(this.checkBoxPanTiltActive, "Enagage Pan/Tilt movement during time-lapse");
+			this.checkBoxPanTiltActive.UseVisualStyleBackColor = true;
+			this.checkBoxPanTiltActive.CheckedChanged += new System.EventHandler(this.SetPanTiltOn);
 			// 
 			// comboBoxCamerasConnected
 			// 
-			this.cameraListBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.comboBoxCamerasConnected.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.cameraListBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.Simple;
-			this.cameraListBox.FormattingEnabled = true;
-			this.cameraListBox.Location = new System.Drawing.Point(3, 3);
-			this.cameraListBox.Name = "comboBoxCamerasConnected";
-			this.cameraListBox.Size = new System.Drawing.Size(272, 109);
-			this.cameraListBox.TabIndex = 5;
-			this.cameraListBox.SelectedIndexChanged += new System.EventHandler(this.OnModelChanged);
+			this.comboBoxCamerasConnected.DropDownStyle = System.Windows.Forms.ComboBoxStyle.Simple;
+			this.comboBoxCamerasConnected.FormattingEnabled = true;
+			this.comboBoxCamerasConnected.Location = new System.Drawing.Point(3, 3);
+			this.comboBoxCamerasConnected.Name = "comboBoxCamerasConnected";
+			this.comboBoxCamerasConnected.Size = new System.Drawing.Size(272, 109);
+			this.comboBoxCamerasConnected.TabIndex = 5;
+			this.comboBoxCamerasConnected.SelectedIndexChanged += new System.EventHandler(this.OnModelChanged);
 			// 
 			// menuStrip
 			// 
-			this.mainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.fileMenuItem,
-            this.trayShowMenuItem,
-            this.openMenuItem,
-            this.editMenuItem});
-			this.mainMenu.Location = new System.Drawing.Point(0, 0);
-			this.mainMenu.Name = "menuStrip";
-			this.mainMenu.Size = new System.Drawing.Size(1008, 24);
-			this.mainMenu.TabIndex = 14;
-			this.mainMenu.Text = "menuStrip1";
+			this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileToolStripMenuItem,
+            this.cameraToolStripMenuItem,
+            this.toolsToolStripMenuItem,
+            this.helpToolStripMenuItem});
+			this.menuStrip.Location = new System.Drawing.Point(0, 0);
+			this.menuStrip.Name = "menuStrip";
+			this.menuStrip.Size = new System.Drawing.Size(1008, 24);
+			this.menuStrip.TabIndex = 14;
+			this.menuStrip.Text = "menuStrip1";
 			// 
 			// fileToolStripMenuItem
 			// 
-			this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.NewProjectMenu,
-            this.OpenProjectMenu,
-            this.SaveProjectMenu,
-            this.fileSeparator,
-            this.SaveProjectAsMenu,
-            this.CloseProjectMenu,
-            this.helpSeparator,
-            this.RecentProjectsMenu,
-            this.aboutSeparator,
-            this.logMenuItem,
-            this.logSeparator,
-            this.ExitMenu});
-			this.fileMenuItem.Name = "fileToolStripMenuItem";
-			this.fileMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N) 
+			this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.newToolStripMenuItem,
+            this.loadToolStripMenuItem,
+            this.closeToolStripMenuItem,
+            this.toolStripSeparator1,
+            this.saveToolStripMenuItem,
+            this.saveAsToolStripMenuItem,
+            this.toolStripSeparator2,
+            this.recentProjectsToolStripMenuItem,
+            this.toolStripSeparator3,
+            this.projectSettingsToolStripMenuItem,
+            this.toolStripSeparator4,
+            this.exitToolStripMenuItem});
+			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+			this.fileToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N) 
             | System.Windows.Forms.Keys.Control)));
-			this.fileMenuItem.Size = new System.Drawing.Size(56, 20);
-			this.fileMenuItem.Text = "&Project";
-			this.fileMenuItem.DropDownOpening += new System.EventHandler(this.UpdateMenuState);
+			this.fileToolStripMenuItem.Size = new System.Drawing.Size(56, 20);
+			this.fileToolStripMenuItem.Text = "&Project";
+			this.fileToolStripMenuItem.DropDownOpening += new System.EventHandler(this.UpdateMenuState);
 			// 
 			// newToolStripMenuItem
 			// 
-			this.NewProjectMenu.Name = "newToolStripMenuItem";
-			this.NewProjectMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
-			this.NewProjectMenu.Size = new System.Drawing.Size(261, 22);
-			this.NewProjectMenu.Text = "&New Project";
-			this.NewProjectMenu.Click += new System.EventHandler(this.OnSaveProjectClick);
+			this.newToolStripMenuItem.Name = "newToolStripMenuItem";
+			this.newToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
+			this.newToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+			this.newToolStripMenuItem.Text = "&New Project";
+			this.newToolStripMenuItem.Click += new System.EventHandler(this.OnSaveProjectClick);
 			// 
 			// loadToolStripMenuItem
 			// 
-			this.OpenProjectMenu.Name = "loadToolStripMenuItem";
-			this.OpenProjectMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.L)));
-			this.OpenProjectMenu.Size = new System.Drawing.Size(261, 22);
-			this.OpenProjectMenu.Text = "&Load Project";
-			this.OpenProjectMenu.Click += new System.EventHandler(this.OnOpenProjectClick);
+			this.loadToolStripMenuItem.Name = "loadToolStripMenuItem";
+			this.loadToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.L)));
+			this.loadToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+			this.loadToolStripMenuItem.Text = "&Load Project";
+			this.loadToolStripMenuItem.Click += new System.EventHandler(this.OnOpenProjectClick);
 			// 
 			// closeToolStripMenuItem
 			// 
-			this.SaveProjectMenu.Name = "closeToolStripMenuItem";
-			this.SaveProjectMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.W)));
-			this.SaveProjectMenu.Size = new System.Drawing.Size(261, 22);
-			this.SaveProjectMenu.Text = "Close Project";
-			this.SaveProjectMenu.Click += new System.EventHandler(this.OnNewProjectClick);
+			this.closeToolStripMenuItem.Name = "closeToolStripMenuItem";
+			this.closeToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.W)));
+			this.closeToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+			this.closeToolStripMenuItem.Text = "Close Project";
+			this.closeToolStripMenuItem.Click += new System.EventHandler(this.OnNewProjectClick);
 			// 
 			// toolStripSeparator1
 			// 
-			this.fileSeparator.Name = "toolStripSeparator1";
-			this.fileSeparator.Size = new System.Drawing.Size(258, 6);
+			this.toolStripSeparator1.Name = "toolStripSeparator1";
+			this.toolStripSeparator1.Size = new System.Drawing.Size(258, 6);
 			// 
 			// saveToolStripMenuItem
 			// 
-			this.SaveProjectAsMenu.Name = "saveToolStripMenuItem";
-			this.SaveProjectAsMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
-			this.SaveProjectAsMenu.Size = new System.Drawing.Size(261, 22);
-			this.SaveProjectAsMenu.Text = "&Save Project";
-			this.SaveProjectAsMenu.Click += new System.EventHandler(this.OnSaveClick);
+			this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
+			this.saveToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+			this.saveToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+			this.saveToolStripMenuItem.Text = "&Save Project";
+			this.saveToolStripMenuItem.Click += new System.EventHandler(this.OnSaveClick);
 			// 
 			// saveAsToolStripMenuItem
 			// 
-			this.CloseProjectMenu.Name = "saveAsToolStripMenuItem";
-			this.CloseProjectMenu.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+			this.saveAsToolStripMenuItem.Name = "saveAsToolStripMenuItem";
+			this.saveAsToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.S)));
-			this.CloseProjectMenu.Size = new System.Drawing.Size(261, 22);
-			this.CloseProjectMenu.Text = "Save &As";
-			this.CloseProjectMenu.Click += new System.EventHandler(this.OnSaveAsClick);
+			this.saveAsToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+			this.saveAsToolStripMenuItem.Text = "Save &As";
+			this.saveAsToolStripMenuItem.Click += new System.EventHandler(this.OnSaveAsClick);
 			// 
 			// toolStripSeparator2
 			// 
-			this.helpSeparator.Name = "toolStripSeparator2";
-			this.helpSeparator.Size = new System.Drawing.Size(258, 6);
+			this.toolStripSeparator2.Name = "toolStripSeparator2";
+			this.toolStripSeparator2.Size = new System.Drawing.Size(258, 6);
 			// 
 			// recentProjectsToolStripMenuItem
 			// 
-			this.RecentProjectsMenu.Name = "recentProjectsToolStripMenuItem";
-			this.RecentProjectsMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+			this.recentProjectsToolStripMenuItem.Name = "recentProjectsToolStripMenuItem";
+			this.recentProjectsToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.Alt) 
             | System.Windows.Forms.Keys.P)));
-			this.RecentProjectsMenu.Size = new System.Drawing.Size(261, 22);
-			this.RecentProjectsMenu.Text = "Recent Projects...";
-			this.RecentProjectsMenu.DropDownOpening += new System.EventHandler(this.BuildRecentProjectsMenu);
+			this.recentProjectsToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+			this.recentProjectsToolStripMenuItem.Text = "Recent Projects...";
+			this.recentProjectsToolStripMenuItem.DropDownOpening += new System.EventHandler(this.BuildRecentProjectsMenu);
 			// 
 			// toolStripSeparator3
 			// 
-			this.aboutSeparator.Name = "toolStripSeparator3";
-			this.aboutSeparator.Size = new System.Drawing.Size(258, 6);
+			this.toolStripSeparator3.Name = "toolStripSeparator3";
+			this.toolStripSeparator3.Size = new System.Drawing.Size(258, 6);
 			// 
 			// projectSettingsToolStripMenuItem
 			// 
-			this.logMenuItem.Name = "projectSettingsToolStripMenuItem";
-			this.logMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+			this.projectSettingsToolStripMenuItem.Name = "projectSettingsToolStripMenuItem";
+			this.projectSettingsToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.Alt) 
             | System.Windows.Forms.Keys.K)));
-			this.logMenuItem.Size = new System.Drawing.Size(261, 22);
-			this.logMenuItem.Text = "Project Settings...";
-			this.logMenuItem.Click += new System.EventHandler(this.projectSettingsToolStripMenuItem_Click);
+			this.projectSettingsToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+			this.projectSettingsToolStripMenuItem.Text = "Project Settings...";
+			this.projectSettingsToolStripMenuItem.Click += new System.EventHandler(this.projectSettingsToolStripMenuItem_Click);
 			// 
 			// toolStripSeparator4
 			// 
-			this.logSeparator.Name = "toolStripSeparator4";
-			this.logSeparator.Size = new System.Drawing.Size(258, 6);
+			this.toolStripSeparator4.Name = "toolStripSeparator4";
+			this.toolStripSeparator4.Size = new System.Drawing.Size(258, 6);
 			// 
 			// exitToolStripMenuItem
 			// 
-			this.ExitMenu.Name = "exitToolStripMenuItem";
-			this.ExitMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
-			this.ExitMenu.Size = new System.Drawing.Size(261, 22);
-			this.ExitMenu.Text = "E&xit";
-			this.ExitMenu.Click += new System.EventHandler(this.OnExitClick);
+			this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+			this.exitToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
+			this.exitToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
+			this.exitToolStripMenuItem.Text = "E&xit";
+			this.exitToolStripMenuItem.Click += new System.EventHandler(this.OnExitClick);
 			// 
 			// cameraToolStripMenuItem
 			// 
-			this.trayShowMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.trayExitMenuItem,
-            this.viewMenuItem});
-			this.trayShowMenuItem.Name = "cameraToolStripMenuItem";
-			this.trayShowMenuItem.Size = new System.Drawing.Size(60, 20);
-			this.trayShowMenuItem.Text = "Camera";
+			this.cameraToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.profileToolStripMenuItem,
+            this.groupToolStripMenuItem});
+			this.cameraToolStripMenuItem.Name = "cameraToolStripMenuItem";
+			this.cameraToolStripMenuItem.Size = new System.Drawing.Size(60, 20);
+			this.cameraToolStripMenuItem.Text = "Camera";
 			// 
 			// profileToolStripMenuItem
 			// 
-			this.trayExitMenuItem.Name = "profileToolStripMenuItem";
-			this.trayExitMenuItem.Size = new System.Drawing.Size(108, 22);
-			this.trayExitMenuItem.Text = "Profile";
-			this.trayExitMenuItem.Click += new System.EventHandler(this.userProfileToolStripMenuItem_Click);
+			this.profileToolStripMenuItem.Name = "profileToolStripMenuItem";
+			this.profileToolStripMenuItem.Size = new System.Drawing.Size(108, 22);
+			this.profileToolStripMenuItem.Text = "Profile";
+			this.profileToolStripMenuItem.Click += new System.EventHandler(this.userProfileToolStripMenuItem_Click);
 			// 
 			// groupToolStripMenuItem
 			// 
-			this.viewMenuItem.Name = "groupToolStripMenuItem";
-			this.viewMenuItem.Size = new System.Drawing.Size(108, 22);
-			this.viewMenuItem.Text = "Group";
-			this.viewMenuItem.Click += new System.EventHandler(this.OnApiGroupChanged);
+			this.groupToolStripMenuItem.Name = "groupToolStripMenuItem";
+			this.groupToolStripMenuItem.Size = new System.Drawing.Size(108, 22);
+			this.groupToolStripMenuItem.Text = "Group";
+			this.groupToolStripMenuItem.Click += new System.EventHandler(this.OnApiGroupChanged);
 			// 
 			// toolsToolStripMenuItem
 			// 
-			this.openMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.saveMenuItem,
-            this.reconnectMenuItem,
-            this.verboseMenuItem,
-            this.helpMenuEntry,
-            this.aboutMenuEntry,
-            this.timerMenuItem});
-			this.openMenuItem.Name = "toolsToolStripMenuItem";
-			this.openMenuItem.Size = new System.Drawing.Size(48, 20);
-			this.openMenuItem.Text = "&Tools";
+			this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.optionsToolStripMenuItem,
+            this.autoRampTestToolStripMenuItem,
+            this.resizeToolStripMenuItem,
+            this.imageLogFstopsToolStripMenuItem,
+            this.loadImageLogToolStripMenuItem,
+            this.saveLogFilesToolStripMenuItem});
+			this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
+			this.toolsToolStripMenuItem.Size = new System.Drawing.Size(48, 20);
+			this.toolsToolStripMenuItem.Text = "&Tools";
 			// 
 			// optionsToolStripMenuItem
 			// 
-			this.saveMenuItem.Name = "optionsToolStripMenuItem";
-			this.saveMenuItem.Size = new System.Drawing.Size(268, 22);
-			this.saveMenuItem.Text = "&Options";
-			this.saveMenuItem.Click += new System.EventHandler(this.optionsToolStripMenuItem_Click);
+			this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
+			this.optionsToolStripMenuItem.Size = new System.Drawing.Size(268, 22);
+			this.optionsToolStripMenuItem.Text = "&Options";
+			this.optionsToolStripMenuItem.Click += new System.EventHandler(this.optionsToolStripMenuItem_Click);
 			// 
 			// autoRampTestToolStripMenuItem
 			// 
-			this.reconnectMenuItem.Name = "autoRampTestToolStripMenuItem";
-			this.reconnectMenuItem.Size = new System.Drawing.Size(268, 22);
-			this.reconnectMenuItem.Text = "AutoRampTest";
-			this.reconnectMenuItem.Click += new System.EventHandler(this.OnEmptyHandler);
+			this.autoRampTestToolStripMenuItem.Name = "autoRampTestToolStripMenuItem";
+			this.autoRampTestToolStripMenuItem.Size = new System.Drawing.Size(268, 22);
+			this.autoRampTestToolStripMenuItem.Text = "AutoRampTest";
+			this.autoRampTestToolStripMenuItem.Click += new System.EventHandler(this.OnEmptyHandler);
 			// 
 			// resizeToolStripMenuItem
 			// 
-			this.verboseMenuItem.Name = "resizeToolStripMenuItem";
-			this.verboseMenuItem.Size = new System.Drawing.Size(268, 22);
-			this.verboseMenuItem.Text = "Resize";
-			this.verboseMenuItem.Click += new System.EventHandler(this.OnResetSizeClick);
+			this.resizeToolStripMenuItem.Name = "resizeToolStripMenuItem";
+			this.resizeToolStripMenuItem.Size = new System.Drawing.Size(268, 22);
+			this.resizeToolStripMenuItem.Text = "Resize";
+			this.resizeToolStripMenuItem.Click += new System.EventHandler(this.OnResetSizeClick);
 			// 
 			// imageLogFstopsToolStripMenuItem
 			// 
-			this.helpMenuEntry.Name = "imageLogFstopsToolStripMenuItem";
-			this.helpMenuEntry.Size = new System.Drawing.Size(268, 22);
-			this.helpMenuEntry.Text = "ImageLog f-stops";
-			this.helpMenuEntry.Click += new System.EventHandler(this.imageLogFstopsToolStripMenuItem_Click);
+			this.imageLogFstopsToolStripMenuItem.Name = "imageLogFstopsToolStripMenuItem";
+			this.imageLogFstopsToolStripMenuItem.Size = new System.Drawing.Size(268, 22);
+			this.imageLogFstopsToolStripMenuItem.Text = "ImageLog f-stops";
+			this.imageLogFstopsToolStripMenuItem.Click += new System.EventHandler(this.imageLogFstopsToolStripMenuItem_Click);
 			// 
 			// loadImageLogToolStripMenuItem
 			// 
-			this.aboutMenuEntry.Name = "loadImageLogToolStripMenuItem";
-			this.aboutMenuEntry.Size = new System.Drawing.Size(268, 22);
-			this.aboutMenuEntry.Text = "Load Historical Data from ImageLog ";
-			this.aboutMenuEntry.Click += new System.EventHandler(this.LoadImageLogSession);
+			this.loadImageLogToolStripMenuItem.Name = "loadImageLogToolStripMenuItem";
+			this.loadImageLogToolStripMenuItem.Size = new System.Drawing.Size(268, 22);
+			this.loadImageLogToolStripMenuItem.Text = "Load Historical Data from ImageLog ";
+			this.loadImageLogToolStripMenuItem.Click += new System.EventHandler(this.LoadImageLogSession);
 			// 
 			// saveLogFilesToolStripMenuItem
 			// 
-			this.timerMenuItem.Name = "saveLogFilesToolStripMenuItem";
-			this.timerMenuItem.Size = new System.Drawing.Size(268, 22);
-			this.timerMenuItem.Text = "Save Log Files";
-			this.timerMenuItem.Click += new System.EventHandler(this.OnClosedSaveLogs);
+			this.saveLogFilesToolStripMenuItem.Name = "saveLogFilesToolStripMenuItem";
+			this.saveLogFilesToolStripMenuItem.Size = new System.Drawing.Size(268, 22);
+			this.saveLogFilesToolStripMenuItem.Text = "Save Log Files";
+			this.saveLogFilesToolStripMenuItem.Click += new System.EventHandler(this.OnClosedSaveLogs);
 			// 
 			// helpToolStripMenuItem
 			// 
-			this.editMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.cameraMenuItem,
-            this.optionsMenuItem,
-            this.cameraSeparator,
-            this.disconnectAllMenuItem,
-            this.connectAllMenuItem,
-            this.connectSeparator,
-            this.toolsMenuItem});
-			this.editMenuItem.Name = "helpToolStripMenuItem";
-			this.editMenuItem.Size = new System.Drawing.Size(44, 20);
-			this.editMenuItem.Text = "Help";
+			this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.productLicenseToolStripMenuItem,
+            this.trialLicenseToolStripMenuItem,
+            this.toolStripSeparator5,
+            this.visitWebsiteToolStripMenuItem,
+            this.contactSupportToolStripMenuItem,
+            this.toolStripSeparator6,
+            this.aboutToolStripMenuItem});
+			this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+			this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+			this.helpToolStripMenuItem.Text = "Help";
 			// 
 			// productLicenseToolStripMenuItem
 			// 
-			this.cameraMenuItem.Name = "productLicenseToolStripMenuItem";
-			this.cameraMenuItem.Size = new System.Drawing.Size(161, 22);
-			this.cameraMenuItem.Text = "Product License";
-			this.cameraMenuItem.Click += new System.EventHandler(this.productLicenseToolStripMenuItem_Click);
+			this.productLicenseToolStripMenuItem.Name = "productLicenseToolStripMenuItem";
+			this.productLicenseToolStripMenuItem.Size = new System.Drawing.Size(161, 22);
+			this.productLicenseToolStripMenuItem.Text = "Product License";
+			this.productLicenseToolStripMenuItem.Click += new System.EventHandler(this.productLicenseToolStripMenuItem_Click);
 			// 
 			// trialLicenseToolStripMenuItem
 			// 
-			this.optionsMenuItem.Name = "trialLicenseToolStripMenuItem";
-			this.optionsMenuItem.Size = new System.Drawing.Size(161, 22);
-			this.optionsMenuItem.Text = "Trial License";
-			this.optionsMenuItem.Click += new System.EventHandler(this.trialLicenseToolStripMenuItem_Click);
+			this.trialLicenseToolStripMenuItem.Name = "trialLicenseToolStripMenuItem";
+			this.trialLicenseToolStripMenuItem.Size = new System.Drawing.Size(161, 22);
+			this.trialLicenseToolStripMenuItem.Text = "Trial License";
+			this.trialLicenseToolStripMenuItem.Click += new System.EventHandler(this.trialLicenseToolStripMenuItem_Click);
 			// 
 			// toolStripSeparator5
 			// 
-			this.cameraSeparator.Name = "toolStripSeparator5";
-			this.cameraSeparator.Size = new System.Drawing.Size(158, 6);
+			this.toolStripSeparator5.Name = "toolStripSeparator5";
+			this.toolStripSeparator5.Size = new System.Drawing.Size(158, 6);
 			// 
 			// visitWebsiteToolStripMenuItem
 			// 
-			this.disconnectAllMenuItem.Name = "visitWebsiteToolStripMenuItem";
-			this.disconnectAllMenuItem.Size = new System.Drawing.Size(161, 22);
-			this.disconnectAllMenuItem.Text = "Visit Website";
-			this.disconnectAllMenuItem.Click += new System.EventHandler(this.OnOpenWebsiteClick);
+			this.visitWebsiteToolStripMenuItem.Name = "visitWebsiteToolStripMenuItem";
+			this.visitWebsiteToolStripMenuItem.Size = new System.Drawing.Size(161, 22);
+			this.visitWebsiteToolStripMenuItem.Text = "Visit Website";
+			this.visitWebsiteToolStripMenuItem.Click += new System.EventHandler(this.OnOpenWebsiteClick);
 			// 
 			// contactSupportToolStripMenuItem
 			// 
-			this.connectAllMenuItem.Name = "contactSupportToolStripMenuItem";
-			this.connectAllMenuItem.Size = new System.Drawing.Size(161, 22);
-			this.connectAllMenuItem.Text = "Contact Support";
-			this.connectAllMenuItem.Click += new System.EventHandler(this.OnOpenSupportClick);
+			this.contactSupportToolStripMenuItem.Name = "contactSupportToolStripMenuItem";
+			this.contactSupportToolStripMenuItem.Size = new System.Drawing.Size(161, 22);
+			this.contactSupportToolStripMenuItem.Text = "Contact Support";
+			this.contactSupportToolStripMenuItem.Click += new System.EventHandler(this.OnOpenSupportClick);
 			// 
 			// toolStripSeparator6
 			// 
-			this.connectSeparator.Name = "toolStripSeparator6";
-			this.connectSeparator.Size = new System.Drawing.Size(158, 6);
+			this.toolStripSeparator6.Name = "toolStripSeparator6";
+			this.toolStripSeparator6.Size = new System.Drawing.Size(158, 6);
 			// 
 			// aboutToolStripMenuItem
 			// 
-			this.toolsMenuItem.Name = "aboutToolStripMenuItem";
-			this.toolsMenuItem.Size = new System.Drawing.Size(161, 22);
-			this.toolsMenuItem.Text = "About...";
-			this.toolsMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
+			this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+			this.aboutToolStripMenuItem.Size = new System.Drawing.Size(161, 22);
+			this.aboutToolStripMenuItem.Text = "About...";
+			this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
 			// 
 			// openFileDialog1
 			// 
@@ -2795,90 +2795,90 @@ namespace Timelapse.Ui
 			// 
 			// buttonStartTimelapse
 			// 
-			this.clearLogButton.Location = new System.Drawing.Point(6, 15);
-			this.clearLogButton.Name = "buttonStartTimelapse";
-			this.clearLogButton.Size = new System.Drawing.Size(54, 23);
-			this.clearLogButton.TabIndex = 16;
-			this.clearLogButton.Text = "Start";
-			this.clearLogButton.UseVisualStyleBackColor = true;
-			this.clearLogButton.Click += new System.EventHandler(this.CameraSet);
+			this.buttonStartTimelapse.Location = new System.Drawing.Point(6, 15);
+			this.buttonStartTimelapse.Name = "buttonStartTimelapse";
+			this.buttonStartTimelapse.Size = new System.Drawing.Size(54, 23);
+			this.buttonStartTimelapse.TabIndex = 16;
+			this.buttonStartTimelapse.Text = "Start";
+			this.buttonStartTimelapse.UseVisualStyleBackColor = true;
+			this.buttonStartTimelapse.Click += new System.EventHandler(this.CameraSet);
 			// 
 			// numericUpDownIntervalSeconds
 			// 
-			this.intervalNumeric.DecimalPlaces = 2;
-			this.intervalNumeric.Location = new System.Drawing.Point(34, 65);
-			this.intervalNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownIntervalSeconds.DecimalPlaces = 2;
+			this.numericUpDownIntervalSeconds.Location = new System.Drawing.Point(34, 65);
+			this.numericUpDownIntervalSeconds.Maximum = new decimal(new int[] {
             6099,
             0,
             0,
             131072});
-			this.intervalNumeric.Name = "numericUpDownIntervalSeconds";
-			this.intervalNumeric.Size = new System.Drawing.Size(50, 20);
-			this.intervalNumeric.TabIndex = 17;
-			this.intervalNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.intervalNumeric.Value = new decimal(new int[] {
+			this.numericUpDownIntervalSeconds.Name = "numericUpDownIntervalSeconds";
+			this.numericUpDownIntervalSeconds.Size = new System.Drawing.Size(50, 20);
+			this.numericUpDownIntervalSeconds.TabIndex = 17;
+			this.numericUpDownIntervalSeconds.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.numericUpDownIntervalSeconds.Value = new decimal(new int[] {
             60,
             0,
             0,
             65536});
-			this.intervalNumeric.ValueChanged += new System.EventHandler(this.OnTimerValueChanged);
+			this.numericUpDownIntervalSeconds.ValueChanged += new System.EventHandler(this.OnTimerValueChanged);
 			// 
 			// buttonStopTimelapse
 			// 
-			this.browseButton.Enabled = false;
-			this.browseButton.Location = new System.Drawing.Point(66, 15);
-			this.browseButton.Name = "buttonStopTimelapse";
-			this.browseButton.Size = new System.Drawing.Size(63, 23);
-			this.browseButton.TabIndex = 18;
-			this.browseButton.Text = "Stop";
-			this.browseButton.UseVisualStyleBackColor = true;
-			this.browseButton.Click += new System.EventHandler(this.OnStopTimelapseClicked);
+			this.buttonStopTimelapse.Enabled = false;
+			this.buttonStopTimelapse.Location = new System.Drawing.Point(66, 15);
+			this.buttonStopTimelapse.Name = "buttonStopTimelapse";
+			this.buttonStopTimelapse.Size = new System.Drawing.Size(63, 23);
+			this.buttonStopTimelapse.TabIndex = 18;
+			this.buttonStopTimelapse.Text = "Stop";
+			this.buttonStopTimelapse.UseVisualStyleBackColor = true;
+			this.buttonStopTimelapse.Click += new System.EventHandler(this.OnStopTimelapseClicked);
 			// 
 			// statusStripMain
 			// 
-			this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.progressBar,
-            this.statusLabel,
-            this.cameraMenu,
+			this.statusStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripProgressBar,
+            this.labelTime,
+            this.toolStripDropDownButtonCameras,
             this.gpsStatusLabel,
-            this.batteryStatusLabel,
-            this.cameraCountStatusLabel,
-            this.infoStatus,
-            this.debugStatus});
-			this.statusStrip.Location = new System.Drawing.Point(0, 538);
-			this.statusStrip.Name = "statusStripMain";
-			this.statusStrip.Size = new System.Drawing.Size(1008, 24);
-			this.statusStrip.TabIndex = 19;
-			this.statusStrip.Text = "statusStrip1";
+            this.captureInfo,
+            this.taskInfo,
+            this.apiError,
+            this.apiMessage});
+			this.statusStripMain.Location = new System.Drawing.Point(0, 538);
+			this.statusStripMain.Name = "statusStripMain";
+			this.statusStripMain.Size = new System.Drawing.Size(1008, 24);
+			this.statusStripMain.TabIndex = 19;
+			this.statusStripMain.Text = "statusStrip1";
 			// 
 			// toolStripProgressBar
 			// 
-			this.progressBar.Name = "toolStripProgressBar";
-			this.progressBar.Size = new System.Drawing.Size(100, 18);
+			this.toolStripProgressBar.Name = "toolStripProgressBar";
+			this.toolStripProgressBar.Size = new System.Drawing.Size(100, 18);
 			// 
 			// labelTime
 			// 
-			this.statusLabel.Name = "labelTime";
-			this.statusLabel.Size = new System.Drawing.Size(34, 19);
-			this.statusLabel.Text = "Time";
+			this.labelTime.Name = "labelTime";
+			this.labelTime.Size = new System.Drawing.Size(34, 19);
+			this.labelTime.Text = "Time";
 			// 
 			// toolStripDropDownButtonCameras
 			// 
-			this.cameraMenu.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.cameraMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolsDropDownItem});
-			this.cameraMenu.Image = ((System.Drawing.Image)(resources.GetObject("toolStripDropDownButtonCameras.Image")));
-			this.cameraMenu.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.cameraMenu.Name = "toolStripDropDownButtonCameras";
-			this.cameraMenu.Size = new System.Drawing.Size(29, 22);
-			this.cameraMenu.Text = "toolStripDropDownButton1";
-			this.cameraMenu.ToolTipText = "Select Camera";
+			this.toolStripDropDownButtonCameras.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripDropDownButtonCameras.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem1});
+			this.toolStripDropDownButtonCameras.Image = ((System.Drawing.Image)(resources.GetObject("toolStripDropDownButtonCameras.Image")));
+			this.toolStripDropDownButtonCameras.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.toolStripDropDownButtonCameras.Name = "toolStripDropDownButtonCameras";
+			this.toolStripDropDownButtonCameras.Size = new System.Drawing.Size(29, 22);
+			this.toolStripDropDownButtonCameras.Text = "toolStripDropDownButton1";
+			this.toolStripDropDownButtonCameras.ToolTipText = "Select Camera";
 			// 
 			// toolStripMenuItem1
 			// 
-			this.toolsDropDownItem.Name = "toolStripMenuItem1";
-			this.toolsDropDownItem.Size = new System.Drawing.Size(196, 22);
-			this.toolsDropDownItem.Text = "No cameras connected";
+			this.toolStripMenuItem1.Name = "toolStripMenuItem1";
+			this.toolStripMenuItem1.Size = new System.Drawing.Size(196, 22);
+			this.toolStripMenuItem1.Text = "No cameras connected";
 			// 
 			// cameraName
 			// 
@@ -2889,34 +2889,34 @@ namespace Timelapse.Ui
 			// 
 			// captureInfo
 			// 
-			this.batteryStatusLabel.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
-			this.batteryStatusLabel.Name = "captureInfo";
-			this.batteryStatusLabel.Size = new System.Drawing.Size(142, 19);
-			this.batteryStatusLabel.Text = "0 Busy, 0/0 Downloading";
-			this.batteryStatusLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.captureInfo.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
+			this.captureInfo.Name = "captureInfo";
+			this.captureInfo.Size = new System.Drawing.Size(142, 19);
+			this.captureInfo.Text = "0 Busy, 0/0 Downloading";
+			this.captureInfo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// taskInfo
 			// 
-			this.cameraCountStatusLabel.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
-			this.cameraCountStatusLabel.Name = "taskInfo";
-			this.cameraCountStatusLabel.Size = new System.Drawing.Size(49, 19);
-			this.cameraCountStatusLabel.Text = "0 Tasks";
+			this.taskInfo.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
+			this.taskInfo.Name = "taskInfo";
+			this.taskInfo.Size = new System.Drawing.Size(49, 19);
+			this.taskInfo.Text = "0 Tasks";
 			// 
 			// apiError
 			// 
-			this.infoStatus.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
-			this.infoStatus.ForeColor = System.Drawing.Color.Red;
-			this.infoStatus.Name = "apiError";
-			this.infoStatus.Size = new System.Drawing.Size(52, 19);
-			this.infoStatus.Text = "apiError";
+			this.apiError.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
+			this.apiError.ForeColor = System.Drawing.Color.Red;
+			this.apiError.Name = "apiError";
+			this.apiError.Size = new System.Drawing.Size(52, 19);
+			this.apiError.Text = "apiError";
 			// 
 			// apiMessage
 			// 
-			this.debugStatus.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
-			this.debugStatus.ForeColor = System.Drawing.Color.DarkGreen;
-			this.debugStatus.Name = "apiMessage";
-			this.debugStatus.Size = new System.Drawing.Size(73, 19);
-			this.debugStatus.Text = "apiMessage";
+			this.apiMessage.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
+			this.apiMessage.ForeColor = System.Drawing.Color.DarkGreen;
+			this.apiMessage.Name = "apiMessage";
+			this.apiMessage.Size = new System.Drawing.Size(73, 19);
+			this.apiMessage.Text = "apiMessage";
 			// 
 			// myTimer
 			// 
@@ -2926,87 +2926,87 @@ namespace Timelapse.Ui
 			// 
 			// contextMenuStrip1
 			// 
-			this.trayContextMenu.Name = "contextMenuStrip1";
-			this.trayContextMenu.Size = new System.Drawing.Size(61, 4);
+			this.contextMenuStrip1.Name = "contextMenuStrip1";
+			this.contextMenuStrip1.Size = new System.Drawing.Size(61, 4);
 			// 
 			// groupBoxCameras
 			// 
-			this.exposureGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+			this.groupBoxCameras.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.exposureGroupBox.Controls.Add(this.exposureTabControl);
-			this.exposureGroupBox.Location = new System.Drawing.Point(0, 0);
-			this.exposureGroupBox.Name = "groupBoxCameras";
-			this.exposureGroupBox.Size = new System.Drawing.Size(298, 193);
-			this.exposureGroupBox.TabIndex = 25;
-			this.exposureGroupBox.TabStop = false;
-			this.exposureGroupBox.Text = "Cameras";
+			this.groupBoxCameras.Controls.Add(this.tabControl1);
+			this.groupBoxCameras.Location = new System.Drawing.Point(0, 0);
+			this.groupBoxCameras.Name = "groupBoxCameras";
+			this.groupBoxCameras.Size = new System.Drawing.Size(298, 193);
+			this.groupBoxCameras.TabIndex = 25;
+			this.groupBoxCameras.TabStop = false;
+			this.groupBoxCameras.Text = "Cameras";
 			// 
 			// tabControl1
 			// 
-			this.exposureTabControl.Controls.Add(this.rampTab);
-			this.exposureTabControl.Controls.Add(this.scriptTab);
-			this.exposureTabControl.Controls.Add(this.autoExposureTab);
-			this.exposureTabControl.Controls.Add(this.manualExposureTab);
-			this.exposureTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.exposureTabControl.Location = new System.Drawing.Point(3, 16);
-			this.exposureTabControl.Name = "tabControl1";
-			this.exposureTabControl.SelectedIndex = 0;
-			this.exposureTabControl.Size = new System.Drawing.Size(292, 174);
-			this.exposureTabControl.TabIndex = 0;
-			this.exposureTabControl.TabStop = false;
+			this.tabControl1.Controls.Add(this.tabPageSelected);
+			this.tabControl1.Controls.Add(this.tabPageTimelapse);
+			this.tabControl1.Controls.Add(this.tabPageConnected);
+			this.tabControl1.Controls.Add(this.tabPageTethered);
+			this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tabControl1.Location = new System.Drawing.Point(3, 16);
+			this.tabControl1.Name = "tabControl1";
+			this.tabControl1.SelectedIndex = 0;
+			this.tabControl1.Size = new System.Drawing.Size(292, 174);
+			this.tabControl1.TabIndex = 0;
+			this.tabControl1.TabStop = false;
 			// 
 			// tabPageSelected
 			// 
-			this.rampTab.BackColor = System.Drawing.Color.White;
-			this.rampTab.Controls.Add(this.previewLeftPanel);
-			this.rampTab.Location = new System.Drawing.Point(4, 22);
-			this.rampTab.Name = "tabPageSelected";
-			this.rampTab.Size = new System.Drawing.Size(284, 148);
-			this.rampTab.TabIndex = 2;
-			this.rampTab.Text = "Shutter";
-			this.rampTab.UseVisualStyleBackColor = true;
+			this.tabPageSelected.BackColor = System.Drawing.Color.White;
+			this.tabPageSelected.Controls.Add(this.panelCameraShutter);
+			this.tabPageSelected.Location = new System.Drawing.Point(4, 22);
+			this.tabPageSelected.Name = "tabPageSelected";
+			this.tabPageSelected.Size = new System.Drawing.Size(284, 148);
+			this.tabPageSelected.TabIndex = 2;
+			this.tabPageSelected.Text = "Shutter";
+			this.tabPageSelected.UseVisualStyleBackColor = true;
 			// 
 			// panelCameraShutter
 			// 
-			this.previewLeftPanel.BackColor = System.Drawing.SystemColors.Window;
-			this.previewLeftPanel.Controls.Add(this.startButton);
-			this.previewLeftPanel.Controls.Add(this.rampModeGroupBox);
-			this.previewLeftPanel.Controls.Add(this.rampApplyButton);
-			this.previewLeftPanel.Controls.Add(this.cameraTotalLabel);
-			this.previewLeftPanel.Controls.Add(this.testShotButton);
-			this.previewLeftPanel.Controls.Add(this.planStatusLabel);
-			this.previewLeftPanel.Controls.Add(this.elapsedLabel);
-			this.previewLeftPanel.Controls.Add(this.addCameraButton);
-			this.previewLeftPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.previewLeftPanel.Location = new System.Drawing.Point(0, 0);
-			this.previewLeftPanel.Name = "panelCameraShutter";
-			this.previewLeftPanel.Size = new System.Drawing.Size(284, 148);
-			this.previewLeftPanel.TabIndex = 0;
+			this.panelCameraShutter.BackColor = System.Drawing.SystemColors.Window;
+			this.panelCameraShutter.Controls.Add(this.buttonShutter);
+			this.panelCameraShutter.Controls.Add(this.groupBox2);
+			this.panelCameraShutter.Controls.Add(this.buttonReleaseStop);
+			this.panelCameraShutter.Controls.Add(this.labelAvailableShots);
+			this.panelCameraShutter.Controls.Add(this.buttonRelease);
+			this.panelCameraShutter.Controls.Add(this.labelBatteryStatus);
+			this.panelCameraShutter.Controls.Add(this.captureTime);
+			this.panelCameraShutter.Controls.Add(this.buttonReleaseAll);
+			this.panelCameraShutter.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panelCameraShutter.Location = new System.Drawing.Point(0, 0);
+			this.panelCameraShutter.Name = "panelCameraShutter";
+			this.panelCameraShutter.Size = new System.Drawing.Size(284, 148);
+			this.panelCameraShutter.TabIndex = 0;
 			// 
 			// groupBox2
 			// 
-			this.rampModeGroupBox.BackColor = System.Drawing.Color.Transparent;
-			this.rampModeGroupBox.Controls.Add(this.checkBoxUseExtBulbControl);
-			this.rampModeGroupBox.Controls.Add(this.rampCurveRadio);
-			this.rampModeGroupBox.Controls.Add(this.targetLuminanceLabel);
-			this.rampModeGroupBox.Controls.Add(this.targetLuminanceNumeric);
-			this.rampModeGroupBox.Controls.Add(this.luminanceOffRadio);
-			this.rampModeGroupBox.Controls.Add(this.luminanceAutoRadio);
-			this.rampModeGroupBox.Controls.Add(this.luminanceManualRadio);
-			this.rampModeGroupBox.Controls.Add(this.rampManualRadio);
-			this.rampModeGroupBox.Controls.Add(this.rampStepLabel);
-			this.rampModeGroupBox.Controls.Add(this.rampStepNumeric);
-			this.rampModeGroupBox.Controls.Add(this.rampAutoRadio);
-			this.rampModeGroupBox.Controls.Add(this.rampTargetLabel);
-			this.rampModeGroupBox.Controls.Add(this.rampTargetNumeric);
-			this.rampModeGroupBox.Controls.Add(this.rampOffRadio);
-			this.rampModeGroupBox.Controls.Add(this.rampLinearRadio);
-			this.rampModeGroupBox.Location = new System.Drawing.Point(95, 3);
-			this.rampModeGroupBox.Name = "groupBox2";
-			this.rampModeGroupBox.Size = new System.Drawing.Size(186, 123);
-			this.rampModeGroupBox.TabIndex = 10;
-			this.rampModeGroupBox.TabStop = false;
-			this.rampModeGroupBox.Text = "Shutter Action";
+			this.groupBox2.BackColor = System.Drawing.Color.Transparent;
+			this.groupBox2.Controls.Add(this.checkBoxUseExtBulbControl);
+			this.groupBox2.Controls.Add(this.radioButtonReleaseWB);
+			this.groupBox2.Controls.Add(this.label1);
+			this.groupBox2.Controls.Add(this.numericUpDownLiveDuration);
+			this.groupBox2.Controls.Add(this.radioButtonReleaseLiveCapture);
+			this.groupBox2.Controls.Add(this.radioButtonReleaseHDR);
+			this.groupBox2.Controls.Add(this.radioButtonReleaseExpBracket);
+			this.groupBox2.Controls.Add(this.radioButtonReleaseAutoBracket);
+			this.groupBox2.Controls.Add(this.label4);
+			this.groupBox2.Controls.Add(this.numericUpDownHoldDuration);
+			this.groupBox2.Controls.Add(this.radioButtonReleaseContinuous);
+			this.groupBox2.Controls.Add(this.label3);
+			this.groupBox2.Controls.Add(this.numericUpDownBulbDuration);
+			this.groupBox2.Controls.Add(this.radioButtonReleaseBulb);
+			this.groupBox2.Controls.Add(this.radioButtonReleaseSingle);
+			this.groupBox2.Location = new System.Drawing.Point(95, 3);
+			this.groupBox2.Name = "groupBox2";
+			this.groupBox2.Size = new System.Drawing.Size(186, 123);
+			this.groupBox2.TabIndex = 10;
+			this.groupBox2.TabStop = false;
+			this.groupBox2.Text = "Shutter Action";
 			// 
 			// checkBoxUseExtBulbControl
 			// 
@@ -3022,571 +3022,571 @@ namespace Timelapse.Ui
 			// 
 			// radioButtonReleaseWB
 			// 
-			this.rampCurveRadio.AutoSize = true;
-			this.rampCurveRadio.Location = new System.Drawing.Point(85, 100);
-			this.rampCurveRadio.Name = "radioButtonReleaseWB";
-			this.rampCurveRadio.Size = new System.Drawing.Size(43, 17);
-			this.rampCurveRadio.TabIndex = 8;
-			this.rampCurveRadio.Text = "WB";
-			this.helpToolTip.SetToolTip(this.rampCurveRadio, "Custom white balance bracketing (Pro version)");
-			this.rampCurveRadio.UseVisualStyleBackColor = true;
-			this.rampCurveRadio.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
+			this.radioButtonReleaseWB.AutoSize = true;
+			this.radioButtonReleaseWB.Location = new System.Drawing.Point(85, 100);
+			this.radioButtonReleaseWB.Name = "radioButtonReleaseWB";
+			this.radioButtonReleaseWB.Size = new System.Drawing.Size(43, 17);
+			this.radioButtonReleaseWB.TabIndex = 8;
+			this.radioButtonReleaseWB.Text = "WB";
+			this.helpToolTip.SetToolTip(this.radioButtonReleaseWB, "Custom white balance bracketing (Pro version)");
+			this.radioButtonReleaseWB.UseVisualStyleBackColor = true;
+			this.radioButtonReleaseWB.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
 			// 
 			// label1
 			// 
-			this.targetLuminanceLabel.AutoSize = true;
-			this.targetLuminanceLabel.Location = new System.Drawing.Point(147, 80);
-			this.targetLuminanceLabel.Name = "label1";
-			this.targetLuminanceLabel.Size = new System.Drawing.Size(24, 13);
-			this.targetLuminanceLabel.TabIndex = 13;
-			this.targetLuminanceLabel.Text = "sec";
+			this.label1.AutoSize = true;
+			this.label1.Location = new System.Drawing.Point(147, 80);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(24, 13);
+			this.label1.TabIndex = 13;
+			this.label1.Text = "sec";
 			// 
 			// numericUpDownLiveDuration
 			// 
-			this.targetLuminanceNumeric.Increment = new decimal(new int[] {
+			this.numericUpDownLiveDuration.Increment = new decimal(new int[] {
             10,
             0,
             0,
             0});
-			this.targetLuminanceNumeric.Location = new System.Drawing.Point(104, 78);
-			this.targetLuminanceNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownLiveDuration.Location = new System.Drawing.Point(104, 78);
+			this.numericUpDownLiveDuration.Maximum = new decimal(new int[] {
             999,
             0,
             0,
             0});
-			this.targetLuminanceNumeric.Minimum = new decimal(new int[] {
+			this.numericUpDownLiveDuration.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             0});
-			this.targetLuminanceNumeric.Name = "numericUpDownLiveDuration";
-			this.targetLuminanceNumeric.Size = new System.Drawing.Size(40, 20);
-			this.targetLuminanceNumeric.TabIndex = 12;
-			this.targetLuminanceNumeric.TabStop = false;
-			this.targetLuminanceNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.targetLuminanceNumeric.Value = new decimal(new int[] {
+			this.numericUpDownLiveDuration.Name = "numericUpDownLiveDuration";
+			this.numericUpDownLiveDuration.Size = new System.Drawing.Size(40, 20);
+			this.numericUpDownLiveDuration.TabIndex = 12;
+			this.numericUpDownLiveDuration.TabStop = false;
+			this.numericUpDownLiveDuration.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.numericUpDownLiveDuration.Value = new decimal(new int[] {
             30,
             0,
             0,
             0});
-			this.targetLuminanceNumeric.ValueChanged += new System.EventHandler(this.OnLiveViewDurationChanged);
+			this.numericUpDownLiveDuration.ValueChanged += new System.EventHandler(this.OnLiveViewDurationChanged);
 			// 
 			// radioButtonReleaseLiveCapture
 			// 
-			this.luminanceOffRadio.AutoSize = true;
-			this.luminanceOffRadio.Location = new System.Drawing.Point(7, 78);
-			this.luminanceOffRadio.Name = "radioButtonReleaseLiveCapture";
-			this.luminanceOffRadio.Size = new System.Drawing.Size(99, 17);
-			this.luminanceOffRadio.TabIndex = 11;
-			this.luminanceOffRadio.Text = "Live capture for";
-			this.helpToolTip.SetToolTip(this.luminanceOffRadio, "Capture images from live view");
-			this.luminanceOffRadio.UseVisualStyleBackColor = true;
-			this.luminanceOffRadio.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
+			this.radioButtonReleaseLiveCapture.AutoSize = true;
+			this.radioButtonReleaseLiveCapture.Location = new System.Drawing.Point(7, 78);
+			this.radioButtonReleaseLiveCapture.Name = "radioButtonReleaseLiveCapture";
+			this.radioButtonReleaseLiveCapture.Size = new System.Drawing.Size(99, 17);
+			this.radioButtonReleaseLiveCapture.TabIndex = 11;
+			this.radioButtonReleaseLiveCapture.Text = "Live capture for";
+			this.helpToolTip.SetToolTip(this.radioButtonReleaseLiveCapture, "Capture images from live view");
+			this.radioButtonReleaseLiveCapture.UseVisualStyleBackColor = true;
+			this.radioButtonReleaseLiveCapture.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
 			// 
 			// radioButtonReleaseHDR
 			// 
-			this.luminanceAutoRadio.AutoSize = true;
-			this.luminanceAutoRadio.Location = new System.Drawing.Point(131, 100);
-			this.luminanceAutoRadio.Name = "radioButtonReleaseHDR";
-			this.luminanceAutoRadio.Size = new System.Drawing.Size(49, 17);
-			this.luminanceAutoRadio.TabIndex = 10;
-			this.luminanceAutoRadio.Text = "HDR";
-			this.helpToolTip.SetToolTip(this.luminanceAutoRadio, "Custom high dynamic range bracketing, no bulb mode & no AutoRamp (Pro version)");
-			this.luminanceAutoRadio.UseVisualStyleBackColor = true;
-			this.luminanceAutoRadio.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
+			this.radioButtonReleaseHDR.AutoSize = true;
+			this.radioButtonReleaseHDR.Location = new System.Drawing.Point(131, 100);
+			this.radioButtonReleaseHDR.Name = "radioButtonReleaseHDR";
+			this.radioButtonReleaseHDR.Size = new System.Drawing.Size(49, 17);
+			this.radioButtonReleaseHDR.TabIndex = 10;
+			this.radioButtonReleaseHDR.Text = "HDR";
+			this.helpToolTip.SetToolTip(this.radioButtonReleaseHDR, "Custom high dynamic range bracketing, no bulb mode & no AutoRamp (Pro version)");
+			this.radioButtonReleaseHDR.UseVisualStyleBackColor = true;
+			this.radioButtonReleaseHDR.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
 			// 
 			// radioButtonReleaseExpBracket
 			// 
-			this.luminanceManualRadio.AutoSize = true;
-			this.luminanceManualRadio.Location = new System.Drawing.Point(6, 100);
-			this.luminanceManualRadio.Name = "radioButtonReleaseExpBracket";
-			this.luminanceManualRadio.Size = new System.Drawing.Size(82, 17);
-			this.luminanceManualRadio.TabIndex = 9;
-			this.luminanceManualRadio.Text = "Exp bracket";
-			this.helpToolTip.SetToolTip(this.luminanceManualRadio, "Custom exposure bracketing (Pro version)");
-			this.luminanceManualRadio.UseVisualStyleBackColor = true;
-			this.luminanceManualRadio.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
+			this.radioButtonReleaseExpBracket.AutoSize = true;
+			this.radioButtonReleaseExpBracket.Location = new System.Drawing.Point(6, 100);
+			this.radioButtonReleaseExpBracket.Name = "radioButtonReleaseExpBracket";
+			this.radioButtonReleaseExpBracket.Size = new System.Drawing.Size(82, 17);
+			this.radioButtonReleaseExpBracket.TabIndex = 9;
+			this.radioButtonReleaseExpBracket.Text = "Exp bracket";
+			this.helpToolTip.SetToolTip(this.radioButtonReleaseExpBracket, "Custom exposure bracketing (Pro version)");
+			this.radioButtonReleaseExpBracket.UseVisualStyleBackColor = true;
+			this.radioButtonReleaseExpBracket.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
 			// 
 			// radioButtonReleaseAutoBracket
 			// 
-			this.rampManualRadio.AutoSize = true;
-			this.rampManualRadio.Location = new System.Drawing.Point(111, 15);
-			this.rampManualRadio.Name = "radioButtonReleaseAutoBracket";
-			this.rampManualRadio.Size = new System.Drawing.Size(46, 17);
-			this.rampManualRadio.TabIndex = 7;
-			this.rampManualRadio.Text = "AEB";
-			this.helpToolTip.SetToolTip(this.rampManualRadio, "Camera Auto Exposure Bracketing");
-			this.rampManualRadio.UseVisualStyleBackColor = true;
-			this.rampManualRadio.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
+			this.radioButtonReleaseAutoBracket.AutoSize = true;
+			this.radioButtonReleaseAutoBracket.Location = new System.Drawing.Point(111, 15);
+			this.radioButtonReleaseAutoBracket.Name = "radioButtonReleaseAutoBracket";
+			this.radioButtonReleaseAutoBracket.Size = new System.Drawing.Size(46, 17);
+			this.radioButtonReleaseAutoBracket.TabIndex = 7;
+			this.radioButtonReleaseAutoBracket.Text = "AEB";
+			this.helpToolTip.SetToolTip(this.radioButtonReleaseAutoBracket, "Camera Auto Exposure Bracketing");
+			this.radioButtonReleaseAutoBracket.UseVisualStyleBackColor = true;
+			this.radioButtonReleaseAutoBracket.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
 			// 
 			// label4
 			// 
-			this.rampStepLabel.AutoSize = true;
-			this.rampStepLabel.Location = new System.Drawing.Point(147, 58);
-			this.rampStepLabel.Name = "label4";
-			this.rampStepLabel.Size = new System.Drawing.Size(24, 13);
-			this.rampStepLabel.TabIndex = 6;
-			this.rampStepLabel.Text = "sec";
+			this.label4.AutoSize = true;
+			this.label4.Location = new System.Drawing.Point(147, 58);
+			this.label4.Name = "label4";
+			this.label4.Size = new System.Drawing.Size(24, 13);
+			this.label4.TabIndex = 6;
+			this.label4.Text = "sec";
 			// 
 			// numericUpDownHoldDuration
 			// 
-			this.rampStepNumeric.Location = new System.Drawing.Point(104, 56);
-			this.rampStepNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownHoldDuration.Location = new System.Drawing.Point(104, 56);
+			this.numericUpDownHoldDuration.Maximum = new decimal(new int[] {
             300,
             0,
             0,
             0});
-			this.rampStepNumeric.Minimum = new decimal(new int[] {
+			this.numericUpDownHoldDuration.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             0});
-			this.rampStepNumeric.Name = "numericUpDownHoldDuration";
-			this.rampStepNumeric.Size = new System.Drawing.Size(40, 20);
-			this.rampStepNumeric.TabIndex = 5;
-			this.rampStepNumeric.TabStop = false;
-			this.rampStepNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.rampStepNumeric.Value = new decimal(new int[] {
+			this.numericUpDownHoldDuration.Name = "numericUpDownHoldDuration";
+			this.numericUpDownHoldDuration.Size = new System.Drawing.Size(40, 20);
+			this.numericUpDownHoldDuration.TabIndex = 5;
+			this.numericUpDownHoldDuration.TabStop = false;
+			this.numericUpDownHoldDuration.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.numericUpDownHoldDuration.Value = new decimal(new int[] {
             30,
             0,
             0,
             0});
-			this.rampStepNumeric.ValueChanged += new System.EventHandler(this.OnContinuousDurationChanged);
+			this.numericUpDownHoldDuration.ValueChanged += new System.EventHandler(this.OnContinuousDurationChanged);
 			// 
 			// radioButtonReleaseContinuous
 			// 
-			this.rampAutoRadio.AutoSize = true;
-			this.rampAutoRadio.Location = new System.Drawing.Point(7, 56);
-			this.rampAutoRadio.Name = "radioButtonReleaseContinuous";
-			this.rampAutoRadio.Size = new System.Drawing.Size(96, 17);
-			this.rampAutoRadio.TabIndex = 4;
-			this.rampAutoRadio.Text = "Continuous for ";
-			this.helpToolTip.SetToolTip(this.rampAutoRadio, "Camera continuous shooting");
-			this.rampAutoRadio.UseVisualStyleBackColor = true;
-			this.rampAutoRadio.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
+			this.radioButtonReleaseContinuous.AutoSize = true;
+			this.radioButtonReleaseContinuous.Location = new System.Drawing.Point(7, 56);
+			this.radioButtonReleaseContinuous.Name = "radioButtonReleaseContinuous";
+			this.radioButtonReleaseContinuous.Size = new System.Drawing.Size(96, 17);
+			this.radioButtonReleaseContinuous.TabIndex = 4;
+			this.radioButtonReleaseContinuous.Text = "Continuous for ";
+			this.helpToolTip.SetToolTip(this.radioButtonReleaseContinuous, "Camera continuous shooting");
+			this.radioButtonReleaseContinuous.UseVisualStyleBackColor = true;
+			this.radioButtonReleaseContinuous.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
 			// 
 			// label3
 			// 
-			this.rampTargetLabel.AutoSize = true;
-			this.rampTargetLabel.Location = new System.Drawing.Point(113, 36);
-			this.rampTargetLabel.Name = "label3";
-			this.rampTargetLabel.Size = new System.Drawing.Size(24, 13);
-			this.rampTargetLabel.TabIndex = 3;
-			this.rampTargetLabel.Text = "sec";
+			this.label3.AutoSize = true;
+			this.label3.Location = new System.Drawing.Point(113, 36);
+			this.label3.Name = "label3";
+			this.label3.Size = new System.Drawing.Size(24, 13);
+			this.label3.TabIndex = 3;
+			this.label3.Text = "sec";
 			// 
 			// numericUpDownBulbDuration
 			// 
-			this.rampTargetNumeric.DecimalPlaces = 3;
-			this.rampTargetNumeric.Increment = new decimal(new int[] {
+			this.numericUpDownBulbDuration.DecimalPlaces = 3;
+			this.numericUpDownBulbDuration.Increment = new decimal(new int[] {
             1,
             0,
             0,
             65536});
-			this.rampTargetNumeric.Location = new System.Drawing.Point(50, 34);
-			this.rampTargetNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownBulbDuration.Location = new System.Drawing.Point(50, 34);
+			this.numericUpDownBulbDuration.Maximum = new decimal(new int[] {
             300,
             0,
             0,
             0});
-			this.rampTargetNumeric.Minimum = new decimal(new int[] {
+			this.numericUpDownBulbDuration.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             196608});
-			this.rampTargetNumeric.Name = "numericUpDownBulbDuration";
-			this.rampTargetNumeric.Size = new System.Drawing.Size(61, 20);
-			this.rampTargetNumeric.TabIndex = 4;
-			this.rampTargetNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.rampTargetNumeric.Value = new decimal(new int[] {
+			this.numericUpDownBulbDuration.Name = "numericUpDownBulbDuration";
+			this.numericUpDownBulbDuration.Size = new System.Drawing.Size(61, 20);
+			this.numericUpDownBulbDuration.TabIndex = 4;
+			this.numericUpDownBulbDuration.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.numericUpDownBulbDuration.Value = new decimal(new int[] {
             5000,
             0,
             0,
             196608});
-			this.rampTargetNumeric.ValueChanged += new System.EventHandler(this.OnBulbDurationChanged);
+			this.numericUpDownBulbDuration.ValueChanged += new System.EventHandler(this.OnBulbDurationChanged);
 			// 
 			// radioButtonReleaseBulb
 			// 
-			this.rampOffRadio.AutoSize = true;
-			this.rampOffRadio.Location = new System.Drawing.Point(7, 34);
-			this.rampOffRadio.Name = "radioButtonReleaseBulb";
-			this.rampOffRadio.Size = new System.Drawing.Size(49, 17);
-			this.rampOffRadio.TabIndex = 3;
-			this.rampOffRadio.TabStop = true;
-			this.rampOffRadio.Text = "Bulb ";
-			this.helpToolTip.SetToolTip(this.rampOffRadio, "Hold shutter open");
-			this.rampOffRadio.UseVisualStyleBackColor = true;
-			this.rampOffRadio.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
+			this.radioButtonReleaseBulb.AutoSize = true;
+			this.radioButtonReleaseBulb.Location = new System.Drawing.Point(7, 34);
+			this.radioButtonReleaseBulb.Name = "radioButtonReleaseBulb";
+			this.radioButtonReleaseBulb.Size = new System.Drawing.Size(49, 17);
+			this.radioButtonReleaseBulb.TabIndex = 3;
+			this.radioButtonReleaseBulb.TabStop = true;
+			this.radioButtonReleaseBulb.Text = "Bulb ";
+			this.helpToolTip.SetToolTip(this.radioButtonReleaseBulb, "Hold shutter open");
+			this.radioButtonReleaseBulb.UseVisualStyleBackColor = true;
+			this.radioButtonReleaseBulb.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
 			// 
 			// radioButtonReleaseSingle
 			// 
-			this.rampLinearRadio.AutoSize = true;
-			this.rampLinearRadio.Checked = true;
-			this.rampLinearRadio.Location = new System.Drawing.Point(7, 15);
-			this.rampLinearRadio.Name = "radioButtonReleaseSingle";
-			this.rampLinearRadio.Size = new System.Drawing.Size(91, 17);
-			this.rampLinearRadio.TabIndex = 1;
-			this.rampLinearRadio.TabStop = true;
-			this.rampLinearRadio.Text = "Single release";
-			this.helpToolTip.SetToolTip(this.rampLinearRadio, "Single shutter press");
-			this.rampLinearRadio.UseVisualStyleBackColor = true;
-			this.rampLinearRadio.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
+			this.radioButtonReleaseSingle.AutoSize = true;
+			this.radioButtonReleaseSingle.Checked = true;
+			this.radioButtonReleaseSingle.Location = new System.Drawing.Point(7, 15);
+			this.radioButtonReleaseSingle.Name = "radioButtonReleaseSingle";
+			this.radioButtonReleaseSingle.Size = new System.Drawing.Size(91, 17);
+			this.radioButtonReleaseSingle.TabIndex = 1;
+			this.radioButtonReleaseSingle.TabStop = true;
+			this.radioButtonReleaseSingle.Text = "Single release";
+			this.helpToolTip.SetToolTip(this.radioButtonReleaseSingle, "Single shutter press");
+			this.radioButtonReleaseSingle.UseVisualStyleBackColor = true;
+			this.radioButtonReleaseSingle.CheckedChanged += new System.EventHandler(this.OnShutterActionChanged);
 			// 
 			// buttonReleaseStop
 			// 
-			this.rampApplyButton.Location = new System.Drawing.Point(7, 58);
-			this.rampApplyButton.Name = "buttonReleaseStop";
-			this.rampApplyButton.Size = new System.Drawing.Size(75, 23);
-			this.rampApplyButton.TabIndex = 6;
-			this.rampApplyButton.Text = "Stop";
-			this.rampApplyButton.UseVisualStyleBackColor = true;
-			this.rampApplyButton.Click += new System.EventHandler(this.OnCloseLiveClick);
+			this.buttonReleaseStop.Location = new System.Drawing.Point(7, 58);
+			this.buttonReleaseStop.Name = "buttonReleaseStop";
+			this.buttonReleaseStop.Size = new System.Drawing.Size(75, 23);
+			this.buttonReleaseStop.TabIndex = 6;
+			this.buttonReleaseStop.Text = "Stop";
+			this.buttonReleaseStop.UseVisualStyleBackColor = true;
+			this.buttonReleaseStop.Click += new System.EventHandler(this.OnCloseLiveClick);
 			// 
 			// labelAvailableShots
 			// 
-			this.cameraTotalLabel.AutoSize = true;
-			this.cameraTotalLabel.BackColor = System.Drawing.Color.Transparent;
-			this.cameraTotalLabel.Location = new System.Drawing.Point(202, 129);
-			this.cameraTotalLabel.Name = "labelAvailableShots";
-			this.cameraTotalLabel.Size = new System.Drawing.Size(79, 13);
-			this.cameraTotalLabel.TabIndex = 13;
-			this.cameraTotalLabel.Text = "Shots available";
+			this.labelAvailableShots.AutoSize = true;
+			this.labelAvailableShots.BackColor = System.Drawing.Color.Transparent;
+			this.labelAvailableShots.Location = new System.Drawing.Point(202, 129);
+			this.labelAvailableShots.Name = "labelAvailableShots";
+			this.labelAvailableShots.Size = new System.Drawing.Size(79, 13);
+			this.labelAvailableShots.TabIndex = 13;
+			this.labelAvailableShots.Text = "Shots available";
 			// 
 			// labelBatteryStatus
 			// 
-			this.planStatusLabel.AutoSize = true;
-			this.planStatusLabel.BackColor = System.Drawing.Color.Transparent;
-			this.planStatusLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.planStatusLabel.Location = new System.Drawing.Point(4, 129);
-			this.planStatusLabel.Name = "labelBatteryStatus";
-			this.planStatusLabel.Size = new System.Drawing.Size(71, 13);
-			this.planStatusLabel.TabIndex = 9;
-			this.planStatusLabel.Text = "Battery status";
+			this.labelBatteryStatus.AutoSize = true;
+			this.labelBatteryStatus.BackColor = System.Drawing.Color.Transparent;
+			this.labelBatteryStatus.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.labelBatteryStatus.Location = new System.Drawing.Point(4, 129);
+			this.labelBatteryStatus.Name = "labelBatteryStatus";
+			this.labelBatteryStatus.Size = new System.Drawing.Size(71, 13);
+			this.labelBatteryStatus.TabIndex = 9;
+			this.labelBatteryStatus.Text = "Battery status";
 			// 
 			// captureTime
 			// 
-			this.elapsedLabel.AutoSize = true;
-			this.elapsedLabel.BackColor = System.Drawing.Color.Transparent;
-			this.elapsedLabel.Location = new System.Drawing.Point(4, 113);
-			this.elapsedLabel.Name = "captureTime";
-			this.elapsedLabel.Size = new System.Drawing.Size(66, 13);
-			this.elapsedLabel.TabIndex = 12;
-			this.elapsedLabel.Text = "Capture time";
+			this.captureTime.AutoSize = true;
+			this.captureTime.BackColor = System.Drawing.Color.Transparent;
+			this.captureTime.Location = new System.Drawing.Point(4, 113);
+			this.captureTime.Name = "captureTime";
+			this.captureTime.Size = new System.Drawing.Size(66, 13);
+			this.captureTime.TabIndex = 12;
+			this.captureTime.Text = "Capture time";
 			// 
 			// tabPageTimelapse
 			// 
-			this.scriptTab.BackColor = System.Drawing.Color.White;
-			this.scriptTab.Controls.Add(this.previewRightPanel);
-			this.scriptTab.Location = new System.Drawing.Point(4, 22);
-			this.scriptTab.Name = "tabPageTimelapse";
-			this.scriptTab.Size = new System.Drawing.Size(284, 148);
-			this.scriptTab.TabIndex = 3;
-			this.scriptTab.Text = "Timelapse";
-			this.scriptTab.UseVisualStyleBackColor = true;
+			this.tabPageTimelapse.BackColor = System.Drawing.Color.White;
+			this.tabPageTimelapse.Controls.Add(this.panelCameraTimelapse);
+			this.tabPageTimelapse.Location = new System.Drawing.Point(4, 22);
+			this.tabPageTimelapse.Name = "tabPageTimelapse";
+			this.tabPageTimelapse.Size = new System.Drawing.Size(284, 148);
+			this.tabPageTimelapse.TabIndex = 3;
+			this.tabPageTimelapse.Text = "Timelapse";
+			this.tabPageTimelapse.UseVisualStyleBackColor = true;
 			// 
 			// panelCameraTimelapse
 			// 
-			this.previewRightPanel.BackColor = System.Drawing.SystemColors.Window;
-			this.previewRightPanel.Controls.Add(this.jpegApplyButton);
-			this.previewRightPanel.Controls.Add(this.jpegQualityLabel);
-			this.previewRightPanel.Controls.Add(this.latitudeLabel);
-			this.previewRightPanel.Controls.Add(this.rampOptionsGroupBox);
-			this.previewRightPanel.Controls.Add(this.rampPlanGroupBox);
-			this.previewRightPanel.Controls.Add(this.planGroupBox);
-			this.previewRightPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.previewRightPanel.Location = new System.Drawing.Point(0, 0);
-			this.previewRightPanel.Name = "panelCameraTimelapse";
-			this.previewRightPanel.Size = new System.Drawing.Size(284, 148);
-			this.previewRightPanel.TabIndex = 0;
+			this.panelCameraTimelapse.BackColor = System.Drawing.SystemColors.Window;
+			this.panelCameraTimelapse.Controls.Add(this.buttonMasterSlave);
+			this.panelCameraTimelapse.Controls.Add(this.labelMasterSlave);
+			this.panelCameraTimelapse.Controls.Add(this.labelTimeLapseTiming);
+			this.panelCameraTimelapse.Controls.Add(this.groupBoxProgram);
+			this.panelCameraTimelapse.Controls.Add(this.groupBoxManual);
+			this.panelCameraTimelapse.Controls.Add(this.groupBoxInterval);
+			this.panelCameraTimelapse.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panelCameraTimelapse.Location = new System.Drawing.Point(0, 0);
+			this.panelCameraTimelapse.Name = "panelCameraTimelapse";
+			this.panelCameraTimelapse.Size = new System.Drawing.Size(284, 148);
+			this.panelCameraTimelapse.TabIndex = 0;
 			// 
 			// buttonMasterSlave
 			// 
-			this.jpegApplyButton.Location = new System.Drawing.Point(157, 118);
-			this.jpegApplyButton.Name = "buttonMasterSlave";
-			this.jpegApplyButton.Size = new System.Drawing.Size(37, 23);
-			this.jpegApplyButton.TabIndex = 33;
-			this.jpegApplyButton.Text = "M/S";
-			this.helpToolTip.SetToolTip(this.jpegApplyButton, "Master/Slave Intervalometer");
-			this.jpegApplyButton.UseVisualStyleBackColor = true;
-			this.jpegApplyButton.Click += new System.EventHandler(this.OnMasterSettingsClick);
+			this.buttonMasterSlave.Location = new System.Drawing.Point(157, 118);
+			this.buttonMasterSlave.Name = "buttonMasterSlave";
+			this.buttonMasterSlave.Size = new System.Drawing.Size(37, 23);
+			this.buttonMasterSlave.TabIndex = 33;
+			this.buttonMasterSlave.Text = "M/S";
+			this.helpToolTip.SetToolTip(this.buttonMasterSlave, "Master/Slave Intervalometer");
+			this.buttonMasterSlave.UseVisualStyleBackColor = true;
+			this.buttonMasterSlave.Click += new System.EventHandler(this.OnMasterSettingsClick);
 			// 
 			// labelMasterSlave
 			// 
-			this.jpegQualityLabel.AutoSize = true;
-			this.jpegQualityLabel.Location = new System.Drawing.Point(194, 123);
-			this.jpegQualityLabel.Name = "labelMasterSlave";
-			this.jpegQualityLabel.Size = new System.Drawing.Size(75, 13);
-			this.jpegQualityLabel.TabIndex = 32;
-			this.jpegQualityLabel.Text = "Slave/Phidget";
+			this.labelMasterSlave.AutoSize = true;
+			this.labelMasterSlave.Location = new System.Drawing.Point(194, 123);
+			this.labelMasterSlave.Name = "labelMasterSlave";
+			this.labelMasterSlave.Size = new System.Drawing.Size(75, 13);
+			this.labelMasterSlave.TabIndex = 32;
+			this.labelMasterSlave.Text = "Slave/Phidget";
 			// 
 			// labelTimeLapseTiming
 			// 
-			this.latitudeLabel.AutoSize = true;
-			this.latitudeLabel.Location = new System.Drawing.Point(1, 131);
-			this.latitudeLabel.Name = "labelTimeLapseTiming";
-			this.latitudeLabel.Size = new System.Drawing.Size(85, 13);
-			this.latitudeLabel.TabIndex = 31;
-			this.latitudeLabel.Text = "Timelapse timing";
+			this.labelTimeLapseTiming.AutoSize = true;
+			this.labelTimeLapseTiming.Location = new System.Drawing.Point(1, 131);
+			this.labelTimeLapseTiming.Name = "labelTimeLapseTiming";
+			this.labelTimeLapseTiming.Size = new System.Drawing.Size(85, 13);
+			this.labelTimeLapseTiming.TabIndex = 31;
+			this.labelTimeLapseTiming.Text = "Timelapse timing";
 			// 
 			// groupBoxProgram
 			// 
-			this.rampOptionsGroupBox.BackColor = System.Drawing.Color.Transparent;
-			this.rampOptionsGroupBox.Controls.Add(this.luminanceMeterButton);
-			this.rampOptionsGroupBox.Controls.Add(this.planAddButton);
-			this.rampOptionsGroupBox.Controls.Add(this.planRemoveButton);
-			this.rampOptionsGroupBox.Controls.Add(this.planEditButton);
-			this.rampOptionsGroupBox.Location = new System.Drawing.Point(4, 4);
-			this.rampOptionsGroupBox.Name = "groupBoxProgram";
-			this.rampOptionsGroupBox.Size = new System.Drawing.Size(147, 75);
-			this.rampOptionsGroupBox.TabIndex = 29;
-			this.rampOptionsGroupBox.TabStop = false;
-			this.rampOptionsGroupBox.Text = "Program";
+			this.groupBoxProgram.BackColor = System.Drawing.Color.Transparent;
+			this.groupBoxProgram.Controls.Add(this.buttonProgramResume);
+			this.groupBoxProgram.Controls.Add(this.buttonProgramPause);
+			this.groupBoxProgram.Controls.Add(this.buttonProgramEnd);
+			this.groupBoxProgram.Controls.Add(this.buttonProgramBegin);
+			this.groupBoxProgram.Location = new System.Drawing.Point(4, 4);
+			this.groupBoxProgram.Name = "groupBoxProgram";
+			this.groupBoxProgram.Size = new System.Drawing.Size(147, 75);
+			this.groupBoxProgram.TabIndex = 29;
+			this.groupBoxProgram.TabStop = false;
+			this.groupBoxProgram.Text = "Program";
 			// 
 			// buttonProgramResume
 			// 
-			this.luminanceMeterButton.Location = new System.Drawing.Point(67, 42);
-			this.luminanceMeterButton.Name = "buttonProgramResume";
-			this.luminanceMeterButton.Size = new System.Drawing.Size(63, 23);
-			this.luminanceMeterButton.TabIndex = 3;
-			this.luminanceMeterButton.Text = "Resume";
-			this.luminanceMeterButton.UseVisualStyleBackColor = true;
-			this.luminanceMeterButton.Click += new System.EventHandler(this.OnTimelapseBegin);
+			this.buttonProgramResume.Location = new System.Drawing.Point(67, 42);
+			this.buttonProgramResume.Name = "buttonProgramResume";
+			this.buttonProgramResume.Size = new System.Drawing.Size(63, 23);
+			this.buttonProgramResume.TabIndex = 3;
+			this.buttonProgramResume.Text = "Resume";
+			this.buttonProgramResume.UseVisualStyleBackColor = true;
+			this.buttonProgramResume.Click += new System.EventHandler(this.OnTimelapseBegin);
 			// 
 			// buttonProgramPause
 			// 
-			this.planAddButton.Location = new System.Drawing.Point(7, 42);
-			this.planAddButton.Name = "buttonProgramPause";
-			this.planAddButton.Size = new System.Drawing.Size(54, 23);
-			this.planAddButton.TabIndex = 2;
-			this.planAddButton.Text = "Pause";
-			this.planAddButton.UseVisualStyleBackColor = true;
-			this.planAddButton.Click += new System.EventHandler(this.OnTimelapseStop);
+			this.buttonProgramPause.Location = new System.Drawing.Point(7, 42);
+			this.buttonProgramPause.Name = "buttonProgramPause";
+			this.buttonProgramPause.Size = new System.Drawing.Size(54, 23);
+			this.buttonProgramPause.TabIndex = 2;
+			this.buttonProgramPause.Text = "Pause";
+			this.buttonProgramPause.UseVisualStyleBackColor = true;
+			this.buttonProgramPause.Click += new System.EventHandler(this.OnTimelapseStop);
 			// 
 			// buttonProgramEnd
 			// 
-			this.planRemoveButton.Location = new System.Drawing.Point(78, 16);
-			this.planRemoveButton.Name = "buttonProgramEnd";
-			this.planRemoveButton.Size = new System.Drawing.Size(40, 23);
-			this.planRemoveButton.TabIndex = 1;
-			this.planRemoveButton.Text = "End";
-			this.planRemoveButton.UseVisualStyleBackColor = true;
-			this.planRemoveButton.Click += new System.EventHandler(this.OnProgramStart);
+			this.buttonProgramEnd.Location = new System.Drawing.Point(78, 16);
+			this.buttonProgramEnd.Name = "buttonProgramEnd";
+			this.buttonProgramEnd.Size = new System.Drawing.Size(40, 23);
+			this.buttonProgramEnd.TabIndex = 1;
+			this.buttonProgramEnd.Text = "End";
+			this.buttonProgramEnd.UseVisualStyleBackColor = true;
+			this.buttonProgramEnd.Click += new System.EventHandler(this.OnProgramStart);
 			// 
 			// buttonProgramBegin
 			// 
-			this.planEditButton.Location = new System.Drawing.Point(7, 16);
-			this.planEditButton.Name = "buttonProgramBegin";
-			this.planEditButton.Size = new System.Drawing.Size(54, 23);
-			this.planEditButton.TabIndex = 0;
-			this.planEditButton.Text = "Begin";
-			this.planEditButton.UseVisualStyleBackColor = true;
-			this.planEditButton.Click += new System.EventHandler(this.OnStartTimelapse);
+			this.buttonProgramBegin.Location = new System.Drawing.Point(7, 16);
+			this.buttonProgramBegin.Name = "buttonProgramBegin";
+			this.buttonProgramBegin.Size = new System.Drawing.Size(54, 23);
+			this.buttonProgramBegin.TabIndex = 0;
+			this.buttonProgramBegin.Text = "Begin";
+			this.buttonProgramBegin.UseVisualStyleBackColor = true;
+			this.buttonProgramBegin.Click += new System.EventHandler(this.OnStartTimelapse);
 			// 
 			// groupBoxManual
 			// 
-			this.rampPlanGroupBox.BackColor = System.Drawing.Color.Transparent;
-			this.rampPlanGroupBox.Controls.Add(this.clearLogButton);
-			this.rampPlanGroupBox.Controls.Add(this.browseButton);
-			this.rampPlanGroupBox.Location = new System.Drawing.Point(5, 82);
-			this.rampPlanGroupBox.Name = "groupBoxManual";
-			this.rampPlanGroupBox.Size = new System.Drawing.Size(146, 45);
-			this.rampPlanGroupBox.TabIndex = 30;
-			this.rampPlanGroupBox.TabStop = false;
-			this.rampPlanGroupBox.Text = "Manual";
+			this.groupBoxManual.BackColor = System.Drawing.Color.Transparent;
+			this.groupBoxManual.Controls.Add(this.buttonStartTimelapse);
+			this.groupBoxManual.Controls.Add(this.buttonStopTimelapse);
+			this.groupBoxManual.Location = new System.Drawing.Point(5, 82);
+			this.groupBoxManual.Name = "groupBoxManual";
+			this.groupBoxManual.Size = new System.Drawing.Size(146, 45);
+			this.groupBoxManual.TabIndex = 30;
+			this.groupBoxManual.TabStop = false;
+			this.groupBoxManual.Text = "Manual";
 			// 
 			// groupBoxInterval
 			// 
-			this.planGroupBox.BackColor = System.Drawing.Color.Transparent;
-			this.planGroupBox.Controls.Add(this.longitudeLabel);
-			this.planGroupBox.Controls.Add(this.intervalNumeric);
-			this.planGroupBox.Controls.Add(this.altitudeLabel);
-			this.planGroupBox.Controls.Add(this.timezoneLabel);
-			this.planGroupBox.Controls.Add(this.offsetLabel);
-			this.planGroupBox.Controls.Add(this.latitudeNumeric);
-			this.planGroupBox.Controls.Add(this.hoursUpDown);
-			this.planGroupBox.Location = new System.Drawing.Point(157, 4);
-			this.planGroupBox.Name = "groupBoxInterval";
-			this.planGroupBox.Size = new System.Drawing.Size(99, 108);
-			this.planGroupBox.TabIndex = 0;
-			this.planGroupBox.TabStop = false;
-			this.planGroupBox.Text = "Interval";
+			this.groupBoxInterval.BackColor = System.Drawing.Color.Transparent;
+			this.groupBoxInterval.Controls.Add(this.label7);
+			this.groupBoxInterval.Controls.Add(this.numericUpDownIntervalSeconds);
+			this.groupBoxInterval.Controls.Add(this.label6);
+			this.groupBoxInterval.Controls.Add(this.label5);
+			this.groupBoxInterval.Controls.Add(this.labelIntervalTimeSpan);
+			this.groupBoxInterval.Controls.Add(this.numericUpDownIntervalMinutes);
+			this.groupBoxInterval.Controls.Add(this.numericUpDownIntervalHours);
+			this.groupBoxInterval.Location = new System.Drawing.Point(157, 4);
+			this.groupBoxInterval.Name = "groupBoxInterval";
+			this.groupBoxInterval.Size = new System.Drawing.Size(99, 108);
+			this.groupBoxInterval.TabIndex = 0;
+			this.groupBoxInterval.TabStop = false;
+			this.groupBoxInterval.Text = "Interval";
 			// 
 			// label7
 			// 
-			this.longitudeLabel.AutoSize = true;
-			this.longitudeLabel.Location = new System.Drawing.Point(6, 21);
-			this.longitudeLabel.Name = "label7";
-			this.longitudeLabel.Size = new System.Drawing.Size(23, 13);
-			this.longitudeLabel.TabIndex = 23;
-			this.longitudeLabel.Text = "HH";
+			this.label7.AutoSize = true;
+			this.label7.Location = new System.Drawing.Point(6, 21);
+			this.label7.Name = "label7";
+			this.label7.Size = new System.Drawing.Size(23, 13);
+			this.label7.TabIndex = 23;
+			this.label7.Text = "HH";
 			// 
 			// label6
 			// 
-			this.altitudeLabel.AutoSize = true;
-			this.altitudeLabel.Location = new System.Drawing.Point(6, 44);
-			this.altitudeLabel.Name = "label6";
-			this.altitudeLabel.Size = new System.Drawing.Size(25, 13);
-			this.altitudeLabel.TabIndex = 22;
-			this.altitudeLabel.Text = "MM";
+			this.label6.AutoSize = true;
+			this.label6.Location = new System.Drawing.Point(6, 44);
+			this.label6.Name = "label6";
+			this.label6.Size = new System.Drawing.Size(25, 13);
+			this.label6.TabIndex = 22;
+			this.label6.Text = "MM";
 			// 
 			// label5
 			// 
-			this.timezoneLabel.AutoSize = true;
-			this.timezoneLabel.Location = new System.Drawing.Point(8, 67);
-			this.timezoneLabel.Name = "label5";
-			this.timezoneLabel.Size = new System.Drawing.Size(21, 13);
-			this.timezoneLabel.TabIndex = 21;
-			this.timezoneLabel.Text = "SS";
+			this.label5.AutoSize = true;
+			this.label5.Location = new System.Drawing.Point(8, 67);
+			this.label5.Name = "label5";
+			this.label5.Size = new System.Drawing.Size(21, 13);
+			this.label5.TabIndex = 21;
+			this.label5.Text = "SS";
 			// 
 			// labelIntervalTimeSpan
 			// 
-			this.offsetLabel.AutoSize = true;
-			this.offsetLabel.Location = new System.Drawing.Point(8, 89);
-			this.offsetLabel.Name = "labelIntervalTimeSpan";
-			this.offsetLabel.Size = new System.Drawing.Size(76, 13);
-			this.offsetLabel.TabIndex = 20;
-			this.offsetLabel.Text = "HH:MM:SS.00";
+			this.labelIntervalTimeSpan.AutoSize = true;
+			this.labelIntervalTimeSpan.Location = new System.Drawing.Point(8, 89);
+			this.labelIntervalTimeSpan.Name = "labelIntervalTimeSpan";
+			this.labelIntervalTimeSpan.Size = new System.Drawing.Size(76, 13);
+			this.labelIntervalTimeSpan.TabIndex = 20;
+			this.labelIntervalTimeSpan.Text = "HH:MM:SS.00";
 			// 
 			// numericUpDownIntervalMinutes
 			// 
-			this.latitudeNumeric.Location = new System.Drawing.Point(34, 42);
-			this.latitudeNumeric.Maximum = new decimal(new int[] {
+			this.numericUpDownIntervalMinutes.Location = new System.Drawing.Point(34, 42);
+			this.numericUpDownIntervalMinutes.Maximum = new decimal(new int[] {
             60,
             0,
             0,
             0});
-			this.latitudeNumeric.Name = "numericUpDownIntervalMinutes";
-			this.latitudeNumeric.Size = new System.Drawing.Size(37, 20);
-			this.latitudeNumeric.TabIndex = 19;
-			this.latitudeNumeric.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.latitudeNumeric.ValueChanged += new System.EventHandler(this.OnTimerValueChanged);
+			this.numericUpDownIntervalMinutes.Name = "numericUpDownIntervalMinutes";
+			this.numericUpDownIntervalMinutes.Size = new System.Drawing.Size(37, 20);
+			this.numericUpDownIntervalMinutes.TabIndex = 19;
+			this.numericUpDownIntervalMinutes.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.numericUpDownIntervalMinutes.ValueChanged += new System.EventHandler(this.OnTimerValueChanged);
 			// 
 			// numericUpDownIntervalHours
 			// 
-			this.hoursUpDown.Location = new System.Drawing.Point(34, 19);
-			this.hoursUpDown.Maximum = new decimal(new int[] {
+			this.numericUpDownIntervalHours.Location = new System.Drawing.Point(34, 19);
+			this.numericUpDownIntervalHours.Maximum = new decimal(new int[] {
             24,
             0,
             0,
             0});
-			this.hoursUpDown.Name = "numericUpDownIntervalHours";
-			this.hoursUpDown.Size = new System.Drawing.Size(37, 20);
-			this.hoursUpDown.TabIndex = 18;
-			this.hoursUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.hoursUpDown.ValueChanged += new System.EventHandler(this.OnTimerValueChanged);
+			this.numericUpDownIntervalHours.Name = "numericUpDownIntervalHours";
+			this.numericUpDownIntervalHours.Size = new System.Drawing.Size(37, 20);
+			this.numericUpDownIntervalHours.TabIndex = 18;
+			this.numericUpDownIntervalHours.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.numericUpDownIntervalHours.ValueChanged += new System.EventHandler(this.OnTimerValueChanged);
 			// 
 			// tabPageConnected
 			// 
-			this.autoExposureTab.BackColor = System.Drawing.Color.White;
-			this.autoExposureTab.Controls.Add(this.previewTopPanel);
-			this.autoExposureTab.Location = new System.Drawing.Point(4, 22);
-			this.autoExposureTab.Name = "tabPageConnected";
-			this.autoExposureTab.Padding = new System.Windows.Forms.Padding(3);
-			this.autoExposureTab.Size = new System.Drawing.Size(284, 148);
-			this.autoExposureTab.TabIndex = 1;
-			this.autoExposureTab.Text = "Connected";
-			this.autoExposureTab.UseVisualStyleBackColor = true;
-			this.autoExposureTab.Enter += new System.EventHandler(this.OnNoOp);
+			this.tabPageConnected.BackColor = System.Drawing.Color.White;
+			this.tabPageConnected.Controls.Add(this.panelCameraConnected);
+			this.tabPageConnected.Location = new System.Drawing.Point(4, 22);
+			this.tabPageConnected.Name = "tabPageConnected";
+			this.tabPageConnected.Padding = new System.Windows.Forms.Padding(3);
+			this.tabPageConnected.Size = new System.Drawing.Size(284, 148);
+			this.tabPageConnected.TabIndex = 1;
+			this.tabPageConnected.Text = "Connected";
+			this.tabPageConnected.UseVisualStyleBackColor = true;
+			this.tabPageConnected.Enter += new System.EventHandler(this.OnNoOp);
 			// 
 			// panelCameraConnected
 			// 
-			this.previewTopPanel.BackColor = System.Drawing.SystemColors.Window;
-			this.previewTopPanel.Controls.Add(this.luminanceApplyButton);
-			this.previewTopPanel.Controls.Add(this.cameraListBox);
-			this.previewTopPanel.Controls.Add(this.stopButton);
-			this.previewTopPanel.Controls.Add(this.luminanceResetButton);
-			this.previewTopPanel.Controls.Add(this.refreshButton);
-			this.previewTopPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.previewTopPanel.Location = new System.Drawing.Point(3, 3);
-			this.previewTopPanel.Name = "panelCameraConnected";
-			this.previewTopPanel.Size = new System.Drawing.Size(278, 142);
-			this.previewTopPanel.TabIndex = 0;
+			this.panelCameraConnected.BackColor = System.Drawing.SystemColors.Window;
+			this.panelCameraConnected.Controls.Add(this.buttonDisengage);
+			this.panelCameraConnected.Controls.Add(this.comboBoxCamerasConnected);
+			this.panelCameraConnected.Controls.Add(this.buttonRefreshSettings);
+			this.panelCameraConnected.Controls.Add(this.buttonEngage);
+			this.panelCameraConnected.Controls.Add(this.buttonDisconnect);
+			this.panelCameraConnected.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panelCameraConnected.Location = new System.Drawing.Point(3, 3);
+			this.panelCameraConnected.Name = "panelCameraConnected";
+			this.panelCameraConnected.Size = new System.Drawing.Size(278, 142);
+			this.panelCameraConnected.TabIndex = 0;
 			// 
 			// buttonDisengage
 			// 
-			this.luminanceApplyButton.Location = new System.Drawing.Point(123, 116);
-			this.luminanceApplyButton.Name = "buttonDisengage";
-			this.luminanceApplyButton.Size = new System.Drawing.Size(71, 23);
-			this.luminanceApplyButton.TabIndex = 8;
-			this.luminanceApplyButton.Text = "Disengage";
-			this.helpToolTip.SetToolTip(this.luminanceApplyButton, "Disengage from timelapse");
-			this.luminanceApplyButton.UseVisualStyleBackColor = true;
-			this.luminanceApplyButton.Click += new System.EventHandler(this.OnCameraReset);
+			this.buttonDisengage.Location = new System.Drawing.Point(123, 116);
+			this.buttonDisengage.Name = "buttonDisengage";
+			this.buttonDisengage.Size = new System.Drawing.Size(71, 23);
+			this.buttonDisengage.TabIndex = 8;
+			this.buttonDisengage.Text = "Disengage";
+			this.helpToolTip.SetToolTip(this.buttonDisengage, "Disengage from timelapse");
+			this.buttonDisengage.UseVisualStyleBackColor = true;
+			this.buttonDisengage.Click += new System.EventHandler(this.OnCameraReset);
 			// 
 			// buttonEngage
 			// 
-			this.luminanceResetButton.Location = new System.Drawing.Point(63, 116);
-			this.luminanceResetButton.Name = "buttonEngage";
-			this.luminanceResetButton.Size = new System.Drawing.Size(54, 23);
-			this.luminanceResetButton.TabIndex = 7;
-			this.luminanceResetButton.Text = "Engage";
-			this.helpToolTip.SetToolTip(this.luminanceResetButton, "Engage in timelapse");
-			this.luminanceResetButton.UseVisualStyleBackColor = true;
-			this.luminanceResetButton.Click += new System.EventHandler(this.OnCameraDisconnect);
+			this.buttonEngage.Location = new System.Drawing.Point(63, 116);
+			this.buttonEngage.Name = "buttonEngage";
+			this.buttonEngage.Size = new System.Drawing.Size(54, 23);
+			this.buttonEngage.TabIndex = 7;
+			this.buttonEngage.Text = "Engage";
+			this.helpToolTip.SetToolTip(this.buttonEngage, "Engage in timelapse");
+			this.buttonEngage.UseVisualStyleBackColor = true;
+			this.buttonEngage.Click += new System.EventHandler(this.OnCameraDisconnect);
 			// 
 			// tabPageTethered
 			// 
-			this.manualExposureTab.BackColor = System.Drawing.Color.White;
-			this.manualExposureTab.Controls.Add(this.previewBottomPanel);
-			this.manualExposureTab.Location = new System.Drawing.Point(4, 22);
-			this.manualExposureTab.Name = "tabPageTethered";
-			this.manualExposureTab.Padding = new System.Windows.Forms.Padding(3);
-			this.manualExposureTab.Size = new System.Drawing.Size(284, 148);
-			this.manualExposureTab.TabIndex = 0;
-			this.manualExposureTab.Text = "Tethered";
-			this.manualExposureTab.UseVisualStyleBackColor = true;
+			this.tabPageTethered.BackColor = System.Drawing.Color.White;
+			this.tabPageTethered.Controls.Add(this.panelCameraTethered);
+			this.tabPageTethered.Location = new System.Drawing.Point(4, 22);
+			this.tabPageTethered.Name = "tabPageTethered";
+			this.tabPageTethered.Padding = new System.Windows.Forms.Padding(3);
+			this.tabPageTethered.Size = new System.Drawing.Size(284, 148);
+			this.tabPageTethered.TabIndex = 0;
+			this.tabPageTethered.Text = "Tethered";
+			this.tabPageTethered.UseVisualStyleBackColor = true;
 			// 
 			// panelCameraTethered
 			// 
-			this.previewBottomPanel.BackColor = System.Drawing.SystemColors.Window;
-			this.previewBottomPanel.Controls.Add(this.cameraComboBox);
-			this.previewBottomPanel.Controls.Add(this.connectButton);
-			this.previewBottomPanel.Controls.Add(this.disconnectButton);
-			this.previewBottomPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.previewBottomPanel.Location = new System.Drawing.Point(3, 3);
-			this.previewBottomPanel.Name = "panelCameraTethered";
-			this.previewBottomPanel.Size = new System.Drawing.Size(278, 142);
-			this.previewBottomPanel.TabIndex = 0;
+			this.panelCameraTethered.BackColor = System.Drawing.SystemColors.Window;
+			this.panelCameraTethered.Controls.Add(this.comboBoxTethered);
+			this.panelCameraTethered.Controls.Add(this.buttonScanForCameras);
+			this.panelCameraTethered.Controls.Add(this.buttonConnect);
+			this.panelCameraTethered.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panelCameraTethered.Location = new System.Drawing.Point(3, 3);
+			this.panelCameraTethered.Name = "panelCameraTethered";
+			this.panelCameraTethered.Size = new System.Drawing.Size(278, 142);
+			this.panelCameraTethered.TabIndex = 0;
 			// 
 			// splitContainerMain
 			// 
-			this.mainSplitContainer.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.mainSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.mainSplitContainer.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
-			this.mainSplitContainer.Location = new System.Drawing.Point(0, 24);
-			this.mainSplitContainer.Name = "splitContainerMain";
+			this.splitContainerMain.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.splitContainerMain.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.splitContainerMain.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+			this.splitContainerMain.Location = new System.Drawing.Point(0, 24);
+			this.splitContainerMain.Name = "splitContainerMain";
 			// 
 			// splitContainerMain.Panel1
 			// 
-			this.mainSplitContainer.Panel1.Controls.Add(this.previewSplitContainer);
-			this.mainSplitContainer.Panel1MinSize = 300;
+			this.splitContainerMain.Panel1.Controls.Add(this.splitContainerMainLeft);
+			this.splitContainerMain.Panel1MinSize = 300;
 			// 
 			// splitContainerMain.Panel2
 			// 
-			this.mainSplitContainer.Panel2.Controls.Add(this.cameraGroupBox);
-			this.mainSplitContainer.Size = new System.Drawing.Size(1008, 514);
-			this.mainSplitContainer.SplitterDistance = 300;
-			this.mainSplitContainer.TabIndex = 26;
+			this.splitContainerMain.Panel2.Controls.Add(this.groupBoxCameraCapture);
+			this.splitContainerMain.Size = new System.Drawing.Size(1008, 514);
+			this.splitContainerMain.SplitterDistance = 300;
+			this.splitContainerMain.TabIndex = 26;
 			// 
 			// splitContainerMainLeft
 			// 
-			this.previewSplitContainer.BackColor = System.Drawing.SystemColors.Window;
-			this.previewSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.previewSplitContainer.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
-			this.previewSplitContainer.Location = new System.Drawing.Point(0, 0);
-			this.previewSplitContainer.Name = "splitContainerMainLeft";
-			this.previewSplitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
+			this.splitContainerMainLeft.BackColor = System.Drawing.SystemColors.Window;
+			this.splitContainerMainLeft.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.splitContainerMainLeft.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+			this.splitContainerMainLeft.Location = new System.Drawing.Point(0, 0);
+			this.splitContainerMainLeft.Name = "splitContainerMainLeft";
+			this.splitContainerMainLeft.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			// 
 			// splitContainerMainLeft.Panel1
 			// 
-			this.previewSplitContainer.Panel1.Controls.Add(this.exposureGroupBox);
-			this.previewSplitContainer.Panel1MinSize = 190;
+			this.splitContainerMainLeft.Panel1.Controls.Add(this.groupBoxCameras);
+			this.splitContainerMainLeft.Panel1MinSize = 190;
 			// 
 			// splitContainerMainLeft.Panel2
 			// 
-			this.previewSplitContainer.Panel2.Controls.Add(this.timelapseGroupBox);
-			this.previewSplitContainer.Size = new System.Drawing.Size(298, 512);
-			this.previewSplitContainer.SplitterDistance = 194;
-			this.previewSplitContainer.TabIndex = 0;
+			this.splitContainerMainLeft.Panel2.Controls.Add(this.groupBoxCameraSettings);
+			this.splitContainerMainLeft.Size = new System.Drawing.Size(298, 512);
+			this.splitContainerMainLeft.SplitterDistance = 194;
+			this.splitContainerMainLeft.TabIndex = 0;
 			// 
 			// uiTimerStatusStrip
 			// 
@@ -3624,9 +3624,9 @@ namespace Timelapse.Ui
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(1008, 562);
-			this.Controls.Add(this.mainSplitContainer);
-			this.Controls.Add(this.statusStrip);
-			this.Controls.Add(this.mainMenu);
+			this.Controls.Add(this.splitContainerMain);
+			this.Controls.Add(this.statusStripMain);
+			this.Controls.Add(this.menuStrip);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.KeyPreview = true;
 			this.MinimumSize = new System.Drawing.Size(1024, 600);
@@ -3635,124 +3635,124 @@ namespace Timelapse.Ui
 			this.Text = "Form1";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ForwardKeyDown);
-			this.cameraGroupBox.ResumeLayout(false);
-			this.cameraGroupBox.PerformLayout();
-			this.bottomStatusStrip.ResumeLayout(false);
-			this.bottomStatusStrip.PerformLayout();
-			this.detailsTabControl.ResumeLayout(false);
-			this.eventsTab.ResumeLayout(false);
-			this.MainLayoutPanel.ResumeLayout(false);
-			this.BottomPanel.ResumeLayout(false);
-			this.BottomPanel.PerformLayout();
-			this.RightSidePanel.ResumeLayout(false);
-			this.RightSidePanel.PerformLayout();
-			this.PreviewHost.ResumeLayout(false);
-			this.PreviewHost.PerformLayout();
-			this.histogramPanel2.ResumeLayout(false);
-			this.histogramPanel2.PerformLayout();
-			this.advancedTab.ResumeLayout(false);
-			this.SecondLayoutPanel.ResumeLayout(false);
-			this.SecondTopPanel.ResumeLayout(false);
-			this.scheduleGroupBox.ResumeLayout(false);
-			this.scheduleGroupBox.PerformLayout();
-			this.scriptGroupBox.ResumeLayout(false);
-			this.scriptGroupBox.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.maxIsoNumeric)).EndInit();
-			this.driveGroupBox.ResumeLayout(false);
-			this.driveGroupBox.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.minIsoNumeric)).EndInit();
-			this.rampGroupBox.ResumeLayout(false);
-			this.rampGroupBox.PerformLayout();
-			this.PreviewHostB.ResumeLayout(false);
-			this.PreviewHostB.PerformLayout();
-			this.BottomPanelB.ResumeLayout(false);
-			this.BottomPanelB.PerformLayout();
-			this.RightSidePanelB.ResumeLayout(false);
-			this.RightSidePanelB.PerformLayout();
-			this.flashPanel.ResumeLayout(false);
-			this.flashPanel.PerformLayout();
-			this.previewTab.ResumeLayout(false);
-			this.monoPanel.ResumeLayout(false);
-			this.monoPanel.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.brightnessTrackBar)).EndInit();
-			this.overlayPanel.ResumeLayout(false);
-			this.levelPanel.ResumeLayout(false);
-			this.levelPanel.PerformLayout();
-			this.guidesPanel.ResumeLayout(false);
-			this.guidesPanel.PerformLayout();
-			this.exposurePanel.ResumeLayout(false);
-			this.exposurePanel.PerformLayout();
-			this.autoRampTab.ResumeLayout(false);
-			this.autoRampTab.PerformLayout();
-			this.detailsTab.ResumeLayout(false);
-			this.detailsTab.PerformLayout();
+			this.groupBoxCameraCapture.ResumeLayout(false);
+			this.groupBoxCameraCapture.PerformLayout();
+			this.statusStripImages.ResumeLayout(false);
+			this.statusStripImages.PerformLayout();
+			this.tabControlProperties.ResumeLayout(false);
+			this.tabPageImages.ResumeLayout(false);
+			this.panelImageMain.ResumeLayout(false);
+			this.panelImageInfo.ResumeLayout(false);
+			this.panelImageInfo.PerformLayout();
+			this.panelHistogramBackground.ResumeLayout(false);
+			this.panelHistogramBackground.PerformLayout();
+			this.panelImageBackground.ResumeLayout(false);
+			this.panelImageBackground.PerformLayout();
+			this.panelImageControls.ResumeLayout(false);
+			this.panelImageControls.PerformLayout();
+			this.tabPageLiveView.ResumeLayout(false);
+			this.panelEvfImageMain.ResumeLayout(false);
+			this.panelEvfOperate.ResumeLayout(false);
+			this.groupBoxEvfZoom.ResumeLayout(false);
+			this.groupBoxEvfZoom.PerformLayout();
+			this.groupBoxEvfControl.ResumeLayout(false);
+			this.groupBoxEvfControl.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownLiveViewInterval)).EndInit();
+			this.groupBoxEvfManualFocus.ResumeLayout(false);
+			this.groupBoxEvfManualFocus.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownFocusCount)).EndInit();
+			this.groupBoxEvfAutoFocus.ResumeLayout(false);
+			this.groupBoxEvfAutoFocus.PerformLayout();
+			this.panelEvfImageBackground.ResumeLayout(false);
+			this.panelEvfImageBackground.PerformLayout();
+			this.panelEvfImageInfo.ResumeLayout(false);
+			this.panelEvfImageInfo.PerformLayout();
+			this.panelEvfHistogramBackground.ResumeLayout(false);
+			this.panelEvfHistogramBackground.PerformLayout();
+			this.panelEvfControls.ResumeLayout(false);
+			this.panelEvfControls.PerformLayout();
+			this.tabPageMoviePreview.ResumeLayout(false);
+			this.panelMovieOperate.ResumeLayout(false);
+			this.panelMovieOperate.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.trackBarMoviePreview)).EndInit();
+			this.panelMovieMain.ResumeLayout(false);
+			this.panelMovieImageInfo.ResumeLayout(false);
+			this.panelMovieImageInfo.PerformLayout();
+			this.panelMovieHistogramBackground.ResumeLayout(false);
+			this.panelMovieHistogramBackground.PerformLayout();
+			this.panelMovieBackground.ResumeLayout(false);
+			this.panelMovieBackground.PerformLayout();
+			this.tabPageSessionLog.ResumeLayout(false);
+			this.tabPageSessionLog.PerformLayout();
+			this.tabPagePropertiesDebug.ResumeLayout(false);
+			this.tabPagePropertiesDebug.PerformLayout();
 			this.tabPageStorageDebug.ResumeLayout(false);
 			this.tabPageStorageDebug.PerformLayout();
-			this.settingsPanelTab.ResumeLayout(false);
-			this.settingsLeftPanel.ResumeLayout(false);
-			this.settingsBottomPanel.ResumeLayout(false);
-			this.settingsBottomPanel.PerformLayout();
-			this.settingsMiddlePanel.ResumeLayout(false);
-			this.settingsMiddlePanel.PerformLayout();
-			this.settingsSidePanel.ResumeLayout(false);
-			this.unitsGroupBox.ResumeLayout(false);
-			this.unitsGroupBox.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.timerNumeric)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.timerDelayNumeric)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.delayNumeric)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.retryNumeric)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.timeoutNumeric)).EndInit();
-			this.networkGroupBox.ResumeLayout(false);
-			this.networkGroupBox.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.portNumeric)).EndInit();
-			this.languageGroupBox.ResumeLayout(false);
-			this.languageGroupBox.PerformLayout();
-			this.settingsRightPanel.ResumeLayout(false);
-			this.settingsRightPanel.PerformLayout();
-			this.timelapseGroupBox.ResumeLayout(false);
-			this.controlTabs.ResumeLayout(false);
-			this.settingsTab.ResumeLayout(false);
-			this.mainTab.ResumeLayout(false);
-			this.connectionTab.ResumeLayout(false);
-			this.connectionTab.PerformLayout();
-			this.dollyTab.ResumeLayout(false);
-			this.dollyTab.PerformLayout();
-			this.jpegTab.ResumeLayout(false);
-			this.jpegTab.PerformLayout();
-			this.mainMenu.ResumeLayout(false);
-			this.mainMenu.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.intervalNumeric)).EndInit();
-			this.statusStrip.ResumeLayout(false);
-			this.statusStrip.PerformLayout();
-			this.exposureGroupBox.ResumeLayout(false);
-			this.exposureTabControl.ResumeLayout(false);
-			this.rampTab.ResumeLayout(false);
-			this.previewLeftPanel.ResumeLayout(false);
-			this.previewLeftPanel.PerformLayout();
-			this.rampModeGroupBox.ResumeLayout(false);
-			this.rampModeGroupBox.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.targetLuminanceNumeric)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.rampStepNumeric)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.rampTargetNumeric)).EndInit();
-			this.scriptTab.ResumeLayout(false);
-			this.previewRightPanel.ResumeLayout(false);
-			this.previewRightPanel.PerformLayout();
-			this.rampOptionsGroupBox.ResumeLayout(false);
-			this.rampPlanGroupBox.ResumeLayout(false);
-			this.planGroupBox.ResumeLayout(false);
-			this.planGroupBox.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.latitudeNumeric)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.hoursUpDown)).EndInit();
-			this.autoExposureTab.ResumeLayout(false);
-			this.previewTopPanel.ResumeLayout(false);
-			this.manualExposureTab.ResumeLayout(false);
-			this.previewBottomPanel.ResumeLayout(false);
-			this.mainSplitContainer.Panel1.ResumeLayout(false);
-			this.mainSplitContainer.Panel2.ResumeLayout(false);
-			this.mainSplitContainer.ResumeLayout(false);
-			this.previewSplitContainer.Panel1.ResumeLayout(false);
-			this.previewSplitContainer.Panel2.ResumeLayout(false);
-			this.previewSplitContainer.ResumeLayout(false);
+			this.tabPageProgram.ResumeLayout(false);
+			this.panelProgramMain.ResumeLayout(false);
+			this.panelProgramPointsBackground.ResumeLayout(false);
+			this.panelProgramPointsBackground.PerformLayout();
+			this.panelProgramInfo.ResumeLayout(false);
+			this.panelProgramInfo.PerformLayout();
+			this.panelProgramControls.ResumeLayout(false);
+			this.groupBox4.ResumeLayout(false);
+			this.groupBox4.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownScriptEVPeriod)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownScriptEVCenter)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownScriptEVSpeed)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownSceneEVNight)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownSceneEVDaylight)).EndInit();
+			this.groupBox3.ResumeLayout(false);
+			this.groupBox3.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownMinimumDownloadTime)).EndInit();
+			this.groupBox1.ResumeLayout(false);
+			this.groupBox1.PerformLayout();
+			this.panelProgramBackground.ResumeLayout(false);
+			this.panelProgramBackground.PerformLayout();
+			this.groupBoxCameraSettings.ResumeLayout(false);
+			this.tabControlMain.ResumeLayout(false);
+			this.tabPageSettingsControl.ResumeLayout(false);
+			this.tabPageSettingsSetup.ResumeLayout(false);
+			this.tabPageAutoRamp.ResumeLayout(false);
+			this.tabPageAutoRamp.PerformLayout();
+			this.tabPageDolly.ResumeLayout(false);
+			this.tabPageDolly.PerformLayout();
+			this.tabPagePanTilt.ResumeLayout(false);
+			this.tabPagePanTilt.PerformLayout();
+			this.menuStrip.ResumeLayout(false);
+			this.menuStrip.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownIntervalSeconds)).EndInit();
+			this.statusStripMain.ResumeLayout(false);
+			this.statusStripMain.PerformLayout();
+			this.groupBoxCameras.ResumeLayout(false);
+			this.tabControl1.ResumeLayout(false);
+			this.tabPageSelected.ResumeLayout(false);
+			this.panelCameraShutter.ResumeLayout(false);
+			this.panelCameraShutter.PerformLayout();
+			this.groupBox2.ResumeLayout(false);
+			this.groupBox2.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownLiveDuration)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownHoldDuration)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownBulbDuration)).EndInit();
+			this.tabPageTimelapse.ResumeLayout(false);
+			this.panelCameraTimelapse.ResumeLayout(false);
+			this.panelCameraTimelapse.PerformLayout();
+			this.groupBoxProgram.ResumeLayout(false);
+			this.groupBoxManual.ResumeLayout(false);
+			this.groupBoxInterval.ResumeLayout(false);
+			this.groupBoxInterval.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownIntervalMinutes)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownIntervalHours)).EndInit();
+			this.tabPageConnected.ResumeLayout(false);
+			this.panelCameraConnected.ResumeLayout(false);
+			this.tabPageTethered.ResumeLayout(false);
+			this.panelCameraTethered.ResumeLayout(false);
+			this.splitContainerMain.Panel1.ResumeLayout(false);
+			this.splitContainerMain.Panel2.ResumeLayout(false);
+			this.splitContainerMain.ResumeLayout(false);
+			this.splitContainerMainLeft.Panel1.ResumeLayout(false);
+			this.splitContainerMainLeft.Panel2.ResumeLayout(false);
+			this.splitContainerMainLeft.ResumeLayout(false);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 

@@ -124,11 +124,11 @@ namespace Timelapse.Ui
             isTrialMode = true;
             try
             {
-                timeoutNumeric.Value = (decimal)project.Ramper.SceneEVDaylight;
-                retryNumeric.Value = (decimal)project.Ramper.SceneEVNight;
-                delayNumeric.Value = (decimal)project.Ramper.ScriptEVSpeed;
-                timerNumeric.Value = (decimal)project.Ramper.ScriptEVPeriod;
-                timerDelayNumeric.Value = (decimal)project.Ramper.ScriptEVCenter;
+                numericUpDownSceneEVDaylight.Value = (decimal)project.Ramper.SceneEVDaylight;
+                numericUpDownSceneEVNight.Value = (decimal)project.Ramper.SceneEVNight;
+                numericUpDownScriptEVSpeed.Value = (decimal)project.Ramper.ScriptEVSpeed;
+                numericUpDownScriptEVPeriod.Value = (decimal)project.Ramper.ScriptEVPeriod;
+                numericUpDownScriptEVCenter.Value = (decimal)project.Ramper.ScriptEVCenter;
             }
             catch (ArgumentOutOfRangeException)
             {
@@ -244,12 +244,12 @@ namespace Timelapse.Ui
             StatusWindowHost.CameraLocation = AppOptions.camLocationOpts.CurrentLocation;
             if (rampPlan != null)
                 rampPlan.EnableAutoRampHDR = AppOptions.autorampOpts.EnableAutoRampHDR;
-            if (dollyTab != null)
+            if (tabPageDolly != null)
             {
-                ShowTab(controlTabs, dollyTab, AppOptions.featureOpts.ShowDollyControls);
-                ShowTab(controlTabs, jpegTab, AppOptions.featureOpts.ShowPanTiltControls);
-                ShowTab(detailsTabControl, tabPageStorageDebug, AppOptions.mainOpts.ShowDebuggingPanels);
-                ShowTab(detailsTabControl, detailsTab, AppOptions.mainOpts.ShowDebuggingPanels);
+                ShowTab(tabControlMain, tabPageDolly, AppOptions.featureOpts.ShowDollyControls);
+                ShowTab(tabControlMain, tabPagePanTilt, AppOptions.featureOpts.ShowPanTiltControls);
+                ShowTab(tabControlProperties, tabPageStorageDebug, AppOptions.mainOpts.ShowDebuggingPanels);
+                ShowTab(tabControlProperties, tabPagePropertiesDebug, AppOptions.mainOpts.ShowDebuggingPanels);
             }
         }
 
@@ -361,11 +361,11 @@ namespace Timelapse.Ui
 
         private void SetTimelapseControls(bool running)
         {
-            clearLogButton.Enabled = !running;
-            browseButton.Enabled = running;
-            intervalNumeric.Enabled = !running;
-            latitudeNumeric.Enabled = !running;
-            hoursUpDown.Enabled = !running;
+            buttonStartTimelapse.Enabled = !running;
+            buttonStopTimelapse.Enabled = running;
+            numericUpDownIntervalSeconds.Enabled = !running;
+            numericUpDownIntervalMinutes.Enabled = !running;
+            numericUpDownIntervalHours.Enabled = !running;
         }
 
         /// <summary>Arms the program: it waits for its start time, checked by the 1 s timer.</summary>
@@ -507,7 +507,7 @@ namespace Timelapse.Ui
             if (!AppOptions.mainOpts.DontShowLiveViewWarning)
                 ShowLiveViewWarning();
             CameraControl camera = SelectedImage.Device;
-            camera.liveView.Interval = camera.shutter.LiveViewInterval = (uint)maxIsoNumeric.Value;
+            camera.liveView.Interval = camera.shutter.LiveViewInterval = (uint)numericUpDownLiveViewInterval.Value;
             camera.StartLiveView();
         }
 
@@ -531,38 +531,38 @@ namespace Timelapse.Ui
         {
             if (SelectedImage == null) return;
             CameraControl camera = SelectedImage.Device;
-            uint repetitions = autoIsoCheckBox.Checked ? (uint)minIsoNumeric.Value : 1;
+            uint repetitions = checkBoxFocusCount.Checked ? (uint)numericUpDownFocusCount.Value : 1;
             camera.shutterController.LiveViewDriveLens(camera, (int)driveLens, repetitions);
         }
 
         private void radioButtonZoomFit_CheckedChanged(object sender, EventArgs e)
         {
-            if (SelectedImage != null && continuousRadio.Checked)
+            if (SelectedImage != null && radioButtonEvfZoomFit.Checked)
                 SelectedImage.Device.SetDriveMode(1);
         }
 
         private void radioButtonZoom5x_CheckedChanged(object sender, EventArgs e)
         {
-            if (SelectedImage != null && singleShotRadio.Checked)
+            if (SelectedImage != null && radioButtonEvfZoom5x.Checked)
                 SelectedImage.Device.SetDriveMode(5);
         }
 
         private void checkBoxLiveViewAf_CheckedChanged(object sender, EventArgs e)
         {
             if (SelectedImage != null)
-                SelectedImage.Device.SetEvfMode(mirrorLockCheckBox.Checked);
+                SelectedImage.Device.SetEvfMode(checkBoxLiveViewAf.Checked);
         }
 
         private void checkBoxLiveViewRecord_CheckedChanged(object sender, EventArgs e)
         {
             if (SelectedImage != null)
-                SelectedImage.Device.liveView.Recording = beepCheckBox.Checked;
+                SelectedImage.Device.liveView.Recording = checkBoxLiveViewRecord.Checked;
         }
 
         private void numericUpDownLiveViewInterval_ValueChanged(object sender, EventArgs e)
         {
             if (SelectedImage != null)
-                SelectedImage.Device.liveView.Interval = SelectedImage.Device.shutter.LiveViewInterval = (uint)maxIsoNumeric.Value;
+                SelectedImage.Device.liveView.Interval = SelectedImage.Device.shutter.LiveViewInterval = (uint)numericUpDownLiveViewInterval.Value;
         }
 
         #endregion
@@ -572,7 +572,7 @@ namespace Timelapse.Ui
         private void checkBoxAutoRampActive_CheckedChanged(object sender, EventArgs e)
         {
             if (SelectedImage == null || isTrialMode) return;
-            bool active = keepAliveCheckBox.Checked;
+            bool active = checkBoxAutoRampActive.Checked;
             if (active && !AppOptions.mainOpts.DontShowAutoRampWarning)
                 ShowAutoRampWarning();
             SelectedImage.Device.shutter.AutoRamper.Active = active;
@@ -623,13 +623,13 @@ namespace Timelapse.Ui
         /// <summary>Saves the properties text (PropertiesDebug tab).</summary>
         private void StopCapture()
         {
-            SaveTextAs(detailsTextBox.Text, "Properties");
+            SaveTextAs(textBoxBodyProperties.Text, "Properties");
         }
 
         /// <summary>Saves the storage text (StorageDebug tab).</summary>
         private void StartCapture()
         {
-            SaveTextAs(notesTextBox.Text, "CameraStorage");
+            SaveTextAs(textBoxCameraStorage.Text, "CameraStorage");
         }
 
         /// <summary>Scans the card again and lists what is on it (StorageDebug tab).</summary>
@@ -638,7 +638,7 @@ namespace Timelapse.Ui
             CameraControl camera = StorageCamera();
             if (camera == null) return;
             camera.cameraStateHolder.Rescan(true);
-            notesTextBox.Text = camera.cameraStateHolder.ToString();
+            textBoxCameraStorage.Text = camera.cameraStateHolder.ToString();
         }
 
         private void buttonStorageFindNewestFile_Click(object sender, EventArgs e)
@@ -652,7 +652,7 @@ namespace Timelapse.Ui
         private void OnNewestFile(CameraControl camera)
         {
             if (camera == StorageCamera())
-                notesTextBox.Text = string.Format("Newest file {0} in {1}", camera.cameraStateHolder.NewestName, camera.cameraStateHolder.NewestFolder);
+                textBoxCameraStorage.Text = string.Format("Newest file {0} in {1}", camera.cameraStateHolder.NewestName, camera.cameraStateHolder.NewestFolder);
         }
 
         /// <summary>Downloads the newest image on the card.</summary>
@@ -740,19 +740,19 @@ namespace Timelapse.Ui
         {
             bool editing = project == null || project.Mode == TordeVex.Project.ProjectMode.Edit;
             bool camera = SelectedImage != null && SelectedImage.Device.IsConnected();
-            clearLogButton.Enabled = editing && (camera || (project != null && project.MasterSettings.MasterSlaveMode != MasterOptions.MasterSlaveModes.Autonomous));
-            browseButton.Enabled = !editing;
-            startButton.Enabled = camera;
+            buttonStartTimelapse.Enabled = editing && (camera || (project != null && project.MasterSettings.MasterSlaveMode != MasterOptions.MasterSlaveModes.Autonomous));
+            buttonStopTimelapse.Enabled = !editing;
+            buttonShutter.Enabled = camera;
             // The live view controls: Stop, Manual Focus, Auto Focus and Record, while the camera's live view runs.
-            applyIsoButton.Enabled = driveGroupBox.Enabled = rampGroupBox.Enabled = mirrorLockCheckBox.Enabled = beepCheckBox.Enabled = camera && SelectedImage.Device.liveView.Running;
+            buttonLiveViewStop.Enabled = groupBoxEvfManualFocus.Enabled = groupBoxEvfAutoFocus.Enabled = checkBoxLiveViewAf.Enabled = checkBoxLiveViewRecord.Enabled = camera && SelectedImage.Device.liveView.Running;
             if (SelectedImage != null)
             {
                 isTrialMode = true;
-                keepAliveCheckBox.Checked = SelectedImage.Device.shutter.AutoRamper.Active;
+                checkBoxAutoRampActive.Checked = SelectedImage.Device.shutter.AutoRamper.Active;
                 checkBoxUseExtBulbControl.Checked = SelectedImage.Device.shutter.UseMX2BulbControl || SelectedImage.Device.shutter.UseTB3BulbControl;
                 isTrialMode = false;
             }
-            planGroupBox.Enabled = CanEditPlan();
+            groupBoxInterval.Enabled = CanEditPlan();
             InvalidatePreviews();
         }
 
@@ -761,14 +761,14 @@ namespace Timelapse.Ui
         {
             global::CameraControls.ImageFile image = item.m_displayImage;
             if (image == null) return;
-            isoLabel.Text = string.Format("Tv {0} Av {1} ISO {2}", image.ShutterSpeed.GetStrValue(), image.Aperture.GetStrValue(), image.Iso.GetStrValue());
-            totalLabel.Text = string.Format("Luminance {0:n1}", image.ExposureHistogram.MeanLuminance);
-            apertureLabel.Text = image.Name;
-            whiteBalanceLabel.Text = image.CaptureTime.ToString("T");
-            shutterLabel.Text = string.Format("WB {0} {1}", image.WhiteBalance.GetStrValue(), image.ImageQuality.GetStrValue());
-            scriptStatusLabel.Text = image.GetEvSummary(false, image.NdFilter);
-            imageQualityLabel.Text = string.Format("NDEV {0:n2}", image.NdFilter);
-            pingLabel.Text = string.Format("{0:0.###}s", image.ShutterSpeed.GetDoubleValue());
+            labelImageTitle.Text = string.Format("Tv {0} Av {1} ISO {2}", image.ShutterSpeed.GetStrValue(), image.Aperture.GetStrValue(), image.Iso.GetStrValue());
+            labelHistogramTitle.Text = string.Format("Luminance {0:n1}", image.ExposureHistogram.MeanLuminance);
+            labelImageInfoLine1.Text = image.Name;
+            labelImageInfoLine2.Text = image.CaptureTime.ToString("T");
+            labelImageInfoLine3.Text = string.Format("WB {0} {1}", image.WhiteBalance.GetStrValue(), image.ImageQuality.GetStrValue());
+            labelImageInfoLine4.Text = image.GetEvSummary(false, image.NdFilter);
+            labelFEV.Text = string.Format("NDEV {0:n2}", image.NdFilter);
+            labelBulb.Text = string.Format("{0:0.###}s", image.ShutterSpeed.GetDoubleValue());
         }
 
         private void UpdateDisplay()
@@ -827,7 +827,7 @@ namespace Timelapse.Ui
 
         private void AddControl(UserControl control)
         {
-            cameraFlowPanel.Controls.Add(control);
+            flowLayoutPanelSettingsControl.Controls.Add(control);
         }
 
         private void LoadCacheFiles(ArrayList controls, FlowLayoutPanel panel)
@@ -918,7 +918,7 @@ namespace Timelapse.Ui
             e.Graphics.Clear(Color.Black);
             if (SelectedImage == null) return;
             string name = SelectedImage.Device.A();
-            if (reconnectCheckBox.Checked)
+            if (checkBoxShowMovieGraph.Checked)
             {
                 sessionHistory.Draw(name, sessionHistory.GetCurrentIndex(name) + 1, e.Graphics, 0, 0, ((Control)sender).Width, ((Control)sender).Height);
                 return;

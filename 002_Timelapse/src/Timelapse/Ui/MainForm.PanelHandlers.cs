@@ -33,28 +33,28 @@ namespace Timelapse.Ui {
         // The radio-to-action pairing follows the field names as they stand; each radio maps to
         // exactly one ShutterAction, and a sender not in the chain leaves the action unchanged but
         // still refreshes the display.
-        skip = sender != this.rampLinearRadio;
+        skip = sender != this.radioButtonReleaseSingle;
         if (!skip)
           this.cameraShutter.Action = CameraShutter.ShutterAction.SingleRelease; else {
-          skip = sender != this.luminanceManualRadio;
+          skip = sender != this.radioButtonReleaseExpBracket;
           if (!skip)
             this.cameraShutter.Action = CameraShutter.ShutterAction.ExposureBracketRelease; else {
-            skip = sender != this.rampOffRadio;
+            skip = sender != this.radioButtonReleaseBulb;
             if (!skip)
               this.cameraShutter.Action = CameraShutter.ShutterAction.BulbRelease; else {
-              skip = sender != this.rampAutoRadio;
+              skip = sender != this.radioButtonReleaseContinuous;
               if (!skip)
                 this.cameraShutter.Action = CameraShutter.ShutterAction.ContinuousRelease; else {
-                skip = sender != this.luminanceOffRadio;
+                skip = sender != this.radioButtonReleaseLiveCapture;
                 if (!skip)
                   this.cameraShutter.Action = CameraShutter.ShutterAction.LiveCaptureRelease; else {
-                  skip = sender != this.rampCurveRadio;
+                  skip = sender != this.radioButtonReleaseWB;
                   if (!skip)
                     this.cameraShutter.Action = CameraShutter.ShutterAction.WhiteBalanceRelease; else {
-                    skip = sender != this.luminanceAutoRadio;
+                    skip = sender != this.radioButtonReleaseHDR;
                     if (!skip)
                       this.cameraShutter.Action = CameraShutter.ShutterAction.HighDynamicRangeRelease; else {
-                      skip = sender != this.rampManualRadio;
+                      skip = sender != this.radioButtonReleaseAutoBracket;
                       if (!skip)
                         this.cameraShutter.Action = CameraShutter.ShutterAction.AutoBracketRelease;
                     }
@@ -79,7 +79,7 @@ namespace Timelapse.Ui {
         // The numeric control holds seconds; multiplying by 1000 gives milliseconds, e.g. 2.5
         // becomes 2500. A negative value or one above about 4.29 million seconds would not fit the
         // UInt32 cast.
-        this.cameraShutter.BulbDurationMilliseconds = (UInt32)(this.rampTargetNumeric.Value*1000);
+        this.cameraShutter.BulbDurationMilliseconds = (UInt32)(this.numericUpDownBulbDuration.Value*1000);
       }
     }
 
@@ -91,7 +91,7 @@ namespace Timelapse.Ui {
         this.project.changed = true;
         // The decimal is cast straight to UInt32, so any fractional part is dropped, e.g. 3.7
         // becomes 3.
-        this.cameraShutter.ContinuousDuration = (UInt32)(this.rampStepNumeric.Value);
+        this.cameraShutter.ContinuousDuration = (UInt32)(this.numericUpDownHoldDuration.Value);
       }
     }
 
@@ -101,7 +101,7 @@ namespace Timelapse.Ui {
     private void OnLiveViewDurationChanged(object sender, System.EventArgs e) {
       if (!(this.isTrialMode || this.project == (Project)null)) {
         this.project.changed = true;
-        this.cameraShutter.LiveViewDuration = (UInt32)this.targetLuminanceNumeric.Value;
+        this.cameraShutter.LiveViewDuration = (UInt32)this.numericUpDownLiveDuration.Value;
       }
     }
 
@@ -121,7 +121,7 @@ namespace Timelapse.Ui {
         bool ready = this.SelectedImage != null && this.SelectedImage.m_displayImage != null;
         if (!ready) {
           graphics.Clear(Color.Black);
-          this.guidesLabel.Text = "";
+          this.labelMovieHistogramTitle.Text = "";
         }
         else {
           camera = this.SelectedImage.Device;
@@ -135,7 +135,7 @@ namespace Timelapse.Ui {
           }
           bool noHistogram = image == null || image.histogram == null;
           if (!noHistogram) {
-            this.guidesLabel.Text = String.Format("Luminance = {0:N2} {1}",
+            this.labelMovieHistogramTitle.Text = String.Format("Luminance = {0:N2} {1}",
             image.histogram.MeanLuminance, image.histogram.HistSpec.HistMethodSuffix());
             // The histogram is drawn to fill the whole logTimer panel, so resizing that panel
             // rescales the graph.
@@ -171,10 +171,10 @@ namespace Timelapse.Ui {
             // SetNextImage returns the new position as a fraction of the history, from 0 to 1;
             // scaling by Maximum moves the slider to match, e.g. 0.5 with Maximum 100 gives 50.
             double position = this.sessionHistory.SetNextImage(camera.A(),
-            this.showClippingCheckBox.Checked);
+            this.checkBoxMovieDeInterleave.Checked);
             // Setting Value raises ValueChanged and so re-enters SetImageIndexFromSlider, which
             // only acts when isCameraBusy is set.
-            this.brightnessTrackBar.Value = System.Convert.ToInt32(position*this.brightnessTrackBar.Maximum);
+            this.trackBarMoviePreview.Value = System.Convert.ToInt32(position*this.trackBarMoviePreview.Maximum);
           }
           
           catch {
@@ -185,7 +185,7 @@ namespace Timelapse.Ui {
           if (this.isConnecting) {
             // Pinning the slider at its maximum keeps the view on the newest image while
             // connecting.
-            this.brightnessTrackBar.Value = this.brightnessTrackBar.Maximum;
+            this.trackBarMoviePreview.Value = this.trackBarMoviePreview.Maximum;
             this.InvalidatePreviews();
           }
           else {
@@ -199,9 +199,9 @@ namespace Timelapse.Ui {
       if (!this.isTrialMode) {
         // The three flags mirror the three view-mode radios, so only one of them is true after a
         // change.
-        this.isTimelapseRunning = this.monoRadio.Checked;
-        this.isConnecting = this.contrastRadio.Checked;
-        this.isCameraBusy = this.colorRadio.Checked;
+        this.isTimelapseRunning = this.radioButtonMoviePlay.Checked;
+        this.isConnecting = this.radioButtonMovieMonitor.Checked;
+        this.isCameraBusy = this.radioButtonMoviePause.Checked;
         this.UpdateDisplay();
       }
     }
@@ -210,38 +210,38 @@ namespace Timelapse.Ui {
     /// Handle the Layout event for the View Image tab
     /// </summary>
     private void LayoutMainPanels2(object sender, System.Windows.Forms.LayoutEventArgs e) {
-      int guidesWidth = this.guidesPanel.Width;
-      int levelHeight = this.levelPanel.Height;
+      int guidesWidth = this.panelMovieHistogramBackground.Width;
+      int levelHeight = this.panelMovieImageInfo.Height;
       int margin = 0;
-      bool hidden = !this.showGuidesCheckBox.Checked;
+      bool hidden = !this.checkBoxShowMovieHistogram.Checked;
       if (!hidden) {
-        this.guidesPanel.Location = new Point((this.overlayPanel.Size.Width - this.guidesPanel.Width), 0);
+        this.panelMovieHistogramBackground.Location = new Point((this.panelMovieMain.Size.Width - this.panelMovieHistogramBackground.Width), 0);
       }
       else {
         // A hidden guides panel takes no width, so the exposure panel widens to fill the overlay.
         guidesWidth = 0;
       }
-      hidden = !this.showLevelCheckBox.Checked;
+      hidden = !this.checkBoxShowMovieInfo.Checked;
       if (!hidden) {
-        this.levelPanel.Location = new Point(0, (this.overlayPanel.Height - levelHeight - margin));
-        this.levelPanel.Size = new Size(this.overlayPanel.Width, levelHeight);
+        this.panelMovieImageInfo.Location = new Point(0, (this.panelMovieMain.Height - levelHeight - margin));
+        this.panelMovieImageInfo.Size = new Size(this.panelMovieMain.Width, levelHeight);
       }
       else {
         levelHeight = 0;
       }
-      this.exposurePanel.Size = new System.Drawing.Size((this.overlayPanel.Size.Width - guidesWidth),
-      (this.overlayPanel.Size.Height - margin - levelHeight));
+      this.panelMovieBackground.Size = new System.Drawing.Size((this.panelMovieMain.Size.Width - guidesWidth),
+      (this.panelMovieMain.Size.Height - margin - levelHeight));
       // The 8-pixel inset leaves a border of the exposure panel around the color panel; its height
       // also subtracts the level panel's Y position, which stays whatever it was last set to while
       // that panel is hidden.
-      this.colorPanel.Size = new System.Drawing.Size((this.exposurePanel.Width - 8), (this.exposurePanel.Height - 8 - this.levelPanel.Location.Y));
-      this.guidesPanel.Size = new System.Drawing.Size(this.guidesPanel.Width,
-      (this.overlayPanel.Size.Height - margin - levelHeight));
+      this.panelMovieImage.Size = new System.Drawing.Size((this.panelMovieBackground.Width - 8), (this.panelMovieBackground.Height - 8 - this.panelMovieImageInfo.Location.Y));
+      this.panelMovieHistogramBackground.Size = new System.Drawing.Size(this.panelMovieHistogramBackground.Width,
+      (this.panelMovieMain.Size.Height - margin - levelHeight));
       // Layout can run during form construction before the preview control exists, hence the null
       // check.
       if (!(this.previewTimer == null)) {
-        this.previewTimer.Size = new System.Drawing.Size((this.exposurePanel.Size.Width - 4),
-        (this.exposurePanel.Size.Height - 24));
+        this.previewTimer.Size = new System.Drawing.Size((this.panelMovieBackground.Size.Width - 4),
+        (this.panelMovieBackground.Size.Height - 24));
         this.previewTimer.Invalidate();
         this.logTimer.Invalidate();
       }
@@ -253,9 +253,9 @@ namespace Timelapse.Ui {
     private void ToggleBottomPanel(object sender, System.EventArgs e) {
       // Adding or removing the panel raises a layout pass on the overlay, which resizes the
       // remaining panels.
-      if (this.showLevelCheckBox.Checked)
-        this.overlayPanel.Controls.Add(this.levelPanel); else
-        this.overlayPanel.Controls.Remove(this.levelPanel);
+      if (this.checkBoxShowMovieInfo.Checked)
+        this.panelMovieMain.Controls.Add(this.panelMovieImageInfo); else
+        this.panelMovieMain.Controls.Remove(this.panelMovieImageInfo);
       this.previewTimer.Invalidate();
       this.logTimer.Invalidate();
     }
@@ -264,9 +264,9 @@ namespace Timelapse.Ui {
     /// Show or hide the guides panel on the View Image tab
     /// </summary>
     private void ToggleTopPanel(object sender, System.EventArgs e) {
-      if (this.showGuidesCheckBox.Checked)
-        this.overlayPanel.Controls.Add(this.guidesPanel); else
-        this.overlayPanel.Controls.Remove(this.guidesPanel);
+      if (this.checkBoxShowMovieHistogram.Checked)
+        this.panelMovieMain.Controls.Add(this.panelMovieHistogramBackground); else
+        this.panelMovieMain.Controls.Remove(this.panelMovieHistogramBackground);
       this.previewTimer.Invalidate();
       this.logTimer.Invalidate();
     }
@@ -280,9 +280,9 @@ namespace Timelapse.Ui {
       bool skip = this.SelectedImage == null || !this.isCameraBusy;
       if (!skip) {
         camera = this.SelectedImage.Device;
-        sliderValue = this.brightnessTrackBar.Value;
+        sliderValue = this.trackBarMoviePreview.Value;
         imageCount = this.sessionHistory.GetImageCount(camera.A());
-        sliderMaximum = this.brightnessTrackBar.Maximum;
+        sliderMaximum = this.trackBarMoviePreview.Maximum;
         // Maps the slider to an image index by proportion, e.g. value 75 of 100 with 8 images
         // gives 6. At the maximum the product equals the count, so the index is clamped to the
         // last image.
@@ -293,7 +293,7 @@ namespace Timelapse.Ui {
         // The returned index is not used.
         this.sessionHistory.GetCurrentIndex(camera.A());
         this.sessionHistory.SetCurrentImage(camera.A(),
-        index, this.showClippingCheckBox.Checked);
+        index, this.checkBoxMovieDeInterleave.Checked);
         this.InvalidatePreviews();
       }
     }
@@ -302,7 +302,7 @@ namespace Timelapse.Ui {
     /// Handle the Click event for the 'Purge Previous' button
     /// </summary>
     private void ClearToCurrentImage(object sender, System.EventArgs e) {
-      // Only acts in the mode selected by colorRadio (isCameraBusy), the same mode in which the
+      // Only acts in the mode selected by radioButtonMoviePause (isCameraBusy), the same mode in which the
       // slider selects images.
       if (!(this.SelectedImage == null || !this.isCameraBusy)) {
         CameraControl camera = this.SelectedImage.Device;
@@ -352,26 +352,26 @@ namespace Timelapse.Ui {
     /// Handle the Layout event for the AutoRamp tab
     /// </summary>
     private void LayoutPreviewPanels(object sender, System.Windows.Forms.LayoutEventArgs e) {
-      int bottomWidth = this.settingsBottomPanel.Width;
-      int middleHeight = this.settingsMiddlePanel.Height;
-      int sideHeight = this.settingsSidePanel.Height;
+      int bottomWidth = this.panelProgramPointsBackground.Width;
+      int middleHeight = this.panelProgramInfo.Height;
+      int sideHeight = this.panelProgramControls.Height;
       // Mirrors LayoutMainPanels2 for the AutoRamp tab: bottom panel right-aligned, middle panel
       // stacked above the side panel's height.
-      this.settingsBottomPanel.Location = new System.Drawing.Point((this.settingsLeftPanel.Size.Width -
-      this.settingsBottomPanel.Width), 0);
-      this.settingsMiddlePanel.Location = new System.Drawing.Point(0, (this.settingsLeftPanel.Height - middleHeight - sideHeight));
-      this.settingsMiddlePanel.Size = new System.Drawing.Size(this.settingsLeftPanel.Width, middleHeight);
-      this.settingsRightPanel.Size = new System.Drawing.Size((this.settingsLeftPanel.Size.Width - bottomWidth),
-      (this.settingsLeftPanel.Size.Height - sideHeight - middleHeight));
-      this.settingsTopPanel.Size = new System.Drawing.Size((this.settingsRightPanel.Width - 8), (this.settingsRightPanel.Height - 8 - this.settingsMiddlePanel.Location.Y));
-      this.settingsBottomPanel.Size = new System.Drawing.Size(this.settingsBottomPanel.Width,
-      (this.settingsLeftPanel.Size.Height - sideHeight - middleHeight));
+      this.panelProgramPointsBackground.Location = new System.Drawing.Point((this.panelProgramMain.Size.Width -
+      this.panelProgramPointsBackground.Width), 0);
+      this.panelProgramInfo.Location = new System.Drawing.Point(0, (this.panelProgramMain.Height - middleHeight - sideHeight));
+      this.panelProgramInfo.Size = new System.Drawing.Size(this.panelProgramMain.Width, middleHeight);
+      this.panelProgramBackground.Size = new System.Drawing.Size((this.panelProgramMain.Size.Width - bottomWidth),
+      (this.panelProgramMain.Size.Height - sideHeight - middleHeight));
+      this.panelProgram.Size = new System.Drawing.Size((this.panelProgramBackground.Width - 8), (this.panelProgramBackground.Height - 8 - this.panelProgramInfo.Location.Y));
+      this.panelProgramPointsBackground.Size = new System.Drawing.Size(this.panelProgramPointsBackground.Width,
+      (this.panelProgramMain.Size.Height - sideHeight - middleHeight));
       if (!(this.LivePreview == null)) {
         // The 24 + 4 pixels keep the graph clear of the panel's caption row and border.
-        this.LivePreview.Size = new System.Drawing.Size((this.settingsRightPanel.Size.Width - 4), (this.settingsRightPanel.Size.Height -
+        this.LivePreview.Size = new System.Drawing.Size((this.panelProgramBackground.Size.Width - 4), (this.panelProgramBackground.Size.Height -
         24 - 4));
         this.LivePreview.Invalidate();
-        this.histogramPanel.Size = new System.Drawing.Size((this.settingsBottomPanel.Size.Width - 4), (this.settingsRightPanel.Size.Height -
+        this.histogramPanel.Size = new System.Drawing.Size((this.panelProgramPointsBackground.Size.Width - 4), (this.panelProgramBackground.Size.Height -
         24 - 4));
         this.histogramPanel.Invalidate();
       }
@@ -382,7 +382,7 @@ namespace Timelapse.Ui {
     /// </summary>
     private void SetEvDaylight(object sender, System.EventArgs e) {
       if (!this.isTrialMode) {
-        this.project.Ramper.SceneEVDaylight = (double)this.timeoutNumeric.Value;
+        this.project.Ramper.SceneEVDaylight = (double)this.numericUpDownSceneEVDaylight.Value;
         // Each EV setting is written both to the project and to a static on ExposureCurves so the
         // graph redraw sees the new value immediately.
         ExposureCurves.ShiftCurrent = this.project.Ramper.SceneEVDaylight;
@@ -396,7 +396,7 @@ namespace Timelapse.Ui {
     /// </summary>
     private void SetEvNight(object sender, System.EventArgs e) {
       if (!this.isTrialMode) {
-        this.project.Ramper.SceneEVNight = (double)this.retryNumeric.Value;
+        this.project.Ramper.SceneEVNight = (double)this.numericUpDownSceneEVNight.Value;
         ExposureCurves.ShiftTargetCopy = this.project.Ramper.SceneEVNight;
         this.LivePreview.Invalidate();
         this.project.changed = true;
@@ -405,7 +405,7 @@ namespace Timelapse.Ui {
 
     private void SetScriptEvCenter(object sender, System.EventArgs e) {
       if (!this.isTrialMode) {
-        this.project.Ramper.ScriptEVCenter = (double)this.timerDelayNumeric.Value;
+        this.project.Ramper.ScriptEVCenter = (double)this.numericUpDownScriptEVCenter.Value;
         ExposureCurves.ShiftFloorCopy = this.project.Ramper.ScriptEVCenter;
         this.LivePreview.Invalidate();
         this.project.changed = true;
@@ -414,7 +414,7 @@ namespace Timelapse.Ui {
 
     private void SetScriptEvPeriod(object sender, System.EventArgs e) {
       if (!this.isTrialMode) {
-        this.project.Ramper.ScriptEVPeriod = (double)this.timerNumeric.Value;
+        this.project.Ramper.ScriptEVPeriod = (double)this.numericUpDownScriptEVPeriod.Value;
         ExposureCurves.ShiftLimitCopy = this.project.Ramper.ScriptEVPeriod;
         this.LivePreview.Invalidate();
         this.project.changed = true;
@@ -429,29 +429,29 @@ namespace Timelapse.Ui {
       // the graph is still redrawn.
       Boolean skip = this.isTrialMode || this.ProgramTracker == null;
       if (!skip) {
-        skip = !this.germanRadio.Checked;
+        skip = !this.radioButtonInterval.Checked;
         if (!skip)
           this.ProgramTracker.GraphData = TimelapseTimeline.GraphMode.INTERVAL; else {
-          skip = !this.frenchRadio.Checked;
+          skip = !this.radioButtonGraphExposure.Checked;
           if (!skip) {
             this.ProgramTracker.GraphData = TimelapseTimeline.GraphMode.EXPOSURE;
           }
           else {
-            skip = !this.englishRadio.Checked;
+            skip = !this.radioButtonGraphLuminance.Checked;
             if (!skip) {
               this.ProgramTracker.GraphData = TimelapseTimeline.GraphMode.LUMINANCE;
             }
             else {
-              skip = !this.networkDhcpRadio.Checked;
+              skip = !this.radioButtonGraphColorTemp.Checked;
               if (!skip) {
                 this.ProgramTracker.GraphData = TimelapseTimeline.GraphMode.COLORTEMP;
               } else {
-                skip = !this.jpegLargeRadio.Checked;
+                skip = !this.radioButtonAperture.Checked;
                 if (!skip) {
                   this.ProgramTracker.GraphData = TimelapseTimeline.GraphMode.APERTURE;
                 }
                 else {
-                  skip = !this.jpegMediumRadio.Checked;
+                  skip = !this.radioButtonISO.Checked;
                   if (!skip)
                     this.ProgramTracker.GraphData = TimelapseTimeline.GraphMode.ISO;
                 }
@@ -478,7 +478,7 @@ namespace Timelapse.Ui {
     /// </summary>
     private void SetNdFilters(object sender, System.EventArgs e) {
       if (!(this.isTrialMode || this.ProgramTracker == null || this.project == (Project)null)) {
-        this.project.Ramper.AddRemoveNDFilters = this.startMinimizedCheckBox.Checked;
+        this.project.Ramper.AddRemoveNDFilters = this.checkBoxProgramPanelAddRemoveND.Checked;
         this.LivePreview.Invalidate();
         this.project.changed = true;
       }
@@ -516,7 +516,7 @@ namespace Timelapse.Ui {
         // The flag is forced on whenever the value changes, so changing the time can never leave
         // the minimum disabled.
         this.project.Ramper.EnsureMinimumDownloadTime = true;
-        this.project.Ramper.MinimumDownloadTimeSeconds = (double)this.portNumeric.Value;
+        this.project.Ramper.MinimumDownloadTimeSeconds = (double)this.numericUpDownMinimumDownloadTime.Value;
         ExposureCurves.IsSmoothingOn = this.project.Ramper.EnsureMinimumDownloadTime;
         ExposureCurves.MidLevel = this.project.Ramper.MinimumDownloadTimeSeconds;
         this.LivePreview.Invalidate();
@@ -526,7 +526,7 @@ namespace Timelapse.Ui {
 
     private void SetScriptEvSpeed(object sender, System.EventArgs e) {
       if (!this.isTrialMode) {
-        this.project.Ramper.ScriptEVSpeed = (double)this.delayNumeric.Value;
+        this.project.Ramper.ScriptEVSpeed = (double)this.numericUpDownScriptEVSpeed.Value;
         ExposureCurves.ShiftBaseCopy = this.project.Ramper.ScriptEVSpeed;
         this.LivePreview.Invalidate();
         this.project.changed = true;
@@ -540,11 +540,11 @@ namespace Timelapse.Ui {
       // Clearing the comparison log comes first; assigning the numerics then raises their
       // ValueChanged handlers, which push each default back into the project and the curves.
       if (this.ProgramTracker != null) this.ProgramTracker.ApplyImageLog(null);
-      this.delayNumeric.Value = (decimal)ExposureCurves.ShiftBaseAlt;
-      this.retryNumeric.Value = (decimal)ExposureCurves.ShiftTarget;
-      this.timeoutNumeric.Value = (decimal)ExposureCurves.ShiftBase;
-      this.timerNumeric.Value = (decimal)ExposureCurves.ShiftLimit;
-      this.timerDelayNumeric.Value = (decimal)ExposureCurves.ShiftFloor;
+      this.numericUpDownScriptEVSpeed.Value = (decimal)ExposureCurves.ShiftBaseAlt;
+      this.numericUpDownSceneEVNight.Value = (decimal)ExposureCurves.ShiftTarget;
+      this.numericUpDownSceneEVDaylight.Value = (decimal)ExposureCurves.ShiftBase;
+      this.numericUpDownScriptEVPeriod.Value = (decimal)ExposureCurves.ShiftLimit;
+      this.numericUpDownScriptEVCenter.Value = (decimal)ExposureCurves.ShiftFloor;
     }
 
     /// <summary>
@@ -863,7 +863,7 @@ namespace Timelapse.Ui {
       this.MainPreview.Invalidate();
       try {
         // The value is set inside a try so a percentage outside the bar's range is ignored.
-        this.progressBar.Value = e.ProgressPercentage;
+        this.toolStripProgressBar.Value = e.ProgressPercentage;
       }
       
       catch {
@@ -882,7 +882,7 @@ namespace Timelapse.Ui {
       this.cameraController = null;
       if (!succeeded)
         MessageBox.Show(e.Error.Message); else {
-        this.progressBar.Value = 0;
+        this.toolStripProgressBar.Value = 0;
         message = new StringBuilder();
         message.AppendLine("The image log has been loaded.");
         message.AppendLine("You must create or load a project before capturing");
@@ -898,7 +898,7 @@ namespace Timelapse.Ui {
 
     private void SetMx2DollyActive(object sender, System.EventArgs e) {
       if (this.project != null) {
-        this.project.Mx2DollySettings.Active = this.dollyCheckBox.Checked;
+        this.project.Mx2DollySettings.Active = this.checkBoxDollyActive.Checked;
         this.project.changed = true;
       }
     }
@@ -978,7 +978,7 @@ namespace Timelapse.Ui {
 
     private void SetPanTiltOn(object sender, EventArgs e) {
       if (!(this.project == null)) {
-        if (!(this.luminanceSettings == null)) this.luminanceSettings.PanTiltOn = this.jpegSmallCheckBox.Checked;
+        if (!(this.luminanceSettings == null)) this.luminanceSettings.PanTiltOn = this.checkBoxPanTiltActive.Checked;
         this.project.changed = true;
       }
     }
@@ -998,7 +998,7 @@ namespace Timelapse.Ui {
         bool skip = this.SelectedImage == null;
         if (!skip) {
           camera = this.SelectedImage.Device;
-          skip = !(page == this.settingsPanelTab);
+          skip = !(page == this.tabPageProgram);
           if (!skip) {
             image = this.sessionHistory.GetCurrentImage(camera.A());
             skip = image == null;
@@ -1010,15 +1010,15 @@ namespace Timelapse.Ui {
             }
           }
           else {
-            skip = !(page == this.previewTab);
+            skip = !(page == this.tabPageMoviePreview);
             if (!skip) {
-              skip = this.settingsPanelTab == null;
+              skip = this.tabPageProgram == null;
               if (!skip) {
                 // Moving back to the preview tab selects the image nearest the time last chosen on
                 // the graph and syncs the slider to it.
                 fraction = this.ProgramTracker.GetTimeFraction();
                 this.sessionHistory.SetCurrentImage(camera.A(), fraction);
-                this.brightnessTrackBar.Value = System.Convert.ToInt32(fraction*this.brightnessTrackBar.Maximum);
+                this.trackBarMoviePreview.Value = System.Convert.ToInt32(fraction*this.trackBarMoviePreview.Maximum);
               }
             }
           }
@@ -1035,11 +1035,11 @@ namespace Timelapse.Ui {
     private void OnTabRecalculate(object sender, System.EventArgs e) {
       TabControl tabs = (TabControl)sender;
       TabPage page = tabs.SelectedTab;
-      bool skip = !(page == this.dollyTab);
+      bool skip = !(page == this.tabPageDolly);
       if (!skip)
         this.dollyPanel.Recalculate(this.project, AppOptions,
         this.cameraShutter.AutoRamper); else {
-        skip = !(page == this.imageTab);
+        skip = !(page == this.tabPageAutoRampInterval);
         if (!skip)
           this.rampSettings.RefreshAll();
       }

@@ -33,7 +33,7 @@ namespace Timelapse.Ui
                 body.AppendLine("------------ Session Log --------------<br />");
                 // Each session log line ends in an HTML break so the line layout survives in an
                 // HTML report body.
-                string[] lines = SessionLogBox.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                string[] lines = textBoxSessionLog.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
                 foreach (string line in lines)
                 {
                     body.AppendLine(line + "<br />");
@@ -87,7 +87,7 @@ namespace Timelapse.Ui
                 string subject = string.Format("{0} end program, {1} disk space available", project.FileName, GetFreeDiskSpaceText());
                 StringBuilder body = new StringBuilder();
                 body.AppendLine("------------ Session Log --------------<br />");
-                string[] lines = SessionLogBox.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                string[] lines = textBoxSessionLog.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
                 foreach (string line in lines)
                 {
                     body.AppendLine(line + "<br />");
@@ -423,10 +423,10 @@ namespace Timelapse.Ui
 
         private void ToggleBottomPanel2(object sender, EventArgs e)
         {
-            if (BottomPanelToggle.Checked)
-                MainLayoutPanel.Controls.Add(BottomPanel);
+            if (checkBoxShowImageInfo.Checked)
+                panelImageMain.Controls.Add(panelImageInfo);
             else
-                MainLayoutPanel.Controls.Remove(BottomPanel);
+                panelImageMain.Controls.Remove(panelImageInfo);
             MainPreview.Invalidate();
             HistogramPreview.Invalidate();
             OverlayPreview.Invalidate();
@@ -434,10 +434,10 @@ namespace Timelapse.Ui
 
         private void ToggleRightPanel(object sender, EventArgs e)
         {
-            if (RightPanelToggle.Checked)
-                MainLayoutPanel.Controls.Add(RightSidePanel);
+            if (checkBoxShowImageHistogram.Checked)
+                panelImageMain.Controls.Add(panelHistogramBackground);
             else
-                MainLayoutPanel.Controls.Remove(RightSidePanel);
+                panelImageMain.Controls.Remove(panelHistogramBackground);
             MainPreview.Invalidate();
             HistogramPreview.Invalidate();
             OverlayPreview.Invalidate();
@@ -445,7 +445,7 @@ namespace Timelapse.Ui
 
         private void ToggleHistogramColors(object sender, EventArgs e)
         {
-            TalmeVio.Histogram.logScale = HistogramToggle.Checked;
+            TalmeVio.Histogram.logScale = checkBoxLogScaleHistogram.Checked;
             HistogramPreview.Invalidate();
             OverlayPreview.Invalidate();
         }
@@ -453,55 +453,55 @@ namespace Timelapse.Ui
         private void ToggleImageGuides(object sender, EventArgs e)
         {
             if (!isTrialMode)
-                AppOptions.mainOpts.ShowImageGuides = GuidesToggle.Checked;
+                AppOptions.mainOpts.ShowImageGuides = checkBoxShowImageGuides.Checked;
             MainPreview.Invalidate();
         }
 
         private void SwitchExpandedLayout(object sender, EventArgs e)
         {
-            if (ExpandPanelToggle.Checked)
+            if (checkBoxShowImageAllCameras.Checked)
             {
-                MainLayoutPanel.Controls.Remove(PreviewHost);
-                MainLayoutPanel.Controls.Remove(RightSidePanel);
-                MainLayoutPanel.Controls.Remove(BottomPanel);
-                MainLayoutPanel.Controls.Add(ExpandedPanel);
+                panelImageMain.Controls.Remove(panelImageBackground);
+                panelImageMain.Controls.Remove(panelHistogramBackground);
+                panelImageMain.Controls.Remove(panelImageInfo);
+                panelImageMain.Controls.Add(ExpandedPanel);
             }
             else
             {
-                MainLayoutPanel.Controls.Remove(ExpandedPanel);
-                MainLayoutPanel.Controls.Add(PreviewHost);
-                MainLayoutPanel.Controls.Add(RightSidePanel);
-                MainLayoutPanel.Controls.Add(BottomPanel);
+                panelImageMain.Controls.Remove(ExpandedPanel);
+                panelImageMain.Controls.Add(panelImageBackground);
+                panelImageMain.Controls.Add(panelHistogramBackground);
+                panelImageMain.Controls.Add(panelImageInfo);
             }
         }
 
         private void LayoutMainPanels(object sender, LayoutEventArgs e)
         {
-            int rightWidth = RightSidePanel.Width;
-            int bottomHeight = BottomPanel.Height;
+            int rightWidth = panelHistogramBackground.Width;
+            int bottomHeight = panelImageInfo.Height;
             int topOffset = 0;
             // The right panel sits flush with the right edge; when hidden it takes no width from
             // the preview.
-            if (RightPanelToggle.Checked)
-                RightSidePanel.Location = new Point(MainLayoutPanel.Size.Width - RightSidePanel.Width, 0);
+            if (checkBoxShowImageHistogram.Checked)
+                panelHistogramBackground.Location = new Point(panelImageMain.Size.Width - panelHistogramBackground.Width, 0);
             else
                 rightWidth = 0;
-            if (BottomPanelToggle.Checked)
+            if (checkBoxShowImageInfo.Checked)
             {
-                BottomPanel.Location = new Point(0, MainLayoutPanel.Height - bottomHeight - topOffset);
-                BottomPanel.Size = new Size(MainLayoutPanel.Width, bottomHeight);
+                panelImageInfo.Location = new Point(0, panelImageMain.Height - bottomHeight - topOffset);
+                panelImageInfo.Size = new Size(panelImageMain.Width, bottomHeight);
             }
             else
             {
                 bottomHeight = 0;
             }
-            PreviewHost.Size = new Size(MainLayoutPanel.Size.Width - rightWidth, MainLayoutPanel.Size.Height - topOffset - bottomHeight);
+            panelImageBackground.Size = new Size(panelImageMain.Size.Width - rightWidth, panelImageMain.Size.Height - topOffset - bottomHeight);
             // The log panel fills the preview host below its own top offset and leaves an 8-pixel
             // margin.
-            LogPanel.Size = new Size(PreviewHost.Width - 8, PreviewHost.Height - LogPanel.Location.Y - 8);
-            RightSidePanel.Size = new Size(RightSidePanel.Width, MainLayoutPanel.Size.Height - topOffset - bottomHeight);
+            panelImage.Size = new Size(panelImageBackground.Width - 8, panelImageBackground.Height - panelImage.Location.Y - 8);
+            panelHistogramBackground.Size = new Size(panelHistogramBackground.Width, panelImageMain.Size.Height - topOffset - bottomHeight);
             if (MainPreview != null)
-                MainPreview.Size = new Size(PreviewHost.Size.Width - 4, PreviewHost.Size.Height - 24);
+                MainPreview.Size = new Size(panelImageBackground.Size.Width - 4, panelImageBackground.Size.Height - 24);
         }
 
         private void OnPreviewMouseEmpty(object sender, MouseEventArgs e)
@@ -517,7 +517,7 @@ namespace Timelapse.Ui
         private void OnLiveViewStopped()
         {
             SetDebugStatusSafely("Live view stopped");
-            LogPanelB.Invalidate();
+            panelEvfImage.Invalidate();
             updateControl();
         }
 
@@ -548,30 +548,30 @@ namespace Timelapse.Ui
 
         private void LayoutLivePanels(object sender, LayoutEventArgs e)
         {
-            int rightWidth = RightSidePanelB.Width;
-            int bottomHeight = BottomPanelB.Height;
+            int rightWidth = panelEvfHistogramBackground.Width;
+            int bottomHeight = panelEvfImageInfo.Height;
             // On the live view page the top panel's height is taken off the room left for the
             // preview and side panels.
-            int topOffset = SecondTopPanel.Height;
-            if (RightPanelToggleB.Checked)
-                RightSidePanelB.Location = new Point(SecondLayoutPanel.Size.Width - RightSidePanelB.Width, 0);
+            int topOffset = panelEvfOperate.Height;
+            if (checkBoxShowEvfHistogram.Checked)
+                panelEvfHistogramBackground.Location = new Point(panelEvfImageMain.Size.Width - panelEvfHistogramBackground.Width, 0);
             else
                 rightWidth = 0;
-            if (BottomPanelToggleB.Checked)
+            if (checkBoxShowEvfInfo.Checked)
             {
-                BottomPanelB.Location = new Point(0, SecondLayoutPanel.Height - bottomHeight - topOffset);
-                BottomPanelB.Size = new Size(SecondLayoutPanel.Width, bottomHeight);
+                panelEvfImageInfo.Location = new Point(0, panelEvfImageMain.Height - bottomHeight - topOffset);
+                panelEvfImageInfo.Size = new Size(panelEvfImageMain.Width, bottomHeight);
             }
             else
             {
                 bottomHeight = 0;
             }
-            PreviewHostB.Size = new Size(SecondLayoutPanel.Size.Width - rightWidth, SecondLayoutPanel.Size.Height - topOffset - bottomHeight);
-            LogPanelB.Size = new Size(PreviewHostB.Width - 8, PreviewHostB.Height - LogPanelB.Location.Y - 8);
-            RightSidePanelB.Size = new Size(RightSidePanelB.Width, SecondLayoutPanel.Size.Height - topOffset - bottomHeight);
+            panelEvfImageBackground.Size = new Size(panelEvfImageMain.Size.Width - rightWidth, panelEvfImageMain.Size.Height - topOffset - bottomHeight);
+            panelEvfImage.Size = new Size(panelEvfImageBackground.Width - 8, panelEvfImageBackground.Height - panelEvfImage.Location.Y - 8);
+            panelEvfHistogramBackground.Size = new Size(panelEvfHistogramBackground.Width, panelEvfImageMain.Size.Height - topOffset - bottomHeight);
             if (SecondaryPreview != null)
             {
-                SecondaryPreview.Size = new Size(PreviewHostB.Size.Width - 4, PreviewHostB.Size.Height - 24);
+                SecondaryPreview.Size = new Size(panelEvfImageBackground.Size.Width - 4, panelEvfImageBackground.Size.Height - 24);
                 SecondaryPreview.Invalidate();
                 HistogramPreview.Invalidate();
                 OverlayPreview.Invalidate();
@@ -580,10 +580,10 @@ namespace Timelapse.Ui
 
         private void ToggleLiveBottomPanel(object sender, EventArgs e)
         {
-            if (BottomPanelToggleB.Checked)
-                SecondLayoutPanel.Controls.Add(BottomPanelB);
+            if (checkBoxShowEvfInfo.Checked)
+                panelEvfImageMain.Controls.Add(panelEvfImageInfo);
             else
-                SecondLayoutPanel.Controls.Remove(BottomPanelB);
+                panelEvfImageMain.Controls.Remove(panelEvfImageInfo);
             SecondaryPreview.Invalidate();
             HistogramPreview.Invalidate();
             OverlayPreview.Invalidate();
@@ -591,10 +591,10 @@ namespace Timelapse.Ui
 
         private void ToggleLiveRightPanel(object sender, EventArgs e)
         {
-            if (RightPanelToggleB.Checked)
-                SecondLayoutPanel.Controls.Add(RightSidePanelB);
+            if (checkBoxShowEvfHistogram.Checked)
+                panelEvfImageMain.Controls.Add(panelEvfHistogramBackground);
             else
-                SecondLayoutPanel.Controls.Remove(RightSidePanelB);
+                panelEvfImageMain.Controls.Remove(panelEvfHistogramBackground);
             SecondaryPreview.Invalidate();
             HistogramPreview.Invalidate();
             OverlayPreview.Invalidate();
@@ -602,21 +602,21 @@ namespace Timelapse.Ui
 
         private void SwitchLiveLayout(object sender, EventArgs e)
         {
-            if (ExpandPanelToggleB.Checked)
+            if (checkBoxShowEvfImageAllCameras.Checked)
             {
-                SecondLayoutPanel.Controls.Remove(PreviewHostB);
-                SecondLayoutPanel.Controls.Remove(RightSidePanelB);
-                SecondLayoutPanel.Controls.Remove(BottomPanelB);
-                SecondLayoutPanel.Controls.Remove(SecondTopPanel);
-                SecondLayoutPanel.Controls.Add(ExpandedPanelB);
+                panelEvfImageMain.Controls.Remove(panelEvfImageBackground);
+                panelEvfImageMain.Controls.Remove(panelEvfHistogramBackground);
+                panelEvfImageMain.Controls.Remove(panelEvfImageInfo);
+                panelEvfImageMain.Controls.Remove(panelEvfOperate);
+                panelEvfImageMain.Controls.Add(ExpandedPanelB);
             }
             else
             {
-                SecondLayoutPanel.Controls.Remove(ExpandedPanelB);
-                SecondLayoutPanel.Controls.Add(PreviewHostB);
-                SecondLayoutPanel.Controls.Add(RightSidePanelB);
-                SecondLayoutPanel.Controls.Add(BottomPanelB);
-                SecondLayoutPanel.Controls.Add(SecondTopPanel);
+                panelEvfImageMain.Controls.Remove(ExpandedPanelB);
+                panelEvfImageMain.Controls.Add(panelEvfImageBackground);
+                panelEvfImageMain.Controls.Add(panelEvfHistogramBackground);
+                panelEvfImageMain.Controls.Add(panelEvfImageInfo);
+                panelEvfImageMain.Controls.Add(panelEvfOperate);
             }
         }
 
@@ -684,48 +684,48 @@ namespace Timelapse.Ui
 
         private void UpdateMenuState(object sender, EventArgs e)
         {
-            NewProjectMenu.Enabled = true;
-            OpenProjectMenu.Enabled = true;
-            ExitMenu.Enabled = true;
+            newToolStripMenuItem.Enabled = true;
+            loadToolStripMenuItem.Enabled = true;
+            exitToolStripMenuItem.Enabled = true;
             if (project != null)
             {
-                SaveProjectMenu.Enabled = true;
+                closeToolStripMenuItem.Enabled = true;
                 // Save As is enabled only for a project with unsaved changes.
-                SaveProjectAsMenu.Enabled = project.changed;
-                CloseProjectMenu.Enabled = true;
+                saveToolStripMenuItem.Enabled = project.changed;
+                saveAsToolStripMenuItem.Enabled = true;
             }
             else
             {
-                SaveProjectMenu.Enabled = false;
-                SaveProjectAsMenu.Enabled = false;
-                CloseProjectMenu.Enabled = false;
+                closeToolStripMenuItem.Enabled = false;
+                saveToolStripMenuItem.Enabled = false;
+                saveAsToolStripMenuItem.Enabled = false;
             }
             if (AppOptions.mainOpts.RecentFileCount() > 0)
-                RecentProjectsMenu.Enabled = true;
+                recentProjectsToolStripMenuItem.Enabled = true;
             else
-                RecentProjectsMenu.Enabled = false;
+                recentProjectsToolStripMenuItem.Enabled = false;
             // While a program or manual session is running, project file actions are turned off
             // whatever was enabled above.
             if (project != null && project.Mode == TordeVex.Project.ProjectMode.Program)
             {
-                NewProjectMenu.Enabled = false;
-                OpenProjectMenu.Enabled = false;
-                SaveProjectMenu.Enabled = false;
-                RecentProjectsMenu.Enabled = false;
+                newToolStripMenuItem.Enabled = false;
+                loadToolStripMenuItem.Enabled = false;
+                closeToolStripMenuItem.Enabled = false;
+                recentProjectsToolStripMenuItem.Enabled = false;
             }
             else if (project != null && project.Mode == TordeVex.Project.ProjectMode.Manual)
             {
-                NewProjectMenu.Enabled = false;
-                OpenProjectMenu.Enabled = false;
-                SaveProjectMenu.Enabled = false;
-                RecentProjectsMenu.Enabled = false;
+                newToolStripMenuItem.Enabled = false;
+                loadToolStripMenuItem.Enabled = false;
+                closeToolStripMenuItem.Enabled = false;
+                recentProjectsToolStripMenuItem.Enabled = false;
             }
             else
             {
-                NewProjectMenu.Enabled = true;
-                OpenProjectMenu.Enabled = true;
-                SaveProjectMenu.Enabled = project != null;
-                RecentProjectsMenu.Enabled = true;
+                newToolStripMenuItem.Enabled = true;
+                loadToolStripMenuItem.Enabled = true;
+                closeToolStripMenuItem.Enabled = project != null;
+                recentProjectsToolStripMenuItem.Enabled = true;
             }
         }
 
@@ -779,9 +779,9 @@ namespace Timelapse.Ui
         {
             // The old drop-down is disposed before being replaced so its items are not leaked each
             // time the menu is rebuilt.
-            if (RecentProjectsMenu.DropDownItems.Count > 0)
-                RecentProjectsMenu.DropDown.Dispose();
-            RecentProjectsMenu.DropDown = new ToolStripDropDown();
+            if (recentProjectsToolStripMenuItem.DropDownItems.Count > 0)
+                recentProjectsToolStripMenuItem.DropDown.Dispose();
+            recentProjectsToolStripMenuItem.DropDown = new ToolStripDropDown();
             for (int i = 0; i < AppOptions.mainOpts.RecentFileCount(); i++)
             {
                 try
@@ -794,7 +794,7 @@ namespace Timelapse.Ui
                         ToolStripMenuItem menuItem = new ToolStripMenuItem();
                         menuItem.Text = fileInfo.FullName;
                         menuItem.Tag = fileInfo;
-                        RecentProjectsMenu.DropDownItems.Add(menuItem);
+                        recentProjectsToolStripMenuItem.DropDownItems.Add(menuItem);
                         menuItem.Click += new EventHandler(OnRecentProjectClick);
                     }
                 }

@@ -79,15 +79,15 @@ namespace Timelapse.Ui
             foreach (PreviewPanel panel in ExpandedPanelB.Panels)
                 panel.Paint += new PaintEventHandler(PaintLiveView);
 
-            MainPreview = NewPreview(LogPanel, new PaintEventHandler(PaintPreviewImages), 0);
-            SecondaryPreview = NewPreview(LogPanelB, new PaintEventHandler(PaintLiveView), 0);
-            previewTimer = NewPreview(colorPanel, new PaintEventHandler(PaintHistoryImage), 0);
-            reconnectCheckBox.CheckedChanged += delegate { previewTimer.Invalidate(); };
-            logTimer = NewPreview(sharpnessPanel, new PaintEventHandler(PaintHistogram), 0);
-            LivePreview = NewPreview(settingsTopPanel, new PaintEventHandler(PaintProgramGraph), 0);
-            histogramPanel = NewPreview(settingsContentPanel, new PaintEventHandler(PaintImageCanvas), 0);
-            HistogramPreview = NewPreview(bottomPanel, new PaintEventHandler(PaintHistogram), 0);
-            OverlayPreview = NewPreview(focusPanel, new PaintEventHandler(PaintLiveHistogram), 0);
+            MainPreview = NewPreview(panelImage, new PaintEventHandler(PaintPreviewImages), 0);
+            SecondaryPreview = NewPreview(panelEvfImage, new PaintEventHandler(PaintLiveView), 0);
+            previewTimer = NewPreview(panelMovieImage, new PaintEventHandler(PaintHistoryImage), 0);
+            checkBoxShowMovieGraph.CheckedChanged += delegate { previewTimer.Invalidate(); };
+            logTimer = NewPreview(panelMovieHistogram, new PaintEventHandler(PaintHistogram), 0);
+            LivePreview = NewPreview(panelProgram, new PaintEventHandler(PaintProgramGraph), 0);
+            histogramPanel = NewPreview(panelProgramPoints, new PaintEventHandler(PaintImageCanvas), 0);
+            HistogramPreview = NewPreview(panelHistogram, new PaintEventHandler(PaintHistogram), 0);
+            OverlayPreview = NewPreview(panelEvfHistogram, new PaintEventHandler(PaintLiveHistogram), 0);
             foreach (PreviewPanel panel in new PreviewPanel[] { MainPreview, SecondaryPreview })
             {
                 panel.MouseDown += new MouseEventHandler(OnPreviewMouseEnter);
@@ -108,10 +108,10 @@ namespace Timelapse.Ui
             luminanceSettings.OwnerForm = this;
             apiSettings.parentForm = this;
             scriptSettings.ParentForm = this;
-            AddPanel(rampPlan, connectionTab, 24);
-            AddPanel(rampSettings, imageTab, 0);
-            AddPanel(dollyPanel, dollyTab, 24);
-            AddPanel(luminanceSettings, jpegTab, 24);
+            AddPanel(rampPlan, tabPageAutoRamp, 24);
+            AddPanel(rampSettings, tabPageAutoRampInterval, 0);
+            AddPanel(dollyPanel, tabPageDolly, 24);
+            AddPanel(luminanceSettings, tabPagePanTilt, 24);
             apiSettings.Bounds = scriptSettings.Bounds = dollyPanel.Bounds;
             apiSettings.Anchor = scriptSettings.Anchor = dollyPanel.Anchor;
 
@@ -229,7 +229,7 @@ namespace Timelapse.Ui
         {
             try
             {
-                BeginInvoke(new ThreadStart(delegate { progressBar.Value = Math.Max(0, Math.Min(100, e.PercentComplete)); }));
+                BeginInvoke(new ThreadStart(delegate { toolStripProgressBar.Value = Math.Max(0, Math.Min(100, e.PercentComplete)); }));
             }
             catch (Exception)
             {
@@ -379,8 +379,8 @@ namespace Timelapse.Ui
         /// <summary>The PropertiesDebug tab, while it is open: the selected camera's control and setup properties.</summary>
         private void ShowBodyProperties()
         {
-            if (SelectedImage == null || detailsTabControl.SelectedTab != detailsTab) return;
-            detailsTextBox.Text = SelectedImage.Device.BuildControlSummary() + Environment.NewLine + SelectedImage.Device.SetupPropertiesAsString();
+            if (SelectedImage == null || tabControlProperties.SelectedTab != tabPagePropertiesDebug) return;
+            textBoxBodyProperties.Text = SelectedImage.Device.BuildControlSummary() + Environment.NewLine + SelectedImage.Device.SetupPropertiesAsString();
         }
 
         private void AddPropertyEditors(CameraControl camera, ArrayList properties, ArrayList editors)
