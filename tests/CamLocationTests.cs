@@ -15,10 +15,10 @@ namespace Timelapse.Tests
             Assert.InRange(rise.TimeOfDay.TotalHours, 3.5, 4.0);
             Assert.InRange(set.TimeOfDay.TotalHours, 20.1, 20.6);
             double azimuth, morning, noon, evening;
-            greenwich.A(day.AddHours(9), out azimuth, out morning);
-            greenwich.A(day.AddHours(12), out azimuth, out noon);
+            greenwich.SunPosition(day.AddHours(9), out azimuth, out morning);
+            greenwich.SunPosition(day.AddHours(12), out azimuth, out noon);
             Assert.InRange(azimuth, 170, 190);
-            greenwich.A(day.AddHours(15), out azimuth, out evening);
+            greenwich.SunPosition(day.AddHours(15), out azimuth, out evening);
             Assert.InRange(noon, 61, 63);
             Assert.True(noon > morning && noon > evening);
         }

@@ -56,7 +56,7 @@ namespace Timelapse.Tests
         internal static int ImageCount()
         {
             DisplayItem item = Selected();
-            return Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory").GetImageCount(item.Device.A()));
+            return Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory").GetImageCount(item.Device.FullName()));
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Timelapse.Tests
         {
             Shoot("radioButtonReleaseSingle", 1);
             DisplayItem item = Selected();
-            ValsaRo.SessionHistory.CameraImage image = Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory").GetNewestImage(item.Device.A()));
+            ValsaRo.SessionHistory.CameraImage image = Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory").GetNewestImage(item.Device.FullName()));
             Assert.True(File.Exists(image.fullPathName), image.fullPathName);
             Assert.StartsWith(CaptureFolder, image.fullPathName);
             Assert.True(image.histogram.MeanLuminance > 40);
@@ -241,7 +241,7 @@ namespace Timelapse.Tests
                 Do(() => Invoke(ProgramFixture.Form, "ScanForCameras", true));
                 Assert.True(Wait(() => Items().Count == 2 && Items().Cast<DisplayItem>().All(i => i.Device.IsConnected())), Log());
                 var history = Call(() => Get<ValsaRo.SessionHistory>(ProgramFixture.Form, "sessionHistory"));
-                Func<DisplayItem, int> count = item => Call(() => history.GetImageCount(item.Device.A()));
+                Func<DisplayItem, int> count = item => Call(() => history.GetImageCount(item.Device.FullName()));
                 var before = Items().Cast<DisplayItem>().ToDictionary(i => i, count);
                 Do(() => Get<RadioButton>(ProgramFixture.Form, "radioButtonReleaseSingle").Checked = true);
                 Click("buttonReleaseAll");

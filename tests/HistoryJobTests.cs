@@ -18,7 +18,7 @@ namespace Timelapse.Tests
 
         static string Camera()
         {
-            return Call(() => Get<DisplayItem>(ProgramFixture.Form, "SelectedImage").Device.A());
+            return Call(() => Get<DisplayItem>(ProgramFixture.Form, "SelectedImage").Device.FullName());
         }
 
         // The image log a camera's history writes; it keeps the folder of its first image.

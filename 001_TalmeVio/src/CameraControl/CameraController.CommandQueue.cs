@@ -198,8 +198,8 @@ namespace CameraControl
 								if (etcResult == PropertyStatus.Busy)
 								{
 									Thread.Sleep(op.camera.cameraModel.PropertyRWBusySleep);
-									op.camera.cameraModel.modelProfile.stats.h(1);
-									if (isBusy == false) op.camera.cameraModel.modelProfile.stats.H(1);
+									op.camera.cameraModel.modelProfile.stats.AddBusyRetries(1);
+									if (isBusy == false) op.camera.cameraModel.modelProfile.stats.AddBusyEpisodes(1);
 									isBusy = true;
 								}
 							} while (etcResult == PropertyStatus.Busy && count < op.camera.cameraModel.PropertyRWMaxBusyCount && op.camera.Connected && !op.camera.HasShutdown);
@@ -245,8 +245,8 @@ namespace CameraControl
 								if (etcResult == PropertyStatus.Busy)
 								{
 									Thread.Sleep(op.camera.cameraModel.PropertyRWBusySleep);
-									op.camera.cameraModel.modelProfile.stats.h(1);
-									if (isBusy == false) op.camera.cameraModel.modelProfile.stats.H(1);
+									op.camera.cameraModel.modelProfile.stats.AddBusyRetries(1);
+									if (isBusy == false) op.camera.cameraModel.modelProfile.stats.AddBusyEpisodes(1);
 									isBusy = true;
 								}
 							} while (etcResult == PropertyStatus.Busy && count < op.camera.cameraModel.PropertyRWMaxBusyCount && op.camera.Connected && !op.camera.HasShutdown);
@@ -351,8 +351,8 @@ namespace CameraControl
 								if (err == ErrDeviceBusy)
 								{
 									Thread.Sleep(op.camera.cameraModel.PropertyRWBusySleep);
-									op.camera.cameraModel.modelProfile.stats.h(1);
-									if (isBusy == false) op.camera.cameraModel.modelProfile.stats.H(1);
+									op.camera.cameraModel.modelProfile.stats.AddBusyRetries(1);
+									if (isBusy == false) op.camera.cameraModel.modelProfile.stats.AddBusyEpisodes(1);
 									isBusy = true;
 								}
 							} while (err == ErrDeviceBusy && count < op.camera.cameraModel.PropertyRWMaxBusyCount && op.camera.Connected && !op.camera.HasShutdown);
@@ -392,8 +392,8 @@ namespace CameraControl
 								if (err == ErrDeviceBusy)
 								{
 									Thread.Sleep(op.camera.cameraModel.PropertyRWBusySleep);
-									op.camera.cameraModel.modelProfile.stats.h(1);
-									if (isBusy == false) op.camera.cameraModel.modelProfile.stats.H(1);
+									op.camera.cameraModel.modelProfile.stats.AddBusyRetries(1);
+									if (isBusy == false) op.camera.cameraModel.modelProfile.stats.AddBusyEpisodes(1);
 									isBusy = true;
 								}
 							} while (err == ErrDeviceBusy && count < op.camera.cameraModel.PropertyRWMaxBusyCount && op.camera.Connected && !op.camera.HasShutdown);
@@ -501,8 +501,8 @@ namespace CameraControl
 									else
 										op.sdk.SendCommand(op.camera.cameraDevice, CommandPressShutterButton, ShutterOff);
 									Thread.Sleep(1000);
-									op.camera.cameraModel.modelProfile.stats.h(1);
-									if (isBusy == false) op.camera.cameraModel.modelProfile.stats.H(1);
+									op.camera.cameraModel.modelProfile.stats.AddBusyRetries(1);
+									if (isBusy == false) op.camera.cameraModel.modelProfile.stats.AddBusyEpisodes(1);
 									isBusy = true;
 								}
 							} while (err != 0 && count < op.camera.cameraModel.PropertyRWMaxBusyCount && op.camera.Connected && !op.camera.HasShutdown);
@@ -835,10 +835,10 @@ namespace CameraControl
 								// limit is reached, so the UI gets one report per download.
 								if ((item != null) && item.Flags == ErrDeviceBusy)
 								{
-									op.camera.cameraModel.modelProfile.stats.i(1);
+									op.camera.cameraModel.modelProfile.stats.AddDownloadBusyRetries(1);
 									if (isBusy == false)
 									{
-										op.camera.cameraModel.modelProfile.stats.I(1);
+										op.camera.cameraModel.modelProfile.stats.AddDownloadBusyEpisodes(1);
 									}
 									isBusy = true;
 								}
@@ -898,10 +898,10 @@ namespace CameraControl
 							{
 								if ((item != null) && item.Flags == ErrDeviceBusy)
 								{
-									op.camera.cameraModel.modelProfile.stats.i(1);
+									op.camera.cameraModel.modelProfile.stats.AddDownloadBusyRetries(1);
 									if (isBusy == false)
 									{
-										op.camera.cameraModel.modelProfile.stats.I(1);
+										op.camera.cameraModel.modelProfile.stats.AddDownloadBusyEpisodes(1);
 									}
 									isBusy = true;
 								}
@@ -955,10 +955,10 @@ namespace CameraControl
 							{
 								if ((item != null) && item.Flags == ErrDeviceBusy)
 								{
-									op.camera.cameraModel.modelProfile.stats.i(1);
+									op.camera.cameraModel.modelProfile.stats.AddDownloadBusyRetries(1);
 									if (isBusy == false)
 									{
-										op.camera.cameraModel.modelProfile.stats.I(1);
+										op.camera.cameraModel.modelProfile.stats.AddDownloadBusyEpisodes(1);
 									}
 									isBusy = true;
 								}

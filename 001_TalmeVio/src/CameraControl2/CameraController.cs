@@ -29,7 +29,7 @@ namespace CameraControl2
         public string StatusText = "", RemainingText = "", PendingText = "";
         public string GetName() { return Name; }
         /// <summary>The camera's key in the session history: model and serial number.</summary>
-        public string A() { return fullName; }
+        public string FullName() { return fullName; }
         public int GetPendingDownloads() { return DownloadsPendingCounter; }
         public bool IsConnected() { return Connected; }
         public bool IsEngaged() { return Engaged; }
@@ -484,7 +484,7 @@ namespace CameraControl2
             eEvent += new global::CameraControl.CameraController.ShutterHandler(OnTimelapseReleaseResult);
             eHandlerA += new global::CameraControl.CameraController.ImageHandler(OnImageDownloaded);
             eHandlerB += new global::CameraControl.CameraController.ImageHandler(OnDownloadImageResult);
-            cameraModel.modelProfile.stats.vq();
+            cameraModel.modelProfile.stats.AddSession();
             // fullName is rebuilt from the model name once the model is known. Until then it is a
             // copy of the device name.
             fullName = cameraModel.ModelName + "-SN" + serialNumber;
@@ -509,7 +509,7 @@ namespace CameraControl2
                 eHandlerA -= new global::CameraControl.CameraController.ImageHandler(OnImageDownloaded);
                 eHandlerB -= new global::CameraControl.CameraController.ImageHandler(OnDownloadImageResult);
             }
-            cameraModel.modelProfile.stats.vs();
+            cameraModel.modelProfile.stats.AddDisconnect();
             if (saveProfileOnDisconnect)
             {
                 cameraModel.modelProfile.lastCameraSettings.Clear();
@@ -681,27 +681,27 @@ namespace CameraControl2
         /// <summary>Returns an error message if a timelapse cannot be started, otherwise null</summary>
         public string CheckTimelapseSettings()
         {
-            string eyzb = null;
+            string errorMessage = null;
 
             if (timelapse.Running)
-                eyzb = string.Format("{0}:Timelapse is already running", this.DisplayName);
+                errorMessage = string.Format("{0}:Timelapse is already running", this.DisplayName);
 
             else if (bulbRunning)
-                eyzb = string.Format("{0}:Bulb shutter is running", this.DisplayName);
+                errorMessage = string.Format("{0}:Bulb shutter is running", this.DisplayName);
 
             else if (continuousRunning)
-                eyzb = string.Format("{0}:Continuous shutter is running", this.DisplayName);
+                errorMessage = string.Format("{0}:Continuous shutter is running", this.DisplayName);
 
             else if (customSequenceRunning)
-                eyzb = string.Format("{0}:Custom shutter is running", this.DisplayName);
+                errorMessage = string.Format("{0}:Custom shutter is running", this.DisplayName);
 
             else if (liveView.Running)
-                eyzb = string.Format("{0}:Live view is is running", this.DisplayName);
+                errorMessage = string.Format("{0}:Live view is is running", this.DisplayName);
 
             else if (AvailableShots == 0)
-                eyzb = string.Format("{0}: Memory card is full or missing", this.DisplayName);
+                errorMessage = string.Format("{0}: Memory card is full or missing", this.DisplayName);
 
-            return eyzb;
+            return errorMessage;
         }
 
         #endregion
@@ -938,7 +938,7 @@ namespace CameraControl2
                 case 769:
                     if (cameraModel != null)
                     {
-                        cameraModel.modelProfile.stats.K(1);
+                        cameraModel.modelProfile.stats.AddShutdowns(1);
                     }
                     HasShutdown = true;
                     RaiseShutdown(new global::CameraSdk.ShutdownEventArgs(context));
@@ -977,7 +977,7 @@ namespace CameraControl2
                             DownloadsPendingCounter -= released;
                         }
                     }
-                    cameraModel.modelProfile.stats.g(1);
+                    cameraModel.modelProfile.stats.AddCaptureErrors(1);
                     RaiseCaptureError(new CaptureErrorEventArgs(parameter, context));
                     break;
 
@@ -1547,7 +1547,7 @@ namespace CameraControl2
                         {
                             shutterController.FindNewestFile(this, true);
                         }
-                        cameraModel.modelProfile.stats.j(1);
+                        cameraModel.modelProfile.stats.AddDownloadRequests(1);
                         shutterController.DownloadCameraItem(this, inRef);
                         if (continuous && toCamera)
                         {
@@ -1556,7 +1556,7 @@ namespace CameraControl2
                         break;
                     case 520:
                         if (LogCallback != null) LogCallback(String.Format(String.Format("CameraEOS ObjectEvent_DirItemRequestTransfer inref={0:x}", inRef), new object[] { }));
-                        cameraModel.modelProfile.stats.j(1);
+                        cameraModel.modelProfile.stats.AddDownloadRequests(1);
                         shutterController.DownloadImage(this, inRef);
                         break;
                     case 521:
@@ -1866,7 +1866,7 @@ namespace CameraControl2
 
             if (inError == 0)
             {
-                cameraModel.modelProfile.stats.J(1);
+                cameraModel.modelProfile.stats.AddShots(1);
                 lock (counterLock)
                 {
                     // A successful release adds one batch to the pending counter. The static
@@ -1918,7 +1918,7 @@ namespace CameraControl2
                     if (error == 0)
                     {
                         shutterButtonState = EDSDK.EdsShutterButton.CameraCommand_ShutterButton_Completely;
-                        cameraModel.modelProfile.stats.J(1);
+                        cameraModel.modelProfile.stats.AddShots(1);
                     }
                     break;
                 case 0:
@@ -2095,7 +2095,7 @@ namespace CameraControl2
                 if (started)
                 {
                     bulbRunning = true;
-                    cameraModel.modelProfile.stats.J(1);
+                    cameraModel.modelProfile.stats.AddShots(1);
                     RaiseBulbEvent(new BulbEventArgs(cameraDevice, started));
                 }
                 else
@@ -2169,12 +2169,12 @@ namespace CameraControl2
         {
             bool valid = false;
             string corrective_got = "";
-            CameraProperty oprrProp = cameraModel.FindProperty(1025);
-            if (oprrProp == null)
+            CameraProperty property = cameraModel.FindProperty(1025);
+            if (property == null)
                 corrective_got = "Can't find camera's DriveMode setting";
             // Drive modes 1, 4 and 5 are accepted as continuous.
-            if ((oprrProp != null) && ((oprrProp.IntValue == 1) ||
-                (oprrProp.IntValue == 4) || (oprrProp.IntValue == 5)))
+            if ((property != null) && ((property.IntValue == 1) ||
+                (property.IntValue == 4) || (property.IntValue == 5)))
                 valid = true;
             else
                 corrective_got = "Please set DriveMode to Continuous";
@@ -2182,11 +2182,11 @@ namespace CameraControl2
             if (valid)
             {
                 // Tv cannot be bulb in continuous mode.
-                oprrProp = cameraModel.FindProperty(1030);
-                if (oprrProp == null)
+                property = cameraModel.FindProperty(1030);
+                if (property == null)
                     corrective_got = "Can't find camera's Tv setting";
                 // Continuous shooting is rejected when Tv is 12.
-                if ((oprrProp != null) && (oprrProp.IntValue == 12))
+                if ((property != null) && (property.IntValue == 12))
                 {
                     valid = false;
                     corrective_got = "Tv setting cannot be bulb for continuous shooting";
@@ -2208,13 +2208,13 @@ namespace CameraControl2
         public string CheckAebSettings()
         {
             string corrective_got = null;
-            uint ixiId = 1035;
-            CameraProperty oexb = cameraModel.FindProperty(ixiId);
-            if (ixiId != 0)
+            uint bracketPropertyId = 1035;
+            CameraProperty bracketProperty = cameraModel.FindProperty(bracketPropertyId);
+            if (bracketPropertyId != 0)
             {
-                if (oexb == null)
-                    corrective_got = String.Format("Can't find camera's {0} setting for {1}", EDSDK.RawPropertyID(ixiId), "AEB bracketing");
-                else if (oexb.IntValue == 0)
+                if (bracketProperty == null)
+                    corrective_got = String.Format("Can't find camera's {0} setting for {1}", EDSDK.RawPropertyID(bracketPropertyId), "AEB bracketing");
+                else if (bracketProperty.IntValue == 0)
                     corrective_got = "Please set camera's AEB value for AEB bracketing";
             }
             // When the property is missing or zero, a message is set and the switch is skipped, so
@@ -2223,7 +2223,7 @@ namespace CameraControl2
             {
                 // Each bracketed quantity adds three frames. Two kinds give 6, three give 9, four
                 // give 12, and unknown values give 3.
-                switch ((EDSDK.EdsBracket)oexb.IntValue)
+                switch ((EDSDK.EdsBracket)bracketProperty.IntValue)
                 {
                     case EDSDK.EdsBracket.AE:
                     case EDSDK.EdsBracket.ISO:
@@ -2457,23 +2457,23 @@ namespace CameraControl2
         {
             string op = null;
 
-            uint eypg = shutter.customShutterSequence.ReqdPropertyID;
-            if (eypg != 0)
+            uint requiredPropertyId = shutter.customShutterSequence.ReqdPropertyID;
+            if (requiredPropertyId != 0)
             {
-                CameraProperty qbw = cameraModel.FindProperty(eypg);
-                if (qbw == null)
+                CameraProperty requiredProperty = cameraModel.FindProperty(requiredPropertyId);
+                if (requiredProperty == null)
                     op = String.Format("Can't find camera's {0} setting for {1}",
-                        EDSDK.RawPropertyID(eypg), shutter.customShutterSequence.Name);
-                else if (0 != String.Compare(qbw.DisplayString, shutter.customShutterSequence.ReqdPropertyStrValue, true))
+                        EDSDK.RawPropertyID(requiredPropertyId), shutter.customShutterSequence.Name);
+                else if (0 != String.Compare(requiredProperty.DisplayString, shutter.customShutterSequence.ReqdPropertyStrValue, true))
                     op = String.Format("Please set {0} to {1} for {2}",
-                        EDSDK.RawPropertyID(eypg), shutter.customShutterSequence.ReqdPropertyStrValue, shutter.customShutterSequence.Name);
+                        EDSDK.RawPropertyID(requiredPropertyId), shutter.customShutterSequence.ReqdPropertyStrValue, shutter.customShutterSequence.Name);
             }
             if (op == null)
             {
                 // The sequence's init commands run during the check, so a successful check has
                 // already changed camera settings.
-                foreach (CameraCommand qbv in shutter.customShutterSequence.Init.Seqn)
-                    qbv.ExecuteCommand(this, "initialize custom shutter sequence");
+                foreach (CameraCommand command in shutter.customShutterSequence.Init.Seqn)
+                    command.ExecuteCommand(this, "initialize custom shutter sequence");
                 customStepIndex = 1;
                 customStepCount = shutter.customShutterSequence.Steps.Count;
             }
@@ -2489,9 +2489,9 @@ namespace CameraControl2
             // Steps[N - 1]. CheckCustomSequence must run first to set the index and count.
             if (customStepsLeft >= 0)
             {
-                CameraCommandSequence tek = (CameraCommandSequence)shutter.customShutterSequence.Steps[customStepIndex - 1];
-                foreach (CameraCommand qbv in tek.Seqn)
-                    qbv.ExecuteCommand(this, string.Format("custom step {0}", customStepIndex));
+                CameraCommandSequence step = (CameraCommandSequence)shutter.customShutterSequence.Steps[customStepIndex - 1];
+                foreach (CameraCommand command in step.Seqn)
+                    command.ExecuteCommand(this, string.Format("custom step {0}", customStepIndex));
                 released = shutterController.ReleaseShutterDelayed(this, 200);
                 if (released)
                 {
@@ -2538,7 +2538,7 @@ namespace CameraControl2
 
             if (inError == 0)
             {
-                cameraModel.modelProfile.stats.J(1);
+                cameraModel.modelProfile.stats.AddShots(1);
                 lock (counterLock)
                 {
                     DownloadsPendingCounter += releaseBatchSize;
@@ -2565,9 +2565,9 @@ namespace CameraControl2
                         imageIndex = 1;
                         shutter.ReleasePress(this);
                     }
-                    catch (Exception ijx)
+                    catch (Exception ex)
                     {
-                        string message = String.Format("{0} {1}", this.DisplayName, ijx.Message);
+                        string message = String.Format("{0} {1}", this.DisplayName, ex.Message);
                         RaiseControllerEvent(new TextEventArgs(new IntPtr(0), message));
                     }
                 }
@@ -2601,7 +2601,7 @@ namespace CameraControl2
         {
             try
             {
-                cameraModel.modelProfile.stats.k(1);
+                cameraModel.modelProfile.stats.AddEvfFrames(1);
                 RaiseNewEvfImage(new global::Events.ItemCreatedEvent(image));
             }
             catch
@@ -2672,7 +2672,7 @@ namespace CameraControl2
                     liveView.TickCallback += new global::AutoFocusEvents.LiveViewTimer.TickHandler(OnLiveViewTick);
                     liveView.ForceTick();
                     RaiseLiveViewEvent(new global::CameraControls.LiveViewEventArgs(cameraDevice, started));
-                    cameraModel.modelProfile.stats.vu();
+                    cameraModel.modelProfile.stats.AddLiveViewStart();
                 }
                 else
                 {
@@ -2680,7 +2680,7 @@ namespace CameraControl2
                     liveView.Stop();
                     RaiseLiveViewEvent(new global::CameraControls.LiveViewEventArgs(cameraDevice, started));
                     if (cameraModel != null)
-                        cameraModel.modelProfile.stats.vv();
+                        cameraModel.modelProfile.stats.AddLiveViewStop();
                 }
             }
             else

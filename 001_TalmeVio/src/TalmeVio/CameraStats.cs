@@ -27,21 +27,21 @@ namespace TalmeVio
         public int BusyRetriesDownloadPeak { get; set; }
 
         /// <summary>A session began (connect).</summary>
-        public void vq() { sessions++; }
+        public void AddSession() { sessions++; }
         /// <summary>A session ended (disconnect).</summary>
-        public void vs() { disconnects++; }
-        public void K(int count) { shutdowns += count; }
-        public void g(int count) { captureErrors += count; }
-        public void j(int count) { downloadRequests += count; }
-        public void J(int count) { shots += count; }
-        public void k(int count) { evfFrames += count; }
+        public void AddDisconnect() { disconnects++; }
+        public void AddShutdowns(int count) { shutdowns += count; }
+        public void AddCaptureErrors(int count) { captureErrors += count; }
+        public void AddDownloadRequests(int count) { downloadRequests += count; }
+        public void AddShots(int count) { shots += count; }
+        public void AddEvfFrames(int count) { evfFrames += count; }
         /// <summary>Live view started.</summary>
-        public void vu() { liveViewStarts++; }
+        public void AddLiveViewStart() { liveViewStarts++; }
         /// <summary>Live view stopped.</summary>
-        public void vv() { liveViewStops++; }
-        public void h(int count) { busyRetries += count; }
-        public void H(int count) { busyEpisodes += count; }
-        public void i(int count) { downloadBusyRetries += count; }
-        public void I(int count) { downloadBusyEpisodes += count; }
+        public void AddLiveViewStop() { liveViewStops++; }
+        public void AddBusyRetries(int count) { busyRetries += count; }
+        public void AddBusyEpisodes(int count) { busyEpisodes += count; }
+        public void AddDownloadBusyRetries(int count) { downloadBusyRetries += count; }
+        public void AddDownloadBusyEpisodes(int count) { downloadBusyEpisodes += count; }
     }
 }

@@ -184,7 +184,7 @@ namespace TalmeVio
             }
         }
 
-        // The callers name the three axes in other forms as well: a/B/A and Z, Aux, FieldRotation
+        // The callers name the three axes in other forms as well: GetPan/SetPan, GetTilt/SetTilt, GetSlide/SetSlide and Z, Aux, FieldRotation
         // and the *Direction names read and write the same pan, tilt and slide (aux) values.
         [System.Xml.Serialization.XmlIgnore]
         public double panDirection { get { return this.pan; } set { this.pan = value; } }
@@ -194,12 +194,12 @@ namespace TalmeVio
         public double zDirection { get { return this.slide; } set { this.slide = value; } }
         [System.Xml.Serialization.XmlIgnore]
         public double FieldRotation { get { return this.slide; } set { this.slide = value; } }
-        public double a() { return this.pan; }
-        public void a(double value) { this.pan = value; }
-        public double B() { return this.tilt; }
-        public void B(double value) { this.tilt = value; }
-        public double A() { return this.slide; }
-        public void A(double value) { this.slide = value; }
+        public double GetPan() { return this.pan; }
+        public void SetPan(double value) { this.pan = value; }
+        public double GetTilt() { return this.tilt; }
+        public void SetTilt(double value) { this.tilt = value; }
+        public double GetSlide() { return this.slide; }
+        public void SetSlide(double value) { this.slide = value; }
         public double Z() { return this.slide; }
         public void Z(double value) { this.slide = value; }
         public double Aux() { return this.slide; }

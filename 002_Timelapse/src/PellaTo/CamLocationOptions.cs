@@ -50,7 +50,7 @@ namespace PellaTo {
         /// The sun's azimuth (degrees from north, clockwise) and altitude (degrees above the
         /// horizon) at a time.
         /// </summary>
-        public void A(DateTime when, out double azimuth, out double altitude) {
+        public void SunPosition(DateTime when, out double azimuth, out double altitude) {
             DateTime utc = when.Kind == DateTimeKind.Utc ? when : when.ToUniversalTime();
             double julianCentury = (utc.ToOADate() + 2415018.5 - 2451545.0) / 36525.0;
             double meanLongitude = (280.46646 + julianCentury * (36000.76983 + julianCentury * 0.0003032)) % 360;
@@ -125,7 +125,7 @@ namespace PellaTo {
 
         private double AltitudeAt(DateTime when) {
             double azimuth, altitude;
-            A(when, out azimuth, out altitude);
+            SunPosition(when, out azimuth, out altitude);
             return altitude;
         }
 

@@ -50,14 +50,14 @@ namespace PellaTo {
         public string SendNotification(string subject, string body, ArrayList images) {
             if (!NotificationEnabled || !EnableEmailNotification)
                 return "Notification not sent: notifications are off";
-            return A(subject, body, images);
+            return SendEmail(subject, body, images);
         }
 
         /// <summary>
         /// Uploads a file by FTP into a folder of the server. An empty folder means the server's
         /// root.
         /// </summary>
-        public string A(string ftpFolder, string server, string fileName) {
+        public string UploadFile(string ftpFolder, string server, string fileName) {
             try {
                 string folder = (ftpFolder ?? "").Trim('/');
                 string address = string.Format("ftp://{0}/{1}{2}", server, folder.Length > 0 ? folder + "/" : "", Path.GetFileName(fileName));
@@ -80,7 +80,7 @@ namespace PellaTo {
         /// <summary>
         /// Sends an e-mail with the images (file names) attached.
         /// </summary>
-        public string A(string title, string description, ArrayList images) {
+        public string SendEmail(string title, string description, ArrayList images) {
             try {
                 using (MailMessage message = new MailMessage(EmailFrom, EmailTo, title, description)) {
                     if (images != null) {

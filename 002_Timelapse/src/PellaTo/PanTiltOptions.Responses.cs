@@ -42,9 +42,9 @@ namespace PellaTo
             return double.Parse(words[0], NumberStyles.Float, CultureInfo.InvariantCulture);
         }
 
-        private double PanDegrees(double steps) { return steps * resolution.a() * currentSetup.Sense.a() * currentSetup.ReverseDirection.a(); }
-        private double TiltDegrees(double steps) { return steps * resolution.B() * currentSetup.Sense.B() * currentSetup.ReverseDirection.B(); }
-        private double ZDegrees(double steps) { return steps * resolution.A() * currentSetup.Sense.A() * currentSetup.ReverseDirection.A(); }
+        private double PanDegrees(double steps) { return steps * resolution.GetPan() * currentSetup.Sense.GetPan() * currentSetup.ReverseDirection.GetPan(); }
+        private double TiltDegrees(double steps) { return steps * resolution.GetTilt() * currentSetup.Sense.GetTilt() * currentSetup.ReverseDirection.GetTilt(); }
+        private double ZDegrees(double steps) { return steps * resolution.GetSlide() * currentSetup.Sense.GetSlide() * currentSetup.ReverseDirection.GetSlide(); }
 
         private void ParseReply(ResponseId id, string value)
         {
@@ -72,17 +72,17 @@ namespace PellaTo
                     }
                     break;
                 case ResponseId.PAN_POSITION:
-                    positionCurrentActual.a(PanDegrees(Number(value)));
+                    positionCurrentActual.SetPan(PanDegrees(Number(value)));
                     waitingForPanTiltResponse = false;
                     if (OnPositionChanged != null) OnPositionChanged();
                     break;
                 case ResponseId.TILT_POSITION:
-                    positionCurrentActual.B(TiltDegrees(Number(value)));
+                    positionCurrentActual.SetTilt(TiltDegrees(Number(value)));
                     waitingForPanTiltResponse = false;
                     if (OnPositionChanged != null) OnPositionChanged();
                     break;
                 case ResponseId.Z_POSITION:
-                    positionCurrentActual.A(ZDegrees(Number(value)));
+                    positionCurrentActual.SetSlide(ZDegrees(Number(value)));
                     waitingForPanTiltResponse = false;
                     if (OnZPositionChanged != null) OnZPositionChanged();
                     break;
@@ -93,24 +93,24 @@ namespace PellaTo
                     double degreesPerStep = Number(value) / (isDirectedPerception ? 3600.0 : 1.0);
                     if (degreesPerStep > 0)
                     {
-                        if (id == ResponseId.PAN_RESOLUTION) resolution.a(degreesPerStep);
-                        else if (id == ResponseId.TILT_RESOLUTION) resolution.B(degreesPerStep);
-                        else resolution.A(degreesPerStep);
+                        if (id == ResponseId.PAN_RESOLUTION) resolution.SetPan(degreesPerStep);
+                        else if (id == ResponseId.TILT_RESOLUTION) resolution.SetTilt(degreesPerStep);
+                        else resolution.SetSlide(degreesPerStep);
                         if (OnResolutionChanged != null) OnResolutionChanged();
                     }
                     break;
-                case ResponseId.PAN_MAXIMUM: maximum.a(PanDegrees(Number(value))); LimitsChanged(); break;
-                case ResponseId.PAN_MINIMUM: minimum.a(PanDegrees(Number(value))); LimitsChanged(); break;
-                case ResponseId.TILT_MAXIMUM: maximum.B(TiltDegrees(Number(value))); LimitsChanged(); break;
-                case ResponseId.TILT_MINIMUM: minimum.B(TiltDegrees(Number(value))); LimitsChanged(); break;
-                case ResponseId.Z_MAXIMUM: maximum.A(ZDegrees(Number(value))); LimitsChanged(); break;
-                case ResponseId.Z_MINIMUM: minimum.A(ZDegrees(Number(value))); LimitsChanged(); break;
-                case ResponseId.PAN_SPEED: currentSetup.Speed.a(Number(value) * resolution.a()); break;
-                case ResponseId.TILT_SPEED: currentSetup.Speed.B(Number(value) * resolution.B()); break;
-                case ResponseId.PAN_SPEED_MAXIMUM: speedMaximum.a(Number(value) * resolution.a()); break;
-                case ResponseId.TILT_SPEED_MAXIMUM: speedMaximum.B(Number(value) * resolution.B()); break;
-                case ResponseId.PAN_SPEED_MINIMUM: speedMinimum.a(Number(value) * resolution.a()); break;
-                case ResponseId.TILT_SPEED_MINIMUM: speedMinimum.B(Number(value) * resolution.B()); break;
+                case ResponseId.PAN_MAXIMUM: maximum.SetPan(PanDegrees(Number(value))); LimitsChanged(); break;
+                case ResponseId.PAN_MINIMUM: minimum.SetPan(PanDegrees(Number(value))); LimitsChanged(); break;
+                case ResponseId.TILT_MAXIMUM: maximum.SetTilt(TiltDegrees(Number(value))); LimitsChanged(); break;
+                case ResponseId.TILT_MINIMUM: minimum.SetTilt(TiltDegrees(Number(value))); LimitsChanged(); break;
+                case ResponseId.Z_MAXIMUM: maximum.SetSlide(ZDegrees(Number(value))); LimitsChanged(); break;
+                case ResponseId.Z_MINIMUM: minimum.SetSlide(ZDegrees(Number(value))); LimitsChanged(); break;
+                case ResponseId.PAN_SPEED: currentSetup.Speed.SetPan(Number(value) * resolution.GetPan()); break;
+                case ResponseId.TILT_SPEED: currentSetup.Speed.SetTilt(Number(value) * resolution.GetTilt()); break;
+                case ResponseId.PAN_SPEED_MAXIMUM: speedMaximum.SetPan(Number(value) * resolution.GetPan()); break;
+                case ResponseId.TILT_SPEED_MAXIMUM: speedMaximum.SetTilt(Number(value) * resolution.GetTilt()); break;
+                case ResponseId.PAN_SPEED_MINIMUM: speedMinimum.SetPan(Number(value) * resolution.GetPan()); break;
+                case ResponseId.TILT_SPEED_MINIMUM: speedMinimum.SetTilt(Number(value) * resolution.GetTilt()); break;
                 case ResponseId.PAN_HOLD: currentSetup.PanHoldingPower = Holding(value); break;
                 case ResponseId.TILT_HOLD: currentSetup.TiltHoldingPower = Holding(value); break;
                 case ResponseId.PAN_MOVE: currentSetup.PanMovingPower = Moving(value); break;

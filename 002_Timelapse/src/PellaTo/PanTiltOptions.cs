@@ -825,9 +825,9 @@ namespace PellaTo
             baudRate = 9600;
             this.ComPort = "";
             enablePanTiltControl = false;
-            resolution.a(0.05);
-            resolution.B(0.05);
-            resolution.A(1.0);
+            resolution.SetPan(0.05);
+            resolution.SetTilt(0.05);
+            resolution.SetSlide(1.0);
 
             responses = new Dictionary<string, uint>();
             for (uint i = 0; i < responseKey.Length; i++)
@@ -1252,7 +1252,7 @@ namespace PellaTo
 
         private int calcUnitPan(double pan)
         {
-            return (int)((double)currentSetup.Sense.a() * currentSetup.ReverseDirection.a() * pan / resolution.a());
+            return (int)((double)currentSetup.Sense.GetPan() * currentSetup.ReverseDirection.GetPan() * pan / resolution.GetPan());
         }
 
         private string BuildPanPositionCommand(double pan)
@@ -1263,7 +1263,7 @@ namespace PellaTo
         private string BuildPanSpeedCommand(double speed)
         {
             return string.Format("ps{0} a ps ts",
-                (int)(speed / resolution.a()));
+                (int)(speed / resolution.GetPan()));
         }
 
         private string BuildPanImmediateCommand(double pan)
@@ -1278,13 +1278,13 @@ namespace PellaTo
 
         private int calcUnitTilt(double tilt)
         {
-            return (int)(this.currentSetup.Sense.B() * this.currentSetup.ReverseDirection.B() * tilt / this.resolution.B());
+            return (int)(this.currentSetup.Sense.GetTilt() * this.currentSetup.ReverseDirection.GetTilt() * tilt / this.resolution.GetTilt());
         }
 
         private string BuildTiltSpeedCommand(double speed)
         {
             return string.Format("ts{0} a ps ts",
-                (int)(speed / resolution.a()));
+                (int)(speed / resolution.GetPan()));
         }
 
         private string BuildTiltPositionCommand(double tilt)
@@ -1307,33 +1307,33 @@ namespace PellaTo
         {
             if (doAvControl)
                 return string.Format("pp{0} tp{1} zp{2} a pp tp zp",
-                        calcUnitPan(position.a()), calcUnitTilt(position.B()), calcUnitZoom(position.A()));
+                        calcUnitPan(position.GetPan()), calcUnitTilt(position.GetTilt()), calcUnitZoom(position.GetSlide()));
             else
                 return string.Format("pp{0} tp{1} a pp tp",
-                        calcUnitPan(position.a()), calcUnitTilt(position.B()));
+                        calcUnitPan(position.GetPan()), calcUnitTilt(position.GetTilt()));
         }
 
         private string BuildMoveWithSpeedCommand(Position position, Position speed)
         {
             if (doAvControl)
                 return string.Format("ps{0} ts{1} pp{2} tp{3} zp{4} a pp tp zp",
-                      (int)(speed.a() / resolution.a()), (int)(speed.B() / resolution.B()),
-                    calcUnitPan(position.a()), calcUnitTilt(position.B()), calcUnitZoom(position.A()));
+                      (int)(speed.GetPan() / resolution.GetPan()), (int)(speed.GetTilt() / resolution.GetTilt()),
+                    calcUnitPan(position.GetPan()), calcUnitTilt(position.GetTilt()), calcUnitZoom(position.GetSlide()));
             else
                 return string.Format("ps{0} ts{1} pp{2} tp{3} a pp tp",
-                      (int)(speed.a() / resolution.a()), (int)(speed.B() / resolution.B()),
-                    calcUnitPan(position.a()), calcUnitTilt(position.B()));
+                      (int)(speed.GetPan() / resolution.GetPan()), (int)(speed.GetTilt() / resolution.GetTilt()),
+                    calcUnitPan(position.GetPan()), calcUnitTilt(position.GetTilt()));
         }
 
         private string BuildOffsetMoveCommand(Position offset)
         {
             return string.Format("po{0} to{1} a pp tp",
-                calcUnitPan(offset.a()), calcUnitTilt(offset.B()));
+                calcUnitPan(offset.GetPan()), calcUnitTilt(offset.GetTilt()));
         }
 
         private int calcUnitZoom(double zoom)
         {
-            return (int)(currentSetup.Sense.A() * currentSetup.ReverseDirection.A() * zoom / resolution.A());
+            return (int)(currentSetup.Sense.GetSlide() * currentSetup.ReverseDirection.GetSlide() * zoom / resolution.GetSlide());
         }
 
         private int calcUnitZoomAux(double zoom)
@@ -1341,7 +1341,7 @@ namespace PellaTo
             double sign = 1.0;
             if (this.currentSetup.ReverseAux)
                 sign = -1.0;
-            int units = (int)(sign * zoom / resolution.A());
+            int units = (int)(sign * zoom / resolution.GetSlide());
             return units;
         }
 
@@ -1357,13 +1357,13 @@ namespace PellaTo
         public void OffsetAux(double offset)
         {
             Position m = positionCurrentCommanded;
-            m.A(m.A() + offset);
+            m.SetSlide(m.GetSlide() + offset);
             SendCheckedCommand(BuildAuxOffsetCommand(offset));
         }
 
         public void SetAuxCommanded(double zoom)
         {
-            positionCurrentCommanded.A(zoom);
+            positionCurrentCommanded.SetSlide(zoom);
             this.SendCheckedCommand(this.BuildAuxCommandedCommand(zoom));
         }
 
@@ -1379,7 +1379,7 @@ namespace PellaTo
 
         public void ZeroAux()
         {
-            positionCurrentCommanded.A(0.0);
+            positionCurrentCommanded.SetSlide(0.0);
             SendCheckedCommand("");
             this.QueryAux();
         }
@@ -1387,7 +1387,7 @@ namespace PellaTo
         public void JogAux(double offset)
         {
             Position m = positionCurrentCommanded;
-            m.A(m.A() + offset);
+            m.SetSlide(m.GetSlide() + offset);
             SendCheckedCommand(BuildAuxJogCommand(offset));
         }
 
@@ -1395,16 +1395,16 @@ namespace PellaTo
         {
             if (currentSetup.IsZReversed())
                 SendCheckedCommand(string.Format("zx{0} zn{1}",
-                    (int)(-minimumAux / resolution.A()), (int)(-maximumAux / resolution.A())));
+                    (int)(-minimumAux / resolution.GetSlide()), (int)(-maximumAux / resolution.GetSlide())));
             else
                 SendCheckedCommand(string.Format("zx{0} zn{1}",
-                     (int)(maximumAux / resolution.A()), (int)(minimumAux / resolution.A())));
+                     (int)(maximumAux / resolution.GetSlide()), (int)(minimumAux / resolution.GetSlide())));
             this.QueryAux();
         }
 
         public void SetAuxAbsolute(double zoom)
         {
-            positionCurrentCommanded.A(zoom);
+            positionCurrentCommanded.SetSlide(zoom);
             this.SendCheckedCommand(this.BuildAuxAbsoluteCommand(zoom));
         }
 
@@ -1416,16 +1416,16 @@ namespace PellaTo
                 if (this.OnMissingResponse != null)
                 {
                     string n = string.Format("Pan/Tilt no response from command to pan {0:0.000}, tilt {1:0.000}",
-                        positionCurrentCommanded.a(), positionCurrentCommanded.B());
+                        positionCurrentCommanded.GetPan(), positionCurrentCommanded.GetTilt());
                     this.OnMissingResponse(n);
                 }
             }
             if (!(WaitingForPanTiltResponse && doAvControl))
             {
-                positionCurrentCommanded.a(position.a());
-                positionCurrentCommanded.B(position.B());
+                positionCurrentCommanded.SetPan(position.GetPan());
+                positionCurrentCommanded.SetTilt(position.GetTilt());
                 if (doAvControl)
-                    positionCurrentCommanded.A(position.A());
+                    positionCurrentCommanded.SetSlide(position.GetSlide());
                 WaitingForPanTiltResponse = true;
 
                 SendCheckedCommand(command);
@@ -1442,14 +1442,14 @@ namespace PellaTo
                 if (OnMissingResponse!=null)
                 {
                     string x = string.Format("Pan/Tilt no response from command to pan {0:0.000}, tilt {1:0.000}",
-                        positionCurrentCommanded.a(), positionCurrentCommanded.B());
+                        positionCurrentCommanded.GetPan(), positionCurrentCommanded.GetTilt());
                     OnMissingResponse(x);
                 }
             }
-            positionCurrentCommanded.a(position.a());
-            positionCurrentCommanded.B(position.B());
+            positionCurrentCommanded.SetPan(position.GetPan());
+            positionCurrentCommanded.SetTilt(position.GetTilt());
             if (this.doAvControl)
-                positionCurrentCommanded.A(position.A());
+                positionCurrentCommanded.SetSlide(position.GetSlide());
             WaitingForPanTiltResponse = true;
 
             SendCheckedCommand(command);
@@ -1457,7 +1457,7 @@ namespace PellaTo
 
         public void SetPanDirect(double pan)
         {
-            positionCurrentCommanded.a(pan);
+            positionCurrentCommanded.SetPan(pan);
             SendCheckedCommand(BuildPanPositionCommand(pan));
         }
 
@@ -1468,27 +1468,27 @@ namespace PellaTo
 
         public void SetPanImmediate(double pan)
         {
-            positionCurrentCommanded.a(pan);
+            positionCurrentCommanded.SetPan(pan);
             this.SendCheckedCommand(this.BuildPanImmediateCommand(pan));
         }
 
         public void SetTiltDirect(double tilt)
         {
-            positionCurrentCommanded.B(tilt);
+            positionCurrentCommanded.SetTilt(tilt);
             SendCheckedCommand(this.BuildTiltPositionCommand(tilt));
 
         }
 
         public void SetTiltImmediate(double tilt)
         {
-            positionCurrentCommanded.B(tilt);
+            positionCurrentCommanded.SetTilt(tilt);
             SendCheckedCommand(this.BuildTiltImmediateCommand(tilt));
         }
 
         public void MovePanTilt(Position offset)
         {
-            positionCurrentCommanded.a(offset.a());
-            positionCurrentCommanded.B(offset.B());
+            positionCurrentCommanded.SetPan(offset.GetPan());
+            positionCurrentCommanded.SetTilt(offset.GetTilt());
             SendCheckedCommand(BuildOffsetMoveCommand(offset));
 
         }
@@ -1496,26 +1496,26 @@ namespace PellaTo
         public void JogPan(double offset)
         {
             Position m = positionCurrentCommanded;
-            m.a(m.a() + offset);
+            m.SetPan(m.GetPan() + offset);
             this.SendCheckedCommand(this.BuildPanOffsetCommand(offset));
         }
 
         public void JogTilt(double offset)
         {
             Position m = positionCurrentCommanded;
-            m.B(m.B() + offset);
+            m.SetTilt(m.GetTilt() + offset);
             this.SendCheckedCommand(this.BuildTiltOffsetCommand(offset));
         }
 
         public void ZeroPanTilt()
         {
-            positionCurrentCommanded.a(0.0);
-            positionCurrentCommanded.B(0.0);
-            positionCurrentCommanded.A(0.0);
+            positionCurrentCommanded.SetPan(0.0);
+            positionCurrentCommanded.SetTilt(0.0);
+            positionCurrentCommanded.SetSlide(0.0);
             if (doAvControl)
             {
-                double zoom = positionCurrentActual.A();
-                positionCurrentCommanded.A(zoom);
+                double zoom = positionCurrentActual.GetSlide();
+                positionCurrentCommanded.SetSlide(zoom);
             }
             this.MoveTo((Position)this.positionCurrentCommanded.Clone());
 
@@ -1573,8 +1573,8 @@ namespace PellaTo
         public bool HasValidLimits()
         {
             return IsConnected() 
-                && (Maximum.a() > Minimum.a()) 
-                && (Maximum.B() > Minimum.B());
+                && (Maximum.GetPan() > Minimum.GetPan()) 
+                && (Maximum.GetTilt() > Minimum.GetTilt());
         }
 
         public bool IsConnected()
@@ -1593,7 +1593,7 @@ namespace PellaTo
             currentSetup.CalibrateOnPowerUp = setup.CalibrateOnPowerUp;
             StringBuilder m = new StringBuilder();
             m.Append(string.Format("ps{0} ",
-                    (int)(setup.Speed.a() / resolution.a())));
+                    (int)(setup.Speed.GetPan() / resolution.GetPan())));
             switch (setup.PanHoldingPower)
             {
                 case PanTiltSetup.HoldingPower.REGULAR: m.Append("phr "); break;
@@ -1609,7 +1609,7 @@ namespace PellaTo
             if (!isEmotimo)
             {
                 m.Append(string.Format("ts{0} ",
-                    (int)(setup.Speed.B() / resolution.B())));
+                    (int)(setup.Speed.GetTilt() / resolution.GetTilt())));
                 switch (setup.TiltHoldingPower)
                 {
                     case PanTiltSetup.HoldingPower.REGULAR: m.Append("thr "); break;
@@ -1931,15 +1931,15 @@ namespace PellaTo
             switch (axisIndex)
             {
                 case 0:
-                    scaleFactor = resolution.a() * this.currentSetup.ReverseDirection.a() * this.currentSetup.Sense.a();
+                    scaleFactor = resolution.GetPan() * this.currentSetup.ReverseDirection.GetPan() * this.currentSetup.Sense.GetPan();
                     axis = 'p';
                     break;
                 case 1:
-                    scaleFactor = resolution.B() * this.currentSetup.ReverseDirection.B() * this.currentSetup.Sense.B();
+                    scaleFactor = resolution.GetTilt() * this.currentSetup.ReverseDirection.GetTilt() * this.currentSetup.Sense.GetTilt();
                     axis = 't';
                     break;
                 default:
-                    scaleFactor = resolution.A() * sign;
+                    scaleFactor = resolution.GetSlide() * sign;
                     axis = 'z';
                     break;
             }

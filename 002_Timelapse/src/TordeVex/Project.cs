@@ -432,7 +432,7 @@ namespace TordeVex
                         // The sun's position is recomputed at every step, so the count follows the
                         // ramp as it changes across the session rather than using a single average
                         // interval.
-                        options.camLocationOpts.CurrentLocation.A(tempDateTime, out sunAzimuth, out sunAltitude);
+                        options.camLocationOpts.CurrentLocation.SunPosition(tempDateTime, out sunAzimuth, out sunAltitude);
                         // The interval is blended between the day and night values according to
                         // the sun's altitude at that moment, then scaled from seconds to
                         // milliseconds for AddMilliseconds.

@@ -80,7 +80,7 @@ namespace Timelapse.Ui
 				info.RampTv = image.ShutterSeconds;
 				info.Capture_time_ms = (image.ModifiedTime - image.CaptureTime).TotalMilliseconds;
 
-				sessionHistory.AddImage(camera.A(), image.PreviewBitmap, image.ExposureHistogram, info,
+				sessionHistory.AddImage(camera.FullName(), image.PreviewBitmap, image.ExposureHistogram, info,
 						project != null && project.Preview.SaveCopyOfNewestImage);
 				// The plan graph shows the session's frames beside the planned ones.
 				ProgramTracker.AddImageFrame(info);

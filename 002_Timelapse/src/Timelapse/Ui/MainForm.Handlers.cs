@@ -462,7 +462,7 @@ namespace Timelapse.Ui
             if (ramper.RampInterval)
             {
                 double azimuth, elevation;
-                AppOptions.camLocationOpts.CurrentLocation.A(DateTime.Now, out azimuth, out elevation);
+                AppOptions.camLocationOpts.CurrentLocation.SunPosition(DateTime.Now, out azimuth, out elevation);
                 ms = (long)(1000 * ramper.IntervalSecondsAt(elevation));
             }
             else if (project.IntervalSettings.UseIntervalSchedule && project.IntervalSettings.EnableIntervalSchedule)
@@ -851,7 +851,7 @@ namespace Timelapse.Ui
         {
             Graphics g = e.Graphics;
             g.Clear(Color.Black);
-            SessionHistory.CameraImage image = sessionHistory.GetNewestImage(item.Device.A());
+            SessionHistory.CameraImage image = sessionHistory.GetNewestImage(item.Device.FullName());
             Image picture = image != null && image.bmPreview != null ? image.bmPreview : (Image)item.m_displayBitmap;
             DrawPicture(g, picture, panel, image != null ? item.Device.GetName() + "  " + image.info : item.Device.GetName(), selected);
             if (AppOptions.mainOpts.ShowImageGuides && picture != null)
@@ -917,7 +917,7 @@ namespace Timelapse.Ui
         {
             e.Graphics.Clear(Color.Black);
             if (SelectedImage == null) return;
-            string name = SelectedImage.Device.A();
+            string name = SelectedImage.Device.FullName();
             if (checkBoxShowMovieGraph.Checked)
             {
                 sessionHistory.Draw(name, sessionHistory.GetCurrentIndex(name) + 1, e.Graphics, 0, 0, ((Control)sender).Width, ((Control)sender).Height);
@@ -1054,7 +1054,7 @@ namespace Timelapse.Ui
         {
             System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)sender;
             if (imageLog == null) return;
-            string folder = Path.GetDirectoryName(logFilePath), name = SelectedImage.Device.A();
+            string folder = Path.GetDirectoryName(logFilePath), name = SelectedImage.Device.FullName();
             for (int i = 0; i < imageLog.list.Count && !worker.CancellationPending; i++)
             {
                 SessionHistory.ImageInfo info = (SessionHistory.ImageInfo)imageLog.list[i];

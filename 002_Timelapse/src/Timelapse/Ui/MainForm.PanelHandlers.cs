@@ -129,9 +129,9 @@ namespace Timelapse.Ui {
           // While connecting, the newest image is shown instead of the one the user has scrolled
           // to, so the histogram follows incoming frames.
           if (!this.isConnecting) {
-            image = this.sessionHistory.GetCurrentImage(camera.A());
+            image = this.sessionHistory.GetCurrentImage(camera.FullName());
           } else {
-            image = this.sessionHistory.GetNewestImage(camera.A());
+            image = this.sessionHistory.GetNewestImage(camera.FullName());
           }
           bool noHistogram = image == null || image.histogram == null;
           if (!noHistogram) {
@@ -170,7 +170,7 @@ namespace Timelapse.Ui {
           try {
             // SetNextImage returns the new position as a fraction of the history, from 0 to 1;
             // scaling by Maximum moves the slider to match, e.g. 0.5 with Maximum 100 gives 50.
-            double position = this.sessionHistory.SetNextImage(camera.A(),
+            double position = this.sessionHistory.SetNextImage(camera.FullName(),
             this.checkBoxMovieDeInterleave.Checked);
             // Setting Value raises ValueChanged and so re-enters SetImageIndexFromSlider, which
             // only acts when isCameraBusy is set.
@@ -281,7 +281,7 @@ namespace Timelapse.Ui {
       if (!skip) {
         camera = this.SelectedImage.Device;
         sliderValue = this.trackBarMoviePreview.Value;
-        imageCount = this.sessionHistory.GetImageCount(camera.A());
+        imageCount = this.sessionHistory.GetImageCount(camera.FullName());
         sliderMaximum = this.trackBarMoviePreview.Maximum;
         // Maps the slider to an image index by proportion, e.g. value 75 of 100 with 8 images
         // gives 6. At the maximum the product equals the count, so the index is clamped to the
@@ -291,8 +291,8 @@ namespace Timelapse.Ui {
         if (index > imageCount - 1)
           index = imageCount - 1;
         // The returned index is not used.
-        this.sessionHistory.GetCurrentIndex(camera.A());
-        this.sessionHistory.SetCurrentImage(camera.A(),
+        this.sessionHistory.GetCurrentIndex(camera.FullName());
+        this.sessionHistory.SetCurrentImage(camera.FullName(),
         index, this.checkBoxMovieDeInterleave.Checked);
         this.InvalidatePreviews();
       }
@@ -306,7 +306,7 @@ namespace Timelapse.Ui {
       // slider selects images.
       if (!(this.SelectedImage == null || !this.isCameraBusy)) {
         CameraControl camera = this.SelectedImage.Device;
-        this.sessionHistory.ClearToCurrent(camera.A());
+        this.sessionHistory.ClearToCurrent(camera.FullName());
       }
     }
 
@@ -316,7 +316,7 @@ namespace Timelapse.Ui {
     private void ClearAllImages(object sender, System.EventArgs e) {
       if (this.SelectedImage != null) {
         CameraControl camera = this.SelectedImage.Device;
-        this.sessionHistory.ClearAll(camera.A());
+        this.sessionHistory.ClearAll(camera.FullName());
       }
     }
 
@@ -686,7 +686,7 @@ namespace Timelapse.Ui {
             try {
               // Each file overwrites titleText, so only the last file's result decides success or
               // error.
-              this.titleText = AppOptions.communicationOpts.A(target.FtpFolder,
+              this.titleText = AppOptions.communicationOpts.UploadFile(target.FtpFolder,
               target.Server, fileName);
             }
             
@@ -697,12 +697,12 @@ namespace Timelapse.Ui {
         }
         else {
           this.isBulbExposing = false;
-          this.titleText = AppOptions.communicationOpts.A(target.Title, target.Description,
+          this.titleText = AppOptions.communicationOpts.SendEmail(target.Title, target.Description,
           target.Images);
         }
       }
       else {
-        this.titleText = AppOptions.communicationOpts.A(target.Title, target.Description,
+        this.titleText = AppOptions.communicationOpts.SendEmail(target.Title, target.Description,
         (ArrayList)null);
       }
       // An empty or null result text counts as success.
@@ -836,7 +836,7 @@ namespace Timelapse.Ui {
             this.imageLog = LoadImageLogFile(dialog.FileName);
             this.logFilePath = string.Copy(dialog.FileName);
             this.startTime = File.GetLastWriteTime(dialog.FileName);
-            this.sessionHistory.ClearAll(this.SelectedImage.Device.A());
+            this.sessionHistory.ClearAll(this.SelectedImage.Device.FullName());
             // A loader already running is only cancelled; this click does not start a new load.
             if (this.imageWorker.IsBusy) {
               this.imageWorker.CancelAsync();
@@ -932,7 +932,7 @@ namespace Timelapse.Ui {
         }
         this.project.Setup.CurrentCameraNameList = new System.Collections.ArrayList();
         foreach (DisplayItem item in this.ImageList) {
-          this.project.Setup.CurrentCameraNameList.Add(item.Device.A());
+          this.project.Setup.CurrentCameraNameList.Add(item.Device.FullName());
         }
         // The prompt is skipped entirely when the user chose not to be asked again, which counts
         // as consent.
@@ -1000,7 +1000,7 @@ namespace Timelapse.Ui {
           camera = this.SelectedImage.Device;
           skip = !(page == this.tabPageProgram);
           if (!skip) {
-            image = this.sessionHistory.GetCurrentImage(camera.A());
+            image = this.sessionHistory.GetCurrentImage(camera.FullName());
             skip = image == null;
             if (!skip) {
               // Parse follows the current culture, so a time string written under another culture
@@ -1017,7 +1017,7 @@ namespace Timelapse.Ui {
                 // Moving back to the preview tab selects the image nearest the time last chosen on
                 // the graph and syncs the slider to it.
                 fraction = this.ProgramTracker.GetTimeFraction();
-                this.sessionHistory.SetCurrentImage(camera.A(), fraction);
+                this.sessionHistory.SetCurrentImage(camera.FullName(), fraction);
                 this.trackBarMoviePreview.Value = System.Convert.ToInt32(fraction*this.trackBarMoviePreview.Maximum);
               }
             }

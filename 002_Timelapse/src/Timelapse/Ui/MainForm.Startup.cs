@@ -296,7 +296,7 @@ namespace Timelapse.Ui
             camera.timelapse = project.timelapseTimer;
             project.timelapseTimer.TickElapsed += new global::Events.TimelapseScheduler.TimelapseTickHandler(camera.OnTimelapseTick);
             camera.Engaged = true;
-            sessionHistory.AddCamera(camera.A());
+            sessionHistory.AddCamera(camera.FullName());
             DisplayItem item = new DisplayItem(camera);
             BuildPropertyEditors(item);
             BindPropertyEditors(item);

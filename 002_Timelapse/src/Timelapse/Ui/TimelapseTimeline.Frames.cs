@@ -58,7 +58,7 @@ namespace Timelapse.Ui
 			while (t <= last && frames.Count < MaximumPlanFrames)
 			{
 				double azimuth, elevation;
-				location.A(t, out azimuth, out elevation);
+				location.SunPosition(t, out azimuth, out elevation);
 				double seconds = fixedInterval.TotalSeconds;
 				if (ramperSettings.RampInterval)
 					seconds = ramperSettings.IntervalSecondsAt(elevation);
