@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Timelapse.Ui
 {
     using CameraControl = CameraControl2.CameraController;
-    using B = CameraControl2.CameraProperty;
+    using CameraProperty = CameraControl2.CameraProperty;
 	public class PropertyDisplay : UserControl
 	{
 		private IContainer components = null;
@@ -109,7 +109,7 @@ namespace Timelapse.Ui
 			PerformLayout();
 		}
 
-		public PropertyDisplay(uint valueId, CameraControl descriptor, Type valueType, B item)
+		public PropertyDisplay(uint valueId, CameraControl descriptor, Type valueType, CameraProperty item)
 		{
 			InitializeComponent();
 			ValueId = valueId;
@@ -127,7 +127,7 @@ namespace Timelapse.Ui
 		/// Unlike PropertyStringEditor, the value is always shown as a label, whatever r() or Q()
 		/// return.
 		/// </summary>
-		public void BindItem(B item)
+		public void BindItem(CameraProperty item)
 		{
 			labelName.Text = item.Name;
 			labelValue.Text = item.DisplayString;

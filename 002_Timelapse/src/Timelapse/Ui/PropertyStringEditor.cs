@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Timelapse.Ui
 {
     using CameraControl = CameraControl2.CameraController;
-    using B = CameraControl2.CameraProperty;
+    using CameraProperty = CameraControl2.CameraProperty;
 	public partial class PropertyStringEditor : UserControl
 	{
 		public uint ValueId;
@@ -76,7 +76,7 @@ namespace Timelapse.Ui
 			labelFlags.Visible = false;
 		}
 
-		public PropertyStringEditor(uint valueId, CameraControl descriptor, Type valueType, B item)
+		public PropertyStringEditor(uint valueId, CameraControl descriptor, Type valueType, CameraProperty item)
 		{
 			InitializeComponent();
 			ValueId = valueId;
@@ -88,7 +88,7 @@ namespace Timelapse.Ui
 			labelFlags.Visible = false;
 		}
 
-		public void BindItem(B item)
+		public void BindItem(CameraProperty item)
 		{
 			labelName.Text = item.Name;
 			labelValue.Text = item.DisplayString;
@@ -112,11 +112,11 @@ namespace Timelapse.Ui
 
 		private void OnValueTextChanged(object sender, EventArgs e)
 		{
-			// While IsEditing is true, text changes skip bzk(), including changes made through
+			// While IsEditing is true, text changes skip WriteTypedValue(), including changes made through
 			// TextValue or BindItem.
 			if (!IsEditing)
 			{
-				bzk();
+				WriteTypedValue();
 			}
 		}
 
@@ -127,9 +127,9 @@ namespace Timelapse.Ui
 		/// <summary>
 		/// A value typed in that differs from the property's goes to the camera.
 		/// </summary>
-		private void bzk()
+		private void WriteTypedValue()
 		{
-			B item = base.Tag as B;
+			CameraProperty item = base.Tag as CameraProperty;
 			if (item == null || Descriptor == null || Descriptor.shutterController == null) return;
 			if (string.Compare(textBoxValue.Text, item.StrValue) == 0) return;
 			item.NewStrValue = textBoxValue.Text;

@@ -22,11 +22,9 @@ namespace Timelapse.Ui {
         private bool isClosing = false;
         private bool isClosing2 = false;
         private bool exitRequested = false;
-        private static int avi = -1 ;
         private MasterSettings masterSettings = new MasterSettings();
         private string logFilePath = "";
         private bool isPaused = false;
-        private static int awr = 5;
         private int ftpCounter = 0;
         private bool isDirty2 = false;
         private bool hasChanges = false;
@@ -34,17 +32,13 @@ namespace Timelapse.Ui {
         private int slaveTwoValue = 1;
         private int newProjectCount = 0;
         private int errorCount = 0;
-        private static int axe = 0;
         private string lastMessage2 = "";
         private string lastFilePath = null;
         private ArrayList PendingLogs = new ArrayList();
         private bool isBulbExposing = false;
         private bool isEnabled = false;
         private ValsaRo.SessionHistory.ImageLog imageLog = null;
-        private static string ayi = "";
-        private static bool ayj = false;
         private System.DateTime startTime = System.DateTime.Now;
-        private static bool ayl = true;
         private ProgressDialog cameraController = null;
         // Nested Types
         public class TimedMessageBox {
