@@ -296,9 +296,9 @@ namespace Timelapse.Tests
         {
             SetInEditor(0x406, "1/125");
             int before = ImagesBefore();
-            Do(() => Invoke(ProgramFixture.Form, "OnSelectImageClick", null, EventArgs.Empty));
-            Do(() => Invoke(ProgramFixture.Form, "OnImageMouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-            Do(() => Invoke(ProgramFixture.Form, "OnImageMouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Do(() => Invoke(ProgramFixture.Form, "buttonShutter_MouseEnter", null, EventArgs.Empty));
+            Do(() => Invoke(ProgramFixture.Form, "buttonShutter_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Do(() => Invoke(ProgramFixture.Form, "buttonShutter_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             Assert.True(Wait(() => ImageCount() > before), Log());
             Assert.True(Call(() => Get<Button>(ProgramFixture.Form, "buttonShutter").Enabled));
         }

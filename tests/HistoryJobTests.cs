@@ -107,9 +107,9 @@ namespace Timelapse.Tests
                     History().ClearAll(camera);
                     typeof(MainForm).GetField("imageLog", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, log);
                     typeof(MainForm).GetField("logFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, imageLog);
-                    Get<System.ComponentModel.BackgroundWorker>(form, "imageWorker").RunWorkerAsync();
+                    Get<System.ComponentModel.BackgroundWorker>(form, "backgroundWorkerTimelapse").RunWorkerAsync();
                 });
-                Assert.True(Wait(() => !Get<System.ComponentModel.BackgroundWorker>(ProgramFixture.Form, "imageWorker").IsBusy, 90), "the image log is still loading");
+                Assert.True(Wait(() => !Get<System.ComponentModel.BackgroundWorker>(ProgramFixture.Form, "backgroundWorkerTimelapse").IsBusy, 90), "the image log is still loading");
                 Form done = OpenModal(() => { }, f => !(f is MainForm) && !(f is StatusMonitor.StatusSplashForm));
                 string title = Call(() => done.Text);
                 Do(() => done.Close());

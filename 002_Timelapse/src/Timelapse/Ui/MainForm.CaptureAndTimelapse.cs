@@ -334,7 +334,7 @@ namespace Timelapse.Ui
 				return(result);
 		}
 
-		private void OnStartTimelapse(object sender, EventArgs e)
+		private void buttonProgramBegin_Click(object sender, EventArgs e)
 		{
 				if(verifyPreparedToStartTimelapse(true) == true)
 				{
@@ -382,22 +382,22 @@ namespace Timelapse.Ui
 				RequestEnd(true);
 		}
 
-		private void OnTimelapseStop(object sender, EventArgs e)
+		private void buttonProgramPause_Click(object sender, EventArgs e)
 		{
 				PauseProgram();
 		}
 
-		private void OnTimelapseBegin(object sender, EventArgs e)
+		private void buttonProgramResume_Click(object sender, EventArgs e)
 		{
 				ResumeProgram();
 		}
 
-		private void OnManualCapture(object sender, EventArgs e)
+		private void buttonScanForCameras_Click(object sender, EventArgs e)
 		{
 				ScanForCameras(true);
 		}
 
-		private void OnCameraSelected(object sender, EventArgs e)
+		private void buttonConnect_Click(object sender, EventArgs e)
 		{
 				CameraList.CameraInfo entry = (CameraList.CameraInfo)comboBoxTethered.SelectedItem;
 
@@ -419,13 +419,13 @@ namespace Timelapse.Ui
 				}
 		}
 
-		private void OnCameraRefresh(object sender, EventArgs e)
+		private void buttonDisconnect_Click(object sender, EventArgs e)
 		{
 				if(SelectedImage != null)
 						CloseCamera(SelectedImage.Device);
 		}
 
-		private void OnCameraConnect(object sender, EventArgs e)
+		private void buttonRefreshSettings_Click(object sender, EventArgs e)
 		{
 				if(SelectedImage != null)
 				{
@@ -434,19 +434,19 @@ namespace Timelapse.Ui
 				}
 		}
 
-		private void OnCameraDisconnect(object sender, EventArgs e)
+		private void buttonEngage_Click(object sender, EventArgs e)
 		{
 				if(SelectedImage != null)
 						EngageCamera(SelectedImage.Device);
 		}
 
-		private void OnCameraReset(object sender, EventArgs e)
+		private void buttonDisengage_Click(object sender, EventArgs e)
 		{
 				if(SelectedImage != null)
 						DisengageCamera(SelectedImage.Device);
 		}
 
-		private void OnModelChanged(object sender, EventArgs e)
+		private void comboBoxCamerasConnected_SelectedIndexChanged(object sender, EventArgs e)
 		{
 				ComboBox comboBox = (ComboBox)sender;
 				string selected = (string)comboBox.SelectedItem;
@@ -461,57 +461,57 @@ namespace Timelapse.Ui
 				DisconnectMatchingCamera(buttonText);
 		}
 
-		private void OnStopClicked(object sender, EventArgs e)
+		private void buttonClearSessionLog_Click(object sender, EventArgs e)
 		{
 				StopShooting();
 		}
 
-		private void OnStopAll(object sender, EventArgs e)
+		private void buttonSaveSessionLog_Click(object sender, EventArgs e)
 		{
 				StopAllMotors();
 		}
 
-		private void OnAEModeClicked(object sender, EventArgs e)
+		private void buttonLiveViewStart_Click(object sender, EventArgs e)
 		{
 				startLiveView();
 		}
 
-		private void OnAEModeOff(object sender, EventArgs e)
+		private void buttonLiveViewStop_Click(object sender, EventArgs e)
 		{
 				stopLiveView();
 		}
 
-		private void OnShutterFast(object sender, EventArgs e)
+		private void buttonFocusNearest_Click(object sender, EventArgs e)
 		{
 				takeControl(3u);
 		}
 
-		private void OnShutterMedium(object sender, EventArgs e)
+		private void buttonFocusNearer_Click(object sender, EventArgs e)
 		{
 				takeControl(2u);
 		}
 
-		private void OnShutterSlow(object sender, EventArgs e)
+		private void buttonFocusNear_Click(object sender, EventArgs e)
 		{
 				takeControl(1u);
 		}
 
-		private void OnBulbShort(object sender, EventArgs e)
+		private void buttonFocusFar_Click(object sender, EventArgs e)
 		{
 				takeControl(0x8001u);
 		}
 
-		private void OnBulbMedium(object sender, EventArgs e)
+		private void buttonFocusFarther_Click(object sender, EventArgs e)
 		{
 				takeControl(0x8002u);
 		}
 
-		private void OnBulbLong(object sender, EventArgs e)
+		private void buttonFocusFarthest_Click(object sender, EventArgs e)
 		{
 				takeControl(0x8003u);
 		}
 
-		private void CameraSet(object sender, EventArgs e)
+		private void buttonStartTimelapse_Click(object sender, EventArgs e)
 		{
 				String reason;
 				
@@ -667,7 +667,7 @@ namespace Timelapse.Ui
 
 				try
 				{
-						jpegWorker.CancelAsync();
+						backgroundWorkerMonitorProperties.CancelAsync();
 						idleSaveWorker.CancelAsync();
 				}
 				catch(Exception)
@@ -687,7 +687,7 @@ namespace Timelapse.Ui
 				}
 		}
 
-		private void OnSetTimelapseMode(object sender, EventArgs e)
+		private void buttonPlayPause_MouseEnter(object sender, EventArgs e)
 		{
 				isTimelapseRunning = true;
 				isConnecting = false;
@@ -696,7 +696,7 @@ namespace Timelapse.Ui
 				updateControl();
 		}
 
-		private void OnSetProgramMode(object sender, EventArgs e)
+		private void buttonPlayPause_MouseLeave(object sender, EventArgs e)
 		{
 				isTimelapseRunning = false;
 				isConnecting = false;
@@ -705,7 +705,7 @@ namespace Timelapse.Ui
 				updateControl();
 		}
 
-		private void OnSetManualMode(object sender, EventArgs e)
+		private void buttonMonitor_MouseEnter(object sender, EventArgs e)
 		{
 				isTimelapseRunning = false;
 				isConnecting = true;
@@ -714,7 +714,7 @@ namespace Timelapse.Ui
 				updateControl();
 		}
 
-		private void OnSetIdleMode(object sender, EventArgs e)
+		private void buttonMonitor_MouseLeave(object sender, EventArgs e)
 		{
 				isTimelapseRunning = false;
 				isConnecting = false;

@@ -294,9 +294,9 @@ namespace Timelapse.Ui
 			this.splitContainerMainLeft = new System.Windows.Forms.SplitContainer();
 			this.helpToolTip = new System.Windows.Forms.ToolTip(this.components);
 			this.frameTimer = new System.Windows.Forms.Timer(this.components);
-			this.backgroundWorker = new System.ComponentModel.BackgroundWorker();
-			this.imageWorker = new System.ComponentModel.BackgroundWorker();
-			this.jpegWorker = new System.ComponentModel.BackgroundWorker();
+			this.backgroundWorkerCapture = new System.ComponentModel.BackgroundWorker();
+			this.backgroundWorkerTimelapse = new System.ComponentModel.BackgroundWorker();
+			this.backgroundWorkerMonitorProperties = new System.ComponentModel.BackgroundWorker();
 			this.idleSaveWorker = new System.ComponentModel.BackgroundWorker();
 			this.groupBoxCameraCapture.SuspendLayout();
 			this.statusStripImages.SuspendLayout();
@@ -403,7 +403,7 @@ namespace Timelapse.Ui
 			this.buttonScanForCameras.TabIndex = 5;
 			this.buttonScanForCameras.Text = "Scan For Cameras";
 			this.buttonScanForCameras.UseVisualStyleBackColor = true;
-			this.buttonScanForCameras.Click += new System.EventHandler(this.OnManualCapture);
+			this.buttonScanForCameras.Click += new System.EventHandler(this.buttonScanForCameras_Click);
 			// 
 			// groupBoxCameraCapture
 			// 
@@ -649,7 +649,7 @@ namespace Timelapse.Ui
 			this.panelImage.Size = new System.Drawing.Size(253, 224);
 			this.panelImage.TabIndex = 1;
 			this.panelImage.Paint += new System.Windows.Forms.PaintEventHandler(this.panelImage_Paint);
-			this.panelImage.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnPreviewMouseEmpty);
+			this.panelImage.MouseClick += new System.Windows.Forms.MouseEventHandler(this.panelImage_MouseClick);
 			// 
 			// panelImageControls
 			// 
@@ -873,7 +873,7 @@ namespace Timelapse.Ui
 			this.buttonLiveViewStart.TabIndex = 1;
 			this.buttonLiveViewStart.Text = "Start";
 			this.buttonLiveViewStart.UseVisualStyleBackColor = true;
-			this.buttonLiveViewStart.Click += new System.EventHandler(this.OnAEModeClicked);
+			this.buttonLiveViewStart.Click += new System.EventHandler(this.buttonLiveViewStart_Click);
 			// 
 			// buttonLiveViewStop
 			// 
@@ -884,7 +884,7 @@ namespace Timelapse.Ui
 			this.buttonLiveViewStop.TabIndex = 2;
 			this.buttonLiveViewStop.Text = "Stop";
 			this.buttonLiveViewStop.UseVisualStyleBackColor = true;
-			this.buttonLiveViewStop.Click += new System.EventHandler(this.OnAEModeOff);
+			this.buttonLiveViewStop.Click += new System.EventHandler(this.buttonLiveViewStop_Click);
 			// 
 			// numericUpDownLiveViewInterval
 			// 
@@ -942,7 +942,7 @@ namespace Timelapse.Ui
 			this.buttonFocusNear.Text = "<";
 			this.helpToolTip.SetToolTip(this.buttonFocusNear, "Small step near");
 			this.buttonFocusNear.UseVisualStyleBackColor = true;
-			this.buttonFocusNear.Click += new System.EventHandler(this.OnShutterSlow);
+			this.buttonFocusNear.Click += new System.EventHandler(this.buttonFocusNear_Click);
 			// 
 			// buttonFocusFarther
 			// 
@@ -953,7 +953,7 @@ namespace Timelapse.Ui
 			this.buttonFocusFarther.Text = ">>";
 			this.helpToolTip.SetToolTip(this.buttonFocusFarther, "Medium step farther");
 			this.buttonFocusFarther.UseVisualStyleBackColor = true;
-			this.buttonFocusFarther.Click += new System.EventHandler(this.OnBulbMedium);
+			this.buttonFocusFarther.Click += new System.EventHandler(this.buttonFocusFarther_Click);
 			// 
 			// buttonFocusFar
 			// 
@@ -964,7 +964,7 @@ namespace Timelapse.Ui
 			this.buttonFocusFar.Text = ">";
 			this.helpToolTip.SetToolTip(this.buttonFocusFar, "Small step far");
 			this.buttonFocusFar.UseVisualStyleBackColor = true;
-			this.buttonFocusFar.Click += new System.EventHandler(this.OnBulbShort);
+			this.buttonFocusFar.Click += new System.EventHandler(this.buttonFocusFar_Click);
 			// 
 			// buttonFocusNearer
 			// 
@@ -975,7 +975,7 @@ namespace Timelapse.Ui
 			this.buttonFocusNearer.Text = "<<";
 			this.helpToolTip.SetToolTip(this.buttonFocusNearer, "Medium step nearer");
 			this.buttonFocusNearer.UseVisualStyleBackColor = true;
-			this.buttonFocusNearer.Click += new System.EventHandler(this.OnShutterMedium);
+			this.buttonFocusNearer.Click += new System.EventHandler(this.buttonFocusNearer_Click);
 			// 
 			// buttonFocusFarthest
 			// 
@@ -986,7 +986,7 @@ namespace Timelapse.Ui
 			this.buttonFocusFarthest.Text = ">>>";
 			this.helpToolTip.SetToolTip(this.buttonFocusFarthest, "Large step farthest");
 			this.buttonFocusFarthest.UseVisualStyleBackColor = true;
-			this.buttonFocusFarthest.Click += new System.EventHandler(this.OnBulbLong);
+			this.buttonFocusFarthest.Click += new System.EventHandler(this.buttonFocusFarthest_Click);
 			// 
 			// buttonFocusNearest
 			// 
@@ -997,7 +997,7 @@ namespace Timelapse.Ui
 			this.buttonFocusNearest.Text = "<<<";
 			this.helpToolTip.SetToolTip(this.buttonFocusNearest, "Large step nearest");
 			this.buttonFocusNearest.UseVisualStyleBackColor = true;
-			this.buttonFocusNearest.Click += new System.EventHandler(this.OnShutterFast);
+			this.buttonFocusNearest.Click += new System.EventHandler(this.buttonFocusNearest_Click);
 			// 
 			// numericUpDownFocusCount
 			// 
@@ -1273,8 +1273,8 @@ namespace Timelapse.Ui
 			this.buttonMonitor.TabIndex = 19;
 			this.buttonMonitor.Text = "Monitor";
 			this.buttonMonitor.UseVisualStyleBackColor = true;
-			this.buttonMonitor.MouseEnter += new System.EventHandler(this.OnSetManualMode);
-			this.buttonMonitor.MouseLeave += new System.EventHandler(this.OnSetIdleMode);
+			this.buttonMonitor.MouseEnter += new System.EventHandler(this.buttonMonitor_MouseEnter);
+			this.buttonMonitor.MouseLeave += new System.EventHandler(this.buttonMonitor_MouseLeave);
 			// 
 			// checkBoxShowMovieGraph
 			// 
@@ -1296,8 +1296,8 @@ namespace Timelapse.Ui
 			this.buttonPlayPause.Text = "Play";
 			this.buttonPlayPause.UseVisualStyleBackColor = true;
 			this.buttonPlayPause.UseWaitCursor = true;
-			this.buttonPlayPause.MouseEnter += new System.EventHandler(this.OnSetTimelapseMode);
-			this.buttonPlayPause.MouseLeave += new System.EventHandler(this.OnSetProgramMode);
+			this.buttonPlayPause.MouseEnter += new System.EventHandler(this.buttonPlayPause_MouseEnter);
+			this.buttonPlayPause.MouseLeave += new System.EventHandler(this.buttonPlayPause_MouseLeave);
 			// 
 			// buttonMovieClearAll
 			// 
@@ -1534,7 +1534,7 @@ namespace Timelapse.Ui
 			this.buttonClearSessionLog.TabIndex = 1;
 			this.buttonClearSessionLog.Text = "Clear";
 			this.buttonClearSessionLog.UseVisualStyleBackColor = true;
-			this.buttonClearSessionLog.Click += new System.EventHandler(this.OnStopClicked);
+			this.buttonClearSessionLog.Click += new System.EventHandler(this.buttonClearSessionLog_Click);
 			// 
 			// buttonSaveSessionLog
 			// 
@@ -1545,7 +1545,7 @@ namespace Timelapse.Ui
 			this.buttonSaveSessionLog.TabIndex = 2;
 			this.buttonSaveSessionLog.Text = "Save";
 			this.buttonSaveSessionLog.UseVisualStyleBackColor = true;
-			this.buttonSaveSessionLog.Click += new System.EventHandler(this.OnStopAll);
+			this.buttonSaveSessionLog.Click += new System.EventHandler(this.buttonSaveSessionLog_Click);
 			// 
 			// textBoxSessionLog
 			// 
@@ -1582,7 +1582,7 @@ namespace Timelapse.Ui
 			this.buttonPropertiesDebugSave.TabIndex = 2;
 			this.buttonPropertiesDebugSave.Text = "Save";
 			this.buttonPropertiesDebugSave.UseVisualStyleBackColor = true;
-			this.buttonPropertiesDebugSave.Click += new System.EventHandler(this.OnStopClick);
+			this.buttonPropertiesDebugSave.Click += new System.EventHandler(this.buttonPropertiesDebugSave_Click);
 			// 
 			// textBoxBodyProperties
 			// 
@@ -1622,7 +1622,7 @@ namespace Timelapse.Ui
 			this.buttonDownloadImages.TabIndex = 6;
 			this.buttonDownloadImages.Text = "Download";
 			this.buttonDownloadImages.UseVisualStyleBackColor = true;
-			this.buttonDownloadImages.Click += new System.EventHandler(this.OnSaveImageSettingsClick);
+			this.buttonDownloadImages.Click += new System.EventHandler(this.buttonDownloadImages_Click);
 			// 
 			// buttonTestLast
 			// 
@@ -1655,7 +1655,7 @@ namespace Timelapse.Ui
 			this.buttonStorageDebugSave.TabIndex = 3;
 			this.buttonStorageDebugSave.Text = "Save";
 			this.buttonStorageDebugSave.UseVisualStyleBackColor = true;
-			this.buttonStorageDebugSave.Click += new System.EventHandler(this.OnStartClick);
+			this.buttonStorageDebugSave.Click += new System.EventHandler(this.buttonStorageDebugSave_Click);
 			// 
 			// buttonStorageRefresh
 			// 
@@ -1666,7 +1666,7 @@ namespace Timelapse.Ui
 			this.buttonStorageRefresh.TabIndex = 2;
 			this.buttonStorageRefresh.Text = "Refresh";
 			this.buttonStorageRefresh.UseVisualStyleBackColor = true;
-			this.buttonStorageRefresh.Click += new System.EventHandler(this.OnApplyClick);
+			this.buttonStorageRefresh.Click += new System.EventHandler(this.buttonStorageRefresh_Click);
 			// 
 			// buttonStorageFindNewestFile
 			// 
@@ -2098,7 +2098,7 @@ namespace Timelapse.Ui
 			this.buttonProgramPlanMakeScript.Text = "Make Script";
 			this.helpToolTip.SetToolTip(this.buttonProgramPlanMakeScript, "Make an AutoRamp TEV script from the plan");
 			this.buttonProgramPlanMakeScript.UseVisualStyleBackColor = true;
-			this.buttonProgramPlanMakeScript.Click += new System.EventHandler(this.ResetGraph);
+			this.buttonProgramPlanMakeScript.Click += new System.EventHandler(this.buttonProgramPlanMakeScript_Click);
 			// 
 			// groupBox1
 			// 
@@ -2270,7 +2270,7 @@ namespace Timelapse.Ui
 			this.buttonConnect.TabIndex = 1;
 			this.buttonConnect.Text = "Connect";
 			this.buttonConnect.UseVisualStyleBackColor = true;
-			this.buttonConnect.Click += new System.EventHandler(this.OnCameraSelected);
+			this.buttonConnect.Click += new System.EventHandler(this.buttonConnect_Click);
 			// 
 			// buttonDisconnect
 			// 
@@ -2281,7 +2281,7 @@ namespace Timelapse.Ui
 			this.buttonDisconnect.TabIndex = 2;
 			this.buttonDisconnect.Text = "Disconnect";
 			this.buttonDisconnect.UseVisualStyleBackColor = true;
-			this.buttonDisconnect.Click += new System.EventHandler(this.OnCameraRefresh);
+			this.buttonDisconnect.Click += new System.EventHandler(this.buttonDisconnect_Click);
 			// 
 			// buttonShutter
 			// 
@@ -2295,10 +2295,10 @@ namespace Timelapse.Ui
 			this.buttonShutter.TabStop = false;
 			this.buttonShutter.Text = "Half/Full Press";
 			this.buttonShutter.UseVisualStyleBackColor = true;
-			this.buttonShutter.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnImageMouseUp);
-			this.buttonShutter.MouseEnter += new System.EventHandler(this.OnSelectImageClick);
-			this.buttonShutter.MouseLeave += new System.EventHandler(this.OnShowImageClick);
-			this.buttonShutter.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnImageMouseDoubleClick);
+			this.buttonShutter.MouseDown += new System.Windows.Forms.MouseEventHandler(this.buttonShutter_MouseDown);
+			this.buttonShutter.MouseEnter += new System.EventHandler(this.buttonShutter_MouseEnter);
+			this.buttonShutter.MouseLeave += new System.EventHandler(this.buttonShutter_MouseLeave);
+			this.buttonShutter.MouseUp += new System.Windows.Forms.MouseEventHandler(this.buttonShutter_MouseUp);
 			// 
 			// buttonRefreshSettings
 			// 
@@ -2310,7 +2310,7 @@ namespace Timelapse.Ui
 			this.buttonRefreshSettings.Text = "Refresh";
 			this.helpToolTip.SetToolTip(this.buttonRefreshSettings, "Refresh all camera settings");
 			this.buttonRefreshSettings.UseVisualStyleBackColor = true;
-			this.buttonRefreshSettings.Click += new System.EventHandler(this.OnCameraConnect);
+			this.buttonRefreshSettings.Click += new System.EventHandler(this.buttonRefreshSettings_Click);
 			// 
 			// buttonRelease
 			// 
@@ -2330,7 +2330,7 @@ namespace Timelapse.Ui
 			this.buttonReleaseAll.TabIndex = 2;
 			this.buttonReleaseAll.Text = "Press All";
 			this.buttonReleaseAll.UseVisualStyleBackColor = true;
-			this.buttonReleaseAll.Click += new System.EventHandler(this.OnResetClick);
+			this.buttonReleaseAll.Click += new System.EventHandler(this.buttonReleaseAll_Click);
 			// 
 			// groupBoxCameraSettings
 			// 
@@ -2526,7 +2526,7 @@ namespace Timelapse.Ui
 			this.comboBoxCamerasConnected.Name = "comboBoxCamerasConnected";
 			this.comboBoxCamerasConnected.Size = new System.Drawing.Size(272, 109);
 			this.comboBoxCamerasConnected.TabIndex = 5;
-			this.comboBoxCamerasConnected.SelectedIndexChanged += new System.EventHandler(this.OnModelChanged);
+			this.comboBoxCamerasConnected.SelectedIndexChanged += new System.EventHandler(this.comboBoxCamerasConnected_SelectedIndexChanged);
 			// 
 			// menuStrip
 			// 
@@ -2569,7 +2569,7 @@ namespace Timelapse.Ui
 			this.newToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
 			this.newToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
 			this.newToolStripMenuItem.Text = "&New Project";
-			this.newToolStripMenuItem.Click += new System.EventHandler(this.OnSaveProjectClick);
+			this.newToolStripMenuItem.Click += new System.EventHandler(this.newToolStripMenuItem_Click);
 			// 
 			// loadToolStripMenuItem
 			// 
@@ -2585,7 +2585,7 @@ namespace Timelapse.Ui
 			this.closeToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.W)));
 			this.closeToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
 			this.closeToolStripMenuItem.Text = "Close Project";
-			this.closeToolStripMenuItem.Click += new System.EventHandler(this.OnNewProjectClick);
+			this.closeToolStripMenuItem.Click += new System.EventHandler(this.closeToolStripMenuItem_Click);
 			// 
 			// toolStripSeparator1
 			// 
@@ -2801,7 +2801,7 @@ namespace Timelapse.Ui
 			this.buttonStartTimelapse.TabIndex = 16;
 			this.buttonStartTimelapse.Text = "Start";
 			this.buttonStartTimelapse.UseVisualStyleBackColor = true;
-			this.buttonStartTimelapse.Click += new System.EventHandler(this.CameraSet);
+			this.buttonStartTimelapse.Click += new System.EventHandler(this.buttonStartTimelapse_Click);
 			// 
 			// numericUpDownIntervalSeconds
 			// 
@@ -3239,7 +3239,7 @@ namespace Timelapse.Ui
 			this.buttonReleaseStop.TabIndex = 6;
 			this.buttonReleaseStop.Text = "Stop";
 			this.buttonReleaseStop.UseVisualStyleBackColor = true;
-			this.buttonReleaseStop.Click += new System.EventHandler(this.OnCloseLiveClick);
+			this.buttonReleaseStop.Click += new System.EventHandler(this.buttonReleaseStop_Click);
 			// 
 			// labelAvailableShots
 			// 
@@ -3349,7 +3349,7 @@ namespace Timelapse.Ui
 			this.buttonProgramResume.TabIndex = 3;
 			this.buttonProgramResume.Text = "Resume";
 			this.buttonProgramResume.UseVisualStyleBackColor = true;
-			this.buttonProgramResume.Click += new System.EventHandler(this.OnTimelapseBegin);
+			this.buttonProgramResume.Click += new System.EventHandler(this.buttonProgramResume_Click);
 			// 
 			// buttonProgramPause
 			// 
@@ -3359,7 +3359,7 @@ namespace Timelapse.Ui
 			this.buttonProgramPause.TabIndex = 2;
 			this.buttonProgramPause.Text = "Pause";
 			this.buttonProgramPause.UseVisualStyleBackColor = true;
-			this.buttonProgramPause.Click += new System.EventHandler(this.OnTimelapseStop);
+			this.buttonProgramPause.Click += new System.EventHandler(this.buttonProgramPause_Click);
 			// 
 			// buttonProgramEnd
 			// 
@@ -3379,7 +3379,7 @@ namespace Timelapse.Ui
 			this.buttonProgramBegin.TabIndex = 0;
 			this.buttonProgramBegin.Text = "Begin";
 			this.buttonProgramBegin.UseVisualStyleBackColor = true;
-			this.buttonProgramBegin.Click += new System.EventHandler(this.OnStartTimelapse);
+			this.buttonProgramBegin.Click += new System.EventHandler(this.buttonProgramBegin_Click);
 			// 
 			// groupBoxManual
 			// 
@@ -3510,7 +3510,7 @@ namespace Timelapse.Ui
 			this.buttonDisengage.Text = "Disengage";
 			this.helpToolTip.SetToolTip(this.buttonDisengage, "Disengage from timelapse");
 			this.buttonDisengage.UseVisualStyleBackColor = true;
-			this.buttonDisengage.Click += new System.EventHandler(this.OnCameraReset);
+			this.buttonDisengage.Click += new System.EventHandler(this.buttonDisengage_Click);
 			// 
 			// buttonEngage
 			// 
@@ -3521,7 +3521,7 @@ namespace Timelapse.Ui
 			this.buttonEngage.Text = "Engage";
 			this.helpToolTip.SetToolTip(this.buttonEngage, "Engage in timelapse");
 			this.buttonEngage.UseVisualStyleBackColor = true;
-			this.buttonEngage.Click += new System.EventHandler(this.OnCameraDisconnect);
+			this.buttonEngage.Click += new System.EventHandler(this.buttonEngage_Click);
 			// 
 			// tabPageTethered
 			// 
@@ -3595,23 +3595,23 @@ namespace Timelapse.Ui
 			// 
 			// backgroundWorkerCapture
 			// 
-			this.backgroundWorker.WorkerSupportsCancellation = true;
-			this.backgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.UploadInBackground);
-			this.backgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnUploadCompleted);
+			this.backgroundWorkerCapture.WorkerSupportsCancellation = true;
+			this.backgroundWorkerCapture.DoWork += new System.ComponentModel.DoWorkEventHandler(this.UploadInBackground);
+			this.backgroundWorkerCapture.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnUploadCompleted);
 			// 
 			// backgroundWorkerTimelapse
 			// 
-			this.imageWorker.WorkerReportsProgress = true;
-			this.imageWorker.WorkerSupportsCancellation = true;
-			this.imageWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerTimelapse_DoWork);
-			this.imageWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.OnLoadProgressChanged);
-			this.imageWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnLoadImageLogCompleted);
+			this.backgroundWorkerTimelapse.WorkerReportsProgress = true;
+			this.backgroundWorkerTimelapse.WorkerSupportsCancellation = true;
+			this.backgroundWorkerTimelapse.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerTimelapse_DoWork);
+			this.backgroundWorkerTimelapse.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.OnLoadProgressChanged);
+			this.backgroundWorkerTimelapse.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnLoadImageLogCompleted);
 			// 
 			// backgroundWorkerMonitorProperties
 			// 
-			this.jpegWorker.WorkerSupportsCancellation = true;
-			this.jpegWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerProperties_DoWork);
-			this.jpegWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnShutterSyncCompleted);
+			this.backgroundWorkerMonitorProperties.WorkerSupportsCancellation = true;
+			this.backgroundWorkerMonitorProperties.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerProperties_DoWork);
+			this.backgroundWorkerMonitorProperties.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnShutterSyncCompleted);
 			// 
 			// idleSaveWorker
 			// 

@@ -804,11 +804,11 @@ namespace Timelapse.Ui
             if (project == null) return;
             if (project.Mode == TordeVex.Project.ProjectMode.Program)
                 CheckProgramSchedule();
-            if (PendingLogs.Count > 0 && !backgroundWorker.IsBusy && AppOptions.communicationOpts.NotificationEnabled)
+            if (PendingLogs.Count > 0 && !backgroundWorkerCapture.IsBusy && AppOptions.communicationOpts.NotificationEnabled)
             {
                 FtpUploadTarget target = (FtpUploadTarget)PendingLogs[0];
                 PendingLogs.RemoveAt(0);
-                backgroundWorker.RunWorkerAsync(target);
+                backgroundWorkerCapture.RunWorkerAsync(target);
             }
             else if (!AppOptions.communicationOpts.NotificationEnabled)
                 PendingLogs.Clear();
@@ -963,7 +963,7 @@ namespace Timelapse.Ui
         private void HandleKeyDown(object sender, KeyEventArgs e)
         {
             Keys key = e.KeyCode;
-            if (key == shortcutStartKey) CameraSet(sender, e);
+            if (key == shortcutStartKey) buttonStartTimelapse_Click(sender, e);
             else if (key == shortcutStopKey) OnStopTimelapseClicked(sender, e);
             else if (key == shortcutShootKey && ActiveControl is Button == false && SelectedImage != null) TriggerShutter(SelectedImage.Device);
             else if (key == shortcutPauseKey) PauseProgram();

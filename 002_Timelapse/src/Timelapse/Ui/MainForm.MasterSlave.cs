@@ -59,7 +59,7 @@ namespace Timelapse.Ui
 							AppendLogSafely("Cancel background worker");
 
 						// stop the slave background workers
-						jpegWorker.CancelAsync();
+						backgroundWorkerMonitorProperties.CancelAsync();
 						idleSaveWorker.CancelAsync();
 						// stop watching the message interface (COM1)
 						if (project != null)
@@ -138,7 +138,7 @@ namespace Timelapse.Ui
 						if (BeginSessionEvent == null)
 							BeginSessionEvent = new EventWaitHandle(false, EventResetMode.AutoReset, "GBTBeginNewSession");
 						// start the slave background workers
-						jpegWorker.RunWorkerAsync();
+						backgroundWorkerMonitorProperties.RunWorkerAsync();
 						idleSaveWorker.RunWorkerAsync();
 						// watch for acquire image command(s) on message interface (COM1)
 						if (project != null)

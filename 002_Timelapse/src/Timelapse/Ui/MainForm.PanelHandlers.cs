@@ -466,7 +466,7 @@ namespace Timelapse.Ui {
     /// <summary>
     /// Handle the Click event for 'Recalculate Appearance'
     /// </summary>
-    private void ResetGraph(object sender, System.EventArgs e) {
+    private void buttonProgramPlanMakeScript_Click(object sender, System.EventArgs e) {
       if (this.ProgramTracker != null) {
         this.ProgramTracker.CopyFramesToScript();
         this.LivePreview.Invalidate();
@@ -838,10 +838,10 @@ namespace Timelapse.Ui {
             this.startTime = File.GetLastWriteTime(dialog.FileName);
             this.sessionHistory.ClearAll(this.SelectedImage.Device.FullName());
             // A loader already running is only cancelled; this click does not start a new load.
-            if (this.imageWorker.IsBusy) {
-              this.imageWorker.CancelAsync();
+            if (this.backgroundWorkerTimelapse.IsBusy) {
+              this.backgroundWorkerTimelapse.CancelAsync();
             } else {
-              this.imageWorker.RunWorkerAsync();
+              this.backgroundWorkerTimelapse.RunWorkerAsync();
               this.cameraController = new ProgressDialog(this);
               this.cameraController.Text = "Loading ImageLog";
               this.cameraController.Message = "Loading images...";
@@ -849,7 +849,7 @@ namespace Timelapse.Ui {
               // afterwards stops a worker that is still running.
               this.cameraController.ShowDialog();
               this.cameraController = null;
-              this.imageWorker.CancelAsync();
+              this.backgroundWorkerTimelapse.CancelAsync();
             }
           }
         }

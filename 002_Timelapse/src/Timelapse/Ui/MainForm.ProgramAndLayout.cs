@@ -504,7 +504,7 @@ namespace Timelapse.Ui
                 MainPreview.Size = new Size(panelImageBackground.Size.Width - 4, panelImageBackground.Size.Height - 24);
         }
 
-        private void OnPreviewMouseEmpty(object sender, MouseEventArgs e)
+        private void panelImage_MouseClick(object sender, MouseEventArgs e)
         {
         }
 
@@ -729,7 +729,7 @@ namespace Timelapse.Ui
             }
         }
 
-        private void OnSaveProjectClick(object sender, EventArgs e)
+        private void newToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SaveBeforeAction(true, false);
         }
@@ -749,7 +749,7 @@ namespace Timelapse.Ui
             }
         }
 
-        private void OnNewProjectClick(object sender, EventArgs e)
+        private void closeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SaveBeforeAction(true, false);
         }
@@ -915,7 +915,7 @@ namespace Timelapse.Ui
             }
         }
 
-        private void OnApplyClick(object sender, EventArgs e)
+        private void buttonStorageRefresh_Click(object sender, EventArgs e)
         {
             if (SelectedImage != null)
             {
@@ -923,17 +923,17 @@ namespace Timelapse.Ui
             }
         }
 
-        private void OnStartClick(object sender, EventArgs e)
+        private void buttonStorageDebugSave_Click(object sender, EventArgs e)
         {
             StartCapture();
         }
 
-        private void OnStopClick(object sender, EventArgs e)
+        private void buttonPropertiesDebugSave_Click(object sender, EventArgs e)
         {
             StopCapture();
         }
 
-        private void OnSaveImageSettingsClick(object sender, EventArgs e)
+        private void buttonDownloadImages_Click(object sender, EventArgs e)
         {
             if (SelectedImage != null)
             {
@@ -959,35 +959,35 @@ namespace Timelapse.Ui
             }
         }
 
-        private void OnResetClick(object sender, EventArgs e)
+        private void buttonReleaseAll_Click(object sender, EventArgs e)
         {
             ResetAll();
         }
 
-        private void OnCloseLiveClick(object sender, EventArgs e)
+        private void buttonReleaseStop_Click(object sender, EventArgs e)
         {
             StopCameras(false);
         }
 
-        private void OnSelectImageClick(object sender, EventArgs e)
+        private void buttonShutter_MouseEnter(object sender, EventArgs e)
         {
             if (SelectedImage != null)
                 ReleaseCamera(SelectedImage.Device);
         }
 
-        private void OnImageMouseUp(object sender, MouseEventArgs e)
+        private void buttonShutter_MouseDown(object sender, MouseEventArgs e)
         {
             if (SelectedImage != null)
                 DownloadCameraCard(SelectedImage.Device);
         }
 
-        private void OnImageMouseDoubleClick(object sender, MouseEventArgs e)
+        private void buttonShutter_MouseUp(object sender, MouseEventArgs e)
         {
             if (SelectedImage != null)
                 ShutdownCamera(SelectedImage.Device);
         }
 
-        private void OnShowImageClick(object sender, EventArgs e)
+        private void buttonShutter_MouseLeave(object sender, EventArgs e)
         {
             if (SelectedImage != null)
                 ShutdownCamera(SelectedImage.Device);

@@ -385,7 +385,7 @@ namespace Timelapse.Ui
         private RadioButton radioButtonMovieMonitor;
         private CheckBox checkBoxMovieDeInterleave;
         private Button buttonMovieClearPrior;
-        private System.ComponentModel.BackgroundWorker backgroundWorker;
+        private System.ComponentModel.BackgroundWorker backgroundWorkerCapture;
         private ToolStripMenuItem productLicenseToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator5;
         private Button buttonMovieClearAll;
@@ -445,7 +445,7 @@ namespace Timelapse.Ui
         private Button buttonSceneEVCompare;
         private ToolStripMenuItem imageLogFstopsToolStripMenuItem;
         private ToolStripMenuItem loadImageLogToolStripMenuItem;
-        private System.ComponentModel.BackgroundWorker imageWorker;
+        private System.ComponentModel.BackgroundWorker backgroundWorkerTimelapse;
         private TabPage tabPageAutoRampInterval;
         private Button buttonSaveControlSettings;
         private Button buttonLoadControlSettings;
@@ -455,7 +455,7 @@ namespace Timelapse.Ui
         private CheckBox checkBoxPanTiltActive;
         private RadioButton radioButtonAperture;
         private RadioButton radioButtonISO;
-        private System.ComponentModel.BackgroundWorker jpegWorker;
+        private System.ComponentModel.BackgroundWorker backgroundWorkerMonitorProperties;
         private Label labelMasterSlave;
         private Button buttonMasterSlave;
         private System.ComponentModel.BackgroundWorker idleSaveWorker;
