@@ -149,7 +149,7 @@ namespace TordeVex
         /// taking the remaining distance and steps as the input. With no steps left it returns
         /// tlPosition itself and a zero delta.
         /// </summary>
-        public void DynamicPanTilt(Position tlPosition, Position startPosition, Position endPosition, int currStep, int stepCount, out Position tlPositionNew, out Position tlPositionDelta)
+        public void DynamicPanTilt(Position tlPosition, Position startPosition, Position velocity, int currStep, int stepCount, out Position tlPositionNew, out Position tlPositionDelta)
         {
             tlPositionNew = (Position) startPosition.Clone(); // return the new position to move to
             tlPositionDelta = new Position(0, 0); // the increment applied at each step
@@ -207,19 +207,19 @@ namespace TordeVex
                     // when moving forward and Max when moving backward.
                     if (panAccel > 0)
                     {
-                        panIncrement = Math.Min(panMax, endPosition.Pan + panAccel);
+                        panIncrement = Math.Min(panMax, velocity.Pan + panAccel);
                     }
                     else
                     {
-                        panIncrement = Math.Max(panMax, endPosition.Pan + panAccel);
+                        panIncrement = Math.Max(panMax, velocity.Pan + panAccel);
                     }
                     if (tiltAccel > 0)
                     {
-                        tiltIncrement = Math.Min(tiltMax, endPosition.Tilt + tiltAccel);
+                        tiltIncrement = Math.Min(tiltMax, velocity.Tilt + tiltAccel);
                     }
                     else
                     {
-                        tiltIncrement = Math.Max(tiltMax, endPosition.Tilt + tiltAccel);
+                        tiltIncrement = Math.Max(tiltMax, velocity.Tilt + tiltAccel);
                     }
 
                     tlPositionDelta = new Position(panIncrement, tiltIncrement);

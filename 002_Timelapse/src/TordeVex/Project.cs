@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using C = PellaTo;
 using System.IO;
 using System.Windows.Forms;
 namespace TordeVex
@@ -395,7 +394,7 @@ namespace TordeVex
         /// Estimates how many pictures a session will take, both at the timer's fixed interval and
         /// with the interval ramped by sun altitude between the ramper's day and night values.
         /// </summary>
-        public void CalculateSteps(C.Options options, ProgramSettings currentProgram, RamperSettings currentRamper, out long numberOfPicturesAtFixedInterval, out string numberOfPicturesTxt, out long numberOfRampings, out string numberOfRampingsTxt)
+        public void CalculateSteps(PellaTo.Options options, ProgramSettings currentProgram, RamperSettings currentRamper, out long numberOfPicturesAtFixedInterval, out string numberOfPicturesTxt, out long numberOfRampings, out string numberOfRampingsTxt)
         {
             numberOfPicturesAtFixedInterval = 0;
             numberOfPicturesTxt ="indeterminate";
