@@ -208,7 +208,7 @@ namespace CameraControl
 							op.camera.cameraModel.modelProfile.stats.BusyRetriesPeak = (int)count;
 							if (etcResult == PropertyStatus.Ok)
 							{
-								if (op.camera.ba != null) uiForm.BeginInvoke(op.camera.ba, op.Target);
+								if (op.camera.propertyResultHandler != null) uiForm.BeginInvoke(op.camera.propertyResultHandler, op.Target);
 							}
 						}
 						catch (Exceptions msg)
@@ -253,7 +253,7 @@ namespace CameraControl
 							op.camera.cameraModel.modelProfile.stats.BusyRetriesPeak = (int)count;
 							// always read it back to confirm
 							etcResult = op.Target.ReadValue(op.camera.cameraDevice);
-							if (op.camera.ba != null) uiForm.BeginInvoke(op.camera.ba, op.Target);
+							if (op.camera.propertyResultHandler != null) uiForm.BeginInvoke(op.camera.propertyResultHandler, op.Target);
 						}
 						catch (Exceptions msg)
 						{
@@ -356,7 +356,7 @@ namespace CameraControl
 									isBusy = true;
 								}
 							} while (err == ErrDeviceBusy && count < op.camera.cameraModel.PropertyRWMaxBusyCount && op.camera.Connected && !op.camera.HasShutdown);
-							if (op.camera.be != null) uiForm.BeginInvoke(op.camera.be, err);
+							if (op.camera.shutterReleaseHandler != null) uiForm.BeginInvoke(op.camera.shutterReleaseHandler, err);
 							// An optional pause after the release, so the next queued command
 							// waits for the camera.
 							if (op.intArg > 0) System.Threading.Thread.Sleep(op.intArg);
@@ -397,7 +397,7 @@ namespace CameraControl
 									isBusy = true;
 								}
 							} while (err == ErrDeviceBusy && count < op.camera.cameraModel.PropertyRWMaxBusyCount && op.camera.Connected && !op.camera.HasShutdown);
-							if (op.camera.eEvent != null) uiForm.BeginInvoke(op.camera.eEvent, err);
+							if (op.camera.timelapseReleaseHandler != null) uiForm.BeginInvoke(op.camera.timelapseReleaseHandler, err);
 						}
 						catch (Exceptions msg)
 						{
@@ -419,7 +419,7 @@ namespace CameraControl
 						try
 						{
 							err = op.sdk.SendCommand(op.camera.cameraDevice, CommandPressShutterButton, ShutterHalfway);
-							if (op.camera.bb != null) uiForm.BeginInvoke(op.camera.bb, EDSDK.EdsShutterButton.CameraCommand_ShutterButton_Halfway, err);
+							if (op.camera.shutterButtonHandler != null) uiForm.BeginInvoke(op.camera.shutterButtonHandler, EDSDK.EdsShutterButton.CameraCommand_ShutterButton_Halfway, err);
 						}
 						catch (Exceptions msg)
 						{
@@ -438,7 +438,7 @@ namespace CameraControl
 						{
 							op.camera.lastShotTime = DateTime.Now;
 							err = op.sdk.SendCommand(op.camera.cameraDevice, CommandPressShutterButton, ShutterCompletely);
-							if (op.camera.bb != null) uiForm.BeginInvoke(op.camera.bb, EDSDK.EdsShutterButton.CameraCommand_ShutterButton_Completely, err);
+							if (op.camera.shutterButtonHandler != null) uiForm.BeginInvoke(op.camera.shutterButtonHandler, EDSDK.EdsShutterButton.CameraCommand_ShutterButton_Completely, err);
 						}
 						catch (Exceptions msg)
 						{
@@ -456,7 +456,7 @@ namespace CameraControl
 						try
 						{
 							err = op.sdk.SendCommand(op.camera.cameraDevice, CommandPressShutterButton, ShutterOff);
-							if (op.camera.bb != null) uiForm.BeginInvoke(op.camera.bb, EDSDK.EdsShutterButton.CameraCommand_ShutterButton_OFF, err);
+							if (op.camera.shutterButtonHandler != null) uiForm.BeginInvoke(op.camera.shutterButtonHandler, EDSDK.EdsShutterButton.CameraCommand_ShutterButton_OFF, err);
 						}
 						catch (Exceptions msg)
 						{
@@ -532,7 +532,7 @@ namespace CameraControl
 							{
 								op.camera.DownloadsPendingCounter -= op.camera.releaseBatchSize;
 							}
-							if (op.camera.bc != null) uiForm.BeginInvoke(op.camera.bc, true, err);
+							if (op.camera.bulbResultHandler != null) uiForm.BeginInvoke(op.camera.bulbResultHandler, true, err);
 						}
 						catch (Exceptions msg)
 						{
@@ -568,7 +568,7 @@ namespace CameraControl
 								{
 									err = op.sdk.SendCommand(op.camera.cameraDevice, CommandPressShutterButton, ShutterOff);
 								}
-								if (op.camera.bc != null) uiForm.BeginInvoke(op.camera.bc, false, err);
+								if (op.camera.bulbResultHandler != null) uiForm.BeginInvoke(op.camera.bulbResultHandler, false, err);
 							}
 							catch (Exceptions msg)
 							{
@@ -664,12 +664,12 @@ namespace CameraControl
 						{
 							// The cast is unused apart from making the command fail when the
 							// target is not an option property.
-							optionProperty = (OptionProperty)(object)op.Target;
+							optionProperty = (OptionProperty)op.Target;
 							op.Target.NewStrValue = EDSDK.EdsEvfOutputDevice.PC.ToString();
 							etcResult = op.Target.WriteValue(op.sdk, op.camera.cameraDevice);
 							if (etcResult == PropertyStatus.Ok)
 							{
-								if (op.camera.bd != null) uiForm.BeginInvoke(op.camera.bd, true, err);
+								if (op.camera.liveViewHandler != null) uiForm.BeginInvoke(op.camera.liveViewHandler, true, err);
 							}
 							else
 								throw new global::CameraSdk2.SdkException("LiveViewStart", err);
@@ -689,12 +689,12 @@ namespace CameraControl
 					{
 						try
 						{
-							optionProperty = (OptionProperty)(object)op.Target;
+							optionProperty = (OptionProperty)op.Target;
 							op.Target.NewStrValue = EDSDK.EdsEvfOutputDevice.None.ToString();
 							etcResult = op.Target.WriteValue(op.sdk, op.camera.cameraDevice);
 							if (etcResult == PropertyStatus.Ok)
 							{
-								if (op.camera.bd != null) uiForm.BeginInvoke(op.camera.bd, false, err);
+								if (op.camera.liveViewHandler != null) uiForm.BeginInvoke(op.camera.liveViewHandler, false, err);
 							}
 							else
 								throw new global::CameraSdk2.SdkException("LiveViewStop", err);
@@ -713,7 +713,7 @@ namespace CameraControl
 					if (op.camera.Connected && !op.camera.HasShutdown)
 					{
 						item = op.sdk.DownloadEvfFrame(op.camera);
-						if (op.camera.eHandlerB != null) uiForm.BeginInvoke(op.camera.eHandlerB, item);
+						if (op.camera.evfImageHandler != null) uiForm.BeginInvoke(op.camera.evfImageHandler, item);
 					}
 					break;
 				case CommandType.liveViewDoAf:
@@ -848,14 +848,14 @@ namespace CameraControl
 							{
 								if ((item != null) && !((item.Flags == ErrDeviceBusy) && (count < op.camera.cameraModel.PropertyRWMaxBusyCountDownload)))
 								{
-									if (op.camera.eHandlerA != null)
-										uiForm.BeginInvoke(op.camera.eHandlerA, item);
+									if (op.camera.imageDownloadedHandler != null)
+										uiForm.BeginInvoke(op.camera.imageDownloadedHandler, item);
 								}
 								// A null item is still reported, so the UI learns that the
 								// download failed.
-								if ((item == null) && (op.camera.eHandlerA != null))
+								if ((item == null) && (op.camera.imageDownloadedHandler != null))
 								{
-									uiForm.BeginInvoke(op.camera.eHandlerA, item);
+									uiForm.BeginInvoke(op.camera.imageDownloadedHandler, item);
 								}
 							}
 						} while ((item != null) && (item.Flags == ErrDeviceBusy) && (count < op.camera.cameraModel.PropertyRWMaxBusyCountDownload) && op.camera.Connected && !op.camera.HasShutdown);
@@ -911,12 +911,12 @@ namespace CameraControl
 							{
 								if ((item != null) && !((item.Flags == ErrDeviceBusy) && (count < op.camera.cameraModel.PropertyRWMaxBusyCountDownload)))
 								{
-									if (op.camera.eHandlerA != null)
-										uiForm.BeginInvoke(op.camera.eHandlerA, item);
+									if (op.camera.imageDownloadedHandler != null)
+										uiForm.BeginInvoke(op.camera.imageDownloadedHandler, item);
 								}
-								if ((item == null) && (op.camera.eHandlerA != null))
+								if ((item == null) && (op.camera.imageDownloadedHandler != null))
 								{
-									uiForm.BeginInvoke(op.camera.eHandlerA, item);
+									uiForm.BeginInvoke(op.camera.imageDownloadedHandler, item);
 								}
 							}
 						} while ((item != null) && (item.Flags == ErrDeviceBusy) && (count < op.camera.cameraModel.PropertyRWMaxBusyCountDownload) && op.camera.Connected && !op.camera.HasShutdown);
@@ -968,12 +968,12 @@ namespace CameraControl
 							{
 								if ((item != null) && !((item.Flags == ErrDeviceBusy) && (count < op.camera.cameraModel.PropertyRWMaxBusyCountDownload)))
 								{
-									if (op.camera.eHandlerA != null)
-										uiForm.BeginInvoke(op.camera.eHandlerA, item);
+									if (op.camera.imageDownloadedHandler != null)
+										uiForm.BeginInvoke(op.camera.imageDownloadedHandler, item);
 								}
-								if ((item == null) && (op.camera.eHandlerA != null))
+								if ((item == null) && (op.camera.imageDownloadedHandler != null))
 								{
-									uiForm.BeginInvoke(op.camera.eHandlerA, item);
+									uiForm.BeginInvoke(op.camera.imageDownloadedHandler, item);
 								}
 							}
 						} while ((item != null) && (item.Flags == ErrDeviceBusy) && (count < op.camera.cameraModel.PropertyRWMaxBusyCountDownload) && op.camera.Connected && !op.camera.HasShutdown);

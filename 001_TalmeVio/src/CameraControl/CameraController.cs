@@ -181,8 +181,8 @@ namespace CameraControl
 					this.camera.bulbElapsed = this.bulbCheckpoint.Elapsed;
 					this.camera.shutter.BulbDurationMillisecondsActual = (UInt32)this.camera.bulbElapsed.TotalMilliseconds;
 				}
-				if (camera.bc != null)
-					mainForm.BeginInvoke(camera.bc, false, err);
+				if (camera.bulbResultHandler != null)
+					mainForm.BeginInvoke(camera.bulbResultHandler, false, err);
 			}
 			catch (Exception)
 			{
@@ -234,14 +234,14 @@ namespace CameraControl
 						this.camera.bulbDefaultDuration = this.camera.shutter.BulbDurationMillisecondsActual;
 					}
 
-					if (camera.bc != null)
-						mainForm.BeginInvoke(camera.bc, false, 0u);
+					if (camera.bulbResultHandler != null)
+						mainForm.BeginInvoke(camera.bulbResultHandler, false, 0u);
 				}
 				else if (MeasurementString.Contains("OK=false"))
 				{
 					err = 218;
-					if (camera.bc != null)
-						mainForm.BeginInvoke(camera.bc, true, err);
+					if (camera.bulbResultHandler != null)
+						mainForm.BeginInvoke(camera.bulbResultHandler, true, err);
 					if (errorHandler != null)
 						mainForm.BeginInvoke(errorHandler, this.camera, "External bulb start error", String.Format("External Bulb error '{0}'", MeasurementString), null);
 					// The exposure failed, so the images expected from this release batch will not

@@ -116,15 +116,15 @@ namespace CameraControl2
         private CameraEventHandler downloadsPendingEventDelegate;
         public bool downloadPending;
         public bool shutterReady;
-        public global::CameraControl.CameraController.PropertyResultHandler ba;
-        public global::CameraControl.CameraController.ProgressHandler bb;
-        public global::CameraControl.CameraController.BulbResultHandler bc;
-        public global::CameraControl.CameraController.LiveViewHandler bd;
-        public global::CameraControl.CameraController.TimelapseHandler be;
-        public global::CameraControl.CameraController.ShutterHandler eEvent;
-        public global::CameraControl.CameraController.ImageHandler eHandlerA;
-        public global::CameraControl.CameraController.ImageHandler eHandlerB;
-        public global::CameraControl.CameraController.CustomFunctionHandler g2;
+        public global::CameraControl.CameraController.PropertyResultHandler propertyResultHandler;
+        public global::CameraControl.CameraController.ProgressHandler shutterButtonHandler;
+        public global::CameraControl.CameraController.BulbResultHandler bulbResultHandler;
+        public global::CameraControl.CameraController.LiveViewHandler liveViewHandler;
+        public global::CameraControl.CameraController.TimelapseHandler shutterReleaseHandler;
+        public global::CameraControl.CameraController.ShutterHandler timelapseReleaseHandler;
+        public global::CameraControl.CameraController.ImageHandler imageDownloadedHandler;
+        public global::CameraControl.CameraController.ImageHandler evfImageHandler;
+        public global::CameraControl.CameraController.CustomFunctionHandler customFunctionHandler;
         private CameraEventHandler captureCompletedDelegate;
         private CameraEventHandler downloadStatusDelegate;
         private global::Events.StatusChangedHandler shutdownDelegate;
@@ -477,13 +477,13 @@ namespace CameraControl2
                 manager = shutterController.sdk;
             }
             RegisterEventHandlers();
-            bb += new global::CameraControl.CameraController.ProgressHandler(HandleShutterButton);
-            bc += new global::CameraControl.CameraController.BulbResultHandler(HandleBulbStateChanged);
-            bd += new global::CameraControl.CameraController.LiveViewHandler(HandleLiveViewEvent);
-            be += new global::CameraControl.CameraController.TimelapseHandler(OnShutterReleaseResult);
-            eEvent += new global::CameraControl.CameraController.ShutterHandler(OnTimelapseReleaseResult);
-            eHandlerA += new global::CameraControl.CameraController.ImageHandler(OnImageDownloaded);
-            eHandlerB += new global::CameraControl.CameraController.ImageHandler(OnDownloadImageResult);
+            shutterButtonHandler += new global::CameraControl.CameraController.ProgressHandler(HandleShutterButton);
+            bulbResultHandler += new global::CameraControl.CameraController.BulbResultHandler(HandleBulbStateChanged);
+            liveViewHandler += new global::CameraControl.CameraController.LiveViewHandler(HandleLiveViewEvent);
+            shutterReleaseHandler += new global::CameraControl.CameraController.TimelapseHandler(OnShutterReleaseResult);
+            timelapseReleaseHandler += new global::CameraControl.CameraController.ShutterHandler(OnTimelapseReleaseResult);
+            imageDownloadedHandler += new global::CameraControl.CameraController.ImageHandler(OnImageDownloaded);
+            evfImageHandler += new global::CameraControl.CameraController.ImageHandler(OnDownloadImageResult);
             cameraModel.modelProfile.stats.AddSession();
             // fullName is rebuilt from the model name once the model is known. Until then it is a
             // copy of the device name.
@@ -501,13 +501,13 @@ namespace CameraControl2
             connected = false;
             if (shutterController != null)
             {
-                bb -= new global::CameraControl.CameraController.ProgressHandler(HandleShutterButton);
-                bc -= new global::CameraControl.CameraController.BulbResultHandler(HandleBulbStateChanged);
-                bd -= new global::CameraControl.CameraController.LiveViewHandler(HandleLiveViewEvent);
-                be -= new global::CameraControl.CameraController.TimelapseHandler(OnShutterReleaseResult);
-                eEvent -= new global::CameraControl.CameraController.ShutterHandler(OnTimelapseReleaseResult);
-                eHandlerA -= new global::CameraControl.CameraController.ImageHandler(OnImageDownloaded);
-                eHandlerB -= new global::CameraControl.CameraController.ImageHandler(OnDownloadImageResult);
+                shutterButtonHandler -= new global::CameraControl.CameraController.ProgressHandler(HandleShutterButton);
+                bulbResultHandler -= new global::CameraControl.CameraController.BulbResultHandler(HandleBulbStateChanged);
+                liveViewHandler -= new global::CameraControl.CameraController.LiveViewHandler(HandleLiveViewEvent);
+                shutterReleaseHandler -= new global::CameraControl.CameraController.TimelapseHandler(OnShutterReleaseResult);
+                timelapseReleaseHandler -= new global::CameraControl.CameraController.ShutterHandler(OnTimelapseReleaseResult);
+                imageDownloadedHandler -= new global::CameraControl.CameraController.ImageHandler(OnImageDownloaded);
+                evfImageHandler -= new global::CameraControl.CameraController.ImageHandler(OnDownloadImageResult);
             }
             cameraModel.modelProfile.stats.AddDisconnect();
             if (saveProfileOnDisconnect)
@@ -1668,7 +1668,7 @@ namespace CameraControl2
                 if (bulb)
                 {
                     shutter.Action = CameraShutter.ShutterAction.SingleRelease;
-                    CameraProperty mode = cameraModel.FindProperty(1024);
+                    CameraProperty mode = cameraModel.FindProperty(EDSDK.kEdsPropID_AEMode);
                     if (mode != null && mode.IntValue == 4)
                     {
                         mode.NewStrValue = "Manual";
@@ -1952,12 +1952,12 @@ namespace CameraControl2
 
         public string CheckBulbSettings()
         {
-            CameraProperty aeMode = cameraModel.FindProperty(1024);
+            CameraProperty aeMode = cameraModel.FindProperty(EDSDK.kEdsPropID_AEMode);
             CameraProperty tv;
             if (aeMode == null)
                 return "Can't find camera's AEMode setting";
 
-            tv = cameraModel.FindProperty(1030);
+            tv = cameraModel.FindProperty(EDSDK.PropID_Tv);
             if (tv == null)
                 return "Can't find camera's Tv setting";
 
@@ -2013,12 +2013,12 @@ namespace CameraControl2
         {
             bool ready = false;
             string message = "";
-            CameraProperty aeMode = cameraModel.FindProperty(1024);
+            CameraProperty aeMode = cameraModel.FindProperty(EDSDK.kEdsPropID_AEMode);
             CameraProperty tv;
             if (aeMode == null)
                 return "Can't find camera's AEMode setting";
 
-            tv = cameraModel.FindProperty(1030);
+            tv = cameraModel.FindProperty(EDSDK.PropID_Tv);
             if (tv == null)
                 return "Can't find camera's Tv setting";
 
@@ -2182,7 +2182,7 @@ namespace CameraControl2
             if (valid)
             {
                 // Tv cannot be bulb in continuous mode.
-                property = cameraModel.FindProperty(1030);
+                property = cameraModel.FindProperty(EDSDK.PropID_Tv);
                 if (property == null)
                     corrective_got = "Can't find camera's Tv setting";
                 // Continuous shooting is rejected when Tv is 12.
@@ -2698,7 +2698,7 @@ namespace CameraControl2
             if (cameraModel != null)
             {
                 // Live view starts and stops only when property 1280 exists.
-                l = (global::CameraControl.OptionProperty)(object)cameraModel.FindProperty(1280);
+                l = (global::CameraControl.OptionProperty)cameraModel.FindProperty(1280);
                 if (l != null)
                 {
                     liveViewLock = new object();
@@ -2714,7 +2714,7 @@ namespace CameraControl2
 
             if (cameraModel != null)
             {
-                l = (global::CameraControl.OptionProperty)(object)cameraModel.FindProperty(1280);
+                l = (global::CameraControl.OptionProperty)cameraModel.FindProperty(1280);
                 if (l != null)
                 {
                     shutterController.StopLiveView(this, (CameraProperty)l);

@@ -300,7 +300,7 @@ namespace Timelapse.Ui
             DisplayItem item = new DisplayItem(camera);
             BuildPropertyEditors(item);
             BindPropertyEditors(item);
-            camera.ba = new global::CameraControl.CameraController.PropertyResultHandler(OnPropertyResult);
+            camera.propertyResultHandler = new global::CameraControl.CameraController.PropertyResultHandler(OnPropertyResult);
             ImageList.Add(item);
             AppendLog(string.Format("{0} connected", camera.GetName()));
             if (SelectedImage == null)
