@@ -534,7 +534,7 @@ namespace Timelapse.Ui
 
 		/// <summary>
 		/// The delay is split into seconds with milliseconds, minutes and hours controls.
-		/// isTrialMode is set while writing so the change handlers ignore these writes.
+		/// updatingControls is set while writing so the change handlers ignore these writes.
 		/// </summary>
 		private void UpdateTimerDisplay()
 		{
@@ -548,13 +548,13 @@ namespace Timelapse.Ui
 						dminutes = Convert.ToDouble(project.timelapseTimer.IntervalTimeSpan.Minutes);
 						dseconds = Convert.ToDouble(project.timelapseTimer.IntervalTimeSpan.Seconds) + Convert.ToDouble(project.timelapseTimer.IntervalTimeSpan.Milliseconds) / 1000.0;
 						
-						isTrialMode = true;
+						updatingControls = true;
 
 						numericUpDownIntervalSeconds.Value = Convert.ToDecimal(dseconds);
 						numericUpDownIntervalMinutes.Value = Convert.ToDecimal(dminutes);
 						numericUpDownIntervalHours.Value = Convert.ToDecimal(dhours);
 
-						isTrialMode = false;
+						updatingControls = false;
 				}
 
 				catch (Exception)
@@ -563,7 +563,7 @@ namespace Timelapse.Ui
 		}
 		
 		/// <summary>
-		/// UpdateTimerDisplay writes these same controls and fires this handler again. isTrialMode
+		/// UpdateTimerDisplay writes these same controls and fires this handler again. updatingControls
 		/// is true during that write, so the guard below stops the loop.
 		/// </summary>
 		private void OnTimerValueChanged(object sender, EventArgs args)
@@ -571,7 +571,7 @@ namespace Timelapse.Ui
 				double dhours, dminutes, dseconds;
 				double remainder;
 
-				if(project != null && isTrialMode == false)
+				if(project != null && updatingControls == false)
 				{
 						project.changed = true;
 
@@ -612,7 +612,7 @@ namespace Timelapse.Ui
 		{
 				bool promptSuceeded;
 				
-				if (SelectedImage != null && isTrialMode == false)
+				if (SelectedImage != null && updatingControls == false)
 				{
 						promptSuceeded = true;
 						

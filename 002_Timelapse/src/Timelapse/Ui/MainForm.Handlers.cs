@@ -120,8 +120,8 @@ namespace Timelapse.Ui
             project.timelapseTimer.IntervalTimeSpan = project.Capture.timelapseInterval;
             project.Setup.allowMultipleCameras = AppOptions.mainOpts.AllowMultipleCameras;
             UpdateTimerDisplay();
-            // The plan's fields show the project's ramper values; isTrialMode keeps their handlers still.
-            isTrialMode = true;
+            // The plan's fields show the project's ramper values; updatingControls keeps their handlers still.
+            updatingControls = true;
             try
             {
                 numericUpDownSceneEVDaylight.Value = (decimal)project.Ramper.SceneEVDaylight;
@@ -133,7 +133,7 @@ namespace Timelapse.Ui
             catch (ArgumentOutOfRangeException)
             {
             }
-            isTrialMode = false;
+            updatingControls = false;
             StatusWindowHost.Project = project;
             StatusWindowHost.CameraLocation = AppOptions.camLocationOpts.CurrentLocation;
             CameraShutter.exposureBracketSequence = project.Shutter.exposureBracketing;
@@ -571,7 +571,7 @@ namespace Timelapse.Ui
 
         private void checkBoxAutoRampActive_CheckedChanged(object sender, EventArgs e)
         {
-            if (SelectedImage == null || isTrialMode) return;
+            if (SelectedImage == null || updatingControls) return;
             bool active = checkBoxAutoRampActive.Checked;
             if (active && !AppOptions.mainOpts.DontShowAutoRampWarning)
                 ShowAutoRampWarning();
@@ -583,7 +583,7 @@ namespace Timelapse.Ui
         /// <summary>The EXT check box: bulb exposures are timed by the external controller.</summary>
         private void checkBoxUseExtBulbCamera_CheckedChanged(object sender, EventArgs e)
         {
-            if (SelectedImage == null || isTrialMode) return;
+            if (SelectedImage == null || updatingControls) return;
             CameraShutter shutter = SelectedImage.Device.shutter;
             bool external = checkBoxUseExtBulbControl.Checked;
             if (external)
@@ -747,10 +747,10 @@ namespace Timelapse.Ui
             buttonLiveViewStop.Enabled = groupBoxEvfManualFocus.Enabled = groupBoxEvfAutoFocus.Enabled = checkBoxLiveViewAf.Enabled = checkBoxLiveViewRecord.Enabled = camera && SelectedImage.Device.liveView.Running;
             if (SelectedImage != null)
             {
-                isTrialMode = true;
+                updatingControls = true;
                 checkBoxAutoRampActive.Checked = SelectedImage.Device.shutter.AutoRamper.Active;
                 checkBoxUseExtBulbControl.Checked = SelectedImage.Device.shutter.UseMX2BulbControl || SelectedImage.Device.shutter.UseTB3BulbControl;
-                isTrialMode = false;
+                updatingControls = false;
             }
             groupBoxInterval.Enabled = CanEditPlan();
             InvalidatePreviews();

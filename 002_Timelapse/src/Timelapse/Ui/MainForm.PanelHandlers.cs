@@ -27,7 +27,7 @@ namespace Timelapse.Ui {
       // The handler fires twice per switch, once for the radio being cleared and once for the one
       // being set; only the checked one may act. It also does nothing during trial mode or with no
       // project loaded.
-      bool skip = !(!this.isTrialMode && radio.Checked) || this.project == (Project)null;
+      bool skip = !(!this.updatingControls && radio.Checked) || this.project == null;
       if (!skip) {
         this.project.changed = true;
         // The radio-to-action pairing follows the field names as they stand; each radio maps to
@@ -74,7 +74,7 @@ namespace Timelapse.Ui {
     /// Handle the ValueChanged event for the Bulb Duration control
     /// </summary>
     private void OnBulbDurationChanged(object sender, System.EventArgs e) {
-      if (!(this.isTrialMode || this.project == (Project)null)) {
+      if (!(this.updatingControls || this.project == null)) {
         this.project.changed = true;
         // The numeric control holds seconds; multiplying by 1000 gives milliseconds, e.g. 2.5
         // becomes 2500. A negative value or one above about 4.29 million seconds would not fit the
@@ -87,7 +87,7 @@ namespace Timelapse.Ui {
     /// Handle the ValueChanged event for the Continuous Shutter Duration control
     /// </summary>
     private void OnContinuousDurationChanged(object sender, System.EventArgs e) {
-      if (!(this.isTrialMode || this.project == (Project)null)) {
+      if (!(this.updatingControls || this.project == null)) {
         this.project.changed = true;
         // The decimal is cast straight to UInt32, so any fractional part is dropped, e.g. 3.7
         // becomes 3.
@@ -99,7 +99,7 @@ namespace Timelapse.Ui {
     /// Handle the ValueChanged event for the LiveView duration control
     /// </summary>
     private void OnLiveViewDurationChanged(object sender, System.EventArgs e) {
-      if (!(this.isTrialMode || this.project == (Project)null)) {
+      if (!(this.updatingControls || this.project == null)) {
         this.project.changed = true;
         this.cameraShutter.LiveViewDuration = (UInt32)this.numericUpDownLiveDuration.Value;
       }
@@ -196,7 +196,7 @@ namespace Timelapse.Ui {
     }
 
     private void UpdateCaptureFlags(object sender, System.EventArgs e) {
-      if (!this.isTrialMode) {
+      if (!this.updatingControls) {
         // The three flags mirror the three view-mode radios, so only one of them is true after a
         // change.
         this.isTimelapseRunning = this.radioButtonMoviePlay.Checked;
@@ -381,7 +381,7 @@ namespace Timelapse.Ui {
     /// Handle the ValueChanged event for the daylight scene EV control
     /// </summary>
     private void SetEvDaylight(object sender, System.EventArgs e) {
-      if (!this.isTrialMode) {
+      if (!this.updatingControls) {
         this.project.Ramper.SceneEVDaylight = (double)this.numericUpDownSceneEVDaylight.Value;
         // Each EV setting is written both to the project and to a static on ExposureCurves so the
         // graph redraw sees the new value immediately.
@@ -395,7 +395,7 @@ namespace Timelapse.Ui {
     /// Handle the ValueChanged event for the night scene EV control
     /// </summary>
     private void SetEvNight(object sender, System.EventArgs e) {
-      if (!this.isTrialMode) {
+      if (!this.updatingControls) {
         this.project.Ramper.SceneEVNight = (double)this.numericUpDownSceneEVNight.Value;
         ExposureCurves.ShiftTargetCopy = this.project.Ramper.SceneEVNight;
         this.LivePreview.Invalidate();
@@ -404,7 +404,7 @@ namespace Timelapse.Ui {
     }
 
     private void SetScriptEvCenter(object sender, System.EventArgs e) {
-      if (!this.isTrialMode) {
+      if (!this.updatingControls) {
         this.project.Ramper.ScriptEVCenter = (double)this.numericUpDownScriptEVCenter.Value;
         ExposureCurves.ShiftFloorCopy = this.project.Ramper.ScriptEVCenter;
         this.LivePreview.Invalidate();
@@ -413,7 +413,7 @@ namespace Timelapse.Ui {
     }
 
     private void SetScriptEvPeriod(object sender, System.EventArgs e) {
-      if (!this.isTrialMode) {
+      if (!this.updatingControls) {
         this.project.Ramper.ScriptEVPeriod = (double)this.numericUpDownScriptEVPeriod.Value;
         ExposureCurves.ShiftLimitCopy = this.project.Ramper.ScriptEVPeriod;
         this.LivePreview.Invalidate();
@@ -427,7 +427,7 @@ namespace Timelapse.Ui {
     private void SetGraphDataKind(object sender, System.EventArgs e) {
       // Graph mode radios map in chain order; if none is checked the mode is left as it was but
       // the graph is still redrawn.
-      Boolean skip = this.isTrialMode || this.ProgramTracker == null;
+      Boolean skip = this.updatingControls || this.ProgramTracker == null;
       if (!skip) {
         skip = !this.radioButtonInterval.Checked;
         if (!skip)
@@ -477,7 +477,7 @@ namespace Timelapse.Ui {
     /// Handle the ValueChanged event for the 'add/remove ND filters' setting
     /// </summary>
     private void SetNdFilters(object sender, System.EventArgs e) {
-      if (!(this.isTrialMode || this.ProgramTracker == null || this.project == (Project)null)) {
+      if (!(this.updatingControls || this.ProgramTracker == null || this.project == null)) {
         this.project.Ramper.AddRemoveNDFilters = this.checkBoxProgramPanelAddRemoveND.Checked;
         this.LivePreview.Invalidate();
         this.project.changed = true;
@@ -512,7 +512,7 @@ namespace Timelapse.Ui {
     /// Handle the ValueChanged event for the minimum download time setting
     /// </summary>
     private void SetMinimumDownloadTime(object sender, System.EventArgs e) {
-      if (!(this.isTrialMode || this.ProgramTracker == null || this.project == (Project)null)) {
+      if (!(this.updatingControls || this.ProgramTracker == null || this.project == null)) {
         // The flag is forced on whenever the value changes, so changing the time can never leave
         // the minimum disabled.
         this.project.Ramper.EnsureMinimumDownloadTime = true;
@@ -525,7 +525,7 @@ namespace Timelapse.Ui {
     }
 
     private void SetScriptEvSpeed(object sender, System.EventArgs e) {
-      if (!this.isTrialMode) {
+      if (!this.updatingControls) {
         this.project.Ramper.ScriptEVSpeed = (double)this.numericUpDownScriptEVSpeed.Value;
         ExposureCurves.ShiftBaseCopy = this.project.Ramper.ScriptEVSpeed;
         this.LivePreview.Invalidate();

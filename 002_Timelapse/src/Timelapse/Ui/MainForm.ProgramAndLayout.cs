@@ -452,7 +452,7 @@ namespace Timelapse.Ui
 
         private void ToggleImageGuides(object sender, EventArgs e)
         {
-            if (!isTrialMode)
+            if (!updatingControls)
                 AppOptions.mainOpts.ShowImageGuides = checkBoxShowImageGuides.Checked;
             MainPreview.Invalidate();
         }

@@ -49,7 +49,7 @@ namespace Timelapse.Ui
         private PanelGrid ExpandedPanel;
         private PanelGrid ExpandedPanelB;
 
-        private bool isTrialMode;
+        private bool updatingControls;
         private bool suppressWarnings;
         private global::StatusMonitor.StatusSplashForm exposureController = null;
 
