@@ -5,10 +5,8 @@ using System.Threading;
 using System.Collections.Generic;
 
 using EDSDK = SOLDAFEN.EDSDK;
-using ThreadWorker = System.Threading.Thread;
 using ThreadPriority = System.Threading.ThreadPriority;
 using PropertyStatus = global::CameraControl2.CameraProperty.PropertyStatus;
-using Exceptions = System.Exception;
 using Camera = global::CameraControl2.CameraController;
 using SdkController = global::CameraSdk2.CameraController;
 using ImageFile = global::CameraControls.ImageFile;
@@ -24,7 +22,7 @@ namespace CameraControl
 		public class CommandQueue : IDisposable
 		{
 			#region Settings/Fields
-			private ThreadWorker[] Workers = null;
+			private Thread[] Workers = null;
 			public Form uiForm = null;
 			public CameraController owner = null;
 			#endregion
@@ -40,10 +38,10 @@ namespace CameraControl
 			{
 				// Each worker needs its own fini command to exit, which is why Dispose enqueues
 				// one shutdown per worker.
-				Workers = new ThreadWorker[numberOfThreads];
+				Workers = new Thread[numberOfThreads];
 				for (int thr = 0; thr < numberOfThreads; thr++)
 				{
-					Workers[thr] = new ThreadWorker(StartWork);
+					Workers[thr] = new Thread(StartWork);
 					Workers[thr].Name = name;
 					if (SdkController.AutoDownload)
 						Workers[thr].Priority = ThreadPriority.Highest;
@@ -60,14 +58,14 @@ namespace CameraControl
 			/// </summary>
 			public void Dispose()
 			{
-				foreach (ThreadWorker thr in Workers)
+				foreach (Thread thr in Workers)
 				{
 					EnqueueNormal(null); // kill 1 thread, not noop
 				}
 				// Gives workers time to drain before Join. Join still blocks for as long as any
 				// command, such as a long pause, keeps running.
 				Thread.Sleep(1000);
-				foreach (ThreadWorker thr in Workers)
+				foreach (Thread thr in Workers)
 				{
 					thr.Join();
 				}
@@ -211,13 +209,13 @@ namespace CameraControl
 								if (op.camera.propertyResultHandler != null) uiForm.BeginInvoke(op.camera.propertyResultHandler, op.Target);
 							}
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							try
 							{
 								if (owner.errorHandler != null) uiForm.BeginInvoke(owner.errorHandler, op.camera, String.Format("Can't read {0}", op.Target.Name), msg.Message, msg);
 							}
-							catch (Exceptions)
+							catch (Exception)
 							{
 							}
 						}
@@ -255,13 +253,13 @@ namespace CameraControl
 							etcResult = op.Target.ReadValue(op.camera.cameraDevice);
 							if (op.camera.propertyResultHandler != null) uiForm.BeginInvoke(op.camera.propertyResultHandler, op.Target);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							try
 							{
 								if (owner.errorHandler != null) uiForm.BeginInvoke(owner.errorHandler, op.camera, String.Format("Can't set {0}", op.Target.Name), msg.Message, msg);
 							}
-							catch (Exceptions)
+							catch (Exception)
 							{
 							}
 						}
@@ -275,7 +273,7 @@ namespace CameraControl
 						{
 							err = op.sdk.SendCommand(op.camera.cameraDevice, CommandExtendShutDownTimer, 0);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "extendShutdownTimer exception", msg);
 						}
@@ -325,7 +323,7 @@ namespace CameraControl
 								stringValue = "NO_PROP_SIZE";
 							if (owner.customFunctionHandler != null) uiForm.BeginInvoke(owner.customFunctionHandler, op.camera, op.intArg, csecondsOut, PropertyValue, stringValue, err);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "readCustomFunction exception", msg);
 						}
@@ -361,7 +359,7 @@ namespace CameraControl
 							// waits for the camera.
 							if (op.intArg > 0) System.Threading.Thread.Sleep(op.intArg);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "releaseShutter exception", msg);
 						}
@@ -399,7 +397,7 @@ namespace CameraControl
 							} while (err == ErrDeviceBusy && count < op.camera.cameraModel.PropertyRWMaxBusyCount && op.camera.Connected && !op.camera.HasShutdown);
 							if (op.camera.timelapseReleaseHandler != null) uiForm.BeginInvoke(op.camera.timelapseReleaseHandler, err);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "releaseShutterTimelapse exception", msg);
 						}
@@ -421,7 +419,7 @@ namespace CameraControl
 							err = op.sdk.SendCommand(op.camera.cameraDevice, CommandPressShutterButton, ShutterHalfway);
 							if (op.camera.shutterButtonHandler != null) uiForm.BeginInvoke(op.camera.shutterButtonHandler, EDSDK.EdsShutterButton.CameraCommand_ShutterButton_Halfway, err);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "shutterButtonHalfway exception", msg);
 						}
@@ -440,7 +438,7 @@ namespace CameraControl
 							err = op.sdk.SendCommand(op.camera.cameraDevice, CommandPressShutterButton, ShutterCompletely);
 							if (op.camera.shutterButtonHandler != null) uiForm.BeginInvoke(op.camera.shutterButtonHandler, EDSDK.EdsShutterButton.CameraCommand_ShutterButton_Completely, err);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "shutterButtonCompletely exception", msg);
 						}
@@ -458,7 +456,7 @@ namespace CameraControl
 							err = op.sdk.SendCommand(op.camera.cameraDevice, CommandPressShutterButton, ShutterOff);
 							if (op.camera.shutterButtonHandler != null) uiForm.BeginInvoke(op.camera.shutterButtonHandler, EDSDK.EdsShutterButton.CameraCommand_ShutterButton_OFF, err);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "shutterButtonOff exception", msg);
 						}
@@ -534,7 +532,7 @@ namespace CameraControl
 							}
 							if (op.camera.bulbResultHandler != null) uiForm.BeginInvoke(op.camera.bulbResultHandler, true, err);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "Bulb Start exception", msg);
 						}
@@ -549,7 +547,7 @@ namespace CameraControl
 					// device replies or the timer expires.
 					if (owner.useShutterButtonModeBulb)
 					{
-						postTrace(op.camera, "Can't stop external bulb", (Exceptions)null);
+						postTrace(op.camera, "Can't stop external bulb", (Exception)null);
 					}
 					else
 					{
@@ -570,7 +568,7 @@ namespace CameraControl
 								}
 								if (op.camera.bulbResultHandler != null) uiForm.BeginInvoke(op.camera.bulbResultHandler, false, err);
 							}
-							catch (Exceptions msg)
+							catch (Exception msg)
 							{
 								postTrace(op.camera, "bulbEnd exception", msg);
 							}
@@ -621,7 +619,7 @@ namespace CameraControl
 							}
 
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "externalBulb exception", msg);
 						}
@@ -674,7 +672,7 @@ namespace CameraControl
 							else
 								throw new global::CameraSdk2.SdkException("LiveViewStart", err);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "liveViewStart exception", msg);
 						}
@@ -699,7 +697,7 @@ namespace CameraControl
 							else
 								throw new global::CameraSdk2.SdkException("LiveViewStop", err);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "liveViewStop exception", msg);
 						}
@@ -723,7 +721,7 @@ namespace CameraControl
 						{
 							err = op.sdk.SendCommand(op.camera.cameraDevice, CommandDoEvfAf, op.intArg);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "liveViewDoAf exception", msg);
 						}
@@ -754,7 +752,7 @@ namespace CameraControl
 								}
 							}
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "liveViewDriveLens exception", msg);
 						}
@@ -772,7 +770,7 @@ namespace CameraControl
 							// The zoom value is written as a 4-byte integer.
 							err = op.sdk.SetPropertyData(op.camera.cameraDevice, PropIdEvfZoom, 0, sizeof(uint), op.intArg);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "liveViewZoom exception", msg);
 						}
@@ -789,7 +787,7 @@ namespace CameraControl
 						{
 							err = op.sdk.SetPropertyData(op.camera.cameraDevice, PropIdEvfZoomPosition, 0, Marshal.SizeOf(typeof(EDSDK.EdsPoint)), op.zoomPoint);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "liveViewZoomPosition exception", msg);
 						}
@@ -806,7 +804,7 @@ namespace CameraControl
 						{
 							op.camera.cameraStateHolder.Rescan(op.UseAutofocus);
 						}
-						catch (Exceptions msg)
+						catch (Exception msg)
 						{
 							postTrace(op.camera, "findNewestFile exception", msg);
 						}
@@ -828,7 +826,7 @@ namespace CameraControl
 								count++;
 								item = op.sdk.DownloadImage(op.pointer, op.camera);
 							}
-							catch (Exceptions msg)
+							catch (Exception msg)
 							{
 								// Retries happen only when the download returned an item flagged
 								// busy. In that case the item is reported only after the retry
@@ -866,7 +864,7 @@ namespace CameraControl
 							// the download succeeded or not.
 							mcrOld = op.sdk.Release(op.pointer);
 						}
-						catch (Exceptions)
+						catch (Exception)
 						{
 						}
 					}
@@ -894,7 +892,7 @@ namespace CameraControl
 								else
 									throw new global::CameraSdk2.SdkException("NULL image pointer", err);
 							}
-							catch (Exceptions msg)
+							catch (Exception msg)
 							{
 								if ((item != null) && item.Flags == ErrDeviceBusy)
 								{
@@ -925,7 +923,7 @@ namespace CameraControl
 							op.camera.cameraModel.modelProfile.stats.BusyRetriesDownloadPeak = (int)count;
 							mcrOld = op.sdk.Release(op.pointer);
 						}
-						catch (Exceptions)
+						catch (Exception)
 						{
 						}
 					}
@@ -951,7 +949,7 @@ namespace CameraControl
 								else
 									throw new global::CameraSdk2.SdkException("NULL image pointer", err);
 							}
-							catch (Exceptions msg)
+							catch (Exception msg)
 							{
 								if ((item != null) && item.Flags == ErrDeviceBusy)
 								{
@@ -982,7 +980,7 @@ namespace CameraControl
 							op.camera.cameraModel.modelProfile.stats.BusyRetriesDownloadPeak = (int)count;
 							mcrOld = op.sdk.Release(op.pointer);
 						}
-						catch (Exceptions)
+						catch (Exception)
 						{
 						}
 					}
@@ -1004,7 +1002,7 @@ namespace CameraControl
 						op.sdk.LoadCameraList();
 						if (owner.cameraListHandler != null) uiForm.BeginInvoke(owner.cameraListHandler, SdkController.cameraList);
 					}
-					catch (Exceptions msg)
+					catch (Exception msg)
 					{
 						if (owner.connectionErrorHandler != null) uiForm.BeginInvoke(owner.connectionErrorHandler, null, "No cameras detected", msg.Message, msg);
 					}
@@ -1017,7 +1015,7 @@ namespace CameraControl
 							if (owner.connectHandler != null) uiForm.BeginInvoke(owner.connectHandler, op.sdk, op.device);
 						}
 					}
-					catch (Exceptions msg)
+					catch (Exception msg)
 					{
 						if (owner.connectionErrorHandler != null) uiForm.BeginInvoke(owner.connectionErrorHandler, null, String.Format("Can't connect {0}", op.device.Name), msg.Message, msg);
 					}
@@ -1028,13 +1026,13 @@ namespace CameraControl
 						op.sdk.ReleaseDevice(op.camera);
 						if (owner.disconnectHandler != null) uiForm.BeginInvoke(owner.disconnectHandler, op.camera);
 					}
-					catch (Exceptions msg)
+					catch (Exception msg)
 					{
 						try
 						{
 							if (owner.connectionErrorHandler != null) uiForm.BeginInvoke(owner.connectionErrorHandler, op.camera, String.Format("Can't disconnect {0}", op.camera.Name), msg.Message, msg);
 						}
-						catch (Exceptions)
+						catch (Exception)
 						{
 						}
 					}
