@@ -57,8 +57,11 @@ namespace Timelapse.Tests
                 Assert.True(Wait(() => Images().Length >= before + 2, 60), Log());
                 Assert.True(Call(() => OpenForms().Any(f => f is StatusMonitor.StatusSplashForm)), "no status window");
                 string firstSession = Path.GetDirectoryName(Newest());
+                // The session log is saved when a session ends, also with the image logs turned off.
+                MainForm.AppOptions.mainOpts.DontSaveImageLogs = true;
                 Click("buttonImagesBeginNewSession");
                 Assert.True(Wait(() => Path.GetDirectoryName(Newest()) != firstSession, 30), Log());
+                Assert.True(Wait(() => Directory.GetFiles(firstSession, "SessionLog*.txt").Length > 0, 10), firstSession);
                 Click("buttonStopTimelapse");
                 Assert.Equal(TordeVex.Project.ProjectMode.Edit, Project().Mode);
                 System.Threading.Thread.Sleep(1000);
@@ -68,6 +71,7 @@ namespace Timelapse.Tests
             }
             finally
             {
+                MainForm.AppOptions.mainOpts.DontSaveImageLogs = false;
                 EndAll();
             }
         }
