@@ -741,22 +741,9 @@ namespace TalmeVio
 
                 total = 0;
                 sum = 0;
-                this.initalize();
 
-                // zero the counters
-                for (int i = 0; i < 256; i++)
-                {
-                    this.redHistogram[i] = 0;
-                    this.greenHistogram[i] = 0;
-                    this.blueHistogram[i] = 0;
-                    this.histogram[i] = 0;
-                }
-
-                // These resets are redundant because initalize right after reallocates everything,
-                // and the order matters: initalize also resets count, which is zeroed next.
-                this.maxHistogram = 1;
-                this.rgbMaxHistogram = 1;
-
+                // initalize gives the counters new arrays rather than zeroing the old ones, which a
+                // clone may share, and it also resets count, which is zeroed next.
                 this.initalize();   // clears peaks
 
                 // count becomes the true pixel total here, unlike the 1 left by initalize.
@@ -1078,21 +1065,9 @@ namespace TalmeVio
                 // Same 3-byte B,G,R layout and Stride row step as ComputeCounts.
                 BitmapData buffer = theBitmap.LockBits(imageFrameBufferRectangle, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
 
-                this.initalize();
-                // zero the counters
-                for (int i = 0; i < 256; i++)
-                {
-                    this.redfHisto[i] = 0;
-                    this.greenfHisto[i] = 0;
-                    this.bluefHisto[i] = 0;
-                    this.fhisto[i] = 0;
-                }
-
-                this.maxfHisto = 1.0;
-                this.rgbMaxfHisto = 1.0;
-
-                // initalize reallocates the weighted arrays and sets maxima back to 1.0, replacing
-                // the zeroing just above, and resets feathercount to 1.0 before it is zeroed next.
+                // initalize gives the weighted counters new arrays rather than zeroing the old ones,
+                // which a clone may share, sets the maxima to 1.0 and resets feathercount to 1.0
+                // before it is zeroed next.
                 this.initalize();   // clears peaks
 
                 acc = 0;
