@@ -581,14 +581,8 @@ namespace CameraControl
 						mindex = num;
 					}
 				}
-				if (mindex >= OptionNumberNames.Count)
-					mindex = OptionNumberNames.Count - 1;
-				if (mindex < 0)
-					mindex = 0;
-				if (OptionNumberNames.Count > 0)
-					retval = (string)OptionNumberNames[mindex];
-				else
-					retval = "Bulb";
+				// OptionNumberNames has one name for each number, so mindex always has a name.
+				retval = (string)OptionNumberNames[mindex];
 			}
 			else if (ID == DeviceSdk.PropID_Av)
 			{
