@@ -76,7 +76,10 @@ namespace Timelapse.Tests
                 string path = Path.Combine(CaptureFolder, "Settings.gbteos");
                 Directory.CreateDirectory(CaptureFolder);
                 Do(() => TordeVex.Project.Save(Get<TordeVex.Project>(ProgramFixture.Form, "project"), path, true));
+                // Options that allow more cameras than the page's designed eight: the page opens with the count.
+                Do(() => { TordeVex.Project.MaxiumNumberOfConnections = 10; TimelapseJobTests.Project().Setup.NumberOfCameras = 10; });
                 Form dialog = OpenMenu("projectSettingsToolStripMenuItem", f => f.Text == "Project Settings");
+                Assert.Equal(10, Call(() => ((NumericUpDown)Find(dialog, "numericUpDownNumberOfCameras")).Value));
                 Do(() => ((NumericUpDown)Find(dialog, "numericUpDownEndStepCount")).Value = 77);
                 Press(dialog, "buttonOK");
                 Assert.Equal(77, TimelapseJobTests.Project().Program.EndStepCount);
@@ -87,6 +90,7 @@ namespace Timelapse.Tests
             }
             finally
             {
+                Do(() => { TordeVex.Project.MaxiumNumberOfConnections = MainForm.AppOptions.mainOpts.MaximumNumberOfCameras; TimelapseJobTests.Project().Setup.NumberOfCameras = 1; });
                 EndAll();
             }
         }

@@ -83,8 +83,8 @@ namespace TordeVex
                 // is hidden, so the getter always returns 1.
                 if (setupSettings.allowMultipleCameras)
                 {
-                    numericUpDownNumberOfCameras.Value = setupSettings.NumberOfCameras;
                     numericUpDownNumberOfCameras.Maximum = Project.MaxiumNumberOfConnections;
+                    numericUpDownNumberOfCameras.Value = Math.Min(setupSettings.NumberOfCameras, Project.MaxiumNumberOfConnections);
                     numericUpDownNumberOfCameras.Visible = true;
                     labelNumberOfCameras.Visible = true;
                 }
