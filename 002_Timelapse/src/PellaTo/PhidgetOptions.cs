@@ -73,13 +73,14 @@ namespace PellaTo
 
         [XmlIgnore] uint fastTimer;
         /// <summary>
-        /// The delegate handed to timeSetEvent is kept in a field so the garbage collector cannot
-        /// reclaim it while the native timer still holds a pointer to it.
+        /// The delegate handed to timeSetEvent is made once and kept in a field so the garbage
+        /// collector cannot reclaim it while a native timer, a pulse's still pending included,
+        /// holds a pointer to it.
         /// </summary>
         TimerEventHandler timerEventHandler;
         /// <summary>
-        /// This is a bitmask of the outputs driven high by the last pulse. It is static, so all
-        /// instances and all pulses share one mask, and each new pulse overwrites it.
+        /// This is a bitmask of the outputs driven high by pulses not yet ended. It is static, so
+        /// all instances and all pulses share one mask; each new pulse adds its outputs to it.
         /// </summary>
         static int myData=0;
 
@@ -294,7 +295,8 @@ namespace PellaTo
                                 ifKit.outputs[outputIndex] = true;
 
                                 // Set the fast timer
-                                timerEventHandler = new TimerEventHandler(TimerCallback);
+                                if (timerEventHandler == null)
+                                    timerEventHandler = new TimerEventHandler(TimerCallback);
                                 // The output goes high now and is lowered on a winmm timer thread
                                 // after pulseOutputDuration ms, with a 1 ms resolution.
                                 fastTimer = timeSetEvent(pulseOutputDuration, 1, timerEventHandler, ref myData, TIME_KILL_SYNCHRONOUS);
@@ -344,7 +346,8 @@ namespace PellaTo
                                 }
 
                                 // Set the fast timer
-                                timerEventHandler = new TimerEventHandler(TimerCallback);
+                                if (timerEventHandler == null)
+                                    timerEventHandler = new TimerEventHandler(TimerCallback);
                                 fastTimer = timeSetEvent(pulseOutputDuration, 1, timerEventHandler, ref myData, TIME_KILL_SYNCHRONOUS);
                             }
                             catch
@@ -377,7 +380,7 @@ namespace PellaTo
         private void TimerCallback(uint timerId, uint message, ref int userData, int reserved1, int reserved2)
         {
             // Kill the fast timer
-            timeKillEvent(fastTimer);
+            timeKillEvent(timerId);
 
             // GO LOW
             try
