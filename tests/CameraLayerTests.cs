@@ -91,6 +91,9 @@ namespace Timelapse.Tests
 
                 Assert.True(second.ExposureHistogram.MeanLuminance > first.ExposureHistogram.MeanLuminance + 10,
                     string.Format("{0} then {1}", first.ExposureHistogram.MeanLuminance, second.ExposureHistogram.MeanLuminance));
+
+                // A library caller's command queue made from an sdk kind makes its own sdk under block download.
+                Call(() => new CommandQueue(ProgramFixture.Form, 1)).Dispose();
             }
             finally
             {

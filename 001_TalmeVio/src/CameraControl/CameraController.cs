@@ -706,6 +706,9 @@ namespace CameraControl
 
 		public CameraController(Form parent, int sdkKind)
 		{
+			// Under block download Initialize creates no sdk, and none is handed in here. It is
+			// made first, as the program makes its own, so Initialize then gives it the form.
+			if (SdkController.UseBlockDownload) sdk = new SdkController();
 			this.Initialize(parent, sdkKind, "JalsaVo");
 			sdk.Initialize();
 			sdk.RegisterCameraAddedHandler();
